@@ -1,0 +1,26 @@
+using PdfSharp.Drawing;
+using PdfSharp.Drawing.Layout;
+using PdfSharp.Fonts;
+using PdfSharp.Internal;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Advanced;
+using PdfSharp.Pdf.IO;
+using PdfSharp.Pdf.Security;
+using YC.AdvancedControls;
+using UsefulAPIs = eXport.APIs.Common;
+
+namespace eXport.APIs.ReportModule.PDF
+{
+    /// <summary>
+    /// Concrete PDF report whose constructor gives every new instance a document, so callers can
+    /// add pages right after construction.
+    /// </summary>
+    class PDFReport : AbstractPDFReport
+    {
+        public PDFReport()
+            : base()
+        {
+            createPDFDocument();
+        }
+    }
+}

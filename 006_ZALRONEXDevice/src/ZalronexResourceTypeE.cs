@@ -1,0 +1,15 @@
+namespace ZALRONEX.Device
+{
+    /// <summary>
+    /// Instrument resource kinds used across the device layer.
+    /// </summary>
+    public enum ZalronexResourceTypeE
+    {
+        THM,
+        TLM,
+        PFRXML,
+        HM,
+        LM
+    }
+
+}

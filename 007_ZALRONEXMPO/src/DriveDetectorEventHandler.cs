@@ -1,0 +1,7 @@
+namespace ZALRONEX.MPO
+{
+    /// <summary>
+    /// Signature for handlers of drive detection events.
+    /// </summary>
+    public delegate void DriveDetectorEventHandler(object sender, DriveDetectorEventArgs e);
+}
