@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using eXport.APIs.AndroidAdb;
 using System.Data.SqlServerCe;
 using System.Data.SQLite;
 using System.Data;
 using eXport.Localization;
-using eXport.APIs.RemoStreamLib;
-using Dlog.Utilities;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace eXport

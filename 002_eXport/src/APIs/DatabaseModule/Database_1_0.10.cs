@@ -6,12 +6,10 @@ using RAPI;
 using ICSharpCode.SharpZipLib;
 using eXport.Structure;
 using System.Xml.Serialization;
-using hdLibrary;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Tar;
 using System.Data.OleDb;
-using eXport.APIs.Auxiliary;
 
 namespace eXport.APIs.DatabaseModule 
 {

@@ -8,23 +8,14 @@ using System.Reflection;
 using System.Globalization;
 //Assembly ref: Microsoft.VisualBasic
 using Microsoft.VisualBasic;
-using eXport.Utils.Helpers;
-using eXport.Mobile.Device.CustomizedFolder;
 using eXport.GUIs.Main;
-using UpgradeHelpers.Helpers;
-using eXport.GUIs.Common;
 using CustomControl;
 using eXport.Localization;
-using eXport.GUIs.Test.Meter;
 
-using eXport.APIs.Mobile;
 
-using eXport.APIs.Export;
-using eXport.Utils.Data;
 
 using ICSharpCode.SharpZipLib.Zip;
 using System.Windows.Forms;
-using eXport.Mobile.WallPlugConfig;
 
 namespace eXport.APIs.DatabaseModule
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Data.Common;
-using eXport.ConfigurationModule;
 using System.Windows;
 using static eXport.Structure.CommonStructure;
 using static eXport.Structure.FiberStructure;

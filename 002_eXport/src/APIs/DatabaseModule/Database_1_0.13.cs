@@ -1,12 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
-using eXport.Class;
-using eXport.Structure.CommonStructure;
-using eXport.Structure.FiberStructure;
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.FiberStructure;
 using System.Data;
 using System.Data.SqlServerCe;
-using eXport.APIs.ConfigModule;
-using eXport.APIs.FiberModule;
 
 namespace eXport.APIs.DatabaseModule
 {

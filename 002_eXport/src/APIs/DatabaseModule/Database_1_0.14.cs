@@ -2,14 +2,12 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlServerCe;
-using eXport.Structure.PowerMeterStructure;
-using eXport.Structure.MPOStructure;
+using static eXport.Structure.MPOStructure;
 using static eXport.Structure.CommonStructure;
 using eXport.Localization;
 using System.IO;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
-using eXport.APIs.dbVersion;
 using System.Globalization;
 
 namespace eXport.APIs.DatabaseModule

@@ -11,7 +11,6 @@ using System.Data.SqlServerCe;
 
 using eXport.Localization;
 using System.Windows;
-using eXport.IRDatap;
 using eXport.Structure;
 using PdfSharp.Pdf;
 

@@ -1,5 +1,5 @@
 using System;
-using eXport.Structure.MPOLPStructure;
+using static eXport.Structure.MPOLPStructure;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlServerCe;

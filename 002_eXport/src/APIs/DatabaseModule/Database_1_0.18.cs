@@ -10,10 +10,8 @@ using eXport;
 using eXport.APIs.Misc;
 using eXport.Localization;
 using eXport.Structure;
-using eXport.Structure.CommonStructure;
-using eXport.Structure.InspectionProbeStructure;
-using ZALRONEX.Identification;
-using PPMFILE;
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.InspectionProbeStructure;
 using eXport.APIs.PostProcessingModule;
 
 namespace eXport.APIs.DatabaseModule

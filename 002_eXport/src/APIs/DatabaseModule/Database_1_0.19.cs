@@ -3,7 +3,7 @@ using System.Text;
 using System.Data.SqlServerCe;
 using System.Data;
 using eXport.Structure;
-using eXport.Structure.OTDRStructure;
+using static eXport.Structure.OTDRStructure;
 using System.Windows.Forms;
 
 namespace eXport.APIs.DatabaseModule

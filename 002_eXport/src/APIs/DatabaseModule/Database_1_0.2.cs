@@ -1,11 +1,7 @@
 using System;
 using System.Data.SqlServerCe;
-using eXport.Compute;
 using System.Data;
-using INTNET.Common.Enums;
-using INTNET.Common.Structures;
-using INTNET.Analysis.Structures;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.CommonStructure;
 
 namespace eXport.APIs.DatabaseModule
 {

@@ -4,7 +4,6 @@ using System.Data.SqlServerCe;
 using System.Data;
 using eXport.APIs;
 using eXport.APIs.PostProcessingModule;
-using AlphaForms;
 
 namespace eXport.APIs.DatabaseModule
 {

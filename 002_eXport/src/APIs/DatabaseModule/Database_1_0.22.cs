@@ -5,7 +5,6 @@ using System.Text;
 
 using eXport.Localization;
 using eXport.Structure;
-using eXport.Utilities;
 
 namespace eXport.APIs.DatabaseModule
 {

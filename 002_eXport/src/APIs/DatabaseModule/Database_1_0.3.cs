@@ -7,10 +7,6 @@ using System.Globalization; //Culture
 using System.Threading; // Used for thread safe
 using eXport;
 using eXport.Localization;
-using eXport.APIs.NetworkModule;
-using eXport.APIs.BackgroundImageModule;
-using eXport.TraceAndDebug;
-using eXport.TraceAndDebug.FileTrace;
 
 namespace eXport.APIs.DatabaseModule
 {

@@ -13,16 +13,9 @@ using System.Data.SqlServerCe;
 using System.Windows.Forms;
 
 
-using AlphaForms;
 
 using eXport.Localization;
-using eXport.APIs.XmlModule;
-using eXport.TestData.Util;
-using ZALRONEX.TestDevice.VEX.VEX250;
-using eXport.TestData;
-using eXport.Device.Profile;
 using ZALRONEX.MPO;
-using ZALRONEX.Platform.ProfileDB;
 using System.Data.SQLite;
 
 namespace eXport.APIs.DatabaseModule

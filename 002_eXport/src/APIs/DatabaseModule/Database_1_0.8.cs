@@ -2,13 +2,7 @@ using System;
 using System.Text;
 using System.Data;
 using System.IO;
-using ZALRONEX.DataStorage.BinaryFormat;
-using ZALRONEX.RetrieveSaveResults;
-using eXport.notify;
 using eXport.Structure;
-using eXport.notify.ProcessBar;
-using Parallel;
-using eXport.Comparison;
 using System.Data.SqlServerCe;
 
 namespace eXport.APIs.DatabaseModule

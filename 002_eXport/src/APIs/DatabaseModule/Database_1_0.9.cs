@@ -1,18 +1,13 @@
 using System;
 using System.Text;
 using System.Data.SqlServerCe;
-using eXport.Helper;
 using eXport.Localization;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using eXport.Structure;
 using eXport.APIs.PostProcessingModule;
-using eXport.Define;
 using ICSharpCode.SharpZipLib.Zip;
-using eXport.Resource;
-using eXport.APIs.ExportModule;
 using System.Windows.Forms;
-using ZALRONEX.DataCenter3;
 using Uk.Org.Adcock.Parallel;
 
 namespace eXport.APIs.DatabaseModule

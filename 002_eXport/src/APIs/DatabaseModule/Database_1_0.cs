@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
 using ZALRONEX.Device;
-using Parallel;
 using ZALRONEX.MPO;
 
 namespace eXport.APIs.DatabaseModule

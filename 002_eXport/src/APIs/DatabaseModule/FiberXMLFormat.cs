@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 using System.IO;
-using eXport.Structure.FiberStructure;
+using static eXport.Structure.FiberStructure;
 
 
 namespace eXport.APIs.DatabaseModule

@@ -5,7 +5,6 @@ using System.Data.SqlServerCe;
 using ZALRONEX.MPO;
 using System.IO;
 
-using eXport.APIs.FileModule;
 using eXport.Structure;
 
 namespace eXport.APIs.DatabaseModule

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using eXport.Structure.CM600Structure;
-using eXport.Structure.CopperStructure;
+using static eXport.Structure.CM600Structure;
+using static eXport.Structure.CopperStructure;
 
 namespace eXport.APIs.PostProcessingModule
 {

@@ -1,10 +1,8 @@
 using System;
 using eXport.APIs.ReportModule.PDF;
-using eXport.APIs.ConfigModule;
 using eXport.Structure;
 using System.Collections.Generic;
 using System.Text;
-using eXport.APIs.InterfaceModule;
 using System.IO;
 using RAPI2;
 using System.Globalization;

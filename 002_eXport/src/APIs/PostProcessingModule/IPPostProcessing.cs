@@ -1,4 +1,3 @@
-using eXport.Helper;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,12 +1,10 @@
 using System;
 using System.Text;
 
-using AlphaForms;
 using eXport.Localization;
 
 using Report = eXport.PDFHelpers.ReportGeneration;
 
-using eXport.AuxiliaryFunctions.FileHandling;
 
 using System.Drawing;
 

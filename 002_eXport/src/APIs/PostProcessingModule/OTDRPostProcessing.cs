@@ -4,8 +4,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using eXport.Structure.CommonStructure;
-using eXport.Structure.OTDRStructure;
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.OTDRStructure;
 
 namespace eXport.APIs.PostProcessingModule
 {

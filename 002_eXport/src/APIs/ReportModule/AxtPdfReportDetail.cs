@@ -1,8 +1,8 @@
 using eXport.Structure;
 using eXport.Localization;
 using PdfSharp.Pdf;
-using eXport.Structure.CommonStructure;
-using eXport.Structure.AXTStructure;
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.AXTStructure;
 
 namespace eXport.APIs.ReportModule
 {

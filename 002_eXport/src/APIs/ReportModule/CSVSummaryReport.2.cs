@@ -1,18 +1,11 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using eXport.QueryResult;
-using eXport.Service;
-using eXport.Service.Impairment;
 using ZALRONEX.MPO;
 using ICSharpCode.SharpZipLib.Zip;
-using eXport.ResourceName;
 using eXport.Properties;
-using eXport.Helper;
-using eXport.APIs.APIsLogModule;
 using System.Linq.Expressions;
 using eXport.GUIs.Main;
-using eXport.Service.Impairment.ZALRONEXDevice;
 
 namespace eXport.APIs.ReportModule
 {

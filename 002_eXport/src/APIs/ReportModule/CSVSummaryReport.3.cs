@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using ZALRONEX.MPO.Reporting;
 using System.Windows.Forms;
 using eXport.GUIs.Main;
 

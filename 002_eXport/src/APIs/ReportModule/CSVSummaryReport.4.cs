@@ -1,15 +1,7 @@
-using CenterConsole.GUIs.Common.CenterBlackForm;
-using eXport.APIs.CopperTest;
-using eXport.APIs.UtilsModule;
-using eXport.GUIs.Main.ExportOptionCSVFiberDetail;
-using eXport.GUIs.Main.ExportOptionCSVSingleCopperDetail;
-using eXport.GUIs.Main.ExportOptionCSVSummaryFiber;
-using eXport.GUIs.Main.ExportOptionSumCsv;
+using static eXport.GUIs.Main.ExportOptionSumCsv;
 using eXport.Properties;
 using eXport.Structure;
-using eXport.Structure.CopperStructure;
-using eXport.Utils_ZALRONEXDevice.UtilsModule;
-using eXport.ZalronexDevice;
+using static eXport.Structure.CopperStructure;
 using System;
 using System.IO;
 using System.Text;

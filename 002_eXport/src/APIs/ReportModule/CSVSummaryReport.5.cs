@@ -5,7 +5,6 @@ using eXport.GUIs.Main;
 using Microsoft.VisualBasic;
 using eXport.Properties;
 using eXport.APIs.PostProcessingModule;
-using AlphaForms;
 
 namespace eXport.APIs.ReportModule
 {

@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 
 
-using GUI;
-using ModulesSettings;
 using System.Resources;
-using RelatingLib;
-using AutomationLib;
 
 using eXport.APIs.ReportModule.PDF;
 using eXport.GUIs.Main;
-using ReportModule;
 
 
 

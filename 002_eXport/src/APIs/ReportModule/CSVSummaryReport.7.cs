@@ -4,18 +4,12 @@ using System.Data.SqlClient;
 
 using eXport;
 using eXport.Properties;
-using eXport.Structure.Common;
-using eXport.Structure.FiberStructure;
-using eXport.Structure.TestProcedureStructure;
-using eXport.Structure.MPOStructure;
-using eXport.Structure.MPOLPStructure;
+using static eXport.Structure.FiberStructure;
+using static eXport.Structure.MPOStructure;
+using static eXport.Structure.MPOLPStructure;
 using eXport.APIs.DatabaseModule;
-using eXport.APIs.CommonModule;
-using eXport.APIs.TestProcedureModule;
 using eXport.APIs.PostProcessingModule;
-using eXport.GUIs.Main.WaitReport;
-using eXport.GUIs.Main.ProcessingReportFiles;
-using eXport.GUIs.Main.ExportOptionSumCsv;
+using static eXport.GUIs.Main.ExportOptionSumCsv;
 
 namespace eXport.APIs.ReportModule
 {

@@ -1,16 +1,8 @@
 using System;
 using ZALRONEX.MPO;
 using ZALRONEX.Device;
-using eXport.Util;
-using eXport.Technician;
-using eXport.GUIs.Main.settings;
 using eXport.Properties;
-using ZALRONEX.Packages.Fiber;
-using ZALRONEX.Packages.Copper;
 using eXport.GUIs.Main;
-using ZALRONEX.DataCore;
-using ZALRONEX.Core;
-using ZALRONEX.DataCore.Templates;
 
 
 namespace eXport.APIs.ReportModule

@@ -4,10 +4,9 @@ using System.Linq;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using eXport.APIs.PostProcessingModule;
-using eXport.Structure.CopperStructure;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.CopperStructure;
+using static eXport.Structure.CommonStructure;
 using eXport.Localization;
-using eXport.Utilities;
 using eXport.Properties;
 
 namespace eXport.APIs.ReportModule

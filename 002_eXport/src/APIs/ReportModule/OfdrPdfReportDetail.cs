@@ -8,8 +8,8 @@ using eXport.Properties;
 using PdfSharp.Pdf;
 using eXport.Localization;
 using eXport.Structure;
-using eXport.Structure.CommonStructure;
-using eXport.Structure.OFDRStructure;
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.OFDRStructure;
 using System.Drawing;
 
 namespace eXport.APIs.ReportModule

@@ -8,12 +8,9 @@ using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
 using PdfSharp.Pdf;
 using ZedGraph;
-using eXport.APIs.InterfaceModule;
 using eXport.Structure;
-using eXport.Structure.CommonStructure;
-using eXport.Structure.CurrentProbeStructure;
-using eXport.Structure.InspectionProbeStructure;
-using eXport.Structure.OpticalPowerMeterStructure;
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.InspectionProbeStructure;
 using eXport.Localization;
 using eXport.GUIs.Main;
 

@@ -5,12 +5,12 @@ using System.Text;
 using PdfSharp.Pdf;
 using eXport.APIs.ReportModule;
 using eXport.APIs.PostProcessingModule;
-using eXport.Structure.InspectionProbeStructure;
+using static eXport.Structure.InspectionProbeStructure;
 using PdfSharp.Drawing;
 using System.Drawing;
 using System.Windows.Forms;
 using eXport.GUIs.Main;
-using eXport.Structure.CM600Structure;
+using static eXport.Structure.CM600Structure;
 using eXport.Localization;
 
 namespace eXport.APIs.ReportModule

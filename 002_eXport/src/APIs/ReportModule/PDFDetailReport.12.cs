@@ -18,9 +18,9 @@ using XGraphics = PdfSharp.Drawing.XGraphics;
 using eXport.APIs.ReportModule;
 using eXport.APIs.Misc;
 using eXport.APIs.PostProcessingModule;
-using eXport.Structure.CM600Structure;
+using static eXport.Structure.CM600Structure;
 using eXport.Localization;
-using eXport.Structure.CopperStructure;
+using static eXport.Structure.CopperStructure;
 
 namespace eXport.APIs.ReportModule
 {

@@ -4,11 +4,9 @@ using System.Linq;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing.Layout;
-using eXport.APIs.InterfaceModule;
 using ZedGraph;
 using System.Drawing;
 using System.Windows.Forms;
-using eXport.APIs.DataBase;
 using eXport;
 using eXport.APIs.ReportModule;
 

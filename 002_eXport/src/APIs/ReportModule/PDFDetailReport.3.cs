@@ -8,7 +8,6 @@ using PdfSharp.Drawing;
 using Microsoft.Win32;
 using eXport.Structure;
 using PdfSharp.Drawing.Layout;
-using eXport.Database;
 using eXport.GUIs.Main;
 
 namespace eXport.APIs.ReportModule

@@ -5,7 +5,7 @@ using PdfSharp.Pdf;
 
 using eXport.Localization;
 using eXport.Structure;
-using eXport.Structure.FiberStructure;
+using static eXport.Structure.FiberStructure;
 using eXport.Properties;
 
 namespace eXport.APIs.ReportModule

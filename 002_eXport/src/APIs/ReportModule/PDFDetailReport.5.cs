@@ -9,7 +9,6 @@ using PdfSharp.Drawing;
 using PdfSharp.Pdf.Content.Objects;
 using PdfSharp.Pdf.Content;
 using eXport.Structure;
-using eXport.Structure.ReportStructure;
 
 namespace eXport.APIs.ReportModule
 {

@@ -3,7 +3,7 @@ using System.Drawing;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing.Layout;
-using eXport.Structure.FiberStructure;
+using static eXport.Structure.FiberStructure;
 
 namespace eXport.APIs.ReportModule
 {

@@ -1,9 +1,8 @@
 using System;
 using System.Linq;
-using eXport.Structure.CommonStructure;
-using eXport.Structure.MPOStructure;
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.MPOStructure;
 using eXport.Properties;
-using eXport.APIs.HelperModule;
 
 using System.Security.Permissions;
 using System.Drawing;
@@ -16,7 +15,6 @@ using PdfSharp.Pdf;
 using eXport.APIs.PostProcessingModule;
 using eXport.GUIs.Main;
 using eXport.APIs.DeviceModule;
-using eXport.APIs.ResultModule;
 using eXport.Localization;
 
 namespace eXport.APIs.ReportModule

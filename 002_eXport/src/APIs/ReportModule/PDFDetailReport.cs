@@ -4,13 +4,12 @@ using System.Linq;
 using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
-using eXport.APIs.DataModule;
 using eXport.Localization;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.CommonStructure;
 using System.Drawing;
 using eXport.APIs.PostProcessingModule;
 using eXport.Properties;
-using eXport.Structure.CopperStructure;
+using static eXport.Structure.CopperStructure;
 using ZedGraph;
 
 namespace eXport.APIs.ReportModule

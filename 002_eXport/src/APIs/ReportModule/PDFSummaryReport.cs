@@ -5,12 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using eXport.APIs.DatabaseModule;
-using eXport.APIs.ReportModule.OLTSTool;
 using eXport.GUIs.Main;
-using eXport.GUIs.Tools;
 using eXport.Localization;
-using eXport.Printer;
-using eXport.Structure.SummaryStructure;
+using static eXport.Structure.SummaryStructure;
 
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;

@@ -7,8 +7,6 @@ using PdfSharp.Pdf;
 using eXport.APIs.PostProcessingModule;
 using eXport.APIs.ReportModule.PDF;
 using eXport.Structure;
-using eXport.GUIs.ImageProcessing;
-using eXport.GUIs.SQL;
 
 namespace eXport.APIs.ReportModule
 {

@@ -6,12 +6,11 @@ using System.Diagnostics;
 using eXport.APIs.DatabaseModule;
 using eXport.APIs.ReportModule.PDF;
 
-using eXport.Structure.CM600Structure;
-using eXport.APIs.ReportModule.CSV;
+using static eXport.Structure.CM600Structure;
 
 using System.IO.Ports;
 using eXport.APIs.PostProcessingModule;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.CommonStructure;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace eXport.GUIs.DataPresentation

@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using eXport.Localization;
-using eXport.Structure.CopperStructure;
-using eXport.Structure.CopperStructure.MicroParam;
-using eXport.Structure.CopperStructure.WireMapParam;
+using static eXport.Structure.CopperStructure;
 using ZedGraph;
 
 namespace eXport.GUIs.DataPresentation

@@ -1,5 +1,5 @@
 using eXport.APIs.PostProcessingModule;
-using eXport.Structure.CopperStructure;
+using static eXport.Structure.CopperStructure;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

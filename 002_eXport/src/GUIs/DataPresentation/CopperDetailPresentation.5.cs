@@ -5,7 +5,7 @@ using eXport.Structure;
 using ZedGraph;
 using eXport.Localization;
 using eXport.APIs.PostProcessingModule;
-using eXport.Structure.CopperStructure;
+using static eXport.Structure.CopperStructure;
 
 namespace eXport.GUIs.DataPresentation
 {

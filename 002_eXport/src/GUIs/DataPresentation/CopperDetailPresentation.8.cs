@@ -1,15 +1,13 @@
 using eXport.Localization;
-using eXport.Presentation;
 using eXport.Properties;
 using eXport.Structure;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.CommonStructure;
 using System;
 using System.Windows.Forms;
 using PdfSharp.Drawing;
-using eXport.Structure.CopperStructure;
+using static eXport.Structure.CopperStructure;
 using PdfSharp.Pdf;
 using eXport.APIs.PostProcessingModule;
-using eXport.APIs.CopperTestAPI;
 
 namespace eXport.GUIs.DataPresentation
 {

@@ -1,7 +1,6 @@
 using eXport.APIs.PostProcessingModule;
-using eXport.APIs.PreProcessingModule;
 using eXport.Localization;
-using eXport.Structure.CopperStructure;
+using static eXport.Structure.CopperStructure;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

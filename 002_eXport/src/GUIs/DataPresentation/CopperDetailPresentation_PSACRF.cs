@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using eXport.APIs.PostProcessingModule;
-using eXport.Structure.CopperStructure;
-using eXport.Structure.GenericStructures;
-using eXport.GUIs.ExtendedControls;
+using static eXport.Structure.CopperStructure;
 using eXport.APIs;
 
 namespace eXport.GUIs.DataPresentation

@@ -5,13 +5,10 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using eXport.APIs.ReportModule;
 using eXport.APIs.ReportModule.PDF;
-using eXport.APIs.LogFileModule;
-using eXport.APIs.DataSetGenerator;
-using eXport.APIs.PANView;
 using eXport.APIs.PostProcessingModule;
 using eXport.Properties;
-using eXport.Structure.CommonStructure;
-using eXport.Structure.OFDRStructure;
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.OFDRStructure;
 
 namespace eXport.GUIs.DataPresentation {
     public partial class OFDRDetailPresentation : Form {

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
-using eXport.Structure.OTDRStructure;
+using static eXport.Structure.OTDRStructure;
 using ZedGraph;
 using System.Drawing.Text;
 using System.Diagnostics;

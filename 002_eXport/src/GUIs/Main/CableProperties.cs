@@ -4,13 +4,12 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using eXport.APIs.DatabaseModule;
-using eXport.APIs.DataModel;
 using eXport.Localization;
-using eXport.Structure.FiberStructure;
-using eXport.Structure.CopperStructure;
-using eXport.Structure.MPOStructure;
-using eXport.Structure.MPOLPStructure;
-using eXport.Structure.InspectionProbeStructure;
+using static eXport.Structure.FiberStructure;
+using static eXport.Structure.CopperStructure;
+using static eXport.Structure.MPOStructure;
+using static eXport.Structure.MPOLPStructure;
+using static eXport.Structure.InspectionProbeStructure;
 
 namespace eXport.GUIs.Main
 {

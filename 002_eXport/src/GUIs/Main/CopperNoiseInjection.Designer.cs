@@ -7,13 +7,10 @@ using System.Data;
 using System.Runtime.InteropServices;
 
 using CodeVendor.Controls;
-using eXport.Structure.CopperStructure;
-using eXport.Structure.CopperLimit;
+using static eXport.Structure.CopperStructure;
+using static eXport.Structure.CopperLimit;
 using eXport.APIs.DatabaseModule;
-using eXport.Procedures.CopperModule.TestResult;
-using eXport.APIs.InterfaceModule;
 using eXport.Localization;
-using eXport.handler;
 using eXport.Properties;
 
 using Uk.Org.Adcock.Parallel;

@@ -6,14 +6,6 @@ using System.Data.SqlServerCe;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ZALRONEX.SQLResults;
-using ZALRONEX.SQLResults.Copper;
-using ZALRONEX.SQLResults.Projects;
-using ZALRONEX.SQLResults.Fiber;
-using ZALRONEX.SQLResults.AttenuationNeighbour;
-using ZALRONEX.SQLResults.Miscellaneous;
-using ZALRONEX.SQLResults.FieldWiring;
-using eXport.Functions;
 using eXport.GUIs;
 using eXport.GUIs.Main;
 using eXport.Localization;

@@ -5,12 +5,11 @@ using System.Windows.Forms;
 using System.Linq;
 
 using eXport.APIs.ReportModule.PDF;
-using eXport.APIs.ReportModule.CSV;
 
 using eXport.GUIs.DataPresentation;
 
 using eXport.Structure;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.CommonStructure;
 using eXport.Properties;
 using eXport.APIs.DatabaseModule;
 

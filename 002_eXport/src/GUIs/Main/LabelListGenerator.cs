@@ -17,7 +17,6 @@ using eXport.GUIs.Miscellaneous;
 using eXport.Localization;
 using eXport.APIs.Misc;
 using eXport.Structure;
-using eXport.DataRetrieval;
 using eXport.Properties;
 using ZALRONEX.MPO;
 using ZALRONEX.Device;

@@ -10,9 +10,7 @@ namespace eXport.GUIs.Main
     using eXport.Structure;
     using eXport.APIs.DatabaseModule;
     using eXport.GUIs;
-    using fastJSON;
     using eXport.APIs;
-    using FiberModule;
 
     /// <summary>
     /// Asks for a propagation-speed value; only an accepted OK stores it in NewNVP and returns

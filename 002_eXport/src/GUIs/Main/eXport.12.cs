@@ -16,7 +16,6 @@ using eXport.Localization;
 using eXport.Structure;
 using eXport.APIs;
 using eXport.APIs.DatabaseModule;
-using EVTARA.MTS.Framework.Messaging;
 
 namespace eXport.GUIs.Main
 {

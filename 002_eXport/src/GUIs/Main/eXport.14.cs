@@ -1,17 +1,7 @@
-using eXport.APIs.ConverterModule;
-using eXport.APIs.ConverterModule.Converters;
 using eXport.APIs.DatabaseModule;
 using eXport.GUIs.DataPresentation;
-using eXport.GUIs.Launcher;
-using eXport.GUIs.Login;
-using eXport.GUIs.SDKCreator;
-using eXport.GUIs.SearchCondition;
 using eXport.Localization;
-using eXport.Props;
 using eXport.Structure;
-using eXport.Supports;
-using eXport.Themes;
-using Parallel;
 using System;
 using System.ComponentModel;
 using System.Data.SqlServerCe;

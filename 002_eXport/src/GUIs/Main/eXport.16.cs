@@ -5,31 +5,16 @@ using System.Drawing;
 using System.Threading;
 using System.Xml.XPath;
 using System.Globalization;
-using eXport.Communication;
-using eXport.GUIs.Conversion;
-using eXport.GUIs.Event;
-using eXport.GUIs.Information;
-using eXport.GUIs.Setting;
 using eXport.Localization;
-using eXport.Preferences;
-using eXport.Preferences.Instrument;
-using eXport.Progression;
 using eXport.Properties;
-using eXport.Security;
 using eXport.GUIs.Main;
-using eXport.GUIs.Report;
 using eXport.Structure;
-using eXport.Devices;
-using eXport.Instruments;
-using eXport.Promicron;
 using ErikEJ.SqlCe;
 using Parallel = Uk.Org.Adcock.Parallel.Parallel;
-using ZALRONEX.Instrument.MPO;
 using System.Data.SqlServerCe;
 using System.Data.SqlClient;
 using ShadowPanel;
 using ICSharpCode.SharpZipLib.Zip;
-using eXport.Utilities;
 #pragma warning disable 0109
 
 namespace eXport.GUIs.Main

@@ -7,23 +7,11 @@ using System.Linq;
 using System.Windows.Forms;
 
 using eXport.APIs.DatabaseModule;
-using eXport.APIs.FileManager;
-using eXport.APIs.InputDevice;
-using eXport.APIs.RemoteFileSearch;
 using eXport.Properties;
 using eXport.Structure;
-using eXport.Threading;
 using CustomMessageBox = eXport.GUIs.Miscellaneous.CustomMessageBox;
 using eXport.GUIs.Miscellaneous;
-using eXport.GUIs.Hypervisor;
-using eXport.Configurations;
-using eXport.GUIs.DataGridFilter;
-using eXport.APIs.SettingsModule;
-using eXport.Barcode.APIs.BarcodeModule;
-using eXport.Export;
-using eXport.GUIs.Miscellaneous.CleanupMetricDialog;
 using eXport.Localization;
-using eXport.APIs.Statistic33612Module;
 
 using CustomControl.NumericalScroll;
 using ZedGraph;

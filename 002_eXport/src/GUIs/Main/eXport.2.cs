@@ -1,37 +1,12 @@
 using System;
 using System.Windows.Forms;
 
-using eXport.GUIs.Licensing;
 using System.Data;
 using eXport.APIs.Misc;
-using eXport.APIs.Report;
-using eXport.GUIs.Event;
-using AlphaForms;
 using eXport.Structure;
-using eXport.GUIs.Main.TestResultProperties;
-using eXport.APIs.StructureConversions;
-using eXport.APIs.Csv;
-using eXport.Device.Gets;
 using eXport.Localization;
-using eXport.GUIs.Options;
 using eXport.GUIs.Advance;
 using System.Windows.Forms.DataVisualization.Charting;
-using eXport.GUIs.Cloud;
-using eXport.APIs.MetaData;
-using eXport.GUIs.Main.ResourceManager;
-using eXport.GUIs.Import;
-using eXport.GUIs.Professional;
-using eXport.GUIs.Main.ImportExportMetadata;
-using eXport.APIs.Agent.MetaData;
-using eXport.APIs.Agent.Project;
-using eXport.DevCommManager;
-using eXport.Device.ServerManager;
-using eXport.APIs.CrashReportSender;
-using eXport.APIs.CrashReportSender.Globe2NOC;
-using eXport.APIs.Agent.ExceptionCore;
-using eXport.GUIs.Parallel;
-using SQLite.BLLSQLite;
-using eXport.GUIs.Meters;
 using DatabaseModule = eXport.APIs.DatabaseModule;
 namespace eXport.GUIs.Main
 {

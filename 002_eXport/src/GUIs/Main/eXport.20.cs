@@ -4,12 +4,9 @@ using System.IO;
 using System.Collections.Generic;
 using CustomMessageBox = ZALRONEX.AlphaForms.CustomMessageBox;
 using eXport.Structure;
-using eXport.GUIs.RichTextBox;
 using eXport.Localization;
-using eXport.GUIs.TextEditor;
 using System.Threading;
 using System.ComponentModel;
-using SystemHexViewer;
 
 using System.Drawing.Drawing2D;
 
@@ -17,28 +14,10 @@ using System.Diagnostics;
 
 using eXport.APIs;
 using eXport.APIs.DatabaseModule;
-using eXport.Structure.xml;
-using eXport.Structure.GraphVariables;
 using System.Data.SqlServerCe;
-using Parallel;
 using System.Reflection;
 
-using eXport.Structure.Footer.WlanWave2;
 
-using eXport.Structure.Footer;
-using eXport.Structure.Footer.DelayX;
-using eXport.Structure.Footer.DownstreamChannelPower;
-using eXport.Structure.Footer.Echo;
-using eXport.Structure.Footer.FullPsdQam;
-using eXport.Structure.Footer.HFC;
-using eXport.Structure.Footer.LoopbackAna;
-using eXport.Structure.Footer.LoopbackAnaPON;
-using eXport.Structure.Footer.RealTimeTest;
-using eXport.Structure.Footer.RxStats;
-using eXport.Structure.Footer.Wifi;
-using eXport.Structure.Footer.ZephyrSQM;
-using eXport.Structure.Footer.Fullband;
-using eXport.Structure.Footer.Link;
 
 using eXport.GUIs.Miscellaneous;
 using System.Data.SQLite;

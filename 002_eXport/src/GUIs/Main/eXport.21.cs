@@ -16,7 +16,6 @@ using eXport.GUIs.Miscellaneous;
 using eXport.Localization;
 using eXport.Properties;
 using eXport.Structure;
-using eXport.ToolBox;
 using Microsoft.Win32;
 
 /// <summary>

@@ -7,20 +7,15 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Text;
 
-using eXport.GUIs.Transfer;
 using eXport.GUIs.Miscellaneous;
-using eXport.GUIs.AppSingleton;
 
 using eXport.Structure;
 using eXport.Resources;
 using eXport.Localization;
 using eXport.APIs.DatabaseModule;
-using eXport.APIs.InspectorMerge;
-using eXport.APIs.BatchConvert;
 
 using ZALRONEX.MPO;
 using ZALRONEX.Device;
-using ZALRONEX.Heron.Container;
 
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
@@ -38,11 +33,8 @@ using eXport.APIs.Misc;
 using Win32 = eXport.APIs.Misc.Win32;
 using eXport.Properties;
 using System.Threading;
-using eXport.APIs.Reporting;
-using eXport.GUIs.MainCustomControls;
 using Timer = System.Threading.Timer;
 using System.Security.Cryptography;
-using eXport.Encryption_Modules;
 
 namespace eXport.GUIs.Main
 {

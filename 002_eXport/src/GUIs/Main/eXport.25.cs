@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using AlphaForms;
 
 using ICSharpCode.SharpZipLib.Zip;
 
@@ -20,10 +19,9 @@ using eXport.APIs;
 using eXport.APIs.DatabaseModule;
 
 using eXport.Structure;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.CommonStructure;
 
 using eXport.GUIs.Miscellaneous;
-using eXport.GUIs.ToolProperties;
 
 
 namespace eXport.GUIs.Main

@@ -4,19 +4,14 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Data.SqlServerCe;
-using ZALRONEX.PowerMeter;
 using System.Net;
 using System.Net.NetworkInformation;
-using ZALRONEX.XFPModule;
-using ZALRONEX.Trending;
-using ZALRONEX.PDFGeneration;
-using ZALRONEX.RemoteActions;
 using System.Media;
 using CodeVendor.Controls;
 using System.Security.Cryptography;
 using eXport.Properties;
 using eXport.APIs.DatabaseModule;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.CommonStructure;
 
 namespace eXport.GUIs.Main
 {

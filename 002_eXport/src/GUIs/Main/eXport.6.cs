@@ -10,63 +10,27 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using UserCredentialsDialog;
-using eXport.Cloud.APIs.Constant;
-using eXport.Cloud.APIs.Models.Common;
-using eXport.Cloud.APIs.Models.Error;
 using eXport.APIs.DatabaseModule;
-using eXport.APIs.IO.LanguageFile;
 using eXport.APIs.Misc;
-using eXport.APIs.PDF;
-using eXport.APIs.Updater;
-using eXport.Cloud.APIs.Models.Info;
-using eXport.Cloud.APIs.Models.Test;
-using eXport.Cloud.APIs.Models.Location;
-using eXport.Cloud.APIs.Models.Manufacturing;
-using eXport.Cloud.APIs.Models.Measurement;
 
-using eXport.Cloud.APIs.Models.File;
-using eXport.Cloud.APIs.Models.CustomerData;
-using eXport.Cloud.APIs.Models.Equipment;
-using eXport.Cloud.APIs.Models.Gain;
-using eXport.Cloud.APIs.Models.Limit;
-using eXport.Cloud.APIs.Models.Map;
-using eXport.Cloud.APIs.Models.Security;
-using eXport.Cloud.APIs.Models.Template;
-using eXport.Cloud.APIFileAccess;
-using eXport.Cloud.APIAccess;
-using eXport.Cloud.APIs.Models.Equivalent;
-using eXport.XmlReader;
 
-using eXport.Cloud.APIs.PCO_TestResult;
 
-using eXport.Cloud.APIs.PCO_Results;
-using eXport.Cloud.APIs.Models.OpticalJob;
 
-using ZALRONEX.Core;
 using ZALRONEX.Device;
 
 using System.Data.SqlClient;
-using Ionic.Zlib;
 using ICSharpCode.SharpZipLib.Zip;
-using eXport.GUIs.CustomControls;
-using eXport.Json;
 using System.Runtime.Serialization.Json;
 using System.Data;
 
-using Disoriented;
 
-using eXport.BackgroundWorkers;
 
-using eXport.Enumeration;
 
-using eXport.APIs.Localization;
 using eXport.Localization;
 
 using eXport.Structure;
 
 using ZedGraph;
-using eXport.Enum;
 
 using System.Globalization;
 

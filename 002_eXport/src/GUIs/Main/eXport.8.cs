@@ -6,22 +6,14 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 using ZedGraph;
 using System.Runtime.InteropServices;
-using ZALRONEX.Common.Controls;
 using eXport.Structure;
-using eXport.BusinessLogics;
-using eXport.Constants;
 using eXport.Properties;
 using ICSharpCode.SharpZipLib.Zip;
-using UserCredentialsDialog;
 using System.Diagnostics.Eventing.Reader;
 using eXport.Localization;
 using System.Windows;
-using ZALRONEX.SQLReportFile;
-using ZALRONEX.Device.Interface;
-using AlphaForms;
 using System.Data.OleDb;
 using System.Data.SqlServerCe;
-using ZALRONEX.Device.AQ;
 
 namespace eXport.GUIs.Main
 {

@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using eXport.GUIs.Dtaurus;
-using eXport.GUIs.Miscellaneous.ProImportExport;
 using eXport.GUIs.Miscellaneous;
-using eXport.GUIs.XFPInterface_PC;
 using eXport.Localization;
 using eXport.Properties;
 

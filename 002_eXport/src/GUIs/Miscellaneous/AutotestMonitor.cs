@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using System.Runtime;
-using AlphaForms;
 using System.Media;
 using ZALRONEX.Device;
 using System.ComponentModel;

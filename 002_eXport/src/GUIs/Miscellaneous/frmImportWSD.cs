@@ -12,7 +12,6 @@ using System.Net.Sockets;
 using System.Data;
 using System.Collections.Specialized;
 using eXport.Localization;
-using eXport.Helpers;
 using eXport.Properties;
 
 namespace eXport.GUIs.Miscellaneous

@@ -2,13 +2,9 @@ using System;
 using System.Data.SqlServerCe;
 using System.Linq;
 using System.Windows.Forms;
-using eXport.Peripherals;
 using System.IO;
 using eXport.Localization;
-using eXport.APIs.MySqlModule;
 using Uk.Org.Adcock.Parallel;
-using eXport.APIs.LogModule;
-using eXport.APIs.APIConfigModule;
 
 namespace eXport.GUIs.Miscellaneous
 {

@@ -8,11 +8,8 @@ using System.Net.NetworkInformation;
 using System.Text;
 using System.Windows.Forms;
 using eXport.Localization;
-using eXport.Users;
-using eXport.Cloud;
 using System.IO;
 using System.Text.RegularExpressions;
-using eXport.Global;
 using System.Security.Cryptography;
 using System.Diagnostics;
 

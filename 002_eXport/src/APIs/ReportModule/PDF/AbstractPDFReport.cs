@@ -2,15 +2,15 @@ using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System;
 
-using eXport.Structure.CommonStructure;
-using eXport.Structure.CopperStructure;
-using eXport.Structure.FiberStructure;
-using eXport.Structure.MPOStructure;
-using eXport.Structure.MPOLPStructure;
-using eXport.Structure.OTDRStructure;
-using eXport.Structure.OFDRStructure;
-using eXport.Structure.InspectionProbeStructure;
-using eXport.Structure.CM600Structure;
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.CopperStructure;
+using static eXport.Structure.FiberStructure;
+using static eXport.Structure.MPOStructure;
+using static eXport.Structure.MPOLPStructure;
+using static eXport.Structure.OTDRStructure;
+using static eXport.Structure.OFDRStructure;
+using static eXport.Structure.InspectionProbeStructure;
+using static eXport.Structure.CM600Structure;
 
 namespace eXport.APIs.ReportModule.PDF
 {

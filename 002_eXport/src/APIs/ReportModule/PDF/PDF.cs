@@ -4,18 +4,15 @@ using System.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 
-using eXport.APIs.Helpers;
-using eXport.Structure.CommonStructure;
-using eXport.Structure.CopperStructure;
-using eXport.Structure.CM600Structure;
-using eXport.Structure.OTDRStructure;
-using eXport.Structure.FiberStructure;
-using eXport.Structure.OFDRStructure;
-using eXport.Structure.MPOStructure;
-using eXport.Structure.MPOLPStructure;
-using eXport.APIs.ReportModule.IP;
-using eXport.Structure.InspectionProbeStructure;
-using eXport.APIs.TestProfileAPI;  
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.CopperStructure;
+using static eXport.Structure.CM600Structure;
+using static eXport.Structure.OTDRStructure;
+using static eXport.Structure.FiberStructure;
+using static eXport.Structure.OFDRStructure;
+using static eXport.Structure.MPOStructure;
+using static eXport.Structure.MPOLPStructure;
+using static eXport.Structure.InspectionProbeStructure;
 
 
 namespace eXport.APIs.ReportModule.PDF

@@ -2,7 +2,7 @@ using System.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 
-using eXport.Structure.CM600Structure;
+using static eXport.Structure.CM600Structure;
 using eXport.APIs.PostProcessingModule;
 using eXport.Localization;
 

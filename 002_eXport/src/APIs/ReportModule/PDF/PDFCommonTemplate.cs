@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Drawing;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.CommonStructure;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using eXport.Localization;

@@ -9,13 +9,12 @@ using PdfSharp.Pdf;
 using System.Windows.Forms;
 
 using eXport.APIs.DatabaseModule;
-using eXport.Structure.FiberStructure;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.FiberStructure;
+using static eXport.Structure.CommonStructure;
 using eXport.GUIs.DataPresentation;
 
 using Localization = eXport.Localization.GlobalStrings;
 using Properties = eXport.Properties.Settings;
-using eXport.Utils;
 using eXport.APIs.ReportModule.PDF;
 
 namespace eXport.APIs.ReportModule.PDF

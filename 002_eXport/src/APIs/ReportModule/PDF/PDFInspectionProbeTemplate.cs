@@ -16,7 +16,7 @@ using UsefulAPIs = eXport.APIs.Common;
 using MAPReportStruc = eXport.Structure.TraceFileStructure;
 using eXport.APIs.PostProcessingModule;
 using eXport.Localization;
-using eXport.Structure.InspectionProbeStructure;
+using static eXport.Structure.InspectionProbeStructure;
 using eXport;
 
 namespace eXport.APIs.ReportModule.PDF

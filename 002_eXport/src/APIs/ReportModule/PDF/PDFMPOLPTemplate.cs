@@ -5,9 +5,9 @@ using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Advanced;
 using PdfSharp.Pdf.IO;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.CommonStructure;
 using eXport.Localization;
-using eXport.Structure.MPOLPStructure;
+using static eXport.Structure.MPOLPStructure;
 using eXport.APIs.PostProcessingModule;
 
 namespace eXport.APIs.ReportModule.PDF

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using eXport.Structure.OTDRStructure;
+using static eXport.Structure.OTDRStructure;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using eXport.APIs.PostProcessingModule;
