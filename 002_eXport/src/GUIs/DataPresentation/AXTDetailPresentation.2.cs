@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using eXport.General;
 using eXport.Localization;
 using eXport.Structure.CommonStructure;
 using eXport.GUIs.Main;

@@ -1,6 +1,5 @@
 using eXport.Structure;
 using eXport.Localization;
-using RA;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,7 +9,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
 using ZedGraph;
-using eXport.CommonInterface;
 namespace eXport.GUIs.DataPresentation
 {
     public partial class AXTDetailPresentation : Form

@@ -7,7 +7,6 @@ using eXport.APIs.DatabaseModule;
 using eXport.APIs.ReportModule.PDF;
 
 using eXport.Structure.CM600Structure;
-using eXport.APIs.ReportModule.CSV;
 
 using System.IO.Ports;
 using eXport.APIs.PostProcessingModule;

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using eXport.Localization;
 using eXport.Structure.CopperStructure;
-using eXport.Structure.CopperStructure.MicroParam;
-using eXport.Structure.CopperStructure.WireMapParam;
 using ZedGraph;
 
 namespace eXport.GUIs.DataPresentation

@@ -11,32 +11,17 @@ using System.Xml.XPath;
 using System.Net.Mail;
 
 using nsDatabase = eXport.APIs.DatabaseModule;
-using nsV2000ADatabase = eXport.APIs.DatabaseModule.SmartAccessAnywhere;
-using nsUtilityModule = eXport.APIs.UtilityModule;
 using nsResources = eXport.Properties.Resources;
-using nsGUIUtilities = eXport.GUIs.GUIUtilitiesModule;
-using nsGUIMasterData = eXport.GUIs.GUIUtilitiesModule.GUIMasterData;
-using nsGUIControls = eXport.GUIs.GUIControls;
-using nsC = eXport.Constants;
 
-using eXport.GUIs.EditPDFReportForm;
-using ZALRONEX.Smart500.CommonUtils.FileConversion;
-using eXport.GUIs.DatabaseManagementFolder;
 using eXport.Properties;
-using eXport.GUIs.DataPresentation.ImportedTestResult_v2;
-using eXport.GUIs.DataPresentation.ImportedTestResult;
 using eXport.Localization;
 
 using eXport.APIs.DatabaseModule;
 using eXport.APIs.PostProcessingModule;
-using eXport.APIs.UtilityModule;
 using eXport.GUIs.DataPresentation;
 using ZedGraph;
 using ICSharpCode.SharpZipLib.Zip;
 
-using ZALRONEX.SarAnalysis;
-using eXport.GUIs.ReportSettingControls;
-using eXport.GUIs.ReportSetting;
 
 #endregion
 

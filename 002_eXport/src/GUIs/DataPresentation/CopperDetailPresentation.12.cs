@@ -22,10 +22,6 @@ namespace eXport.GUIs.DataPresentation {
         DataGridView dataGridViewPSACRF;
         ZedGraphControl zedGraphControlInsertionLoss;
         DataGridView dataGridViewInsertionLoss;
-        ZedGraphControl zedGraphControlReturnLoss;
-        DataGridView dataGridViewReturnLoss;
-        ZedGraphControl zedGraphControlNEXTLocator;
-        ZedGraphControl zedGraphControlRLLocator;
         ZedGraphControl zedGraphControlACRN;
         DataGridView dataGridViewACRN;
         ZedGraphControl zedGraphControlPSACRN;

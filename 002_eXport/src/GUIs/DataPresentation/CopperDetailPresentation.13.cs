@@ -3,11 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using ZedGraph;
-using eXport.IO;
-using eXport.Database;
-using eXport.Misc;
-using eXport.Device;
-using ZALRONEX.MPO.Singleton;
 using eXport.Localization;
 
 namespace eXport.GUIs.DataPresentation

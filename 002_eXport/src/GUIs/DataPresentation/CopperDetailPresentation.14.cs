@@ -1,10 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using eXport.Resources;
-using eXport.Base;
 using eXport.Localization;
-using eXport.LandaVex;
 
 using ZedGraph;
 

@@ -1,6 +1,4 @@
-using AlphaForms;
 using System;
-using eXport.Copper;
 using System.Windows.Forms;
 using ZALRONEX.MPO;
 using ZedGraph;

@@ -1,21 +1,9 @@
 namespace eXport.GUIs.DataPresentation
 {
-    using AlphaForms;
-    using custom;
     using eXport;
-    using eXport.Capture;
-    using eXport.Configuration;
-    using eXport.DataPresentation;
-    using eXport.Braririo.Core;
-    using eXport.Helper;
-    using eXport.Operation;
     using eXport.Properties;
-    using eXport.Report.Copper;
-    using eXport.Report.Document;
-    using eXport.Reports.Printing;
     using Microsoft.VisualBasic;
     using PdfSharp.Pdf;
-    using RAPI2;
     using System;
     using System.Drawing;
     using System.Drawing.Drawing2D;

@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using CodeVendor.Controls;
-using eXport.GUIs.Capture;
 using eXport.GUIs.DataPresentation;
-using eXport.Helpers;
 using ZedGraph;
 using System.Collections.Generic;
 namespace eXport.GUIs.DataPresentation

@@ -3,15 +3,11 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using PdfSharp.Drawing;
-using ZALRONEX.DataCore.Measurement.Unit.Copper;
-using eXport.Preferences;
-using Parallel;
 using ZedGraph;
 using eXport.Localization;
 using eXport.APIs.PostProcessingModule;
 using eXport.Structure;
 using eXport.APIs;
-using eXport.Utils;
 
 namespace eXport.GUIs.DataPresentation
 {

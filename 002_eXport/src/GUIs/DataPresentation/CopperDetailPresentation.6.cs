@@ -3,20 +3,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using eXport.APIs;
-using eXport.Control_Layer.CommonManagementModule.BLFacade;
-using eXport.Control_Layer.PathManagementModule.BLFacade;
-using eXport.Control_Layer.TestManagementModule.BLFacade;
-using eXport.Control_Layer.UserManagementModule.BLFacade;
-using eXport.GlobalParameters;
-using eXport.GUIs.ContainerUI;
 using eXport.Localization;
 using eXport.Structure;
-using eXport.APIs.CommonModule;
-using eXport.Control_Layer.PathManagementModule;
 using ZedGraph;
-using eXport.Structure.Common;
 using eXport.APIs.PostProcessingModule;
-using eXport.Control_Layer.UserManagementModule;
 namespace eXport.GUIs.DataPresentation
 {
     public partial class CopperDetailPresentation : Form

@@ -1,16 +1,11 @@
 using System;
 using System.Windows.Forms;
 using ZedGraph;
-using EllaNix.Properties;
 using eXport.Localization;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Drawing.Printing;
-using EllaNix.GUIs.FlyoverGenerator;
-using EllaNix.GUIs.DataSetup;
-using eXport.GUIs.DataPresentation.NGT;
-using ZALRONEX.VFLAMMAR_DataModel.Model;
 using System.Data.SqlServerCe;
 using eXport.Structure.CopperStructure;
 using eXport.APIs.PostProcessingModule;

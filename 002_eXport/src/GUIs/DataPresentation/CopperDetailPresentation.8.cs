@@ -1,5 +1,4 @@
 using eXport.Localization;
-using eXport.Presentation;
 using eXport.Properties;
 using eXport.Structure;
 using eXport.Structure.CommonStructure;
@@ -9,7 +8,6 @@ using PdfSharp.Drawing;
 using eXport.Structure.CopperStructure;
 using PdfSharp.Pdf;
 using eXport.APIs.PostProcessingModule;
-using eXport.APIs.CopperTestAPI;
 
 namespace eXport.GUIs.DataPresentation
 {

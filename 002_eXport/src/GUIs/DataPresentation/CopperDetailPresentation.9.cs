@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using eXport.Structure.CopperStructure;
-using eXport.APIs.CopperUtils;
 using eXport.APIs.PostProcessingModule;
 using eXport.Structure.CommonStructure;
-using eXport.Structure.CopperStructure.Measurement;
 using eXport.Localization;
 using System.Runtime.CompilerServices;
 

@@ -4,22 +4,9 @@ using System.Drawing.Printing;
 using System.Data.SqlClient;
 using Microsoft.Win32;
 using System.Collections.Generic;
-using eXport.Util;
 using ZedGraph;
-using Util;
-using Ethernet.Tests;
-using Ethernet.Tests.Data;
-using Ethernet.Tests.TestSet;
-using Ethernet.Tests.TestRun;
-using Ethernet.Tests.TestCase;
-using Ethernet.Tests.TestCase.LongitudinalBalance;
-using readingdb_CE;
-using Ethernet.XmlGeneric;
 using PdfSharp.Pdf;
-using UtilMPO;
-using eXport.GUIs.Reporter;
 using System.Resources;
-using util;
 
 namespace eXport.GUIs.DataPresentation
 {

@@ -1,5 +1,4 @@
 using eXport.APIs.PostProcessingModule;
-using eXport.APIs.PreProcessingModule;
 using eXport.Localization;
 using eXport.Structure.CopperStructure;
 using System;
@@ -31,11 +30,6 @@ namespace eXport.GUIs.DataPresentation
         private ZedGraphControl zedGraphControlReturnLoss;
         private DataGridView dataGridViewReturnLoss;
         private ToolStripMenuItem worstValueToolStripMenuItem;
-        
-        /// <summary>
-        /// The single test result that every list, curve and table row is read from.
-        /// </summary>
-        private CopperTestResult copper_test_result;
 
         /// <summary>
         /// One list per curve. The two limit lists are split by the 3 dB rule. The eight pair lists

@@ -4,8 +4,6 @@ using System.Drawing;
 
 using eXport.APIs.PostProcessingModule;
 using eXport.Structure.CopperStructure;
-using eXport.Structure.GenericStructures;
-using eXport.GUIs.ExtendedControls;
 using eXport.APIs;
 
 namespace eXport.GUIs.DataPresentation

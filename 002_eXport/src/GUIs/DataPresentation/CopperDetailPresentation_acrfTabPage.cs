@@ -7,36 +7,18 @@ using System.Drawing.Imaging;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 
-using eXport.UIFactory;
 
-using eXportControlLibrary.BasicObject;
 
 using eXport.APIs;
 using eXport.Structure;
-using eXport.Misc;
-using eXport.Misc.Logging;
-using eXport.Misc.Color;
 
 using eXport.Structure.TestConfiguration;
-using eXport.Structure.TestConfiguration.Mode;
-using eXport.Structure.TestConfiguration.Mode.NetworkTest;
 
-using eXport.Structure.TestConfiguration.OperatingMode;
-using eXport.Structure.TestConfiguration.Platform;
-using eXport.Structure.TestConfiguration.Technology;
-using eXport.Structure.TestConfiguration.TestRule;
-using eXport.Structure.TestConfiguration.TestType;
 
 using ZedGraph;
-using eXport.History.DatabaseManagement;
 using eXport.APIs.PostProcessingModule;
 
-using eXport.DAS.Data;
-using GlobalColor = eXport.Colors.GlobalColors;
-using DBCopperStructure = eXport.DAS.Data.CopperStructure;
-using eXport.FileIO.Interface;
 
-using eXport.UIFactory.Plots;
 
 namespace eXport.GUIs.DataPresentation
 {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using eXport.Localization;
 using eXport.APIs.PostProcessingModule;
-using Uk.Org.Adcock.Parallel;
+using System.Threading.Tasks;
 
 namespace eXport.GUIs.Main
 {
