@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using eXport.Localization;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.CommonStructure;
 using eXport.GUIs.Main;
 using eXport.APIs.PostProcessingModule;
 using ZedGraph;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using eXport.Localization;
-using eXport.Structure.CopperStructure;
+using static eXport.Structure.CopperStructure;
 using ZedGraph;
 
 namespace eXport.GUIs.DataPresentation

@@ -7,7 +7,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Drawing.Printing;
 using System.Data.SqlServerCe;
-using eXport.Structure.CopperStructure;
+using static eXport.Structure.CopperStructure;
 using eXport.APIs.PostProcessingModule;
 
 namespace eXport.GUIs.DataPresentation

@@ -1,11 +1,11 @@
 using eXport.Localization;
 using eXport.Properties;
 using eXport.Structure;
-using eXport.Structure.CommonStructure;
+using static eXport.Structure.CommonStructure;
 using System;
 using System.Windows.Forms;
 using PdfSharp.Drawing;
-using eXport.Structure.CopperStructure;
+using static eXport.Structure.CopperStructure;
 using PdfSharp.Pdf;
 using eXport.APIs.PostProcessingModule;
 

@@ -12,7 +12,6 @@ using PdfSharp.Drawing;
 using eXport.APIs;
 using eXport.Structure;
 
-using eXport.Structure.TestConfiguration;
 
 
 using ZedGraph;

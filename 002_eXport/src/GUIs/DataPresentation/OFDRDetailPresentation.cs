@@ -7,8 +7,8 @@ using eXport.APIs.ReportModule;
 using eXport.APIs.ReportModule.PDF;
 using eXport.APIs.PostProcessingModule;
 using eXport.Properties;
-using eXport.Structure.CommonStructure;
-using eXport.Structure.OFDRStructure;
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.OFDRStructure;
 
 namespace eXport.GUIs.DataPresentation {
     public partial class OFDRDetailPresentation : Form {
