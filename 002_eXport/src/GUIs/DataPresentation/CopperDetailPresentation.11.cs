@@ -11,13 +11,7 @@ using System.Xml.XPath;
 using System.Net.Mail;
 
 using nsDatabase = eXport.APIs.DatabaseModule;
-using nsV2000ADatabase = eXport.APIs.DatabaseModule.SmartAccessAnywhere;
-using nsUtilityModule = eXport.APIs.UtilityModule;
 using nsResources = eXport.Properties.Resources;
-using nsGUIUtilities = eXport.GUIs.GUIUtilitiesModule;
-using nsGUIMasterData = eXport.GUIs.GUIUtilitiesModule.GUIMasterData;
-using nsGUIControls = eXport.GUIs.GUIControls;
-using nsC = eXport.Constants;
 
 using eXport.Properties;
 using eXport.Localization;

@@ -4,7 +4,6 @@ namespace eXport.GUIs.DataPresentation
     using eXport.Properties;
     using Microsoft.VisualBasic;
     using PdfSharp.Pdf;
-    using RAPI2;
     using System;
     using System.Drawing;
     using System.Drawing.Drawing2D;
