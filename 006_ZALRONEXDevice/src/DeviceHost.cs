@@ -213,27 +213,27 @@ namespace ZALRONEX.Device
             if (filetype.Contains("thm"))
             {
                 command = ":MSCOPE:STOR:RD:IMG:HIGH:OVRL?";
-                ret.ResourceType = ZalronexResourceTypeE.THM;
+                ret.ResourceType = ZalronexResourceTypeE.IPRFEATUREHIGHPNG;
             }
             else if (filetype.Contains("tlm"))
             {
                 command = ":MSCOPE:STOR:RD:IMG:LOW:OVRL?";
-                ret.ResourceType = ZalronexResourceTypeE.TLM;
+                ret.ResourceType = ZalronexResourceTypeE.IPRFEATUREHIGHLOW;
             }
             else if (filetype.Contains("hm"))
             {
                 command = ":MSCOPE:STOR:RD:IMG:HIGH?";
-                ret.ResourceType = ZalronexResourceTypeE.HM;
+                ret.ResourceType = ZalronexResourceTypeE.IPRIMAGEHIGH;
             }
             else if (filetype.Contains("lm"))
             {
                 command = ":MSCOPE:STOR:RD:IMG:LOW?";
-                ret.ResourceType = ZalronexResourceTypeE.LM;
+                ret.ResourceType = ZalronexResourceTypeE.IPRIMAGELOW;
             }
             else if (filetype.Contains("pfr"))
             {
                 command = ":MSCOPE:STOR:RD:EVAL:XML?";
-                ret.ResourceType = ZalronexResourceTypeE.PFRXML;
+                ret.ResourceType = ZalronexResourceTypeE.IPRREPORTPDF;
             }
             else
             {

@@ -5,11 +5,11 @@ namespace ZALRONEX.Device
     /// </summary>
     public enum ZalronexResourceTypeE
     {
-        THM,
-        TLM,
-        PFRXML,
-        HM,
-        LM
+        IPRFEATUREHIGHPNG,
+        IPRFEATUREHIGHLOW,
+        IPRREPORTPDF,
+        IPRIMAGEHIGH,
+        IPRIMAGELOW
     }
 
 }

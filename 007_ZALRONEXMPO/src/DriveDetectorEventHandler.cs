@@ -1,3 +1,5 @@
+using ZALRONEX.Device;
+
 namespace ZALRONEX.MPO
 {
     /// <summary>
