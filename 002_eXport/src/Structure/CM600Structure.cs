@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using eXport.Structure;
 using eXport.APIs.Misc;
-using eXport.Properties;
 
 namespace eXport.Structure
 {

@@ -1,0 +1,22 @@
+// Temporary bridge, not part of the window: CommonStructure.getTestTypeFromImage calls
+// eXport.compareImages, whose real body is in eXport.23.cs, held out of the build until the
+// main window compiles. This file holds a copy of that one method so that the data layer builds
+// before it; delete this file when eXport.23.cs comes into the build.
+using System.Drawing;
+
+namespace eXport.GUIs.Main
+{
+    public partial class eXport
+    {
+        public static bool compareImages(Bitmap image1, Bitmap image2)
+        {
+            if (image1.Width != image2.Width || image1.Height != image2.Height)
+                return false;
+            for (int x = 0; x < image1.Width; x++)
+                for (int y = 0; y < image1.Height; y++)
+                    if (image1.GetPixel(x, y) != image2.GetPixel(x, y))
+                        return false;
+            return true;
+        }
+    }
+}
