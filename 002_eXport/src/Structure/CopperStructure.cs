@@ -441,10 +441,27 @@ namespace eXport.Structure
             bCrossover = 0x1000000,       /**< enable the crossover pair test . */
             bShieldtest = 0x2000000,       /**< Shield Test flag . */
             /// <summary>
-            /// The highest bit used is 0x4000000, which fits in the 32-bit field it is marshalled
+            /// The highest bit used is 0x40000000, which fits in the 32-bit field it is marshalled
             /// into.
             /// </summary>
-            bMPassFail = 0x4000000       /**< Flag to run MPassFail. */
+            bMPassFail = 0x4000000,       /**< Flag to run MPassFail. */
+            bRemote = 0x8000000,          /**< Only the local end is reported (no remote results). */
+            bContinuity = 0x10000000,     /**< Continuity-only test. */
+            bDQDelayskew = 0x20000000,    /**< Delay skew of a data-quad (no adaptor row). */
+            bCol = 0x40000000,            /**< Compliance section is shown. */
+
+            // Other names the callers use for the bits above.
+            WireMap = bWiremap,
+            IL = bIL, IL_OPTION = bIL, bInsertLoss = bIL,
+            RL = bRL, RETURN_LOSS_OPTION = bRL, bReturnLoss = bRL,
+            RETURN_LOSS_PHASE_OPTION = bPhaseData,
+            NEXT = bNEXT, NEXT_OPTION = bNEXT,
+            PS_NEXT = bPSNEXT, PSNEXT_OPTION = bPSNEXT,
+            ACRF = bACRF, ACRF_OPTION = bACRF,
+            PS_ACRF = bPSACRF, PSACRF_OPTION = bPSACRF,
+            ACRN = bACRN, ACRN_OPTION = bACRN,
+            PS_ACRN = bPSACRN, PSACRN_OPTION = bPSACRN,
+            bP2PUnBalanced = bP2PResistUnbal
         }
         
         /// <summary>

@@ -178,7 +178,7 @@ namespace eXport.Structure
 
         public struct OTDRData
         {
-            public CommonStructure.AutoTestInfoCommon autotest_info_common;
+            public CommonStructure.AutoTestInfoCommon autotest_common_info;
             public CommonStructure.ResultType overallResult;
             public MapBlock map_block;
             public GenParamsBlock gen_params_block;

@@ -321,7 +321,7 @@ namespace eXport.APIs.PostProcessingModule
         }
 
         /// <summary>
-        /// Reports the longest of the four pair lengths. With SAMPLE_RATE set the value is returned
+        /// Reports the longest of the four pair lengths. With METERS set the value is returned
         /// as stored. Otherwise it is divided by 3.28, so 328.0 becomes 100.0. The division runs in
         /// double before the cast back to float.
         /// </summary>
@@ -335,7 +335,7 @@ namespace eXport.APIs.PostProcessingModule
             // An ascending sort puts the largest length last. The list always holds four entries,
             // so the last index is always valid.
             list.Sort();
-            if ((cm600_test_result.CM600_file_type.mode & Mode.SAMPLE_RATE) == Mode.SAMPLE_RATE)
+            if (((Mode)cm600_test_result.CM600_file_type.mode & Mode.METERS) == Mode.METERS)
             {
                 // Meters
                 return (float)list[list.Count - 1];

@@ -3,8 +3,8 @@ using eXport.APIs.ReportModule.PDF;
 using eXport.Structure;
 using System.Collections.Generic;
 using System.Text;
+using eXport.APIs.InterfaceModule;
 using System.IO;
-using RAPI2;
 using System.Globalization;
 using System.Xml.XPath;
 using ResultType = eXport.Structure.CommonStructure.ResultType;
@@ -1532,7 +1532,7 @@ namespace eXport.APIs.PostProcessingModule
             }
             return worstcase;
         }
-        public static WorstCaseValues getWorstValue_FormatPairWise(WorstCaseValues localdata, WorstCaseValues Remotedata,CopperStructure.CopperTestParameter CuParams,ref string WorstPair )
+        public static WorstCaseValues getWorstValue_FormatPairWise(WorstCaseValues localdata, WorstCaseValues Remotedata,CopperStructure.CopperTestParameter CuParams,out string WorstPair )
         {
             WorstCaseValues worstCase=new WorstCaseValues();
             // When the remote bit is clear, the lower value of local and remote wins, with ties
@@ -1559,7 +1559,7 @@ namespace eXport.APIs.PostProcessingModule
             }
             return worstCase;
         }
-        public static WorstCaseValues getWorstValue_FormatPairCombo(WorstCaseValues localdata, WorstCaseValues Remotedata, CopperStructure.CopperTestParameter CuParams, ref string WorstPair)
+        public static WorstCaseValues getWorstValue_FormatPairCombo(WorstCaseValues localdata, WorstCaseValues Remotedata, CopperStructure.CopperTestParameter CuParams, out string WorstPair)
         {
             WorstCaseValues worstCase=new WorstCaseValues();
             if ((CuParams & CopperStructure.CopperTestParameter.bRemote) <= 0)
@@ -1584,7 +1584,7 @@ namespace eXport.APIs.PostProcessingModule
             }
             return worstCase;
         }
-        public static WorstCaseValues getWorstValue_FormatPairComboACRF(WorstCaseValues localdata, WorstCaseValues Remotedata,CopperStructure.CopperTestParameter CuParams,ref string WorstPair)
+        public static WorstCaseValues getWorstValue_FormatPairComboACRF(WorstCaseValues localdata, WorstCaseValues Remotedata,CopperStructure.CopperTestParameter CuParams,out string WorstPair)
         {
             WorstCaseValues worstCase = new WorstCaseValues();
             if ((CuParams & CopperStructure.CopperTestParameter.bRemote) <= 0)

@@ -3,7 +3,6 @@ using System.Text;
 
 using eXport.Localization;
 
-using Report = eXport.PDFHelpers.ReportGeneration;
 
 
 using System.Drawing;

@@ -26,6 +26,7 @@ using eXport.APIs.Misc;
 using eXport.GUIs.Main;
 using eXport.Localization;
 using eXport.Properties;
+using eXport.APIs.InterfaceModule;
 
 namespace eXport.APIs.ReportModule
 {

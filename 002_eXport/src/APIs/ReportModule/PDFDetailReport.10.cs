@@ -8,6 +8,7 @@ using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
 using PdfSharp.Pdf;
 using ZedGraph;
+using eXport.APIs.InterfaceModule;
 using eXport.Structure;
 using static eXport.Structure.CommonStructure;
 using static eXport.Structure.InspectionProbeStructure;

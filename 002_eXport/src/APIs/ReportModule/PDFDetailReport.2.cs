@@ -4,6 +4,7 @@ using System.Linq;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing.Layout;
+using eXport.APIs.InterfaceModule;
 using ZedGraph;
 using System.Drawing;
 using System.Windows.Forms;

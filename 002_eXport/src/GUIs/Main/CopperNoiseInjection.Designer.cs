@@ -14,6 +14,7 @@ using eXport.Localization;
 using eXport.Properties;
 
 using Uk.Org.Adcock.Parallel;
+using eXport.APIs.InterfaceModule;
 
 namespace eXport.GUIs.Main
 {

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using eXport.APIs.DatabaseModule;
 using eXport.Properties;
 using eXport.Structure;
-using CustomMessageBox = eXport.GUIs.Miscellaneous.CustomMessageBox;
 using eXport.GUIs.Miscellaneous;
 using eXport.Localization;
 

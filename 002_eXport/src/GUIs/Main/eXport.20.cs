@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using System.Collections.Generic;
-using CustomMessageBox = ZALRONEX.AlphaForms.CustomMessageBox;
 using eXport.Structure;
 using eXport.Localization;
 using System.Threading;
