@@ -12,7 +12,7 @@ using System.Globalization;
 
 namespace eXport.APIs.DatabaseModule
 {
-    public class Database_1_0
+    public partial class Database_1_0
     {
         /// <summary>
         /// Returns an empty MpoTestResult when the database version is incompatible or when no row
