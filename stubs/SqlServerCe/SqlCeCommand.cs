@@ -19,6 +19,7 @@ namespace System.Data.SqlServerCe
     public sealed class SqlCeCommand : DbCommand
     {
         private readonly SQLiteCommand inner = new SQLiteCommand();
+        private SqlCeParameterCollection parameters;
         private SqlCeConnection connection;
         private SqlCeTransaction transaction;
         private CommandType commandType = CommandType.Text;
@@ -39,11 +40,11 @@ namespace System.Data.SqlServerCe
 
         public new SqlCeConnection Connection { get { return connection; } set { connection = value; } }
         public new SqlCeTransaction Transaction { get { return transaction; } set { transaction = value; } }
-        public new SQLiteParameterCollection Parameters { get { return inner.Parameters; } }
+        public new SqlCeParameterCollection Parameters { get { return parameters ?? (parameters = new SqlCeParameterCollection(inner.Parameters)); } }
 
         protected override DbConnection DbConnection { get { return connection; } set { connection = (SqlCeConnection)value; } }
         protected override DbTransaction DbTransaction { get { return transaction; } set { transaction = (SqlCeTransaction)value; } }
-        protected override DbParameterCollection DbParameterCollection { get { return inner.Parameters; } }
+        protected override DbParameterCollection DbParameterCollection { get { return Parameters; } }
 
         public override void Cancel() { inner.Cancel(); }
         public override void Prepare() { }

@@ -75,6 +75,8 @@ namespace eXport.Structure
             public short resultData;
             public short margin;
             public CommonStructure.ResultType resultPassFailType;
+            /// <summary>The result's test parameter (FIBER_TEST_PARAMS), as Database_1_0.FiberTestParam.</summary>
+            public int fetch_FiberTestParam;
         }
 
         /// <summary>
@@ -113,8 +115,8 @@ namespace eXport.Structure
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct PowerMeterCalData
         {
-            public short AbsPowdBm;
-            public short RelPowdB;
+            public float AbsPowdBm;
+            public float RelPowdB;
         }
 
         /// <summary>
@@ -152,10 +154,12 @@ namespace eXport.Structure
             public CommonStructure.AutoTestInfoCommon autotest_info_common;
             public AutoTestInfoFiber autotest_info_fiber;
             public CommonStructure.ResultType overallResult;
+            /// <summary>The overall result's text as stored.</summary>
+            public string OverallResult;
             public FiberResult fiber1;
             public FiberResult fiber2;
             public int fiberLength;
-            public short propDelay;
+            public int propDelay;
             public float fRefractiveIndex;
             public short wavelength1_WorstMargin;
             public short wavelength2_WorstMargin;

@@ -96,7 +96,7 @@ namespace eXport.APIs.DatabaseModule
 
 			// On an incompatible database the user is told and an empty table is returned instead
 			// of querying.
-			DatabaseVersionStatus status = checkDatabaseVersionCompatibility();
+			Version status = checkDatabaseVersionCompatibility();
 
 			if (!status.Compatible)
 			{

@@ -29,7 +29,7 @@ namespace eXport.APIs.DatabaseModule
             ASCIIEncoding enc = new ASCIIEncoding();
 
             // Check database version compatibility
-            DatabaseVersionData dvd = checkDatabaseVersionCompatibility();
+            Version dvd = checkDatabaseVersionCompatibility();
             // The version check runs before the lock and connection, so an incompatible file never
             // opens a connection. The user is told and gets a default result.
             if (!dvd.Compatible)

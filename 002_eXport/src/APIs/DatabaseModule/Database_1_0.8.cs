@@ -348,7 +348,7 @@ namespace eXport.APIs.DatabaseModule
                      // Phase plots depend on the LOCAL_RL_PHASE bit of copper_parameters, not on
                      // the point count. They still use i_total_freq_pts, so with the bit set and a
                      // zero count they are written with no points.
-                     if ((copper_test_result.copper_summary.copper_parameters & CopperStructure.TestParameter.LOCAL_RL_PHASE) > 0)
+                     if ((copper_test_result.copper_summary.copper_parameters & CopperStructure.CopperTestParameter.RETURN_LOSS_PHASE_OPTION) > 0)
                      {
                         BinPlots.insertParamData(DataConversion.getBytesForPairWise(RLphasePair1, RLphasePair2, RLphasePair3, RLphasePair4, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts), CoBinFormat.ParameterDataType.LOCAL_RL_PHASE);
                         BinPlots.insertParamData(DataConversion.getBytesForPairCombo(NEXTphase12_36, NEXTphase12_45, NEXTphase12_78, NEXTphase36_45, NEXTphase36_78, NEXTphase45_78, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts), CoBinFormat.ParameterDataType.LOCAL_NEXT_PHASE);

@@ -33,7 +33,7 @@ namespace eXport.APIs.DatabaseModule
             CoBinFormat getCoreDataFormat = new CoBinFormat();
             // The version check runs before the connection is opened, so an incompatible file
             // never reaches the read code.
-            DatabaseVersion dbVersion = checkDatabaseVersionCompatibility();
+            Version dbVersion = checkDatabaseVersionCompatibility();
             //Only create reports for files with no errors or minor errors
             if (!dbVersion.Compatible)
             {
