@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
-using RAPI;
 using ICSharpCode.SharpZipLib;
 using eXport.Structure;
 using System.Xml.Serialization;
