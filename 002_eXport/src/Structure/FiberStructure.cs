@@ -28,7 +28,6 @@ namespace eXport.Structure
             structure.Results = new FiberNetworkResults[100];
             for (int n = 0; n < structure.Results.Length; n++)
                 structure.Results[n].limit_name = new byte[64];
-            structure.caliData = new SetRefdBmData();
             return structure;
         }
 
@@ -36,7 +35,7 @@ namespace eXport.Structure
         /// Reference (set-reference) power per wavelength and direction, in 0.01 dBm.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        public class SetRefdBmData
+        public struct SetRefdBmData
         {
             public short dbm_Wavelength1_LocalToRemote;
             public short dbm_Wavelength2_LocalToRemote;

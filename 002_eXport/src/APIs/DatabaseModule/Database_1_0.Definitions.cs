@@ -46,7 +46,7 @@ namespace eXport.APIs.DatabaseModule
         public const string SITE_NOTES = "SITE_NOTES nvarchar(255)";
         public const string TIME_STAMP = "Time_Stamp datetime";
         public const string OPERATOR = "Operator nvarchar(255)";
-        public const string LIMIT = "Limit nvarchar(255)";
+        public const string LIMIT = "Limit_Name nvarchar(255)";
         public const string STANDARD = "Standard nvarchar(255)";
         public const string LIMITFILE_VERSION = "LIMITFILE_VERSION nvarchar(255)";
         public const string LIMIT_DESCRIPTION = "LIMIT_DESCRIPTION nvarchar(255)";
