@@ -16,6 +16,8 @@ using eXport.Properties;
 using eXport.APIs.ReportModule.PDF;
 using TestType = eXport.Structure.CommonStructure.TestType;
 using ResultType = eXport.Structure.CommonStructure.ResultType;
+using FontFamily = eXport.APIs.ReportModule.PdfFontFamily;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {

@@ -3,6 +3,7 @@ using System.Drawing;
 
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
+using FontFamily = eXport.APIs.ReportModule.PdfFontFamily;
 
 using static eXport.Structure.CommonStructure;
 using static eXport.Structure.CopperStructure;

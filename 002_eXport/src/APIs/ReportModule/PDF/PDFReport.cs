@@ -6,8 +6,6 @@ using PdfSharp.Pdf;
 using PdfSharp.Pdf.Advanced;
 using PdfSharp.Pdf.IO;
 using PdfSharp.Pdf.Security;
-using YC.AdvancedControls;
-using UsefulAPIs = eXport.APIs.Common;
 
 namespace eXport.APIs.ReportModule.PDF
 {
