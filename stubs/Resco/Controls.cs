@@ -81,6 +81,11 @@ namespace Resco.Controls.RichTextBox
     public class RichTextBox : System.Windows.Forms.RichTextBox
     {
         public bool DisableSelection { get; set; }
+        public new ScrollBars ScrollBars
+        {
+            get => (ScrollBars)((int)base.ScrollBars & 3);
+            set => base.ScrollBars = (RichTextBoxScrollBars)(int)value;
+        }
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);

@@ -122,6 +122,9 @@ namespace Resco.UIElements
         public object Tag { get; set; }
         public int TabIndex { get; set; }
         public bool IsFocusable { get; set; } = true;
+        /// <summary>False lets taps pass through the element to what lies under it.</summary>
+        public bool IsHitTestVisible { get; set; } = true;
+        public bool InvokeRequired => Host != null && Host.InvokeRequired;
         internal int GridColumn, GridRow;
 
         /// <summary>Absolute place in the host control, set by the last layout pass.</summary>
@@ -217,7 +220,7 @@ namespace Resco.UIElements
         /// <summary>The deepest visible, enabled element under p that takes the mouse.</summary>
         protected internal virtual UIElement HitTest(Point p)
         {
-            if (!mVisible || !mEnabled || !Bounds.Contains(p)) return null;
+            if (!mVisible || !mEnabled || !IsHitTestVisible || !Bounds.Contains(p)) return null;
             return IsInteractive || HasMouseHandlers ? this : null;
         }
 

@@ -162,7 +162,7 @@ namespace Resco.UIElements
         public int MarqueeBlockCount { get; set; } = 3;
         public int MarqueeWidth { get; set; } = 40;
         public string TextFormat { get; set; }
-        public ElementBackground ProgressBackground { get; } = new ElementBackground();
+        public ElementBackground ProgressBackground { get; } = new ElementBackground { Gradient = new GradientColor(Color.Transparent, FillDirection.Vertical) };
         public ElementBackground ProgressFill { get; } = new ElementBackground { BackColor = Color.SteelBlue };
         public bool IsMarqueeRunning => mTimer != null;
 
