@@ -93,9 +93,11 @@ namespace Resco.Controls.SmartGrid
         /// <summary>Sorts the rows by the text of one column.</summary>
         public void Sort(int column, bool ascending)
         {
+            var selected = mGrid.SelectedRow >= 0 ? this[mGrid.SelectedRow] : null;
             var l = new List<Row>(this);
             l.Sort((a, b) => (ascending ? 1 : -1) * string.Compare(a[column] as string, b[column] as string, StringComparison.CurrentCulture));
             for (int i = 0; i < l.Count; i++) Items[i] = l[i];
+            if (selected != null) mGrid.SelectedRow = IndexOf(selected);
             mGrid.Changed();
         }
     }

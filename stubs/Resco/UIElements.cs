@@ -405,6 +405,7 @@ namespace Resco.UIElements.Controls
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
             mRoot.OwnerControl = this;
+            mRoot.Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 0, 0);
         }
 
         public UIElementCollection Children => mRoot.Children;
@@ -432,6 +433,11 @@ namespace Resco.UIElements.Controls
         }
 
         void DoLayout() => mRoot.Arrange(ClientRectangle);
+
+        protected override void OnResize(EventArgs e) { base.OnResize(e); DoLayout(); }
+
+        /// <summary>Lays the elements out now (it is otherwise done on paint and on each tap).</summary>
+        public void PerformElementLayout() => DoLayout();
 
         protected override void OnPaint(PaintEventArgs e)
         {
