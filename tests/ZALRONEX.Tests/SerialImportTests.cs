@@ -35,7 +35,10 @@ namespace ZALRONEX.Tests
             if (instrument != null)
             {
                 // Closing its input unplugs the stand-in, which stops socat.
-                instrument.StandardInput.Close();
+                if (!instrument.HasExited)
+                {
+                    instrument.StandardInput.Close();
+                }
                 if (!instrument.WaitForExit(10000))
                 {
                     instrument.Kill();
@@ -176,7 +179,7 @@ namespace ZALRONEX.Tests
         }
 
         [Test, Timeout(90000)]
-        public void EachHostRefusesTheOtherInstrument()
+        public void OltsHostRefusesAnMpoInstrument()
         {
             WriteResults("ZALRONEX MPO-LP,SN2002,2.1.0", "");
             PlugIn();
