@@ -17,8 +17,6 @@ using eXport.Structure;
 using ZedGraph;
 using eXport.APIs.PostProcessingModule;
 
-using GlobalColor = eXport.Colors.GlobalColors;
-using DBCopperStructure = eXport.DAS.Data.CopperStructure;
 
 
 namespace eXport.GUIs.DataPresentation
