@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data.SqlServerCe;
 using System.Xml.Serialization;
 using System.IO;
-using CustomControl.OrientedTextControls;
 using ICSharpCode.SharpZipLib.Zip;
 using eXport.APIs.DatabaseModule;
 using eXport.APIs.ReportModule;

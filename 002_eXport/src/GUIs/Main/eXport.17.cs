@@ -9,11 +9,10 @@ using System.Windows.Forms;
 using eXport.APIs.DatabaseModule;
 using eXport.Properties;
 using eXport.Structure;
-using CustomMessageBox = eXport.GUIs.Miscellaneous.CustomMessageBox;
+using CustomMessageBox = eXport.CustomMessageBox;
 using eXport.GUIs.Miscellaneous;
 using eXport.Localization;
 
-using CustomControl.NumericalScroll;
 using ZedGraph;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;

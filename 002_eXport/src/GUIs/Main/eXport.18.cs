@@ -25,13 +25,6 @@ using ZALRONEX.MPO;
 namespace eXport.GUIs.Main
 {
     // Summary class, forms used by summary
-    using CCU_Result_Dictionary = Dictionary<CCU, Dictionary<LocationResult, string>>;
-    using DetailCopperResult_Dictionary = Dictionary<DetailCopperResult, string>;
-    using SummaryCopperExtendedResult_Dictionary = Dictionary<SummaryCopperExtendedResult, string>;
-    using SummaryCopperResult_Dictionary = Dictionary<SummaryCopperResult, string>;
-    using UnitResult_List = List<UnitResult>;
-    using SummaryCopperResult_List = List<SummaryCopperResult>;
-    using SummaryCopperExtendedResult_List = List<SummaryCopperExtendedResult>;
     public partial class eXport : Form
     {
         [DllImport("shlwapi.dll")]

@@ -6,7 +6,6 @@ using eXport.APIs.Misc;
 using eXport.Structure;
 using eXport.Localization;
 using eXport.GUIs.Advance;
-using System.Windows.Forms.DataVisualization.Charting;
 using DatabaseModule = eXport.APIs.DatabaseModule;
 namespace eXport.GUIs.Main
 {

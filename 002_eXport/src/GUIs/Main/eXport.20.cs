@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using System.Collections.Generic;
-using CustomMessageBox = ZALRONEX.AlphaForms.CustomMessageBox;
+using CustomMessageBox = eXport.CustomMessageBox;
 using eXport.Structure;
 using eXport.Localization;
 using System.Threading;
@@ -20,7 +20,6 @@ using System.Reflection;
 
 
 using eXport.GUIs.Miscellaneous;
-using System.Data.SQLite;
 
 namespace eXport.GUIs.Main
 {

@@ -10,7 +10,6 @@ using System.Text;
 using eXport.GUIs.Miscellaneous;
 
 using eXport.Structure;
-using eXport.Resources;
 using eXport.Localization;
 using eXport.APIs.DatabaseModule;
 
@@ -20,9 +19,6 @@ using ZALRONEX.Device;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
 
-using ConstantStrings = eXport.Resources.ConstantStrings;
-using NotificationStrings = eXport.Resources.NotificationStrings;
-using CustomButtonStrings = eXport.Resources.CustomButtonStrings;
 
 using Security.Windows.Forms;
 
@@ -691,7 +687,7 @@ namespace eXport.GUIs.Main
             // including WM_DEVICECHANGE, go to the default handler.
             switch (m.Msg)
             {
-                case WindowsMessage.WM_COPYDATA:
+                case Win32.WM_COPYDATA:
 
                     Win32.CopyDataStruct Msg = (Win32.CopyDataStruct) Marshal.PtrToStructure(m.LParam, typeof (Win32.CopyDataStruct));
                     // The sender's data is read as a UTF-16 string, ending at the first null

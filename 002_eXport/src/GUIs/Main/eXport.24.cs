@@ -13,11 +13,11 @@ namespace eXport.GUIs.Main
     using System.Collections.Specialized;
     using System.Net.Sockets;
     using System.Threading;
-    using eXport.Localization;
+    using global::eXport.Localization;
     using System.Net;
     using System.Resources;
-    using eXport.Properties;
-    using eXport.GUIs.Miscellaneous;
+    using global::eXport.Properties;
+    using global::eXport.GUIs.Miscellaneous;
     using System.ComponentModel;
 
     #endregion

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using eXport.Structure;
 using eXport.Localization;
 using System.Drawing.Printing;
-using eXport.Resources.Controls;
 using System.Threading;
 using System.Diagnostics;
 using eXport.APIs.DatabaseModule;

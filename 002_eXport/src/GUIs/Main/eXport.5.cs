@@ -11,7 +11,6 @@ using static eXport.Structure.SummaryStructure;
 using eXport.APIs.DeviceModule.CM600;
 using static eXport.Structure.CM600Structure;
 using ICSharpCode.SharpZipLib.Zip;
-using CustomControl.OrientedTextControls;
 using ZALRONEX.MPO;
 using eXport;
 using CodeVendor;

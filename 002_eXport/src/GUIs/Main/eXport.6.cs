@@ -38,7 +38,7 @@ using System.Globalization;
 
 namespace eXport.GUIs.Main
 {
-    public class eXport : Form
+    public partial class eXport : Form
     {
                 #region FORM DESIGN Decleration
         private System.Windows.Forms.DataGridView dataGridViewTestResults;
@@ -1031,11 +1031,6 @@ namespace eXport.GUIs.Main
 
         private Database_1_0 prx_db;
 
-        /// <summary>
-        /// This field is static and holds the length unit text of the record most recently read,
-        /// shared by all instances.
-        /// </summary>
-        public static string ZalronexDeviceSetting;
 
         #endregion
 
