@@ -5,92 +5,8 @@ namespace eXport.GUIs.DataPresentation {
     public partial class AXTDetailPresentation : Form {
 
         #region Designer generated code
-        private IContainer components;
-        private ToolStripMenuItem fileToolStripMenuItem;
-        private ToolStripMenuItem exitToolStripMenuItem;
-        private ToolStripMenuItem exportToolStripMenuItem;
-        private ToolStripMenuItem settingsToolStripMenuItem;
-        private ToolStripMenuItem yAxisScaleToolStripMenuItem;
-        private ToolStripMenuItem invertedToolStripMenuItem;
-        private ToolStripMenuItem xAxisScaleToolStripMenuItem;
-        private ToolStripMenuItem linearToolStripMenuItem;
-        private ToolStripMenuItem logarithmicToolStripMenuItem;
-        private ToolStripMenuItem markersToolStripMenuItem;
-        private ToolStripMenuItem ethernetStandardsToolStripMenuItem;
-        private ToolStripMenuItem worstMarginToolStripMenuItem;
-        private TabPage tabPageSummary;
-        private TabPage tabPagePSANEXT;
-        private TabPage tabPagePSAACRF;
-        private TabPage tabPageOverview;
-        private CustomControl.OrientAbleTextControls.OrientedTextLabel orientedTextLabelRemote;
-        private CustomControl.OrientAbleTextControls.OrientedTextLabel orientedTextLabelLocal;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnOverviewMeasurement;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnOverviewMargin;
-        private TabPage tabPageTestSettings;
-        private TabPage tabPageTestProbes;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnRemote;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnLocal;
-        private CodeVendor.Controls.Grouper grouperPSANEXTWorstCase;
-        private CodeVendor.Controls.Grouper grouperPSANEXTSettings;
-        private CodeVendor.Controls.Grouper grouperPSAACRFWorstCase;
-        private CodeVendor.Controls.Grouper grouperPSAACRFSettings;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnPSANEXTPair;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnPSANEXTValue;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnPSANEXTLimit;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnPSANEXTMargin;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnPSANEXTFreq;
-        private GroupBox groupBoxRemotePSANEXT;
-        private CheckBox checkBoxPSANEXTRemotePair78;
-        private CheckBox checkBoxPSANEXTRemotePair45;
-        private CheckBox checkBoxPSANEXTRemotePair36;
-        private CheckBox checkBoxPSANEXTRemotePair12;
-        private CheckBox checkBoxPSANEXTRemotePairs;
-        private GroupBox groupBoxLocalPSANEXT;
-        private CheckBox checkBoxPSANEXTLocalPair78;
-        private CheckBox checkBoxPSANEXTLocalPair45;
-        private CheckBox checkBoxPSANEXTLocalPair36;
-        private CheckBox checkBoxPSANEXTLocalPair12;
-        private CheckBox checkBoxPSANEXTLocalPairs;
-        private GroupBox groupBoxRemotePSAACRF;
-        private CheckBox checkBoxPSAACRFRemotePair78;
-        private CheckBox checkBoxPSAACRFRemotePair45;
-        private CheckBox checkBoxPSAACRFRemotePair36;
-        private CheckBox checkBoxPSAACRFRemotePair12;
-        private CheckBox checkBoxPSAACRFRemotePairs;
-        private GroupBox groupBoxLocalPSAACRF;
-        private CheckBox checkBoxPSAACRFLocalPair78;
-        private CheckBox checkBoxPSAACRFLocalPair45;
-        private CheckBox checkBoxPSAACRFLocalPair36;
-        private CheckBox checkBoxPSAACRFLocalPair12;
-        private CheckBox checkBoxPSAACRFLocalPairs;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnPSAACRFPair;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnPSAACRFValue;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnPSAACRFLimit;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnPSAACRFMargin;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnPSAACRFFreq;
 
         #region Localization
-
-        /// <summary>
-        /// These label fields stay null until initLocalizationText runs, so any code reading them
-        /// earlier gets null rather than a label.
-        /// </summary>
-        string L_PAIR_12, L_PAIR_36, L_PAIR_45, L_PAIR_78;
-        string L_PAIR_1236, L_PAIR_1245, L_PAIR_1278, L_PAIR_3645;
-        string L_PAIR_3678, L_PAIR_4578, L_PAIR_3612, L_PAIR_4512;
-        string L_PAIR_7812, L_PAIR_4536, L_PAIR_7836, L_PAIR_7845;
-
-        string L_LOCAL_PAIR_12, L_LOCAL_PAIR_36, L_LOCAL_PAIR_45, L_LOCAL_PAIR_78;
-        string L_REMOTE_PAIR_12, L_REMOTE_PAIR_36, L_REMOTE_PAIR_45, L_REMOTE_PAIR_78;
-
-        string L_LOCAL_PAIR_1236, L_LOCAL_PAIR_1245, L_LOCAL_PAIR_1278, L_LOCAL_PAIR_3645;
-        string L_LOCAL_PAIR_3678, L_LOCAL_PAIR_4578, L_LOCAL_PAIR_3612, L_LOCAL_PAIR_4512;
-        string L_LOCAL_PAIR_7812, L_LOCAL_PAIR_4536, L_LOCAL_PAIR_7836, L_LOCAL_PAIR_7845;
-
-        string L_REMOTE_PAIR_1236, L_REMOTE_PAIR_1245, L_REMOTE_PAIR_1278, L_REMOTE_PAIR_3645;
-        string L_REMOTE_PAIR_3678, L_REMOTE_PAIR_4578, L_REMOTE_PAIR_3612, L_REMOTE_PAIR_4512;
-        string L_REMOTE_PAIR_7812, L_REMOTE_PAIR_4536, L_REMOTE_PAIR_7836, L_REMOTE_PAIR_7845;
-
 
         /// <summary>
         /// Going to initialize <see cref="string"/> with the correct Localized Value(s).
@@ -106,7 +22,6 @@ namespace eXport.GUIs.DataPresentation {
             L_PAIR_36 = string.Format("{0} 3,6", Localization.GlobalStrings.TestResult_Pair);
             L_PAIR_45 = string.Format("{0} 4,5", Localization.GlobalStrings.TestResult_Pair);
             L_PAIR_78 = string.Format("{0} 7,8", Localization.GlobalStrings.TestResult_Pair);
-
 
             // Pair combinations are ordered, so 1,2-3,6 and 3,6-1,2 are separate labels. Four
             // pairs give 4 × 3 = 12 ordered combinations: six with the lower pair first here, and
@@ -125,7 +40,6 @@ namespace eXport.GUIs.DataPresentation {
             L_PAIR_7836 = string.Format("{0} 7,8-3,6", Localization.GlobalStrings.TestResult_Pair);
             L_PAIR_7845 = string.Format("{0} 7,8-4,5", Localization.GlobalStrings.TestResult_Pair);
 
-
             // Word order is fixed as side, then pair word, then pins, for example "Local Pair
             // 1,2". Every language gets this order, whatever its grammar prefers.
             L_LOCAL_PAIR_12 = string.Format("{0} {1} 1,2", Localization.GlobalStrings.TestResult_Local, Localization.GlobalStrings.TestResult_Pair);
@@ -137,7 +51,6 @@ namespace eXport.GUIs.DataPresentation {
             L_REMOTE_PAIR_36 = string.Format("{0} {1} 3,6", Localization.GlobalStrings.TestResult_Remote, Localization.GlobalStrings.TestResult_Pair);
             L_REMOTE_PAIR_45 = string.Format("{0} {1} 4,5", Localization.GlobalStrings.TestResult_Remote, Localization.GlobalStrings.TestResult_Pair);
             L_REMOTE_PAIR_78 = string.Format("{0} {1} 7,8", Localization.GlobalStrings.TestResult_Remote, Localization.GlobalStrings.TestResult_Pair);
-
 
             L_LOCAL_PAIR_1236 = string.Format("{0} {1} 1,2-3,6", Localization.GlobalStrings.TestResult_Local, Localization.GlobalStrings.TestResult_Pair);
             L_LOCAL_PAIR_1245 = string.Format("{0} {1} 1,2-4,5", Localization.GlobalStrings.TestResult_Local, Localization.GlobalStrings.TestResult_Pair);
@@ -152,7 +65,6 @@ namespace eXport.GUIs.DataPresentation {
             L_LOCAL_PAIR_4536 = string.Format("{0} {1} 4,5-3,6", Localization.GlobalStrings.TestResult_Local, Localization.GlobalStrings.TestResult_Pair);
             L_LOCAL_PAIR_7836 = string.Format("{0} {1} 7,8-3,6", Localization.GlobalStrings.TestResult_Local, Localization.GlobalStrings.TestResult_Pair);
             L_LOCAL_PAIR_7845 = string.Format("{0} {1} 7,8-4,5", Localization.GlobalStrings.TestResult_Local, Localization.GlobalStrings.TestResult_Pair);
-
 
             L_REMOTE_PAIR_1236 = string.Format("{0} {1} 1,2-3,6", Localization.GlobalStrings.TestResult_Remote, Localization.GlobalStrings.TestResult_Pair);
             L_REMOTE_PAIR_1245 = string.Format("{0} {1} 1,2-4,5", Localization.GlobalStrings.TestResult_Remote, Localization.GlobalStrings.TestResult_Pair);
@@ -213,7 +125,6 @@ namespace eXport.GUIs.DataPresentation {
             dataGridViewTextBoxColumnPSAACRFMargin.HeaderText = string.Format("{0} (dB)", Localization.GlobalStrings.TestResult_Margin);
             dataGridViewTextBoxColumnPSAACRFFreq.HeaderText = string.Format("{0} (MHz)", Localization.GlobalStrings.TestResult_Frequency);
 
-
             // A Grouper shows its caption through GroupTitle, not Text. The settings title reuses
             // the menu's Settings string.
             grouperPSANEXTSettings.GroupTitle = Localization.GlobalStrings.Menustrip_Settings;
@@ -255,7 +166,6 @@ namespace eXport.GUIs.DataPresentation {
             checkBoxPSAACRFRemotePair45.Text = L_REMOTE_PAIR_45;
             checkBoxPSAACRFRemotePair78.Text = L_REMOTE_PAIR_78;
         }
-
 
         #endregion Localization
 

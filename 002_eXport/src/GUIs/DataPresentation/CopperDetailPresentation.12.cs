@@ -412,7 +412,7 @@ namespace eXport.GUIs.DataPresentation {
             }
         }
         ToolStripMenuItem worstMarginToolStripMenuItem1;
-        Color worst_marker_color;
+        Color worst_marker_color = Color.OrangeRed;
 
         /// <summary>
         /// Fills one worst-value row. Column order: pair, type, value, limit, margin, frequency.

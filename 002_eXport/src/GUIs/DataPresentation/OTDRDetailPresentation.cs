@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 
 using static eXport.Structure.OTDRStructure;
 using ZedGraph;
@@ -1071,7 +1072,7 @@ namespace eXport.GUIs.DataPresentation
                 mark_as_A.Name = "mark_as_A";
                 mark_as_A.Tag = mousePt;
                 mark_as_A.Text = string.Format("{0} A", GlobalStrings.Context_Mark_As_Marker);
-                mark_as_A.Click += new EventHandler(mark_as_A_Click);
+                mark_as_A.Click += new EventHandler(markAsMarkerAToolStripMenuItem_Click);
                 menuStrip.Items.Add(mark_as_A);
             }
 
@@ -1081,7 +1082,7 @@ namespace eXport.GUIs.DataPresentation
                 mark_as_B.Name = "mark_as_B";
                 mark_as_B.Tag = mousePt;
                 mark_as_B.Text = string.Format("{0} B", GlobalStrings.Context_Mark_As_Marker);
-                mark_as_B.Click += new EventHandler(mark_as_B_Click);
+                mark_as_B.Click += new EventHandler(markAsMarkerBToolStripMenuItem_Click);
                 menuStrip.Items.Add(mark_as_B);
             }
 
