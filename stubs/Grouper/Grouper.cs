@@ -14,7 +14,8 @@ namespace CodeVendor.Controls
         {
             None = -1,
             Vertical = LinearGradientMode.Vertical,
-            ForwardDiagonal = LinearGradientMode.ForwardDiagonal
+            ForwardDiagonal = LinearGradientMode.ForwardDiagonal,
+            BackwardDiagonal = LinearGradientMode.BackwardDiagonal
         }
 
         private string groupTitle = "";

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 using CustomControl.OrientAbleTextControls;
 using CodeVendor.Controls;
 using ZedGraph;
@@ -195,7 +196,7 @@ namespace eXport.GUIs.DataPresentation
             this.orientedTextLabelLocal.Location = new Point(80, 60);
             this.orientedTextLabelLocal.Size = new Size(20, 60);
             this.orientedTextLabelLocal.RotationAngle = 270;
-            this.orientedTextLabelLocal.TextOrientation = Orientation.Rotate;
+            this.orientedTextLabelLocal.TextOrientation = CustomControl.OrientAbleTextControls.Orientation.Rotate;
             this.orientedTextLabelLocal.TextDirection = Direction.Clockwise;
             this.pictureBoxSummaryCable.BackColor = Color.Teal;
             this.pictureBoxSummaryCable.Location = new Point(105, 85);
@@ -203,7 +204,7 @@ namespace eXport.GUIs.DataPresentation
             this.orientedTextLabelRemote.Location = new Point(440, 60);
             this.orientedTextLabelRemote.Size = new Size(20, 60);
             this.orientedTextLabelRemote.RotationAngle = 270;
-            this.orientedTextLabelRemote.TextOrientation = Orientation.Rotate;
+            this.orientedTextLabelRemote.TextOrientation = CustomControl.OrientAbleTextControls.Orientation.Rotate;
             this.orientedTextLabelRemote.TextDirection = Direction.Clockwise;
             this.pictureBoxSummaryRemote.Location = new Point(460, 60);
             this.pictureBoxSummaryRemote.Size = new Size(60, 60);

@@ -416,7 +416,7 @@ namespace eXport.GUIs.DataPresentation
             // Set the Background Color for the GraphPane
             panel.Fill.Color = SystemColors.InactiveCaption;
             panel.Fill.SecondaryValueGradientColor = Color.White;
-            panel.Fill.Type = FillType.Gradient;
+            panel.Fill.Type = FillType.GradientByColorValue;
 
             // Any pane whose title contains "Locator" gets the opposite reversal of the other
             // graphs, so the same "inverted" menu state yields the opposite direction there. The

@@ -107,7 +107,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[0].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_LOCAL_PAIR_1236, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[0].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
@@ -116,7 +116,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[1].f_pair_data_points[i])
                              , generateCurveLineTagMHz(L_LOCAL_PAIR_1245, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[1].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
@@ -125,7 +125,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[2].f_pair_data_points[i])
                              , generateCurveLineTagMHz(L_LOCAL_PAIR_1278, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[2].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
@@ -134,7 +134,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[3].f_pair_data_points[i])
                              , generateCurveLineTagMHz(L_LOCAL_PAIR_3645, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[3].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
@@ -143,7 +143,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[4].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_LOCAL_PAIR_3678, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[4].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
@@ -152,7 +152,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[5].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_LOCAL_PAIR_4578, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[5].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     // Remote-end curves are checked against the same Limits_Next array as the
@@ -163,7 +163,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[0].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_REMOTE_PAIR_1236, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[0].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
@@ -172,7 +172,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[1].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_REMOTE_PAIR_1245, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[1].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
@@ -181,7 +181,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[2].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_REMOTE_PAIR_1278, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[2].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
@@ -190,7 +190,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[3].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_REMOTE_PAIR_3645, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[3].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
@@ -199,7 +199,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[4].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_REMOTE_PAIR_3678, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[4].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
@@ -208,7 +208,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[5].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_REMOTE_PAIR_4578, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[5].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
                 }
                 else

@@ -111,7 +111,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_LOCAL_PAIR_12,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.PSACRN.pair_wise[0].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     if (_psValidity.validPS36)
                         PSACRN_local_pair36.Add(
                             copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
@@ -120,7 +120,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_LOCAL_PAIR_36,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.PSACRN.pair_wise[1].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     if (_psValidity.validPS45)
                         PSACRN_local_pair45.Add(
                             copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
@@ -129,7 +129,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_LOCAL_PAIR_45,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.PSACRN.pair_wise[2].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     if (_psValidity.validPS78)
                         PSACRN_local_pair78.Add(
                             copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
@@ -138,7 +138,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_LOCAL_PAIR_78,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.PSACRN.pair_wise[3].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     #endregion
 
                     #region Add Remote Pair
@@ -150,7 +150,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_REMOTE_PAIR_12,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.PSACRN.pair_wise[0].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     if (_psValidity.validPS36)
                         PSACRN_remote_pair36.Add(
                             copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
@@ -159,7 +159,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_REMOTE_PAIR_36,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.PSACRN.pair_wise[1].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     if (_psValidity.validPS45)
                         PSACRN_remote_pair45.Add(
                             copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
@@ -168,7 +168,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_REMOTE_PAIR_45,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.PSACRN.pair_wise[2].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     if (_psValidity.validPS78)
                         PSACRN_remote_pair78.Add(
                             copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
@@ -177,7 +177,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_REMOTE_PAIR_78,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.PSACRN.pair_wise[3].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     #endregion
                 }
                 else

@@ -1,3 +1,5 @@
+using ZedGraph;
+
 namespace eXport.GUIs.DataPresentation
 {
     public partial class CopperDetailPresentation
@@ -439,5 +441,42 @@ namespace eXport.GUIs.DataPresentation
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxDCRULimitOhms;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxDCRUValPercen;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxDCRULimitPercen;
+
+        // Curve keys and the Ethernet standard marker names, as the AXT window holds them.
+        private const string FORTY_G_BASE_T = "40GBASE-T";
+        private const string HUNDRED_BASE_T = "100BASE-TX";
+        private const string LOCAL_PAIR_1236 = "Local Pair 1236";
+        private const string LOCAL_PAIR_1245 = "Local Pair 1245";
+        private const string LOCAL_PAIR_1278 = "Local Pair 1278";
+        private const string LOCAL_PAIR_3612 = "Local Pair 3612";
+        private const string LOCAL_PAIR_3645 = "Local Pair 3645";
+        private const string LOCAL_PAIR_3678 = "Local Pair 3678";
+        private const string LOCAL_PAIR_4512 = "Local Pair 4512";
+        private const string LOCAL_PAIR_4536 = "Local Pair 4536";
+        private const string LOCAL_PAIR_4578 = "Local Pair 4578";
+        private const string LOCAL_PAIR_7812 = "Local Pair 7812";
+        private const string LOCAL_PAIR_7836 = "Local Pair 7836";
+        private const string LOCAL_PAIR_7845 = "Local Pair 7845";
+        private const string REMOTE_PAIR_1236 = "Remote Pair 1236";
+        private const string REMOTE_PAIR_1245 = "Remote Pair 1245";
+        private const string REMOTE_PAIR_1278 = "Remote Pair 1278";
+        private const string REMOTE_PAIR_3612 = "Remote Pair 3612";
+        private const string REMOTE_PAIR_3645 = "Remote Pair 3645";
+        private const string REMOTE_PAIR_3678 = "Remote Pair 3678";
+        private const string REMOTE_PAIR_4512 = "Remote Pair 4512";
+        private const string REMOTE_PAIR_4536 = "Remote Pair 4536";
+        private const string REMOTE_PAIR_4578 = "Remote Pair 4578";
+        private const string REMOTE_PAIR_7812 = "Remote Pair 7812";
+        private const string REMOTE_PAIR_7836 = "Remote Pair 7836";
+        private const string REMOTE_PAIR_7845 = "Remote Pair 7845";
+        private const string TEN_BASE_T = "10BASE-T";
+        private const string TEN_G_BASE_T = "10GBASE-T";
+        private const string THOUSAND_BASE_T = "1000BASE-T";
+
+        // Localized curve labels, set by initLocalizationText.
+        private string L_LOCAL_PAIR_1236, L_LOCAL_PAIR_1245, L_LOCAL_PAIR_1278, L_LOCAL_PAIR_3612, L_LOCAL_PAIR_3645, L_LOCAL_PAIR_3678, L_LOCAL_PAIR_4512, L_LOCAL_PAIR_4536, L_LOCAL_PAIR_4578, L_LOCAL_PAIR_7812, L_LOCAL_PAIR_7836, L_LOCAL_PAIR_7845, L_PAIR_3612, L_PAIR_4512, L_PAIR_4536, L_PAIR_7812, L_PAIR_7836, L_PAIR_7845, L_REMOTE_PAIR_1236, L_REMOTE_PAIR_1245, L_REMOTE_PAIR_1278, L_REMOTE_PAIR_3612, L_REMOTE_PAIR_3645, L_REMOTE_PAIR_3678, L_REMOTE_PAIR_4512, L_REMOTE_PAIR_4536, L_REMOTE_PAIR_4578, L_REMOTE_PAIR_7812, L_REMOTE_PAIR_7836, L_REMOTE_PAIR_7845;
+
+        // The points of each curve, refilled by the tab loaders.
+        private PointPairList ACRF_limit, ACRF_local_pair1236, ACRF_local_pair1245, ACRF_local_pair1278, ACRF_local_pair3612, ACRF_local_pair3645, ACRF_local_pair3678, ACRF_local_pair4512, ACRF_local_pair4536, ACRF_local_pair4578, ACRF_local_pair7812, ACRF_local_pair7836, ACRF_local_pair7845, ACRF_remote_pair1236, ACRF_remote_pair1245, ACRF_remote_pair1278, ACRF_remote_pair3612, ACRF_remote_pair3645, ACRF_remote_pair3678, ACRF_remote_pair4512, ACRF_remote_pair4536, ACRF_remote_pair4578, ACRF_remote_pair7812, ACRF_remote_pair7836, ACRF_remote_pair7845, ACRN_limit, ACRN_limit_dB_rule, ACRN_local_pair1236, ACRN_local_pair1245, ACRN_local_pair1278, ACRN_local_pair3645, ACRN_local_pair3678, ACRN_local_pair4578, ACRN_remote_pair1236, ACRN_remote_pair1245, ACRN_remote_pair1278, ACRN_remote_pair3645, ACRN_remote_pair3678, ACRN_remote_pair4578, IL_limit, IL_pair12, IL_pair36, IL_pair45, IL_pair78, Impedance_limit, Impedance_local_pair12, Impedance_local_pair36, Impedance_local_pair45, Impedance_local_pair78, Impedance_remote_pair12, Impedance_remote_pair36, Impedance_remote_pair45, Impedance_remote_pair78, NEXT_limit, NEXT_limit_dB_rule, NEXT_local_pair1236, NEXT_local_pair1245, NEXT_local_pair1278, NEXT_local_pair3645, NEXT_local_pair3678, NEXT_local_pair4578, NEXT_remote_pair1236, NEXT_remote_pair1245, NEXT_remote_pair1278, NEXT_remote_pair3645, NEXT_remote_pair3678, NEXT_remote_pair4578, PSACRF_limit, PSACRF_local_pair12, PSACRF_local_pair36, PSACRF_local_pair45, PSACRF_local_pair78, PSACRF_remote_pair12, PSACRF_remote_pair36, PSACRF_remote_pair45, PSACRF_remote_pair78, PSACRN_limit, PSACRN_limit_dB_rule, PSACRN_local_pair12, PSACRN_local_pair36, PSACRN_local_pair45, PSACRN_local_pair78, PSACRN_remote_pair12, PSACRN_remote_pair36, PSACRN_remote_pair45, PSACRN_remote_pair78, PSNEXT_limit, PSNEXT_limit_dB_rule, PSNEXT_local_pair12, PSNEXT_local_pair36, PSNEXT_local_pair45, PSNEXT_local_pair78, PSNEXT_remote_pair12, PSNEXT_remote_pair36, PSNEXT_remote_pair45, PSNEXT_remote_pair78;
     }
 }

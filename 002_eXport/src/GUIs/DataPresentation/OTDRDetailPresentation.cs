@@ -928,7 +928,7 @@ namespace eXport.GUIs.DataPresentation
                 zedGraphControlTraces.GraphPane.YAxis.Title.Text = string.Format("{0} (dB)", GlobalStrings.TestResult_Magnitude);
 
                 //不同的判定模式给出不同的颜色
-                if (OTDRPostProcessing.getEVTARAPassFail(otdr_test_result) == EVTARAPassFail.Pass)
+                if (OTDRPostProcessing.getEVTARAPassFail(otdr_test_result) == Structure.CommonStructure.ResultType.PASS)
                     zedGraphControlTraces.GraphPane.AddCurve(GlobalStrings.TestResult_OTDR_Traces, spd, Color.Green, SymbolType.None);
                 else
                     zedGraphControlTraces.GraphPane.AddCurve(GlobalStrings.TestResult_OTDR_Traces, spd, Color.Red, SymbolType.None);
