@@ -5,11 +5,11 @@ namespace eXport.GUIs.Main
     using System.Drawing;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using eXport.APIs.DatabaseModule;
-    using eXport.APIs;
-    using eXport.Properties;
-    using eXport.Structure;
-    using eXport;
+    using global::eXport.APIs.DatabaseModule;
+    using global::eXport.APIs;
+    using global::eXport.Properties;
+    using global::eXport.Structure;
+    using global::eXport;
 
     public class Recertification : Form
     {

@@ -5,12 +5,12 @@ namespace eXport.GUIs.Main
 {
     using System.Data.SqlServerCe;
     using System.Data.Common;
-    using eXport.Properties;
+    using global::eXport.Properties;
     using System.Drawing;
-    using eXport.Structure;
-    using eXport.APIs.DatabaseModule;
-    using eXport.GUIs;
-    using eXport.APIs;
+    using global::eXport.Structure;
+    using global::eXport.APIs.DatabaseModule;
+    using global::eXport.GUIs;
+    using global::eXport.APIs;
 
     /// <summary>
     /// Asks for a propagation-speed value; only an accepted OK stores it in NewNVP and returns
