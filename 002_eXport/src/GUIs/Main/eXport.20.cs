@@ -19,7 +19,6 @@ using System.Reflection;
 
 
 using eXport.GUIs.Miscellaneous;
-using System.Data.SQLite;
 
 namespace eXport.GUIs.Main
 {
