@@ -184,9 +184,9 @@ namespace eXport.GUIs.DataPresentation
             // Each flag tests one bit of copper_parameters. A non-zero AND means that measurement
             // is in the result.
             bool DCRUW = (copper_test_result.copper_summary.copper_parameters &
-                (MeasurementParameter.Resistance_Data)) > 0;
+                (Structure.CopperStructure.CopperTestParameter.bPairResistUnbal)) > 0;
             bool DCRUCSVW = (copper_test_result.copper_summary.copper_parameters &
-                (MeasurementParameter.Resistance_CSV_Data)) > 0;
+                (Structure.CopperStructure.CopperTestParameter.bP2PResistUnbal)) > 0;
             // The resistance panel is shown only when both resistance bits are set. Otherwise it
             // is hidden.
             if (DCRUW && DCRUCSVW!=false)
@@ -200,7 +200,7 @@ namespace eXport.GUIs.DataPresentation
                 this.DCRUtableLayoutPanel.Visible = false;
             }
             if ((copper_test_result.copper_summary.copper_parameters &
-                (MeasurementParameter.InsertionLoss)) > 0)
+                (Structure.CopperStructure.CopperTestParameter.bIL)) > 0)
             {
                 loadILTabPage(true);
                 // Copy(false) puts the graph image on the clipboard. The picture box takes that
@@ -219,7 +219,7 @@ namespace eXport.GUIs.DataPresentation
                 pictureBoxInsertionLoss.Image = null;
             }
             if ((copper_test_result.copper_summary.copper_parameters &
-                (MeasurementParameter.ReturnLoss)) > 0)
+                (Structure.CopperStructure.CopperTestParameter.bRL)) > 0)
             {
                 // Loading return loss in overview mode also refreshes the RL lists that the
                 // impedance page reads later.
@@ -235,7 +235,7 @@ namespace eXport.GUIs.DataPresentation
                 pictureBoxReturnLoss.Image = null;
             }
             if ((copper_test_result.copper_summary.copper_parameters &
-                (MeasurementParameter.NEXT)) > 0)
+                (Structure.CopperStructure.CopperTestParameter.bNEXT)) > 0)
             {
                 loadNEXTTabPage(true);
                 zedGraphControlNEXT.Copy(false);
@@ -249,13 +249,13 @@ namespace eXport.GUIs.DataPresentation
                 pictureBoxNEXT.Image = null;
             }
             if ((copper_test_result.copper_summary.copper_parameters &
-                (MeasurementParameter.PowerSum_NEXT)) > 0)
+                (Structure.CopperStructure.CopperTestParameter.bPSNEXT)) > 0)
             {
                 loadPSNEXTTabPage(true);
                 zedGraphControlPSNEXT.Copy(false);
             }
             if ((copper_test_result.copper_summary.copper_parameters &
-                (MeasurementParameter.ACRF)) > 0)
+                (Structure.CopperStructure.CopperTestParameter.bACRF)) > 0)
             {
                 loadACRFTabPage(true);
                 zedGraphControlACRF.Copy(false);
@@ -269,13 +269,13 @@ namespace eXport.GUIs.DataPresentation
                 pictureBoxACRF.Image = null;
             }
             if ((copper_test_result.copper_summary.copper_parameters &
-                (MeasurementParameter.PowerSum_ACRF)) > 0)
+                (Structure.CopperStructure.CopperTestParameter.bPSACRF)) > 0)
             {
                 loadPSACRFTabPage(true);
                 zedGraphControlPSACRF.Copy(false);
             }
             if ((copper_test_result.copper_summary.copper_parameters &
-                (MeasurementParameter.ACR_Near)) > 0)
+                (Structure.CopperStructure.CopperTestParameter.bACRN)) > 0)
             {
                 loadACRNTabPage(true);
                 zedGraphControlACRN.Copy(false);
@@ -289,7 +289,7 @@ namespace eXport.GUIs.DataPresentation
                 pictureBoxACRN.Image = null;
             }
             if ((copper_test_result.copper_summary.copper_parameters &
-                (MeasurementParameter.PowerSum_ACRN)) > 0)
+                (Structure.CopperStructure.CopperTestParameter.bPSACRN)) > 0)
             {
                 loadPSACRNTabPage(true);
                 zedGraphControlPSACRN.Copy(false);
@@ -297,8 +297,8 @@ namespace eXport.GUIs.DataPresentation
             // Impedance is built only when return loss is present too, because its points are
             // derived from the return-loss curves.
             if ((((copper_test_result.copper_summary.copper_parameters &
-                (MeasurementParameter.ReturnLoss)) > 0) && ((copper_test_result.copper_summary.copper_parameters &
-                (MeasurementParameter.Impedance)) > 0)))
+                (Structure.CopperStructure.CopperTestParameter.bRL)) > 0) && ((copper_test_result.copper_summary.copper_parameters &
+                (Structure.CopperStructure.CopperTestParameter.bRLLocator)) > 0)))
             {
                 loadImpedanceTabPage(true);
                 zedGraphControlImpedance.Copy(false);
@@ -358,7 +358,7 @@ namespace eXport.GUIs.DataPresentation
                     // When the ResistanceSweep bit is set, the resistance column shows "-".
                     // Otherwise it shows DC resistance with two decimals.
                     if ((copper_test_result.copper_summary.copper_parameters &
-                        (MeasurementParameter.ResistanceSweep)) > 0)
+                        (Structure.CopperStructure.CopperTestParameter.bACWiremap)) > 0)
                     {
                         dataGridViewLengthDelayResistance.Rows.Add(new object[] { L_PAIR_12, copper_test_result.copper_summary.length.f_pair_12
                         , copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_12,"-"
@@ -375,7 +375,7 @@ namespace eXport.GUIs.DataPresentation
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36"))
                 {
                     if ((copper_test_result.copper_summary.copper_parameters &
-                        (MeasurementParameter.ResistanceSweep)) > 0)
+                        (Structure.CopperStructure.CopperTestParameter.bACWiremap)) > 0)
                     {
                         dataGridViewLengthDelayResistance.Rows.Add(new object[] { L_PAIR_36, copper_test_result.copper_summary.length.f_pair_36
                         , copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_36 ,"-"
@@ -393,7 +393,7 @@ namespace eXport.GUIs.DataPresentation
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
                 {
                     if ((copper_test_result.copper_summary.copper_parameters &
-                        (MeasurementParameter.ResistanceSweep)) > 0)
+                        (Structure.CopperStructure.CopperTestParameter.bACWiremap)) > 0)
                     {
                         dataGridViewLengthDelayResistance.Rows.Add(new object[] { L_PAIR_45, copper_test_result.copper_summary.length.f_pair_45
                         , copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_45
@@ -410,7 +410,7 @@ namespace eXport.GUIs.DataPresentation
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
                  {
                      if ((copper_test_result.copper_summary.copper_parameters &
-                        (MeasurementParameter.ResistanceSweep)) > 0)
+                        (Structure.CopperStructure.CopperTestParameter.bACWiremap)) > 0)
                      {
                          dataGridViewLengthDelayResistance.Rows.Add(new object[] { L_PAIR_78, copper_test_result.copper_summary.length.f_pair_78
                         , copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_78
@@ -451,7 +451,7 @@ namespace eXport.GUIs.DataPresentation
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12"))
                 {
                     if ((copper_test_result.copper_summary.copper_parameters &
-                        (MeasurementParameter.ResistanceSweep)) > 0)
+                        (Structure.CopperStructure.CopperTestParameter.bACWiremap)) > 0)
                     {
                         dataGridViewLengthDelayResistance.Rows.Add(new object[] { L_PAIR_12, Math.Round(((copper_test_result.copper_summary.length.f_pair_12)*3.28),1,MidpointRounding.AwayFromZero)
                         , copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_12,"-"
@@ -468,7 +468,7 @@ namespace eXport.GUIs.DataPresentation
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36"))
                 {
                     if ((copper_test_result.copper_summary.copper_parameters &
-                        (MeasurementParameter.ResistanceSweep)) > 0)
+                        (Structure.CopperStructure.CopperTestParameter.bACWiremap)) > 0)
                     {
                         dataGridViewLengthDelayResistance.Rows.Add(new object[] { L_PAIR_36, Math.Round((copper_test_result.copper_summary.length.f_pair_36 * 3.28), 1, MidpointRounding.AwayFromZero)
                         , copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_36 ,"-"
@@ -486,7 +486,7 @@ namespace eXport.GUIs.DataPresentation
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
                 {
                     if ((copper_test_result.copper_summary.copper_parameters &
-                        (MeasurementParameter.ResistanceSweep)) > 0)
+                        (Structure.CopperStructure.CopperTestParameter.bACWiremap)) > 0)
                     {
                         dataGridViewLengthDelayResistance.Rows.Add(new object[] { L_PAIR_45, Math.Round((copper_test_result.copper_summary.length.f_pair_45 * 3.28), 1, MidpointRounding.AwayFromZero)
                         , copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_45
@@ -503,7 +503,7 @@ namespace eXport.GUIs.DataPresentation
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
                 {
                     if ((copper_test_result.copper_summary.copper_parameters &
-                       (MeasurementParameter.ResistanceSweep)) > 0)
+                       (Structure.CopperStructure.CopperTestParameter.bACWiremap)) > 0)
                     {
                         dataGridViewLengthDelayResistance.Rows.Add(new object[] { L_PAIR_78, Math.Round((copper_test_result.copper_summary.length.f_pair_78 * 3.28), 1, MidpointRounding.AwayFromZero)
                         , copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_78

@@ -70,12 +70,12 @@ namespace eXport.GUIs.DataPresentation
 
                     if (limit != -1001)
                     {
-                        // For grade Level3G or higher with the Bandwidth parameter set, the limit
+                        // For limit grade 19 or higher with the 3 dB rule bit set, the limit
                         // is split at index IL_4dB_freqPts. Points before it go to
                         // NEXT_limit_dB_rule (drawn green), and points from it onward go to
                         // NEXT_limit (drawn red). Any other grade puts every valid limit point in
                         // NEXT_limit, leaving the dB-rule list empty.
-                        if (copper_test_result.updated_limit.LimitGrade >= EGradeType.Level3G && (copper_test_result.copper_summary.copper_parameters & ECopperParameters.Bandwidth) > 0)
+                        if ((int)copper_test_result.updated_limit.LimitGrade >= 19 && (copper_test_result.copper_summary.copper_parameters & Structure.CopperStructure.CopperTestParameter.b3dBrule) > 0)
                         {
                             if (i >= copper_test_result.info_3dB_rule.IL_4dB_freqPts)
                             {

@@ -50,11 +50,11 @@ namespace eXport.GUIs.DataPresentation
                     if (-1001 != limit_data)
                     {
                         // The split into two limit curves applies only when the limit grade is 19
-                        // or more and the summary's parameter flags include PS_AFELFEXT_LIMIT.
+                        // or more and the summary's parameter flags include the 3 dB rule bit.
                         // Otherwise every valid limit point goes on the single red limit curve.
                         if ((int)copper_test_result.updated_limit.LimitGrade >= 19 &&
                             ((int)copper_test_result.copper_summary.copper_parameters &
-                            (int)Copper_Parameters.PS_AFELFEXT_LIMIT) > 0)
+                            (int)CopperTestParameter.b3dBrule) > 0)
                         {
                             // Points from index IL_4dB_freqPts upward go on the normal limit
                             // curve, and lower indexes go on the separate dB-rule curve drawn in

@@ -56,10 +56,10 @@ namespace eXport.GUIs.DataPresentation
                     double ACRN_limit_i = Convert.ToDouble(copper_test_result.updated_limit.Limits_AcrN.f_pair_data_points[i]);
                     if (ACRN_limit_i != -1001)
                     {
-                        // The limit is split into two curves only when the grade is GRADE_SP16 or
-                        // higher and the summary's parameter flags have the ACRN_LIMIT bit set. In
+                        // The limit is split into two curves only when the grade is 19 or
+                        // higher and the summary's parameter flags have the 3 dB rule bit set. In
                         // every other case the whole limit goes into ACRN_limit.
-                        if ((int)copper_test_result.updated_limit.LimitGrade >= (int)LevelType.GRADE_SP16 && ((int)copper_test_result.copper_summary.copper_parameters & (int)CopperParameters.ACRN_LIMIT) > 0)
+                        if ((int)copper_test_result.updated_limit.LimitGrade >= 19 && ((int)copper_test_result.copper_summary.copper_parameters & (int)Structure.CopperStructure.CopperTestParameter.b3dBrule) > 0)
                         {
                             // Points at or above IL_4dB_freqPts belong to the regular limit, and
                             // points below it to the 4 dB rule part. For example, with

@@ -59,12 +59,12 @@ namespace eXport.GUIs.DataPresentation
                     if (-1001d != limit_value)
                     {
                         #region Add Reference Limit Graph
-                        // The split into two limit lists only happens for grades from Gig upward
-                        // and only when the result carries the proprietary3DBUp parameter. In
+                        // The split into two limit lists only happens for grades from 19 upward
+                        // and only when the result carries the 3 dB rule bit. In
                         // every other case, all limit points go into PSACRN_limit and the dB-rule
                         // list stays empty.
-                        if (copper_test_result.updated_limit.LimitGrade >= RESULT_GRADE.Gig
-                                  && (copper_test_result.copper_summary.copper_parameters & CopperStoreResultDefine.CopperParameters.proprietary3DBUp) > 0)
+                        if ((int)copper_test_result.updated_limit.LimitGrade >= 19
+                                  && (copper_test_result.copper_summary.copper_parameters & CopperTestParameter.b3dBrule) > 0)
                         {
                             // Indices below IL_4dB_freqPts belong to the part of the sweep
                             // governed by the 3 dB rule, and go to the separately colored limit

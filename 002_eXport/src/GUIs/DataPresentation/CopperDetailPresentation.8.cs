@@ -31,7 +31,7 @@ namespace eXport.GUIs.DataPresentation
                 // Stored lengths are in meters. The feet branches multiply by 3.28 and round to
                 // one decimal, with midpoints going away from zero. For example, 30.5 m becomes
                 // 100.04 and shows as 100.0 ft.
-                if (eXport.Properties.Settings.Default.LengthUnit == LengthDelayUnit.Meter)
+                if (eXport.Properties.Settings.Default.LengthUnit == (int)LengthUnit.Meters)
                 {
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12"))
                     {
@@ -86,7 +86,7 @@ namespace eXport.GUIs.DataPresentation
                     }
                 }
             }
-            else if (eXport.Properties.Settings.Default.LengthUnit == LengthDelayUnit.Meter)
+            else if (eXport.Properties.Settings.Default.LengthUnit == (int)LengthUnit.Meters)
             {
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12"))
                 {
@@ -235,7 +235,7 @@ namespace eXport.GUIs.DataPresentation
                     // Bit 20 (value 1048576) of copper_parameters replaces the measured resistance
                     // with "-". The verdict image and the limit are still shown. The same test
                     // repeats for every pair in both branches.
-                    if ((copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
+                    if (((int)copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
                     {
                         dataGridViewResistance.Rows.Add(new object[4]{
                             getPassFailImg(copper_test_result.copper_measurement_data.mis_meas_data.DC_resistance_result.pair_12),L_LOCAL_PAIR_12,
@@ -254,7 +254,7 @@ namespace eXport.GUIs.DataPresentation
                 }
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36"))
                 {
-                    if ((copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
+                    if (((int)copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
                     {
                         dataGridViewResistance.Rows.Add(new object[4]{
                             getPassFailImg(copper_test_result.copper_measurement_data.mis_meas_data.DC_resistance_result.pair_36),L_LOCAL_PAIR_36,
@@ -273,7 +273,7 @@ namespace eXport.GUIs.DataPresentation
                 }
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
                 {
-                    if ((copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
+                    if (((int)copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
                     {
                         dataGridViewResistance.Rows.Add(new object[4]{
                             getPassFailImg(copper_test_result.copper_measurement_data.mis_meas_data.DC_resistance_result.pair_45),L_LOCAL_PAIR_45,
@@ -292,7 +292,7 @@ namespace eXport.GUIs.DataPresentation
                 }
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
                 {
-                    if ((copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
+                    if (((int)copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
                     {
                         dataGridViewResistance.Rows.Add(new object[4]{
                             getPassFailImg(copper_test_result.copper_measurement_data.mis_meas_data.DC_resistance_result.pair_78),L_LOCAL_PAIR_78,
@@ -320,7 +320,7 @@ namespace eXport.GUIs.DataPresentation
                 // result.
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12"))
                 {
-                    if ((copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
+                    if (((int)copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
                     {
                         dataGridViewResistance.Rows.Add(new object[4]{
                             getPassFailImg(copper_test_result.copper_measurement_data.mis_meas_data.DC_resistance_result.pair_12),L_LOCAL_PAIR_12,
@@ -339,7 +339,7 @@ namespace eXport.GUIs.DataPresentation
                 }
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36"))
                 {
-                    if ((copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
+                    if (((int)copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
                     {
                         dataGridViewResistance.Rows.Add(new object[4]{
                             getPassFailImg(copper_test_result.copper_measurement_data.mis_meas_data.DC_resistance_result.pair_36),L_LOCAL_PAIR_36,
@@ -358,7 +358,7 @@ namespace eXport.GUIs.DataPresentation
                 }
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
                 {
-                    if ((copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
+                    if (((int)copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
                     {
                         dataGridViewResistance.Rows.Add(new object[4]{
                             getPassFailImg(copper_test_result.copper_measurement_data.mis_meas_data.DC_resistance_result.pair_45),L_LOCAL_PAIR_45,
@@ -377,7 +377,7 @@ namespace eXport.GUIs.DataPresentation
                 }
                 if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
                 {
-                    if ((copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
+                    if (((int)copper_test_result.copper_summary.copper_parameters & 1048576) > 0)
                     {
                         dataGridViewResistance.Rows.Add(new object[4]{
                             getPassFailImg(copper_test_result.copper_measurement_data.mis_meas_data.DC_resistance_result.pair_78),L_LOCAL_PAIR_78,

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using eXport.Localization;
 using eXport.APIs.PostProcessingModule;
-using System.Threading.Tasks;
+using Uk.Org.Adcock.Parallel;
 
 namespace eXport.GUIs.Main
 {
