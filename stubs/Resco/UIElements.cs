@@ -133,7 +133,7 @@ namespace Resco.UIElements
         internal UIElementPanel ParentInternal { set => mParent = value; }
         internal UIElementControl OwnerControl;
 
-        public UIElementControl Host => OwnerControl ?? mParent?.Host;
+        public virtual UIElementControl Host => OwnerControl ?? mParent?.Host;
 
         public ElementLayout Layout { get => mLayout; set { mLayout = value ?? new ElementLayout(); Invalidate(); } }
         public virtual bool Visible { get => mVisible; set { mVisible = value; Invalidate(); } }
@@ -141,6 +141,8 @@ namespace Resco.UIElements
         public Color BackColor { get => mBack; set { mBack = value; Invalidate(); } }
         public Color ForeColor { get => !mFore.IsEmpty ? mFore : mParent != null ? mParent.ForeColor : Host != null ? Host.ForeColor : Color.Black; set { mFore = value; Invalidate(); } }
         public Font Font { get => mFont ?? mParent?.Font ?? Host?.Font ?? Control.DefaultFont; set { mFont = value; Invalidate(); } }
+        internal Font OwnFont => mFont;
+        internal Color OwnForeColor => mFore;
         public Color BorderColor { get => mBorder; set { mBorder = value; Invalidate(); } }
         public int BorderThickness { get => mBorderThickness; set { mBorderThickness = value; Invalidate(); } }
         public int RoundedCornerRadius { get => mRadius; set { mRadius = value; Invalidate(); } }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Resco.UIElements.Controls;
 using DAlign = Resco.Drawing.Alignment;
 
 namespace Resco.UIElements
@@ -153,23 +154,18 @@ namespace Resco.UIElements
 
     public enum OptionLabelType { Label, Arrow, CheckBox, SwitchButton, Value, Subtitle }
 
-    /// <summary>One row of an option view.</summary>
-    public class OptionItem : IDisposable
+    /// <summary>One row of an option view: an element drawn by the view in its row, in its own font and colours when it has them.</summary>
+    public class OptionItem : UIElement
     {
         string mText = "";
-        bool mEnabled = true;
         internal OptionSection Section;
-        public string Name { get; set; }
-        public object Tag { get; set; }
-        public string Text { get => mText; set { mText = value ?? ""; Changed(); } }
-        public bool Enabled { get => mEnabled; set { mEnabled = value; Changed(); } }
-        public bool Visible { get; set; } = true;
-        protected void Changed() => Section?.View?.Invalidate();
-        public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
-        protected virtual void Dispose(bool disposing) { }
+        public string Text { get => mText; set { mText = value ?? ""; Invalidate(); } }
+        public override UIElementControl Host => Section?.View?.Host;
+        protected Font FontIn(UIOptionView v) => OwnFont ?? v.Font;
+        protected Color ColorIn(UIOptionView v) => !Enabled ? Color.Gray : !OwnForeColor.IsEmpty ? OwnForeColor : v.ForeColor;
         internal virtual void Paint(System.Drawing.Graphics g, Rectangle r, UIOptionView v, bool selected)
         {
-            Resco.Drawing.Paint.Text(g, Text, v.Font, Enabled ? v.ForeColor : Color.Gray, Rectangle.Inflate(r, -6, 0), DAlign.MiddleLeft, false, true);
+            Resco.Drawing.Paint.Text(g, Text, FontIn(v), ColorIn(v), Rectangle.Inflate(r, -6, 0), DAlign.MiddleLeft, false, true);
         }
         internal virtual void Tapped(UIOptionView v) { }
     }
@@ -178,7 +174,7 @@ namespace Resco.UIElements
     public class OptionLabel : OptionItem
     {
         string mLabel = "";
-        public string Label { get => mLabel; set { mLabel = value ?? ""; Changed(); } }
+        public string Label { get => mLabel; set { mLabel = value ?? ""; Invalidate(); } }
         public OptionLabel() { }
         public OptionLabel(string text) { Text = text; }
 
@@ -186,10 +182,10 @@ namespace Resco.UIElements
         {
             if (selected) using (var b = new SolidBrush(Color.FromArgb(90, Color.SteelBlue))) g.FillRectangle(b, r);
             var inner = Rectangle.Inflate(r, -6, 0);
-            Color c = Enabled ? v.ForeColor : Color.Gray;
-            if (string.IsNullOrEmpty(Text)) { Resco.Drawing.Paint.Text(g, Label, v.LabelFont ?? v.Font, c, inner, DAlign.MiddleLeft, false, true); return; }
-            Resco.Drawing.Paint.Text(g, Text, v.Font, c, inner, DAlign.MiddleLeft, false, true);
-            Resco.Drawing.Paint.Text(g, Label, v.LabelFont ?? v.Font, c, new Rectangle(inner.X + inner.Width / 2, inner.Y, inner.Width / 2 - ArrowSpace, inner.Height), DAlign.MiddleRight, false, true);
+            Color c = ColorIn(v);
+            if (string.IsNullOrEmpty(Text)) { Resco.Drawing.Paint.Text(g, Label, v.LabelFont ?? FontIn(v), c, inner, DAlign.MiddleLeft, false, true); return; }
+            Resco.Drawing.Paint.Text(g, Text, FontIn(v), c, inner, DAlign.MiddleLeft, false, true);
+            Resco.Drawing.Paint.Text(g, Label, v.LabelFont ?? FontIn(v), c, new Rectangle(inner.X + inner.Width / 2, inner.Y, inner.Width / 2 - ArrowSpace, inner.Height), DAlign.MiddleRight, false, true);
         }
 
         internal virtual int ArrowSpace => 0;
@@ -216,14 +212,14 @@ namespace Resco.UIElements
     public class OptionCheckBox : OptionItem
     {
         bool mChecked;
-        public bool Checked { get => mChecked; set { mChecked = value; Changed(); } }
+        public bool Checked { get => mChecked; set { mChecked = value; Invalidate(); } }
         public event EventHandler CheckedChanged;
         internal override void Tapped(UIOptionView v) { if (!Enabled) return; Checked = !Checked; CheckedChanged?.Invoke(this, EventArgs.Empty); }
         internal override void Paint(System.Drawing.Graphics g, Rectangle r, UIOptionView v, bool selected)
         {
             base.Paint(g, new Rectangle(r.X, r.Y, r.Width - 30, r.Height), v, selected);
             var box = new Rectangle(r.Right - 26, r.Y + (r.Height - 18) / 2, 18, 18);
-            using (var pen = new Pen(v.ForeColor, 2)) { g.DrawRectangle(pen, box); if (mChecked) g.DrawLines(pen, new[] { new Point(box.X + 3, box.Y + 9), new Point(box.X + 7, box.Bottom - 3), new Point(box.Right - 3, box.Y + 3) }); }
+            using (var pen = new Pen(ColorIn(v), 2)) { g.DrawRectangle(pen, box); if (mChecked) g.DrawLines(pen, new[] { new Point(box.X + 3, box.Y + 9), new Point(box.X + 7, box.Bottom - 3), new Point(box.Right - 3, box.Y + 3) }); }
         }
     }
 
@@ -311,8 +307,9 @@ namespace Resco.UIElements
                     Resco.Drawing.Paint.Text(g, s.Text, HeaderFont ?? Font, HeaderForeColor.IsEmpty ? ForeColor : HeaderForeColor, Rectangle.Inflate(r, -4, 0), DAlign.MiddleLeft, false, true);
                     continue;
                 }
-                if (RowColor.A != 0) using (var b = new SolidBrush(RowColor)) g.FillRectangle(b, r);
                 var item = (OptionItem)row.Value;
+                var back = item.BackColor.A != 0 ? item.BackColor : RowColor;
+                if (back.A != 0) using (var b = new SolidBrush(back)) g.FillRectangle(b, r);
                 item.Paint(g, r, this, item == mSelected);
                 using (var pen = new Pen(Color.FromArgb(80, Color.Gray))) g.DrawLine(pen, r.X, r.Bottom - 1, r.Right, r.Bottom - 1);
             }
