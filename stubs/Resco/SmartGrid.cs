@@ -137,6 +137,7 @@ namespace Resco.Controls.SmartGrid
     public class SmartGrid : Control, System.ComponentModel.ISupportInitialize
     {
         int mSelected = -1, mTopRow, mInit;
+        bool mPainting;
         Resco.Controls.ScrollBar.VScrollBar mVScroll;
         Point mDown;
         bool mDragged;
@@ -219,7 +220,7 @@ namespace Resco.Controls.SmartGrid
         public void BeginInit() => mInit++;
         public void EndInit() { if (mInit > 0) mInit--; if (mInit == 0) Changed(); }
 
-        internal void Changed() { if (mInit == 0) { UpdateScroll(); if (IsHandleCreated) Invalidate(); } }
+        internal void Changed() { if (mInit == 0 && !mPainting) { UpdateScroll(); if (IsHandleCreated) Invalidate(); } }
         internal void RowsRemoved() { if (mSelected >= Rows.Count) mSelected = -1; mTopRow = Math.Max(0, Math.Min(mTopRow, Rows.Count - 1)); Changed(); }
 
         void UpdateScroll()
@@ -234,7 +235,13 @@ namespace Resco.Controls.SmartGrid
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            var g = e.Graphics;
+            mPainting = true;
+            try { PaintGrid(e.Graphics); } finally { mPainting = false; }
+            base.OnPaint(e);
+        }
+
+        void PaintGrid(System.Drawing.Graphics g)
+        {
             using (var b = new SolidBrush(BackgroundColor)) g.FillRectangle(b, ClientRectangle);
             int x = 0, h = HeaderHeight;
             if (h > 0)
@@ -277,7 +284,6 @@ namespace Resco.Controls.SmartGrid
                 using (var pen = new Pen(BorderColor)) g.DrawLine(pen, 0, y + rh - 1, x, y + rh - 1);
                 y += rh;
             }
-            base.OnPaint(e);
         }
 
         static bool IsTrue(object v) => v is string s && (s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase));

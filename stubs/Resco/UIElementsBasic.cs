@@ -381,14 +381,12 @@ namespace Resco.UIElements
             }
         }
 
+        UITabPage Current => mSelected >= 0 && mSelected < TabPages.Count ? TabPages[mSelected] : null;
+
         protected override void ArrangeChildren(Rectangle inner)
         {
             var body = new Rectangle(inner.X, inner.Y + TabPagesSize, inner.Width, Math.Max(0, inner.Height - TabPagesSize));
-            for (int i = 0; i < TabPages.Count; i++)
-            {
-                TabPages[i].Visible = i == mSelected;
-                TabPages[i].Arrange(body);
-            }
+            foreach (var p in TabPages) p.Arrange(body);
         }
 
         Rectangle Header(int i)
@@ -407,14 +405,14 @@ namespace Resco.UIElements
                 using (var pen = new Pen(Color.Gray)) g.DrawRectangle(pen, h.X, h.Y, h.Width - 1, h.Height - 1);
                 Resco.Drawing.Paint.Text(g, TabPages[i].Text, TabPages[i].Font, i == mSelected ? Color.White : Color.Silver, h, DAlign.MiddleCenter, false);
             }
-            base.OnPaint(g);
+            Current?.PaintAll(g);
         }
 
         protected internal override UIElement HitTest(Point p)
         {
             if (!Visible || !Enabled || !Bounds.Contains(p)) return null;
             for (int i = 0; i < TabPages.Count; i++) if (Header(i).Contains(p)) return this;
-            return base.HitTest(p);
+            return Current?.HitTest(p) ?? (HasMouseHandlers ? this : null);
         }
 
         protected internal override void OnClick(UIMouseEventArgs e)

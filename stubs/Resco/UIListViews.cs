@@ -52,11 +52,13 @@ namespace Resco.UIElements
         protected void ScrollIntoView(int top, int height)
         {
             int view = ContentBounds.Height;
+            if (view <= 0) return;
             if (top < Offset) Offset = top; else if (top + height > Offset + view) Offset = top + height - view;
         }
 
         protected override void OnPaint(System.Drawing.Graphics g)
         {
+            Offset = Math.Max(0, Math.Min(Offset, ContentHeight - ContentBounds.Height));
             var area = RowsArea;
             var clip = g.Clip;
             g.SetClip(area, System.Drawing.Drawing2D.CombineMode.Intersect);
