@@ -2,11 +2,7 @@ using Resco.UIElements;
 using System.Drawing;
 using Sigma.Controller;
 using Sigma.Model;
-using Sigma.View.Presentation;
-using Sigma.View.Themes;
-using Sigma.View.Themes.Icons;
 using Sigma.Model.Data;
-using Sigma.Model.DataStorage.GUIDParameters;
 
 namespace Sigma.View.Skins
 {
