@@ -12,7 +12,6 @@ using eXport.Structure;
 using eXport.GUIs.Miscellaneous;
 using eXport.Localization;
 
-using CustomControl.NumericalScroll;
 using ZedGraph;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
