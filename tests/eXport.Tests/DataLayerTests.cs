@@ -53,18 +53,96 @@ namespace eXport.Tests
             return r;
         }
 
+        private static CopperStructure.CopperTestResult Copper(string label, string time)
+        {
+            CopperStructure.CopperTestResult r = CopperStructure.initStructure();
+            r.autotest_info_common.cablelabel = label;
+            r.autotest_info_common.testtimestamp = time;
+            r.autotest_info_common.localsn = "SN2";
+            r.autotest_info_common.sitename = "Site";
+            r.autotest_info_common.building = "B1";
+            r.autotest_info_common.floor = "F1";
+            r.autotest_info_common.room = "R1";
+            r.autotest_info_common.rack = "K2";
+            r.autotest_info_common.panel = "P2";
+            r.autotest_info_common.operator_name = "Ann";
+            r.copper_summary.overall_result = CommonStructure.ResultType.FAIL;
+            return r;
+        }
+
+        private static string Id(DataTable summary, int row)
+        {
+            return (string)summary.Rows[row][Database_1_0.AUTOTEST_ID.Split(' ')[0]];
+        }
+
+        private static CommonStructure.AutoTestInfoCommon Common(string label, string time)
+        {
+            CommonStructure.AutoTestInfoCommon c = FiberStructure.initStructure().autotest_info_common;
+            c.cablelabel = label;
+            c.testtimestamp = time;
+            c.localsn = "SN3";
+            c.sitename = "Site";
+            c.building = "B2";
+            c.floor = "F2";
+            c.room = "R2";
+            c.rack = "K3";
+            c.panel = "P3";
+            return c;
+        }
+
         [Test]
-        public void FiberResultRoundTrip()
+        public void EachResultTypeIsInsertedAndReadBack()
         {
             Database_1_0 db = NewProject();
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertCopperResult(Copper("C1", "2020-01-03 09:00:00")));
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertFiberResult(Fiber("L1", "2020-01-02 10:00:00")));
+
+            CM600Structure.CM600TestResult cm600 = new CM600Structure.CM600TestResult();
+            cm600.autotest_info_common = Common("M1", "2020-01-04 08:00:00");
+            cm600.CM600_file_type.valid = 0x5555AAAEu;
+            cm600.CM600_file_type.File_Name = "M1";
+            cm600.CM600_file_type.pair1_length = 12.5f;
+            cm600.CM600_file_type.x_val = new ushort[9];
+            cm600.CM600_file_type.Split_wire = new byte[9];
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertCM600Result(cm600, "M1"));
+
+            OFDRStructure.OFDRTestResults ofdr = new OFDRStructure.OFDRTestResults();
+            ofdr.autotest_info_common = Common("O1", "2020-01-05 08:00:00");
+            ofdr.numEvents = 2;
+            ofdr.result = new CommonStructure.ResultType[OFDRStructure.MAX_EVENTS];
+            ofdr.distance = new int[OFDRStructure.MAX_EVENTS];
+            ofdr.reflection = new short[OFDRStructure.MAX_EVENTS];
+            ofdr.distance[1] = 500;
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertOFDRResult(ofdr));
+
             DataTable summary = db.getSummaryResult();
-            Assert.AreEqual(1, summary.Rows.Count);
-            string id = (string)summary.Rows[0][Database_1_0.AUTOTEST_ID.Split(' ')[0]];
-            FiberStructure.FiberTier1TestResult back = db.getDetailFiberResult(id);
-            Assert.AreEqual("L1", back.autotest_info_common.cablelabel);
-            Assert.AreEqual(123, back.fiber1.Wavelength1_LocalToRemote.resultData);
-            Assert.AreEqual(-700, back.caliData.dbm_Wavelength1_LocalToRemote);
+            Assert.AreEqual(4, summary.Rows.Count);
+            foreach (DataRow row in summary.Rows)
+            {
+                string id = (string)row[Database_1_0.AUTOTEST_ID.Split(' ')[0]];
+                switch ((string)row[Database_1_0.TEST_TYPE.Split(' ')[0]])
+                {
+                    case "COPPER":
+                        CopperStructure.CopperTestResult copper = db.getDetailCopperResult(id);
+                        Assert.AreEqual("C1", copper.autotest_info_common.cablelabel);
+                        Assert.AreEqual(CommonStructure.ResultType.FAIL, copper.copper_summary.overall_result);
+                        break;
+                    case "FIBER_SM":
+                        FiberStructure.FiberTier1TestResult fiber = db.getDetailFiberResult(id);
+                        Assert.AreEqual(123, fiber.fiber1.Wavelength1_LocalToRemote.resultData);
+                        Assert.AreEqual(-700, fiber.caliData.dbm_Wavelength1_LocalToRemote);
+                        break;
+                    case "CM600":
+                        Assert.AreEqual(12.5f, db.getDetailCM600Result(id).CM600_file_type.pair1_length);
+                        break;
+                    case "OFDR":
+                        Assert.AreEqual(500, db.getDetailOFDRResult(id).distance[1]);
+                        break;
+                    default:
+                        Assert.Fail("unexpected test type " + row[Database_1_0.TEST_TYPE.Split(' ')[0]]);
+                        break;
+                }
+            }
         }
     }
 }
