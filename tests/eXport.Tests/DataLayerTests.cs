@@ -144,5 +144,93 @@ namespace eXport.Tests
                 }
             }
         }
+
+        [Test]
+        public void HierarchyIsBuiltFromResultsAndNodesAreAddedAndRemoved()
+        {
+            Database_1_0 db = NewProject();
+            db.insertCopperResult(Copper("C1", "2020-01-03 09:00:00"));
+            db.insertFiberResult(Fiber("L1", "2020-01-02 10:00:00"));
+
+            CommonStructure.Hierarchy[] tree = db.getFullHierarchyTree();
+            Assert.AreEqual(2, tree.Length);
+            CommonStructure.Hierarchy rack = new CommonStructure.Hierarchy { site = "Site", building = "B1", floor = "F1", room = "R1", rack = "K2" };
+            Assert.AreEqual(1, db.getSummaryResult(rack).Rows.Count);
+            Assert.AreEqual(2, db.getSummaryResult(new CommonStructure.Hierarchy { site = "Site" }).Rows.Count);
+
+            CommonStructure.Hierarchy empty = new CommonStructure.Hierarchy { site = "Other", building = "X", floor = "X", room = "X", rack = "X", panel = "X" };
+            Assert.IsFalse(db.hierarchyExist(empty));
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertHierarchyTree(empty));
+            Assert.IsTrue(db.hierarchyExist(empty));
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.removeHierachryTree(new CommonStructure.Hierarchy { site = "Other" }));
+            Assert.IsFalse(db.hierarchyExist(empty));
+        }
+
+        [Test]
+        public void SearchFindsResultsByLabelTypeAndDate()
+        {
+            Database_1_0 db = NewProject();
+            db.insertCopperResult(Copper("Desk-12", "2020-01-03 09:00:00"));
+            db.insertFiberResult(Fiber("Trunk-7", "2021-06-02 10:00:00"));
+
+            Assert.AreEqual(1, db.searchSummaryResult("Desk", Database_1_0.SearchType.CABLE_NAME).Rows.Count);
+            Assert.AreEqual(1, db.searchSummaryResult(((int)CommonStructure.TestType.FIBER_SM).ToString(), Database_1_0.SearchType.TEST_TYPE).Rows.Count);
+            Assert.AreEqual(1, db.searchSummaryResult("20210101", Database_1_0.SearchType.TIME_LATER).Rows.Count);
+            Assert.AreEqual(0, db.searchSummaryResult("nothing", Database_1_0.SearchType.CABLE_NAME).Rows.Count);
+        }
+
+        [Test]
+        public void ResultIsRenamedMovedRecertifiedAndDeleted()
+        {
+            Database_1_0 db = NewProject();
+            db.insertCopperResult(Copper("Desk-12", "2020-01-03 09:00:00"));
+            string id = Id(db.getSummaryResult(), 0);
+
+            Assert.IsTrue(db.replaceLabelName(id, "Desk", "Wall", Database_1_0.ReplaceType.CABLE_NAME));
+            Assert.AreEqual("Wall-12", db.getDetailCopperResult(id).autotest_info_common.cablelabel);
+            Assert.IsTrue(db.replaceLabelName(id, "", "Bob", Database_1_0.ReplaceType.OPERATOR_NAME));
+            Assert.AreEqual("Bob", db.getDetailCopperResult(id).autotest_info_common.operator_name);
+
+            Assert.IsTrue(db.updateColumnValue(id, "K9", Database_1_0.UpdateType.RACK));
+            Assert.AreEqual("K9", db.getHierarchyFromTestResult(id).rack);
+
+            CopperStructure.CopperTestResult recertified = db.getDetailCopperResult(id);
+            recertified.copper_summary.overall_result = CommonStructure.ResultType.PASS;
+            Assert.IsTrue(db.recertifyCopperTestResult(id, recertified));
+            Assert.AreEqual(CommonStructure.ResultType.PASS, db.getDetailCopperResult(id).copper_summary.overall_result);
+
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.removeTestResults(id));
+            Assert.AreEqual(0, db.getSummaryResult_Count());
+        }
+
+        [Test]
+        public void ProjectsAreMergedAndDuplicatesFound()
+        {
+            Database_1_0 target = NewProject();
+            target.insertCopperResult(Copper("Desk-12", "2020-01-03 09:00:00"));
+            string other = Path.Combine(dir, "other.prx");
+            Database_1_0.createProjectDatabase(other, false);
+            Database_1_0 source = new Database_1_0(other);
+            source.insertCopperResult(Copper("Desk-12", "2020-01-03 09:00:00"));
+            source.insertFiberResult(Fiber("Trunk-7", "2021-06-02 10:00:00"));
+
+            DataTable incoming = source.getAllResults();
+            Assert.AreEqual(1, target.CheckDuplicateData(incoming).Rows.Count);
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, target.mergeTableResults(incoming));
+            Assert.AreEqual(2, target.getSummaryResult_Count());
+        }
+
+        [Test]
+        public void LimitDatabaseIsCreatedAndRead()
+        {
+            string file = Path.Combine(dir, "limits.ldb");
+            Assert.AreEqual(LimitDatabase.ErrorCodeDB.SUCCESSFUL, LimitDatabase.createLimitDatabase(file, false));
+            LimitDatabase limits = new LimitDatabase(file);
+            Assert.IsTrue(limits.checkDatabaseVersionCompatibility().Compatible);
+            CopperLimit.TestLimit limit = CopperLimit.initStructure();
+            limit.nMaxLimitFreq = 250;
+            Assert.AreEqual(LimitDatabase.ErrorCodeDB.SUCCESSFUL, limits.insertCopperLimit(limit, "Cat6.lmt", "CAT6"));
+            Assert.AreEqual(1, limits.getCopperLimits().Rows.Count);
+        }
     }
 }

@@ -201,6 +201,9 @@ namespace eXport.Structure
 
             int size = Marshal.SizeOf(tLimit); 
             IntPtr ptr = Marshal.AllocHGlobal(size); 
+            // AllocHGlobal does not clear the memory, so it is zeroed first: the strings come
+            // back empty and the numbers 0, as in the other initStructure methods.
+            Marshal.Copy(new byte[size], 0, ptr, size);
             tLimit = (TestLimit)Marshal.PtrToStructure(ptr, tLimit.GetType()); 
 
             Marshal.FreeHGlobal(ptr); 

@@ -239,8 +239,9 @@ namespace eXport.Structure
             int rawsize = Marshal.SizeOf(structure);
 
             IntPtr buffer = Marshal.AllocHGlobal(rawsize);
-            // The buffer is never zeroed, so this structure is built from whatever memory
-            // AllocHGlobal returns.
+            // AllocHGlobal does not clear the memory, so it is zeroed before the structure is
+            // built from it.
+            Marshal.Copy(new byte[rawsize], 0, buffer, rawsize);
             structure = (InspectionProbeTestResult)Marshal.PtrToStructure(buffer, structure.GetType());
             Marshal.FreeHGlobal(buffer);
 
@@ -253,6 +254,7 @@ namespace eXport.Structure
             int rawsize = Marshal.SizeOf(structure);
 
             IntPtr buffer = Marshal.AllocHGlobal(rawsize);
+            Marshal.Copy(new byte[rawsize], 0, buffer, rawsize);
             structure = (Zones)Marshal.PtrToStructure(buffer, structure.GetType());
             Marshal.FreeHGlobal(buffer);
 
