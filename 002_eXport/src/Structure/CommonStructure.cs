@@ -40,7 +40,11 @@ namespace eXport.Structure
             FAIL,
             INFO,
             MPAS,
-            MFAI
+            MFAI,
+            /// <summary>
+            /// The ConnectionMap value of an MPO channel that has no connection.
+            /// </summary>
+            Pass_NoFirstChannel = 15
         }
 
         public enum HierarchyType

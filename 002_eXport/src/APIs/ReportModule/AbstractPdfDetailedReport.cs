@@ -27,6 +27,8 @@ using eXport.GUIs.Main;
 using eXport.Localization;
 using eXport.Properties;
 using eXport.APIs.InterfaceModule;
+using FontFamily = eXport.APIs.ReportModule.PdfFontFamily;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {
@@ -2137,7 +2139,7 @@ namespace eXport.APIs.ReportModule
                             if (copperTestResult.updated_limit.i_max_limit_freq >= freq)
                             {
                                 // filter the blue / red limit only, the actual limit is updated in other places.
-                                if ((int)copperTestResult.updated_limit.LimitGrade >= (int)LimitGrade.Cat6a &&
+                                if ((int)copperTestResult.updated_limit.LimitGrade >= (int)TestLimitGrade.Limit_CAT_6A &&
                                     ((int)copperTestResult.copper_summary.copper_parameters & (int)Copper_Parameters.RL_COMPLETE_3dB_Limit) > 0)
                                 {
                                     if (i >= copperTestResult.info_3dB_rule.IL_4dB_freqPts)
@@ -2621,7 +2623,7 @@ namespace eXport.APIs.ReportModule
                             if (copperTestResult.updated_limit.i_max_limit_freq >= freq)
                             {
                                 // filter the blue / red limit only, the actual limit is updated in other places.
-                                if ((int)copperTestResult.updated_limit.LimitGrade >= (int)LimitGrade.Cat6a &&
+                                if ((int)copperTestResult.updated_limit.LimitGrade >= (int)TestLimitGrade.Limit_CAT_6A &&
                                     ((int)copperTestResult.copper_summary.copper_parameters & (int)Copper_Parameters.RL_COMPLETE_3dB_Limit) > 0)
                                 {
 

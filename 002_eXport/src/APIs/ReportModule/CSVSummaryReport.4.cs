@@ -6,7 +6,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using Unit = eXport.Utils_ZALRONEXDevice.UtilsModule.Unit;
 
 
 

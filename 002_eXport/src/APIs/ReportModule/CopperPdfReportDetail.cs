@@ -8,6 +8,7 @@ using static eXport.Structure.CopperStructure;
 using static eXport.Structure.CommonStructure;
 using eXport.Localization;
 using eXport.Properties;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {

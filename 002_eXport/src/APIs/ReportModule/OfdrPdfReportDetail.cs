@@ -11,6 +11,8 @@ using eXport.Structure;
 using static eXport.Structure.CommonStructure;
 using static eXport.Structure.OFDRStructure;
 using System.Drawing;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
+using KnownColor = PdfSharp.Drawing.XKnownColor;
 
 namespace eXport.APIs.ReportModule
 {

@@ -14,6 +14,7 @@ using static eXport.Structure.CommonStructure;
 using static eXport.Structure.InspectionProbeStructure;
 using eXport.Localization;
 using eXport.GUIs.Main;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 #endregion
 namespace eXport.APIs.ReportModule

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using eXport.GUIs.Main;
 using static eXport.Structure.CM600Structure;
 using eXport.Localization;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {

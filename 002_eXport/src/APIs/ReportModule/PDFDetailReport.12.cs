@@ -21,6 +21,8 @@ using eXport.APIs.PostProcessingModule;
 using static eXport.Structure.CM600Structure;
 using eXport.Localization;
 using static eXport.Structure.CopperStructure;
+using FontFamily = eXport.APIs.ReportModule.PdfFontFamily;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {
@@ -92,13 +94,13 @@ namespace eXport.APIs.ReportModule
             XRect rect_wiremap_result = new XRect(rect_wiremap.X / 2 + rect_wiremap.Width, rect_wiremap.Y + 5, 50, 0);
 
             Color darkBlueColor = Color.FromArgb(0, 0, (int)(0.275f * 255));
-            XPen darkBluePen = new XPen(darkBlueColor, 1);
+            XPen darkBluePen = new XPen(darkBlueColor.ToXColor(), 1);
 
             Color blueColor = Color.FromArgb((int)(0.0f * 255), (int)(0.0f * 255), (int)(1.0f * 255));
-            XPen bluePen = new XPen(blueColor, 1);
+            XPen bluePen = new XPen(blueColor.ToXColor(), 1);
 
             Color blackColor = Color.FromArgb((int)(0.0f * 255), (int)(0.0f * 255), (int)(0.0f * 255));
-            XPen blackPen = new XPen(blackColor, 1);
+            XPen blackPen = new XPen(blackColor.ToXColor(), 1);
 
 
             xgraphic.DrawLine(blackPen, start_point, end_point);
@@ -244,8 +246,8 @@ namespace eXport.APIs.ReportModule
             Point end_point = new Point(width, rect_loc_y + height);
 
             Color blackColor = Color.FromArgb((int)(0.0f * 255), (int)(0.0f * 255), (int)(0.0f * 255));
-            XPen blackPen = new XPen(blackColor, 0.5);
-            XPen blackThickPen = new XPen(blackColor, 1);
+            XPen blackPen = new XPen(blackColor.ToXColor(), 0.5);
+            XPen blackThickPen = new XPen(blackColor.ToXColor(), 1);
 
             XRect rect_area = new XRect(rect_loc_x + 8, rect_loc_y, width - 10, height);
             int lines_gap = 15;
@@ -258,7 +260,7 @@ namespace eXport.APIs.ReportModule
             Point end_point_header = new Point(width, rect_loc_y);
 
             Color blackColor2 = Color.FromArgb((int)(0.0f * 255), (int)(0.0f * 255), (int)(0.0f * 255));
-            XPen blackPen2 = new XPen(blackColor2, 1);
+            XPen blackPen2 = new XPen(blackColor2.ToXColor(), 1);
 
             XGraphics xgraphic = XGraphics.FromPdfPage(main_page);
 

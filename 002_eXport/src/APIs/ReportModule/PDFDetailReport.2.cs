@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing.Layout;
@@ -10,6 +11,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using eXport;
 using eXport.APIs.ReportModule;
+using FontFamily = eXport.APIs.ReportModule.PdfFontFamily;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {
@@ -26,7 +29,6 @@ namespace eXport.APIs.ReportModule
         float maxY;
         float minY;
         float minX;
-        XPdfFontOptions font_options;       //for Universal font support.
         
         
         /// <summary>

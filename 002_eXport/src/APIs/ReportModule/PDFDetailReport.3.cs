@@ -9,6 +9,7 @@ using Microsoft.Win32;
 using eXport.Structure;
 using PdfSharp.Drawing.Layout;
 using eXport.GUIs.Main;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {

@@ -7,6 +7,7 @@ using eXport.Localization;
 using eXport.Structure;
 using static eXport.Structure.FiberStructure;
 using eXport.Properties;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {

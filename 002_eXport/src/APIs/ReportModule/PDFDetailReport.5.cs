@@ -5,25 +5,17 @@ using System.Drawing;
 
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
+using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf.Content.Objects;
 using PdfSharp.Pdf.Content;
 using eXport.Structure;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {
-	internal class PDFDetailReport
+	internal partial class PDFDetailReport
 	{
-		PdfDocument main_document;
-
-		FontFamily font_type;
-		int page_no;
-		XPdfFontOptions font_options;
-
-
-		string date;
-		string datetime;
-
 		public void createDetail_Network(PdfPage main_page, int rect_loc_x, int rect_loc_y, int width, int height, FiberStructure.FiberTier1TestResult Fiber_test_result)
 		{
 			XFont main_font = new XFont(font_type, 14, XFontStyle.Bold, font_options);

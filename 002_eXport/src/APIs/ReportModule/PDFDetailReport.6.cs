@@ -4,6 +4,8 @@ using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing.Layout;
 using static eXport.Structure.FiberStructure;
+using ResultPassFailType = eXport.Structure.CommonStructure.ResultType;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {

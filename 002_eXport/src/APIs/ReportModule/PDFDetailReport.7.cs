@@ -16,6 +16,7 @@ using eXport.APIs.PostProcessingModule;
 using eXport.GUIs.Main;
 using eXport.APIs.DeviceModule;
 using eXport.Localization;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {

@@ -9,6 +9,7 @@ using static eXport.Structure.OTDRStructure;
 using eXport.Localization;
 using eXport.GUIs.Main;
 using eXport.APIs.PostProcessingModule;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {

@@ -5,6 +5,7 @@ using PdfSharp.Drawing;
 using eXport.APIs.PostProcessingModule;
 using eXport.Localization;
 using System.Drawing;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {

@@ -11,6 +11,7 @@ using eXport.APIs.PostProcessingModule;
 using eXport.Properties;
 using static eXport.Structure.CopperStructure;
 using ZedGraph;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace eXport.APIs.ReportModule
 {

@@ -55,6 +55,11 @@ namespace eXport.APIs.ReportModule
         public static void DrawString(this XGraphics gfx, string s, XFont font, XBrush brush, PointF point) { gfx.DrawString(s, font, brush, point.X, point.Y); }
         public static void DrawString(this XGraphics gfx, string s, XFont font, XBrush brush, PointF point, XStringFormat format) { gfx.DrawString(s, font, brush, point.X, point.Y, format); }
         public static void DrawLine(this XGraphics gfx, XPen pen, Point start, Point end) { gfx.DrawLine(pen, start.X, start.Y, end.X, end.Y); }
+        public static void DrawLine(this XGraphics gfx, XPen pen, PointF start, PointF end) { gfx.DrawLine(pen, start.X, start.Y, end.X, end.Y); }
+        public static void DrawLines(this XGraphics gfx, XPen pen, PointF[] points) { gfx.DrawLines(pen, Array.ConvertAll(points, p => new XPoint(p.X, p.Y))); }
+        public static void DrawRoundedRectangle(this XGraphics gfx, SolidBrush brush, double x, double y, double width, double height, double ellipseWidth, double ellipseHeight) { gfx.DrawRoundedRectangle(new XSolidBrush(brush.Color.ToXColor()), x, y, width, height, ellipseWidth, ellipseHeight); }
+        public static void DrawEllipse(this XGraphics gfx, Pen pen, XBrush brush, Rectangle rect) { gfx.DrawEllipse(new XPen(pen.Color.ToXColor(), pen.Width), brush, new XRect(rect.X, rect.Y, rect.Width, rect.Height)); }
+        public static XColor ToXColor(this Color color) { return XColor.FromArgb(color.A, color.R, color.G, color.B); }
     }
 
     /// <summary>

@@ -122,7 +122,7 @@ namespace eXport.APIs.ReportModule.PDF
         XRect insertImage(Image img, XGraphics gfx, XPoint location, RectRegion rect_region);
 
         XRect drawRectangleBox(XPen pen, XGraphics gfx, XRect rect, RectRegion rect_region);
-        XRect drawCurvesWithGraphPane(String title, String x_axis_title, String y_axis_title, XGraphics gfx, XRect rect, RectRegion rect_region, XPoint min_point, XPoint max_point, bool y_inverted, XPoint[] limit, XPoint[][] curves);
+        XRect drawCurvesWithGraphPane(String title, String x_axis_title, String y_axis_title, XGraphics gfx, XRect rect, RectRegion rect_region, XPoint min_point, XPoint max_point, bool y_inverted, XPoint[] limit, params XPoint[][] curves);
 
         /// <summary>
         /// Returns a rectangle positioned according to the given corner of rect.

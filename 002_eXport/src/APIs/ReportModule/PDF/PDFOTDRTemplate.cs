@@ -27,7 +27,7 @@ namespace eXport.APIs.ReportModule.PDF
         /// </summary>
         public XRect createOTDRConfig(PdfSharp.Pdf.PdfPage pdf_page, 
             XRect origin_rect,
-            eXport.APIs.ReportModule.RectRegion rect_region)
+            RectRegion rect_region)
         {
             XGraphics devicegraph = XGraphics.FromPdfPage(pdf_page);
 
@@ -111,7 +111,7 @@ namespace eXport.APIs.ReportModule.PDF
         /// </summary>
         public XRect createOTDRTraceGraph(PdfSharp.Pdf.PdfPage pdf_page,
             XRect origin_rect, 
-            eXport.APIs.ReportModule.RectRegion rect_region)
+            RectRegion rect_region)
         {
             XGraphics devicegraph = XGraphics.FromPdfPage(pdf_page);
 
@@ -191,7 +191,7 @@ namespace eXport.APIs.ReportModule.PDF
         /// </summary>
         public XRect createOTDREvents(PdfSharp.Pdf.PdfPage pdf_page, 
             XRect origin_rect, 
-            eXport.APIs.ReportModule.RectRegion rect_region)
+            RectRegion rect_region)
         {
             XGraphics devicegraph = XGraphics.FromPdfPage(pdf_page);
 
