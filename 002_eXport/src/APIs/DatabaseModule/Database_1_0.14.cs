@@ -12,7 +12,7 @@ using System.Globalization;
 
 namespace eXport.APIs.DatabaseModule
 {
-    public class Database_1_0
+    public partial class Database_1_0
     {
         /// <summary>
         /// Returns an empty MpoTestResult when the database version is incompatible or when no row
@@ -29,7 +29,7 @@ namespace eXport.APIs.DatabaseModule
             ASCIIEncoding enc = new ASCIIEncoding();
 
             // Check database version compatibility
-            DatabaseVersionData dvd = checkDatabaseVersionCompatibility();
+            Version dvd = checkDatabaseVersionCompatibility();
             // The version check runs before the lock and connection, so an incompatible file never
             // opens a connection. The user is told and gets a default result.
             if (!dvd.Compatible)
