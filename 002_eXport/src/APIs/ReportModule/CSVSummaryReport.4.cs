@@ -1,4 +1,5 @@
 using static eXport.GUIs.Main.ExportOptionSumCsv;
+using eXport.GUIs.Main;
 using eXport.Properties;
 using eXport.Structure;
 using static eXport.Structure.CopperStructure;

@@ -1,5 +1,6 @@
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using PdfSharp;
 using System;
 
 using static eXport.Structure.CommonStructure;
@@ -338,7 +339,7 @@ namespace eXport.APIs.ReportModule.PDF
 
                     // The compliance section depends on an exact, case-sensitive "PASS" match of
                     // OverallResult.
-                    if (result.OverallResult == @"PASS")
+                    if (result.overallResult.ToString() == @"PASS")
                     {
                         sub_rect = fiber_template.createNetworkCompliance(root_page, sub_rect, RectRegion.BottomLeft);
                     }

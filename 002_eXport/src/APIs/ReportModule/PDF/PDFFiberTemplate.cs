@@ -13,12 +13,12 @@ using static eXport.Structure.FiberStructure;
 using static eXport.Structure.CommonStructure;
 using eXport.GUIs.DataPresentation;
 
-using Localization = eXport.Localization.GlobalStrings;
-using Properties = eXport.Properties.Settings;
 using eXport.APIs.ReportModule.PDF;
 
 namespace eXport.APIs.ReportModule.PDF
 {
+    using Localization = eXport.Localization.GlobalStrings;
+    using Properties = eXport.Properties.Settings;
     /// <summary>
     /// Draws the fibre-test blocks of the report onto a PDF page, one box per method.
     /// FiberTestResult must be set before any create method is called, because every method reads
