@@ -40,7 +40,7 @@ namespace eXport.GUIs.DataPresentation
                 // With the DTAApplied flag set, the measured cells become dashes while the icon
                 // and both limits still show. The test masks the flag, so other bits in
                 // copper_parameters do not change the outcome.
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     // Six cells in column order: icon, pair label, unbalance, its limit, ratio,
                     // its limit. Every branch must keep this order so values line up under the
@@ -73,7 +73,7 @@ namespace eXport.GUIs.DataPresentation
             if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36"))
             {
 
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dataGridViewDCRUInP.Rows.Add(new object[] {
                         getPassFailImg(pair_36),
@@ -98,7 +98,7 @@ namespace eXport.GUIs.DataPresentation
             if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
             {
 
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dataGridViewDCRUInP.Rows.Add(new object[] {
                         getPassFailImg(pair_45),
@@ -123,7 +123,7 @@ namespace eXport.GUIs.DataPresentation
             if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
             {
 
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dataGridViewDCRUInP.Rows.Add(new object[] {
                         getPassFailImg(pair_78),
@@ -149,7 +149,7 @@ namespace eXport.GUIs.DataPresentation
             // cells fill the icon, label, unbalance and limit columns. The label cell is null, and
             // the option name and state go into the value columns. The two ratio columns stay
             // empty.
-            if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+            if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
             {
                 // null_img fills the icon column so it has an image and no pass or fail icon is
                 // shown. The row appears once, even when no pair token matched.
@@ -182,7 +182,7 @@ namespace eXport.GUIs.DataPresentation
             {
 
                 // With DTAApplied set, both value cells are dashes, as in the detail table.
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dgDCRU_IP.Rows.Add(new object[] {L_LOCAL_PAIR_12,
                         "-",
@@ -201,7 +201,7 @@ namespace eXport.GUIs.DataPresentation
             if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36"))
             {
 
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dgDCRU_IP.Rows.Add(new object[] {L_LOCAL_PAIR_36,                        
                         "-",
@@ -219,7 +219,7 @@ namespace eXport.GUIs.DataPresentation
             if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
             {
 
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dgDCRU_IP.Rows.Add(new object[] {L_LOCAL_PAIR_45,
                         "-",
@@ -237,7 +237,7 @@ namespace eXport.GUIs.DataPresentation
             if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
             {
 
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dgDCRU_IP.Rows.Add(new object[] {L_LOCAL_PAIR_78,
                         "-",
@@ -289,7 +289,7 @@ namespace eXport.GUIs.DataPresentation
             {
                 // With DTAApplied set, measured values are dashes while icon and limits remain, as
                 // in the per-pair table.
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     // Same six-cell layout as the per-pair table: icon, label, unbalance, limit,
                     // ratio, limit.
@@ -315,7 +315,7 @@ namespace eXport.GUIs.DataPresentation
 
             if (ps.valid1245)
             {
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dataGridViewDCRUP2P.Rows.Add(new object[] {
                         getPassFailImg(pair_1245),
@@ -339,7 +339,7 @@ namespace eXport.GUIs.DataPresentation
 
             if (ps.valid1278)
             {
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dataGridViewDCRUP2P.Rows.Add(new object[] {
                         getPassFailImg(pair_1278),
@@ -363,7 +363,7 @@ namespace eXport.GUIs.DataPresentation
 
             if (ps.valid3645)
             {
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dataGridViewDCRUP2P.Rows.Add(new object[] {
                         getPassFailImg(pair_3645),
@@ -387,7 +387,7 @@ namespace eXport.GUIs.DataPresentation
 
             if (ps.valid3678)
             {
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dataGridViewDCRUP2P.Rows.Add(new object[] {
                         getPassFailImg(pair_3678),
@@ -413,7 +413,7 @@ namespace eXport.GUIs.DataPresentation
 
             if (ps.valid4578)
             {
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dataGridViewDCRUP2P.Rows.Add(new object[] {
                         getPassFailImg(pair_4578),
@@ -438,7 +438,7 @@ namespace eXport.GUIs.DataPresentation
 
             // Added last, under the same DTAApplied check. The layout matches the per-pair option
             // row: null_img icon, null label, option name and state in the value columns.
-            if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+            if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
             {
                 dataGridViewDCRUP2P.Rows.Add(new object[] { global::eXport.Properties.Resources.null_img, null, GlobalStrings.TestOptions_ACWiremap, GlobalStrings.TestOptions_On });
             }
@@ -471,7 +471,7 @@ namespace eXport.GUIs.DataPresentation
             if (ps.valid1236)
             {
                 // Both value cells become dashes under DTAApplied.
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dgDCRU_P2P.Rows.Add(new object[] {L_PAIR_1236,
                        "-",
@@ -488,7 +488,7 @@ namespace eXport.GUIs.DataPresentation
 
             if (ps.valid1245)
             {
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dgDCRU_P2P.Rows.Add(new object[] {L_PAIR_1245,
                         "-",
@@ -505,7 +505,7 @@ namespace eXport.GUIs.DataPresentation
 
             if (ps.valid1278)
             {
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dgDCRU_P2P.Rows.Add(new object[] {L_PAIR_1278,
                         "-",
@@ -522,7 +522,7 @@ namespace eXport.GUIs.DataPresentation
 
             if (ps.valid3645)
             {
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dgDCRU_P2P.Rows.Add(new object[] {L_PAIR_3645,
                         "-",
@@ -539,7 +539,7 @@ namespace eXport.GUIs.DataPresentation
 
             if (ps.valid3678)
             {
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dgDCRU_P2P.Rows.Add(new object[] {L_PAIR_3678,
                         "-",
@@ -557,7 +557,7 @@ namespace eXport.GUIs.DataPresentation
 
             if (ps.valid4578)
             {
-                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DTAApplied) > 0)
+                if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bACWiremap) > 0)
                 {
                     dgDCRU_P2P.Rows.Add(new object[] {L_PAIR_4578,
                         "-",
@@ -584,7 +584,7 @@ namespace eXport.GUIs.DataPresentation
             loadDCResistanceTable();
 
             //DC RU in Pairs
-            if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.PreScanMode) > 0)
+            if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bPairResistUnbal) > 0)
             {
                 // This loads only the detail table. The overview grid dgDCRU_IP is filled
                 // separately through loadDCRUIPforPlotOverView.
@@ -599,7 +599,7 @@ namespace eXport.GUIs.DataPresentation
             }
 
             //DC RU Pair 2 Pair
-            if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DCRUPair2Pair) > 0)
+            if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bP2PResistUnbal) > 0)
             {
                 loadDCRUP2PTable();
             }
