@@ -201,16 +201,16 @@ namespace eXport.GUIs.Main
 							hierarchy = db.getHierarchyFromTestResult(rowID);
 
 							// save to save folder
-							hierarchy.site = this.replaceSpecialChar(hierarchy.site);
+							hierarchy.site = replaceSpecialChar(hierarchy.site);
 							// Creating the directory here means both saves below have a folder to
 							// write into.
 							if (!Directory.Exists(Path.Combine(fileName, hierarchy.site))) { Directory.CreateDirectory(Path.Combine(fileName, hierarchy.site)); }
 
 							// save to save folder
-							report2.savePDFDocument(Path.Combine(Path.Combine(fileName, hierarchy.site), string.Format("{0}.pdf", this.replaceSpecialChar(cableName))));
+							report2.savePDFDocument(Path.Combine(Path.Combine(fileName, hierarchy.site), string.Format("{0}.pdf", replaceSpecialChar(cableName))));
 							// Two cables with the same cleaned name in the same site write to the
 							// same path, and the later one replaces the earlier.
-							report.savePDF(Path.Combine(Path.Combine(fileName, hierarchy.site), string.Format("{0}_old.pdf", this.replaceSpecialChar(cableName))), false);
+							report.savePDF(Path.Combine(Path.Combine(fileName, hierarchy.site), string.Format("{0}_old.pdf", replaceSpecialChar(cableName))), false);
 						}
 						else
 						{
@@ -361,12 +361,12 @@ namespace eXport.GUIs.Main
 							hierarchy = db.getHierarchyFromTestResult(rowID);
 
 							// save to save folder
-							hierarchy.site = this.replaceSpecialChar(hierarchy.site);
+							hierarchy.site = replaceSpecialChar(hierarchy.site);
 							if (!Directory.Exists(Path.Combine(fileName, hierarchy.site))) { Directory.CreateDirectory(Path.Combine(fileName, hierarchy.site)); }
 
 							// save to save folder
-							report2.savePDFDocument(Path.Combine(Path.Combine(fileName, hierarchy.site), string.Format("{0}.pdf", this.replaceSpecialChar(cableName))));
-							report.savePDF(Path.Combine(Path.Combine(fileName, hierarchy.site), string.Format("{0}_old.pdf", this.replaceSpecialChar(cableName))), false);
+							report2.savePDFDocument(Path.Combine(Path.Combine(fileName, hierarchy.site), string.Format("{0}.pdf", replaceSpecialChar(cableName))));
+							report.savePDF(Path.Combine(Path.Combine(fileName, hierarchy.site), string.Format("{0}_old.pdf", replaceSpecialChar(cableName))), false);
 						}
 						else
 						{

@@ -10,7 +10,7 @@ using eXport.Properties;
 using eXport.GUIs.Main;
 using eXport.Structure;
 using ErikEJ.SqlCe;
-using Parallel = System.Threading.Tasks.Parallel;
+using Parallel = Uk.Org.Adcock.Parallel.Parallel;
 using System.Data.SqlServerCe;
 using System.Data.SqlClient;
 using ShadowPanel;

@@ -27,8 +27,22 @@ namespace eXport.GUIs.Main
     // Summary class, forms used by summary
     public partial class eXport : Form
     {
-        [DllImport("shlwapi.dll")]
-        static extern bool PathIsNetworkPath(string pszPath);
+        // shlwapi's PathIsNetworkPath in managed code, so that it answers on every platform: a UNC
+        // path, or a path on a network drive.
+        static bool PathIsNetworkPath(string pszPath)
+        {
+            if (pszPath.StartsWith(@"\\") || pszPath.StartsWith("//"))
+                return true;
+            string root = Path.GetPathRoot(pszPath);
+            try
+            {
+                return !string.IsNullOrEmpty(root) && new DriveInfo(root).DriveType == DriveType.Network;
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
+        }
         [DllImport("advapi32.DLL", SetLastError = true)]
         extern static int LogonUser(string lpszUsername, string lpszDomain, string lpszPassword, int dwLogonType, int dwLogonProvider, ref IntPtr phToken);
 

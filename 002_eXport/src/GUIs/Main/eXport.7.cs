@@ -12,6 +12,7 @@ using eXport.Localization;
 using static eXport.Structure.CommonStructure;
 using static eXport.Structure.SummaryStructure;
 using eXport.APIs.ReportModule;
+using eXport.GUIs.DataPresentation;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
 
@@ -106,7 +107,7 @@ namespace eXport.GUIs.Main
           }
 
           // length
-          if (Settings.Default.LengthUnit == (int)LengthUnit.METERS)
+          if (Settings.Default.LengthUnit == (int)LengthUnit.Meters)
           {
             // The cell text may carry a unit suffix, and only the part before the first space is
             // parsed. For example, "12.5 m" gives 12.5.
@@ -193,7 +194,7 @@ namespace eXport.GUIs.Main
           }
 
           // length
-          if (Settings.Default.LengthUnit == (int)LengthUnit.METERS)
+          if (Settings.Default.LengthUnit == (int)LengthUnit.Meters)
           {
             if (row.Cells[string.Format("{0} (m)", GlobalStrings.Database_Overall_Length)].Value != DBNull.Value)
               summaryResult.length = Convert.ToSingle(row.Cells[string.Format("{0} (m)", GlobalStrings.Database_Overall_Length)].Value.ToString().Split(' ')[0]);
