@@ -10,15 +10,6 @@ using static eXport.Structure.CommonStructure;
 namespace eXport.GUIs.DataPresentation
 {
     /// <summary>
-    /// Values of Settings.Default.LengthUnit: 0 shows lengths in metres, 1 in feet.
-    /// </summary>
-    public enum LengthUnit
-    {
-        Meters,
-        Feet
-    }
-
-    /// <summary>
     /// The copper window's life cycle: construction, the result it is handed, its menu handlers
     /// and disposal. The tab loaders live in the other parts.
     /// </summary>
