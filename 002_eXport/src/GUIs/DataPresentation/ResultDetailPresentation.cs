@@ -37,12 +37,14 @@ namespace eXport.GUIs.DataPresentation
             pDFToolStripMenuItem.Click += new EventHandler(pDFToolStripMenuItem_Click);
 
             labelSummaryPassFail = new Label();
+            labelSummaryPassFail.Name = "labelSummaryPassFail";
             labelSummaryPassFail.Dock = DockStyle.Top;
             labelSummaryPassFail.Height = 40;
             labelSummaryPassFail.Font = new Font("Arial", 18F, FontStyle.Bold);
             labelSummaryPassFail.TextAlign = ContentAlignment.MiddleLeft;
 
             dataGridViewResult = new DataGridView();
+            dataGridViewResult.Name = "dataGridViewResult";
             dataGridViewResult.Dock = DockStyle.Fill;
             dataGridViewResult.AllowUserToAddRows = false;
             dataGridViewResult.AllowUserToDeleteRows = false;
