@@ -244,7 +244,7 @@ namespace eXport.GUIs.Main
                 MDiSize.Width = MDiSize.Width - (MDiSize.Width / 10);
                 this.Size = MDiSize;
                 // The product name in the project title is swapped for "Duplicate Data".
-                this.Text = CurrectProjectName.Replace(ZALRONEX.SQLResults.AboutBox.AssemblyProduct, "Duplicate Data");
+                this.Text = CurrectProjectName.Replace(AboutBox.AssemblyProduct, "Duplicate Data");
                 // Copies are made so that trimming and marking never touch the caller's tables.
                 // The caller reads the result back from the public dtImport.
                 dtDuplicate = DuplicateData.Copy();

@@ -62,7 +62,7 @@ namespace eXport.GUIs.Main
             this.grouperReCertification.CustomGroupBoxColor = System.Drawing.Color.White;
             this.grouperReCertification.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grouperReCertification.GroupImage = null;
-            this.grouperReCertification.GroupTitle = global::eXport.Localization.GlobalStrings.ReCertify;
+            this.grouperReCertification.GroupTitle = global::global::eXport.Localization.GlobalStrings.ReCertify;
             this.grouperReCertification.Location = new System.Drawing.Point(0, 0);
             this.grouperReCertification.Name = "grouperReCertification";
             this.grouperReCertification.Padding = new System.Windows.Forms.Padding(20);
@@ -80,7 +80,7 @@ namespace eXport.GUIs.Main
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(128, 23);
             this.buttonCancel.TabIndex = 7;
-            this.buttonCancel.Text = global::eXport.Localization.GlobalStrings.buttonCancel_Text;
+            this.buttonCancel.Text = global::global::eXport.Localization.GlobalStrings.buttonCancel_Text;
             this.buttonCancel.UseVisualStyleBackColor = true;
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
@@ -90,7 +90,7 @@ namespace eXport.GUIs.Main
             this.buttonRecertify.Name = "buttonRecertify";
             this.buttonRecertify.Size = new System.Drawing.Size(128, 23);
             this.buttonRecertify.TabIndex = 6;
-            this.buttonRecertify.Text = global::eXport.Localization.GlobalStrings.buttonRecertify_Text;
+            this.buttonRecertify.Text = global::global::eXport.Localization.GlobalStrings.buttonRecertify_Text;
             this.buttonRecertify.UseVisualStyleBackColor = true;
             this.buttonRecertify.Click += new System.EventHandler(this.buttonRecertify_Click);
             // 
@@ -110,7 +110,7 @@ namespace eXport.GUIs.Main
             this.labelLimitProcedure.Name = "labelLimitProcedure";
             this.labelLimitProcedure.Size = new System.Drawing.Size(309, 13);
             this.labelLimitProcedure.TabIndex = 0;
-            this.labelLimitProcedure.Text = global::eXport.Localization.GlobalStrings.RecertifyLabel_Text;
+            this.labelLimitProcedure.Text = global::global::eXport.Localization.GlobalStrings.RecertifyLabel_Text;
             // 
             // Recertification
             // 
@@ -197,8 +197,8 @@ namespace eXport.GUIs.Main
             if (!Directory.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Resources.RXPERT_FOLDER)) &&
                !Directory.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Resources.RXPERT_FOLDER2)))
             {
-                CustomMessageBox.Show(eXport.Localization.GlobalStrings.MessageBox_Firmware_Not_Found,
-                    eXport.Localization.GlobalStrings.MessageBox_Error,
+                CustomMessageBox.Show(global::eXport.Localization.GlobalStrings.MessageBox_Firmware_Not_Found,
+                    global::eXport.Localization.GlobalStrings.MessageBox_Error,
                     CustomMessageBox.CustomButtons.OK,
                     CustomMessageBox.CustomIcon.Error);
                 return;
@@ -276,8 +276,8 @@ namespace eXport.GUIs.Main
                 !validateGrade() ||(int) CopperTestResult.copper_summary.wiremap_result != 0)
             {
                 CustomMessageBox.Show(string.Format("{0}\n{1}\n{2}", CopperTestResult.autotest_info_common.cablelabel,CopperTestResult.autotest_info_common.limitname ,
-                    eXport.Localization.GlobalStrings.MessageBox_Recertification_Invalid_Interface_Grade),
-                    eXport.Localization.GlobalStrings.MessageBox_Error,
+                    global::eXport.Localization.GlobalStrings.MessageBox_Recertification_Invalid_Interface_Grade),
+                    global::eXport.Localization.GlobalStrings.MessageBox_Error,
                     CustomMessageBox.CustomButtons.OK,
                     CustomMessageBox.CustomIcon.Stop);
                 Marshal.FreeHGlobal(pointer);
@@ -318,8 +318,8 @@ namespace eXport.GUIs.Main
                 {
                         TotRecertifyRecord = 0;
                         CustomMessageBox.Show(string.Format("{0}\n{1}\n{2}", CopperTestResult.autotest_info_common.cablelabel, CopperTestResult.autotest_info_common.limitname,
-                            eXport.Localization.GlobalStrings.MessageBox_Recertification_Invalid_Interface_Grade),
-                            eXport.Localization.GlobalStrings.MessageBox_Error,
+                            global::eXport.Localization.GlobalStrings.MessageBox_Recertification_Invalid_Interface_Grade),
+                            global::eXport.Localization.GlobalStrings.MessageBox_Error,
                             CustomMessageBox.CustomButtons.OK,
                             CustomMessageBox.CustomIcon.Stop);   
                 }

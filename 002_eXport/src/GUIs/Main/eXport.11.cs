@@ -71,7 +71,7 @@ namespace eXport.GUIs.Main
 
         /// <summary>
         /// Runs on the worker thread. The export option carries the destination folder in its Tag,
-        /// and the grid's Tag holds the open database. In CURRENT mode only the selected grid rows
+        /// and the grid's Tag holds the open database. In SELECTED mode only the selected grid rows
         /// are exported, and in ALL mode every row is. Test types that match no branch are skipped
         /// without a file or a message.
         /// </summary>
@@ -87,7 +87,7 @@ namespace eXport.GUIs.Main
 
             switch (exportoption.ExportOptionResult)
             {
-                case ExportOption.ExportOptions.CURRENT:
+                case ExportOption.ExportOptions.SELECTED:
                     foreach (DataGridViewRow row in dataGridViewTestResults.SelectedRows)
                     {
                         // The progress value is the row's position in the loop, not its grid

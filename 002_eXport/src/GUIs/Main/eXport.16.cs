@@ -41,9 +41,9 @@ namespace eXport.GUIs.Main
                 if (dgv_summary_table.Rows[row_pointer]["Overall_Result nvarchar(4)".Split(' ')[0]] != DBNull.Value)
                 {
                     // The column name is the text before the first space of the schema string, so
-                    // "Overall_Result nvarchar(4)" gives "Overall_Result". OK and MPAS count as a
+                    // "Overall_Result nvarchar(4)" gives "Overall_Result". PASS and MPAS count as a
                     // pass.
-                    if (CommonStructure.getResultTypeFromString((string)dgv_summary_table.Rows[row_pointer]["Overall_Result nvarchar(4)".Split(' ')[0]]) == CommonStructure.ResultType.OK ||
+                    if (CommonStructure.getResultTypeFromString((string)dgv_summary_table.Rows[row_pointer]["Overall_Result nvarchar(4)".Split(' ')[0]]) == CommonStructure.ResultType.PASS ||
                         CommonStructure.getResultTypeFromString((string)dgv_summary_table.Rows[row_pointer]["Overall_Result nvarchar(4)".Split(' ')[0]]) == CommonStructure.ResultType.MPAS)
                     {
                         // A result that is neither pass nor fail keeps the default colour.

@@ -1,22 +1,11 @@
 namespace eXport.GUIs.Miscellaneous
 {
     /// <summary>
-    /// GlobalVar and textOption are one shared value; setting either changes both.
+    /// State shared by the cloud views: 2 once the label list generator has sent a file to the
+    /// cloud, so that the server tree is read again; 0 otherwise.
     /// </summary>
     public static class HeronGlobal
     {
-        public static int textOption; 
-
-        public static int GlobalVar
-        {
-            get
-            {
-                return textOption;
-            }
-            set
-            {
-                textOption = value;
-            }
-        }
+        public static int GlobalVar = 0;
     }
 }

@@ -1,0 +1,382 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Devices;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+using eXport.APIs.DeviceModule.CM600;
+using eXport.GUIs.DataPresentation;
+using eXport.GUIs.Miscellaneous;
+using eXport.Properties;
+using eXport.Structure;
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.CopperStructure;
+
+namespace eXport.GUIs.Main
+{
+    /// <summary>
+    /// The main window's start: the constructor, the handlers the other parts write and the
+    /// designer never joined, and the members those parts read and write.
+    /// </summary>
+    public partial class eXport : Form
+    {
+        public eXport()
+        {
+            InitializeComponent();
+            joinHandlers();
+
+            initLocalization(true);
+            initDebugHiddenFeatures();
+            initRecentOpen();
+
+            // The project opened at start: the last one when the setting asks for it and the file
+            // is still there, else the default project.
+            string last_prx = getLatestRecentOpen();
+            if (Settings.Default.OpenLastProject_on_Startup && last_prx != null && File.Exists(last_prx))
+            {
+                createProjectNode(treeViewProject, last_prx);
+                loadCurrentProject();
+                loadSummaryView();
+            }
+            else
+            {
+                initDefaultProject();
+            }
+            this.Text = string.Format("{0} - {1}", AboutBox.AssemblyProduct, getCurrentProjectNode().Text);
+        }
+
+        /// <summary>
+        /// Subscribes the handlers written for the workers, the tree, the grid, the search boxes
+        /// and the window itself.
+        /// </summary>
+        private void joinHandlers()
+        {
+            joinWorker(backgroundWorkerCopyOverTestResults, backgroundWorkerCopyOverTestResult_DoWork, backgroundWorkerCopyOverTestResult_RunWorkerCompleted);
+            joinWorker(backgroundWorkerCopyProject, backgroundWorkerCopyProject_DoWork, backgroundWorkerCopyProject_RunWorkerCompleted);
+            joinWorker(backgroundWorkerCopyTestResults, backgroundWorkerCopyTestResults_DoWork, backgroundWorkerCopyTestResults_RunWorkerCompleted);
+            joinWorker(backgroundWorkerDeleteHierarchy, backgroundWorkerDeleteHierarchy_DoWork, backgroundWorkerDeleteHierarchy_RunWorkerCompleted);
+            joinWorker(backgroundWorkerDeleteTestResults, backgroundWorkerDeleteTestResults_DoWork, backgroundWorkerDeleteTestResults_RunWorkerCompleted);
+            joinWorker(backgroundWorkerDetailCSV, backgroundWorkerDetailCSV_DoWork, backgroundWorkerDetailCSV_RunWorkerCompleted);
+            joinWorker(backgroundWorkerDetailPDF, backgroundWorkerDetailPDF_DoWork, backgroundWorkerDetailPDF_RunWorkerCompleted);
+            joinWorker(backgroundWorkerFirmware, backgroundWorkerFirmware_DoWork, backgroundWorkerFirmware_RunWorkerCompleted);
+            joinWorker(backgroundWorkerImportFlukeFLW, backgroundWorkerImportFlukeFLW_DoWork, backgroundWorkerImportFlukeFLW_RunWorkerCompleted);
+            joinWorker(backgroundWorkerImportFromPC, backgroundWorkerImportFromPC_DoWork, backgroundWorkerImportFromPC_RunWorkerCompleted);
+            joinWorker(backgroundWorkerOpenPRX, backgroundWorkerOpenPRX_DoWork, backgroundWorkerOpenPRX_RunWorkerCompleted);
+            joinWorker(backgroundWorkerRenameCableLabel, backgroundWorkerRenameCableLabel_DoWork, backgroundWorkerRenameCableLabel_RunWorkerCompleted);
+            joinWorker(backgroundWorkerRenameOperatorName, backgroundWorkerRenameOperatorName_DoWork, backgroundWorkerRenameOperatorName_RunWorkerCompleted);
+            joinWorker(backgroundWorkerReplaceCableLabel, backgroundWorkerReplaceCableLabel_DoWork, backgroundWorkerReplaceCableLabel_RunWorkerCompleted);
+            joinWorker(backgroundWorkerReplaceOperatorName, backgroundWorkerReplaceOperatorName_DoWork, backgroundWorkerReplaceOperatorName_RunWorkerCompleted);
+            joinWorker(backgroundWorkerSavePRX, backgroundWorkerSavePRX_DoWork, backgroundWorkerSavePRX_RunWorkerCompleted);
+            joinWorker(backgroundWorkerSummaryCSV, backgroundWorkerSummaryCSV_DoWork, backgroundWorkerSummaryCSV_RunWorkerCompleted);
+            joinWorker(backgroundWorkerSummaryPDF, backgroundWorkerSummaryPDF_DoWork, backgroundWorkerSummaryPDF_RunWorkerCompleted);
+            joinWorker(backgroundWorkerUSBCableImport, backgroundWorkerUSBCableImport_DoWork, backgroundWorkerUSBCableImport_RunWorkerCompleted);
+            joinWorker(backgroundWorkerUSBDriveImport, backgroundWorkerUSBDriveImport_DoWork, backgroundWorkerUSBDriveImport_RunWorkerCompleted);
+            // Worker b merges each opened site file's table (OpenWSD).
+            joinWorker(b, OpenWSD_DoWork, OpenWSD_RunWorkerCompleted);
+            backgroundWorkerCopyOverTestResults.WorkerReportsProgress = true;
+            backgroundWorkerCopyTestResults.WorkerReportsProgress = true;
+
+            treeViewProject.AfterSelect += treeViewProject_AfterSelect;
+            treeViewProject.NodeMouseClick += treeViewProject_NodeMouseClick;
+            treeViewProject.MouseClick += treeViewProject_MouseClick;
+            treeViewProject.MouseDown += treeViewProject_MouseDown;
+            treeViewProject.AfterLabelEdit += treeViewProject_AfterLabelEdit;
+            treeViewProject.DragDrop += treeViewProject_DragDrop;
+            treeViewProject.DragEnter += treeViewProject_DragEnter;
+            treeViewProject.DragLeave += treeViewProject_DragLeave;
+            treeViewProject.DragOver += treeViewProject_DragOver;
+
+            dataGridViewTestResults.SelectionChanged += dataGridViewTestResults_SelectionChanged;
+            dataGridViewTestResults.ColumnHeaderMouseClick += dataGridViewTestResults_ColumnHeaderMouseClick;
+            dataGridViewTestResults.Click += dataGridViewTestResults_Click;
+            dataGridViewTestResults.DataError += dataGridViewTestResults_DataError;
+            dataGridViewTestResults.DoubleClick += dataGridViewTestResults_DoubleClick;
+            dataGridViewTestResults.KeyUp += dataGridViewTestResults_KeyUp;
+            dataGridViewTestResults.MouseDown += dataGridViewTestResults_MouseDown;
+            dataGridViewTestResults.SortCompare += dataGridViewTestResults_SortCompare;
+            dataGridViewTestResults.Sorted += dataGridViewTestResults_Sorted;
+
+            dateTimePickerSearch.CloseUp += dateTimePickerSearch_CloseUp;
+            dateTimePickerSearch.KeyDown += dateTimePickerSearch_KeyDown;
+            toolStripComboBoxSearch.SelectedIndexChanged += toolStripComboBoxSearch_SelectedIndexChanged;
+            toolStripComboBoxTestType.KeyDown += toolStripComboBoxTestType_KeyDown;
+            toolStripTextBoxSearch.KeyDown += toolStripTextBoxSearch_KeyDown;
+
+            FormClosing += eXport_FormClosing;
+            FormClosed += eXport_FormClosed;
+            KeyDown += eXport_KeyDown;
+        }
+
+        private static void joinWorker(BackgroundWorker worker, DoWorkEventHandler doWork, RunWorkerCompletedEventHandler completed)
+        {
+            worker.DoWork += doWork;
+            worker.RunWorkerCompleted += completed;
+        }
+
+        /// <summary>
+        /// Fills the summary panel under the grid for the selected result: the copper, fiber or
+        /// MPO pair of groups, with the overall mark and the worst margins. Result types without
+        /// a summary group leave the panel empty.
+        /// </summary>
+        private void showSummaryView(object test_result, TestType test_type)
+        {
+            clearSummaryView();
+            switch (test_type)
+            {
+                case TestType.COPPER:
+                    CopperTestResult copper = (CopperTestResult)test_result;
+                    pictureBoxCopperOverallPassFail.Image = getPassFailImage(copper.copper_summary.overall_result);
+                    labelCopperNEXT.Text = worstMarginText(copper.copper_summary.NEXT);
+                    labelCopperPSNEXT.Text = worstMarginText(copper.copper_summary.PSNEXT);
+                    labelCopperACRF.Text = worstMarginText(copper.copper_summary.ACRF);
+                    labelCopperPSACRF.Text = worstMarginText(copper.copper_summary.PSACRF);
+                    labelCopperACRN.Text = worstMarginText(copper.copper_summary.ACRN);
+                    labelCopperPSACRN.Text = worstMarginText(copper.copper_summary.PSACRN);
+                    labelCopperInsertionLoss.Text = worstMarginText(copper.copper_summary.IL);
+                    labelCopperReturnLoss.Text = worstMarginText(copper.copper_summary.RL);
+                    labelCopperCableNVP.Text = copper.autotest_info_copper.cableNVP.ToString();
+                    grouperCopperOverallResult.Visible = true;
+                    grouperCopperSummaryResults.Visible = true;
+                    break;
+                case TestType.FIBER_SM:
+                case TestType.FIBER_MM:
+                case TestType.POWER_METER:
+                    grouperFiberOverallResult.Visible = true;
+                    grouperFiberSummaryResults.Visible = true;
+                    break;
+                case TestType.MPO:
+                case TestType.MPOLP:
+                    grouperMPOOverallResult.Visible = true;
+                    grouperMPOSummaryResults.Visible = true;
+                    break;
+            }
+        }
+
+        private static string worstMarginText(TestResultWorstMargin margin)
+        {
+            return string.Format("{0:0.0} dB", margin.f_worst_margin);
+        }
+
+        private static System.Drawing.Image getPassFailImage(CommonStructure.ResultType result)
+        {
+            switch (result)
+            {
+                case CommonStructure.ResultType.PASS:
+                    return Resources.pass_report;
+                case CommonStructure.ResultType.FAIL:
+                    return Resources.fail_report;
+                default:
+                    return Resources.info_report;
+            }
+        }
+
+        #region Members the window's parts use
+
+        /// <summary>
+        /// The project opened when no other is: created beside the program's user data.
+        /// </summary>
+        private string default_prx = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "eXport"),
+            "Default" + Resources.EXPORT_PROJECT_DATABASE_EXT);
+
+        // The device-type value of the tester's config file that marks a unit holding site files.
+        private static class Config
+        {
+            public const DeviceType wirexpert = DeviceType.LOCAL;
+        }
+
+        private const string NEW_SITE = "Site";
+        private const string NEW_BUILDING = "Building";
+        private const string NEW_FLOOR = "Floor";
+        private const string NEW_ROOM = "Room";
+        private const string NEW_RACK = "Rack";
+        private const string NEW_PANEL = "Panel";
+
+        // Programs copied to and started on the tester, and the folder they go to.
+        private const string CERDISP_FILENAME = "cerdisp.exe";
+        private const string CERHOST_FILENAME = "cerhost.exe";
+        private const string PROCTERM_FILENAME = "procterm.exe";
+        private const string REMOTE_LOCATION = "\\Windows";
+
+        private const int WM_DEVICECHANGE = 0x0219;
+        private const int TVIF_STATE = 0x8;
+        private const int TVIS_STATEIMAGEMASK = 0xF000;
+        private const int TVM_SETITEM = 0x1100 + 63;
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, ref TVITEM lParam);
+
+        [DllImport("mpr.dll", CharSet = CharSet.Unicode)]
+        private static extern int WNetGetConnection(string localName, StringBuilder remoteName, ref int length);
+
+        [DllImport("rapi.dll")]
+        private static extern int CeRapiInit();
+
+        [DllImport("rapi.dll")]
+        private static extern int CeRapiUninit();
+
+        public static RemoteDevice wxpert;
+        private RemoteDeviceManager activesync;
+        private bool bKeepAlive;
+        private CM600USBDevice device;
+        private DriveInfo current_driveinfo;
+        private string DEVICE_DRIVE_NAME_1;
+        private string DEVICE_DRIVE_NAME_2;
+        private string DEVICE_DRIVE_NAME_3;
+        private bool Cancel_DeviceFirmware_download;
+
+        private NotificationDialog status_msg_box = new NotificationDialog();
+        private DataTable dgv_summary_table = new DataTable();
+        private DataTable dtPDFSummary;
+        private TreeNode cur_node;
+        private TreeNode hover_node;
+        private TreeNodeMouseClickEventArgs prev_nodeclick_arg;
+        private DataGridViewCellMouseEventArgs prev_sort;
+        private SortOrder sort_order;
+        private int SortIndex;
+        private DataGridView.HitTestInfo hit_test;
+        private string nodeText;
+        private string nodeText_beforeEdit;
+        private List<string> dragged_test_result = new List<string>();
+        private string auto_id;
+        private string autoTest_ID;
+        private CopperTestResult copper_test_result;
+        private int RowIndex;
+        private int rowindex;
+        private int selRowIndex;
+        private string tobeRename;
+        private string testtype;
+        private string limitType;
+        private decimal overallLength;
+        private decimal totalSelectedLength;
+        private decimal _Overalllength;
+        private string lenthUnit;
+        private string visible_of_Korean;
+        private string SummaryLayOut;
+        private int cntFiberRecord;
+        private bool blnFlash;
+        private DateTime dtNow;
+        private DateTime startTime;
+        private TimeSpan tmSpan;
+        private System.Threading.Timer timeoutModal;
+        private string time;
+        private string line;
+        private string strPath;
+        private string applicationPath;
+        private string apppath;
+        private string baseApp;
+        private string _dir;
+        private string _dir2;
+        private List<string> selectedFile = new List<string>();
+        private List<int> selectedSize = new List<int>();
+
+        private CopperDetailPresentation copper_detail_form = new CopperDetailPresentation();
+        private FiberDetailPresentation fiber_detail_form = new FiberDetailPresentation();
+        private MPODetailPresentation mpo_detail_form = new MPODetailPresentation();
+        private MPOLPDetailPresentation mpolp_detail_form = new MPOLPDetailPresentation();
+        private OTDRDetailPresentation otdr_detail_form = new OTDRDetailPresentation();
+        private OFDRDetailPresentation ofdr_detail_form = new OFDRDetailPresentation();
+        private IPDetailPresentation ip_detail_form = new IPDetailPresentation();
+        private CM600DetailPresentation cm600_detail_form = new CM600DetailPresentation();
+        private AXTDetailPresentation axt_detail_form = new AXTDetailPresentation();
+
+        #endregion
+
+        #region Members the cloud parts use
+
+        private frmLogin frmLog;
+        private frmLogoutCloud Logout;
+        private frmImportWSD frmwsd;
+        private frmPMTech pmobj;
+        private DataGridView gvFocus;
+        private TreeNode tNode;
+        private DataTable tbl;
+        private DataTable tblPM;
+        private List<string> Technicians = new List<string>();
+        private List<string> CheckedNodes = new List<string>();
+        private List<string> CheckedNodesforlbt = new List<string>();
+        private List<string> CheckedParent = new List<string>();
+        private List<int> CheckedIndex = new List<int>();
+        private List<string> UserNames = new List<string>();
+        private List<string> child = new List<string>();
+        private List<string> TechToTech = new List<string>();
+        private List<string> TechFile = new List<string>();
+        private List<string> lines = new List<string>();
+        private List<int> firstnode = new List<int>();
+        private List<string> firstnodeText = new List<string>();
+        private int firstnode_val;
+        private List<string> WSDCollection = new List<string>();
+        private List<string> LBTCollection = new List<string>();
+        private List<string> WSDforPM = new List<string>();
+        private List<string> LBTforPM = new List<string>();
+        private List<string> WSDforTech = new List<string>();
+        private List<string> LBTforTech = new List<string>();
+        private List<FileInfo> mergefile = new List<FileInfo>();
+        private FileInfo[] mergedAry;
+        private FileInfo[] mergedAryPM;
+        private FileInfo[] Files;
+        private FileInfo[] Fileslbt;
+        private DirectoryInfo dinfo;
+        private DirectoryInfo dinfoPM;
+        // The server lists a user's files as "WSD:a,b,LBT:c,d".
+        private string[] SeparatorWSD = new string[] { "WSD:" };
+        private string[] SeparatorLBT = new string[] { "LBT:" };
+        private string[] commaSeparator = new string[] { "," };
+        private string[] commaSeparator2 = new string[] { "," };
+        private string[] TechWSD;
+        private string[] TechLBT;
+        private string[] pmWSD;
+        private string[] pmLBT;
+        private string FileType_All = "*.wsd,*.lbt";
+        private string FileType_devwsd = "*.wsd";
+        private int TotFileFromDevice;
+        private int TotFileToDevice;
+        private int wsdlength;
+        private int lbtlength;
+        private int size;
+        private int wsdcheckedcnt;
+        private int lbtcheckcnt;
+        private int copiedcnt;
+        private int overWrite;
+        private int flagChk;
+        private bool isDelLocally;
+        private bool isDeletedLocal;
+        private bool isDeleted;
+        private bool isDeletedlbt;
+        private bool lbtDelete;
+        private bool wsdDelete;
+        private bool TransTech;
+        private string dir;
+        private string dir2;
+        private string dir3;
+        private string dir3PM;
+        private string _dirwsd;
+        private string _folder;
+        private string LBTPath;
+        private string tempPath;
+        private string tempPathwsd;
+        private string tempPathforLBT;
+        private string tempPathforLBT2;
+        private string temp_Path;
+        private string foundPath;
+        private string drivename;
+        private string drivename3;
+        private string drivename3PM;
+        private string drivenamewsd;
+        private string url;
+        private string localFilePath;
+        private string sourcePath;
+        private string sourceId;
+        private string subjId;
+        private string writtenPath;
+        private string pmid;
+        private string ipfound;
+        private string fromTechName;
+        private string uncheckchk;
+        private string dragedItemText;
+
+        #endregion
+    }
+}
