@@ -1,11 +1,22 @@
 namespace eXport.GUIs.Miscellaneous
 {
     /// <summary>
-    /// State shared by the cloud views: 2 once the label list generator has sent a file to the
-    /// cloud, so that the server tree is read again; 0 otherwise.
+    /// GlobalVar and textOption are one shared value; setting either changes both.
     /// </summary>
     public static class HeronGlobal
     {
-        public static int GlobalVar = 0;
+        public static int textOption; 
+
+        public static int GlobalVar
+        {
+            get
+            {
+                return textOption;
+            }
+            set
+            {
+                textOption = value;
+            }
+        }
     }
 }
