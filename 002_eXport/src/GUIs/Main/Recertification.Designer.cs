@@ -62,7 +62,7 @@ namespace eXport.GUIs.Main
             this.grouperReCertification.CustomGroupBoxColor = System.Drawing.Color.White;
             this.grouperReCertification.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grouperReCertification.GroupImage = null;
-            this.grouperReCertification.GroupTitle = global::global::eXport.Localization.GlobalStrings.ReCertify;
+            this.grouperReCertification.GroupTitle = global::eXport.Localization.GlobalStrings.ReCertify;
             this.grouperReCertification.Location = new System.Drawing.Point(0, 0);
             this.grouperReCertification.Name = "grouperReCertification";
             this.grouperReCertification.Padding = new System.Windows.Forms.Padding(20);
@@ -80,7 +80,7 @@ namespace eXport.GUIs.Main
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(128, 23);
             this.buttonCancel.TabIndex = 7;
-            this.buttonCancel.Text = global::global::eXport.Localization.GlobalStrings.buttonCancel_Text;
+            this.buttonCancel.Text = global::eXport.Localization.GlobalStrings.buttonCancel_Text;
             this.buttonCancel.UseVisualStyleBackColor = true;
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
@@ -90,7 +90,7 @@ namespace eXport.GUIs.Main
             this.buttonRecertify.Name = "buttonRecertify";
             this.buttonRecertify.Size = new System.Drawing.Size(128, 23);
             this.buttonRecertify.TabIndex = 6;
-            this.buttonRecertify.Text = global::global::eXport.Localization.GlobalStrings.buttonRecertify_Text;
+            this.buttonRecertify.Text = global::eXport.Localization.GlobalStrings.buttonRecertify_Text;
             this.buttonRecertify.UseVisualStyleBackColor = true;
             this.buttonRecertify.Click += new System.EventHandler(this.buttonRecertify_Click);
             // 
@@ -110,7 +110,7 @@ namespace eXport.GUIs.Main
             this.labelLimitProcedure.Name = "labelLimitProcedure";
             this.labelLimitProcedure.Size = new System.Drawing.Size(309, 13);
             this.labelLimitProcedure.TabIndex = 0;
-            this.labelLimitProcedure.Text = global::global::eXport.Localization.GlobalStrings.RecertifyLabel_Text;
+            this.labelLimitProcedure.Text = global::eXport.Localization.GlobalStrings.RecertifyLabel_Text;
             // 
             // Recertification
             // 

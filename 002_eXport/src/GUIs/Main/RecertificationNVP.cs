@@ -227,7 +227,7 @@ namespace eXport.GUIs.Main
                     else
                     {
                         
-                        CustomMessageBox.Show(eXport.Localization.GlobalStrings.NVPMessage, global::eXport.Localization.GlobalStrings.MessageBox_Information, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Information);
+                        CustomMessageBox.Show(global::eXport.Localization.GlobalStrings.NVPMessage, global::eXport.Localization.GlobalStrings.MessageBox_Information, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Information);
 
                     }
                    
@@ -236,7 +236,7 @@ namespace eXport.GUIs.Main
             }
             else
             {
-                CustomMessageBox.Show(eXport.Localization.GlobalStrings.NVPMessage, global::eXport.Localization.GlobalStrings.MessageBox_Information, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Information);
+                CustomMessageBox.Show(global::eXport.Localization.GlobalStrings.NVPMessage, global::eXport.Localization.GlobalStrings.MessageBox_Information, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Information);
 
 
             }

@@ -20,24 +20,24 @@ namespace eXport.GUIs.Main
                 // Summary-table rows are looked up by the grid row index, so the table and the
                 // grid must be in the same row order. The column name is the part of the constant
                 // before its first space.
-                string autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+                string autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                 Database_1_0 prx_db = (Database_1_0)dataGridViewTestResults.Tag;
 
                 // Only the first selected row supplies the current operator name. Every branch
                 // breaks, so later rows are never read here.
-                if (Common.getTestTypeFromString((String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.COPPER)
+                if (Common.getTestTypeFromString((String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.COPPER)
                 {
                     operatorname = prx_db.getDetailCopperResult(autotest_id).autotest_info_common.operator_name;
                     break;
                 }
-                else if (Common.getTestTypeFromString((String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.FIBER_MM ||
-                            Common.getTestTypeFromString((String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.FIBER_SM ||
-                            Common.getTestTypeFromString((String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.POWER_METER)
+                else if (Common.getTestTypeFromString((String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.FIBER_MM ||
+                            Common.getTestTypeFromString((String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.FIBER_SM ||
+                            Common.getTestTypeFromString((String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.POWER_METER)
                 {
                     operatorname = prx_db.getDetailFiberResult(autotest_id).autotest_info_common.operator_name;
                     break;
                 }
-                else if (Common.getTestTypeFromString((String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.MPO)
+                else if (Common.getTestTypeFromString((String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.MPO)
                 {
                     operatorname = prx_db.getDetailMPOResult(autotest_id).MpoTestInfo.commonMPOInfo.operator_name;
                     break;
@@ -116,7 +116,7 @@ namespace eXport.GUIs.Main
                 // The progress bar counts up from 0 against the number of selected rows.
                 updateProgressBar(i++, dataGridViewTestResults.SelectedRows.Count);
                 /**Replace OperatorName*/
-                String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+                String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                 Database_1_0 prx_db = (Database_1_0)dgv.Tag;
                 // Each selected result has OldReplacement swapped for NewReplacement in its
                 // operator-name field.
@@ -166,12 +166,12 @@ namespace eXport.GUIs.Main
             {
                 updateProgressBar(i++, dataGridViewTestResults.SelectedRows.Count);
                 /**Delete*/
-            String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+            String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
             Database_1_0 prx_db = (Database_1_0)dgv.Tag;
             
             // A FLUKE result is removed only when it has no flw stream. Every other type is always
             // removed.
-            if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.FLUKE)
+            if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.FLUKE)
             {
                 if (!prx_db.isFLWStreamExist(autotest_id)) //do not remove if flw stream exists
                     prx_db.removeTestResults(autotest_id);
@@ -193,9 +193,9 @@ namespace eXport.GUIs.Main
 
             foreach (DataGridViewRow item in dataGridViewTestResults.SelectedRows)
             {
-                if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.COPPER)
+                if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.COPPER)
                 {
-                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                     Database_1_0 prx_db = (Database_1_0)dataGridViewTestResults.Tag;
                     prx_db.convertCablePairing(autotest_id, Database_1_0.CablePairing.T568B);
                 }
@@ -214,9 +214,9 @@ namespace eXport.GUIs.Main
 
             foreach (DataGridViewRow item in dataGridViewTestResults.SelectedRows)
             {
-                if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.COPPER)
+                if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.COPPER)
                 {
-                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                     Database_1_0 prx_db = (Database_1_0)dataGridViewTestResults.Tag;
                     prx_db.convertCablePairing(autotest_id, Database_1_0.CablePairing.T568A);
                 }
@@ -242,9 +242,9 @@ namespace eXport.GUIs.Main
             RowIndex = Convert.ToInt32(dataGridViewTestResults.SelectedRows[0].Index);
             foreach (DataGridViewRow item in dataGridViewTestResults.SelectedRows)
             {
-                if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.COPPER)
+                if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.COPPER)
                 {
-                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                     Database_1_0 prx_db = (Database_1_0)dataGridViewTestResults.Tag;
                     if (recert.DialogResult == DialogResult.OK)
                     {
@@ -323,8 +323,8 @@ namespace eXport.GUIs.Main
                     if (dataGridViewTestResults.Columns.Count > 0)
                     {
                         dataGridViewTestResults.Columns["Local_Tester_CalDue"].Visible = false;
-                        dataGridViewTestResults.Columns[Common.Database_Remote_Tester_Caldue.Split(' ')[0]].Visible = false;
-                        dataGridViewTestResults.Columns[Common.Database_Local_Software_Ver.Split(' ')[0]].Visible = false;
+                        dataGridViewTestResults.Columns[Database_1_0.REMOTE_TESTER_CALDUE.Split(' ')[0]].Visible = false;
+                        dataGridViewTestResults.Columns[Database_1_0.LOCAL_SOFTWARE_VER.Split(' ')[0]].Visible = false;
                         dataGridViewTestResults.Columns["Site"].Visible = false;
                         dataGridViewTestResults.Columns["Natural_Cable_Label"].Visible = false;
                     }
@@ -381,9 +381,9 @@ namespace eXport.GUIs.Main
             foreach (DataGridViewRow item in dataGridViewTestResults.SelectedRows)
             {
 
-                if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.COPPER)
+                if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.COPPER)
                 {
-                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                     Database_1_0 prx_db = (Database_1_0)dataGridViewTestResults.Tag;
                     cp = new CableProperties(prx_db.getDetailCopperResult(autotest_id));
                     cp.Db = prx_db;
@@ -391,10 +391,10 @@ namespace eXport.GUIs.Main
                     cp.ShowDialog();
                     break;
                 }
-                else if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.FIBER_MM ||
-                            Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.FIBER_SM)
+                else if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.FIBER_MM ||
+                            Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.FIBER_SM)
                 {
-                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                     Database_1_0 prx_db = (Database_1_0)dataGridViewTestResults.Tag;
                     cp = new CableProperties(prx_db.getDetailFiberResult(autotest_id));
                     cp.Db = prx_db;
@@ -402,9 +402,9 @@ namespace eXport.GUIs.Main
                     cp.ShowDialog();
                     break;
                 }
-                else if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.MPO)
+                else if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.MPO)
                 {
-                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                     Database_1_0 prx_db = (Database_1_0)dataGridViewTestResults.Tag;
                     cp = new CableProperties(prx_db.getDetailMPOResult(autotest_id));
                     cp.Db = prx_db;
@@ -412,9 +412,9 @@ namespace eXport.GUIs.Main
                     cp.ShowDialog();
                     break;
                 }
-                else if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.MPOLP)
+                else if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.MPOLP)
                 {
-                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                     Database_1_0 prx_db = (Database_1_0)dataGridViewTestResults.Tag;
                     cp = new CableProperties(prx_db.getDetailMPOLPResult(autotest_id));
                     cp.Db = prx_db;
@@ -422,9 +422,9 @@ namespace eXport.GUIs.Main
                     cp.ShowDialog();
                     break;
                 }
-                else if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.INSPECTION_PROBE)
+                else if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.INSPECTION_PROBE)
                 {
-                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                     Database_1_0 prx_db = (Database_1_0)dataGridViewTestResults.Tag;
                     // Inspection-probe results load with false. The OLTS85_IP and MPOLP_IP types
                     // below load the same method with true.
@@ -434,10 +434,10 @@ namespace eXport.GUIs.Main
                     cp.ShowDialog();
                     break;
                 }
-                else if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.OLTS85_IP ||
-                        Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Test_Type.Split(' ')[0])]) == Common.TestType.MPOLP_IP)
+                else if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.OLTS85_IP ||
+                        Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.MPOLP_IP)
                 {
-                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+                    String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                     Database_1_0 prx_db = (Database_1_0)dataGridViewTestResults.Tag;
                     cp = new CableProperties(prx_db.getDetailIPResult(autotest_id, true));
                     cp.Db = prx_db;
@@ -463,7 +463,7 @@ namespace eXport.GUIs.Main
             if (dataGridViewTestResults.SelectedRows.Count > 0)
             {
                 /**Cable Hierarchy*/
-                String autoid = (String)dgv_summary_table.Rows[dataGridViewTestResults.CurrentRow.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Common.Database_Autotest_ID.Split(' ')[0])];
+                String autoid = (String)dgv_summary_table.Rows[dataGridViewTestResults.CurrentRow.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                 Common.Hierarchy hierarchy = prx_db.getHierarchyFromTestResult(autoid);
 
                 /**Create Hierarchy if Value is Exist*/

@@ -38,7 +38,7 @@ namespace eXport.GUIs.Main
 				// only holds while the grid rows stay in the same order as the table rows. The
 				// column name comes from a column definition string: splitting "Test_Type
 				// nvarchar(20)" on spaces and taking element 0 gives "Test_Type".
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.COPPER)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.COPPER)
 				{
 					// Column visibility is set before the result loads, so the grid layout matches
 					// the copper type even if the later steps throw.
@@ -67,7 +67,7 @@ namespace eXport.GUIs.Main
 				// These are separate if statements rather than else-if, so the type is read again
 				// for each check. Since each row has one Test_Type value, at most one branch body
 				// runs per call.
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.FIBER_SM)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.FIBER_SM)
 				{
 					dataGridViewColumnsVisible(TestType.FIBER_SM);
 					FiberTier1TestResult fiber_test_result = new FiberTier1TestResult();
@@ -85,7 +85,7 @@ namespace eXport.GUIs.Main
 					}
 					this.showSummaryView(fiber_test_result, TestType.FIBER_SM);
 				}
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.FIBER_MM)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.FIBER_MM)
 				{
 					dataGridViewColumnsVisible(TestType.FIBER_MM);
 					FiberTier1TestResult fiber_test_result = new FiberTier1TestResult();
@@ -102,7 +102,7 @@ namespace eXport.GUIs.Main
 				}
 				// POWER_METER results are also loaded as FiberTier1TestResult and shown in the
 				// fiber detail window.
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.POWER_METER)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.POWER_METER)
 				{
 					dataGridViewColumnsVisible(TestType.FIBER_MM);
 					FiberTier1TestResult fiber_test_result = new FiberTier1TestResult();
@@ -117,7 +117,7 @@ namespace eXport.GUIs.Main
 					}
 					this.showSummaryView(fiber_test_result, TestType.POWER_METER);
 				}
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.MPO)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.MPO)
 				{
 					dataGridViewColumnsVisible(TestType.MPO);
 					MpoTestResult mpo_test_result = new MpoTestResult();
@@ -134,7 +134,7 @@ namespace eXport.GUIs.Main
 					}
 					this.showSummaryView(mpo_test_result, TestType.MPO);
 				}
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.MPOLP)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.MPOLP)
 				{
 					dataGridViewColumnsVisible(TestType.MPOLP);
 					MpolpTestResult mpolp_test_result = new MpolpTestResult();
@@ -149,7 +149,7 @@ namespace eXport.GUIs.Main
 					}
 					this.showSummaryView(mpolp_test_result, TestType.MPOLP);
 				}
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.OTDR)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.OTDR)
 				{
 					dataGridViewColumnsVisible(TestType.OTDR);
 					OTDRData otdr_data = new OTDRData();
@@ -166,7 +166,7 @@ namespace eXport.GUIs.Main
 					}
 					this.showSummaryView(otdr_data, TestType.OTDR);
 				}
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.INSPECTION_PROBE)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.INSPECTION_PROBE)
 				{
 					dataGridViewColumnsVisible(TestType.INSPECTION_PROBE);
 					InspectionProbeTestResult ip_test_result = new InspectionProbeTestResult();
@@ -185,7 +185,7 @@ namespace eXport.GUIs.Main
 					}
 					this.showSummaryView(ip_test_result, TestType.INSPECTION_PROBE);
 				}
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.OLTS85_IP)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.OLTS85_IP)
 				{
 					dataGridViewColumnsVisible(TestType.OLTS85_IP);
 					InspectionProbeTestResult ip_test_result = new InspectionProbeTestResult();
@@ -200,7 +200,7 @@ namespace eXport.GUIs.Main
 					}
 					this.showSummaryView(ip_test_result, TestType.OLTS85_IP);
 				}
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.MPOLP_IP)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.MPOLP_IP)
 				{
 					dataGridViewColumnsVisible(TestType.MPOLP_IP);
 					InspectionProbeTestResult ip_test_result = new InspectionProbeTestResult();
@@ -215,7 +215,7 @@ namespace eXport.GUIs.Main
 					}
 					this.showSummaryView(ip_test_result, TestType.MPOLP_IP);
 				}
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.CM600)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.CM600)
 				{
 					dataGridViewColumnsVisible(TestType.CM600);
 					CM600TestResult cm600_test_result = new CM600TestResult();
@@ -232,7 +232,7 @@ namespace eXport.GUIs.Main
 					}
 					this.showSummaryView(cm600_test_result, TestType.CM600);
 				}
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.AXT)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.AXT)
 				{
 					dataGridViewColumnsVisible(TestType.AXT);
 					OverallAXTFullTestResult axt_test_result = new OverallAXTFullTestResult();
@@ -248,7 +248,7 @@ namespace eXport.GUIs.Main
 					}
 					this.showSummaryView(axt_test_result, TestType.AXT);
 				}
-				if (dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString().getTestTypeFromString() == TestType.OFDR)
+				if (getTestTypeFromString(dgv_summary_table.Rows[dgv.SelectedRows[0].Index].ItemArray[dgv_summary_table.Columns.IndexOf("Test_Type nvarchar(20)".Split(' ')[0])].ToString()) == TestType.OFDR)
 				{
 					dataGridViewColumnsVisible(TestType.OFDR);
 					OFDRTestResults ofdr_test_result = new OFDRTestResults();

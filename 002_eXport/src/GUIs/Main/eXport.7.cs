@@ -12,7 +12,6 @@ using eXport.Localization;
 using static eXport.Structure.CommonStructure;
 using static eXport.Structure.SummaryStructure;
 using eXport.APIs.ReportModule;
-using eXport.GUIs.DataPresentation;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
 
@@ -107,7 +106,7 @@ namespace eXport.GUIs.Main
           }
 
           // length
-          if (Settings.Default.LengthUnit == (int)LengthUnit.Meters)
+          if (Settings.Default.LengthUnit == (int)LengthUnit.METRIC)
           {
             // The cell text may carry a unit suffix, and only the part before the first space is
             // parsed. For example, "12.5 m" gives 12.5.
@@ -194,7 +193,7 @@ namespace eXport.GUIs.Main
           }
 
           // length
-          if (Settings.Default.LengthUnit == (int)LengthUnit.Meters)
+          if (Settings.Default.LengthUnit == (int)LengthUnit.METRIC)
           {
             if (row.Cells[string.Format("{0} (m)", GlobalStrings.Database_Overall_Length)].Value != DBNull.Value)
               summaryResult.length = Convert.ToSingle(row.Cells[string.Format("{0} (m)", GlobalStrings.Database_Overall_Length)].Value.ToString().Split(' ')[0]);
