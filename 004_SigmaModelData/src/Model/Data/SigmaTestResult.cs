@@ -4,42 +4,98 @@ using Sigma.Model.Rules;
 namespace Sigma.Model.Data
 {
     /// <summary>
-    /// One test result as the unit holds it: the copper part (cuTestResultFullManaged) is filled
-    /// for copper results, the fiber part for fiber, MPO and power-meter results.
+    /// One test result as the unit holds and stores it: the common part, and the copper part
+    /// (cuTestResultFullManaged) or the fiber part (fxTestResultFullManaged) by test type.
     /// </summary>
     [Serializable]
     public class SigmaTestResult
     {
-        public int Id = -1;
         public TestType testType;
-        public string cableId = string.Empty;
+        public AutotestInfoCommonManaged autotestInfoCommonManaged = new AutotestInfoCommonManaged();
+        public CuTestResultFullManaged cuTestResultFullManaged;
+        public FxTestResultFullManaged fxTestResultFullManaged;
+    }
+
+    [Serializable]
+    public class LimitDbData
+    {
+        public string LimitName = string.Empty;
+    }
+
+    [Serializable]
+    public class AutotestInfoCommonManaged
+    {
+        public string cableLabel = string.Empty;
         public string operatorName = string.Empty;
         public string siteName = string.Empty;
-        public string limitName = string.Empty;
-        public DateTime testDate = DateTime.Now;
-        public bool overallPass;
-        public CuTestResultFullManaged cuTestResultFullManaged;
-        public FiberTestResultManaged fiberTestResultManaged;
+        public DateTime timeStamp = DateTime.Now;
+        public ResultType overallResult = ResultType.FAIL;
+        public TestLimitGrade testLimitGrade = TestLimitGrade.OFF_GRADE;
+        public LimitDbData limitDbData = new LimitDbData();
+        public DualDeviceInfoManaged dualDeviceInfoManaged = new DualDeviceInfoManaged();
     }
 
     [Serializable]
     public class CuTestResultFullManaged
     {
+        /// <summary>
+        /// Set from the data after measuring or loading (SigmaTestResultUtilityCopper), not
+        /// stored.
+        /// </summary>
         [NonSerialized]
-        public RulesCopperShowDetailsonGuiData postCopperRules = new RulesCopperShowDetailsonGuiData();
+        public RulesCopperShowDetailsonGuiData postCopperRules;
         public bool wiremapPass;
-        public double lengthMeters;
-        public double[] pairLengthMeters = new double[4];
-        public double[] loopResistanceOhm = new double[4];
-        public double nvp;
+        /// <summary>
+        /// Far-end pin each near-end pin 1-8 is wired to; 0 is open.
+        /// </summary>
+        public int[] wiremap = new int[8];
+        public float[] pairLengthMeters = new float[4];
+        public float[] loopResistanceOhm = new float[4];
+        public float nvp;
+        public float lengthLimitMeters;
+        public float loopResistanceLimitOhm;
+        public Type3dBruleManaged type3dbRuleManaged = new Type3dBruleManaged();
     }
 
     [Serializable]
-    public class FiberTestResultManaged
+    public class FiberTestResultSummaryManaged
     {
+        public float FiberLengthInFloat;
+        public bool overallPass;
+    }
+
+    [Serializable]
+    public class FiberTestResultConfigurationManaged
+    {
+        public string calibMethod = CalibMethod.JumperMethod.ToString();
+        public short connectors;
+        public short splice;
+        public RxMethod rxConfig = RxMethod.SINGLE_WAVELENGTH;
+        public TestMethod testMethod = TestMethod.Unidirectional;
+        public FiberLimitData updatedFiberLimit = new FiberLimitData();
+        public CalibrationDataManaged caliData = new CalibrationDataManaged();
+    }
+
+    /// <summary>
+    /// The reference power levels set before the test, in hundredths of a dBm, for both
+    /// wavelengths and both directions.
+    /// </summary>
+    [Serializable]
+    public class CalibrationDataManaged
+    {
+        public int dbm_Wavelength1_LocalToRemote;
+        public int dbm_Wavelength1_RemoteToLocal;
+        public int dbm_Wavelength2_LocalToRemote;
+        public int dbm_Wavelength2_RemoteToLocal;
+    }
+
+    [Serializable]
+    public class FxTestResultFullManaged
+    {
+        public FiberTestResultSummaryManaged fiber_test_result_summary = new FiberTestResultSummaryManaged();
+        public FiberTestResultConfigurationManaged fiber_test_result_configuration = new FiberTestResultConfigurationManaged();
         public int[] wavelengthNm = new int[0];
-        public double[] lossDb = new double[0];
-        public double[] limitDb = new double[0];
-        public double lengthMeters;
+        public float[] lossDb = new float[0];
+        public float[] lossLimitDb = new float[0];
     }
 }

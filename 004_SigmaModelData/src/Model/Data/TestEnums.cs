@@ -35,20 +35,28 @@ namespace Sigma.Model.Data
     public enum TestLimitGrade
     {
         OFF_GRADE = 0,
-        GradeCategory,
+        GradeCategory3,
+        GradeCategory5,
+        GradeCategory5e,
+        GradeCategory6,
+        GradeCategory6A,
+        GradeCategory7,
+        GradeCategory7A,
+        GradeCategory8,
     }
 
     /// <summary>
     /// Status of a label in a label list.
     /// </summary>
+    [System.Flags]
     public enum LbtAttribFlagE
     {
-        UNTESTED = 0,
-        PASS,
-        FAIL,
-        TEST_INFORMATION_ONLY,
-        LOCAL_BORROW_PASS_FLAG,
-        LOCAL_BORROW_FAIL_FLAG,
+        PASS = 1,
+        FAIL = 2,
+        LOCAL_BORROW_PASS_FLAG = 4,
+        LOCAL_BORROW_FAIL_FLAG = 8,
+        TEST_INFORMATION_ONLY = 16,
+        UNTESTED = 32,
     }
 
     /// <summary>

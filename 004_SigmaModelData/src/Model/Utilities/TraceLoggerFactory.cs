@@ -142,3 +142,22 @@ namespace Sigma.Model.Utilities
         }
     }
 }
+
+namespace Sigma.Model.Utilities
+{
+    public static class NetworkHelper
+    {
+        /// <summary>
+        /// The unit's IPv4 addresses, one per line.
+        /// </summary>
+        public static System.String GetAllIpAddressString()
+        {
+            System.Text.StringBuilder l_sb = new System.Text.StringBuilder();
+            foreach (System.Net.IPAddress l_ip in System.Net.Dns.GetHostAddresses(System.Net.Dns.GetHostName()))
+            {
+                if (l_ip.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork) { l_sb.AppendLine(l_ip.ToString()); }
+            }
+            return l_sb.ToString();
+        }
+    }
+}

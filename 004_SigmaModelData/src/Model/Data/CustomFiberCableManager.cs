@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+
+namespace Sigma.Model.Data
+{
+    /// <summary>
+    /// The user's fiber cables (customFiberCables.bin); the list starts with the two generic
+    /// cables.
+    /// </summary>
+    public class CustomFiberCableManager
+    {
+        private readonly ManagedSetting<CustomFiberCableDbData> mStore;
+
+        public CustomFiberCableManager(string filePath)
+        {
+            mStore = new ManagedSetting<CustomFiberCableDbData>(filePath);
+        }
+
+        public static CustomFiberCableDbData DefaultList()
+        {
+            CustomFiberCableDbData l_d = new CustomFiberCableDbData();
+            l_d.CustomCables.Add(FiberCableDbData.Default());
+            l_d.CustomCables.Add(FiberCableDbData.DefaultSingleMode());
+            return l_d;
+        }
+
+        public CustomFiberCableDbData GetDataList()
+        {
+            CustomFiberCableDbData l_d = mStore.FetchData();
+            if (l_d.CustomCables.Count == 0 && !System.IO.File.Exists(mStore.FilePath)) { l_d = DefaultList(); }
+            return l_d;
+        }
+
+        public FiberCableDbData GetElementFromList(string name)
+        {
+            foreach (FiberCableDbData l_c in GetDataList().CustomCables)
+            {
+                if (l_c.Name == name) { return l_c; }
+            }
+            return null;
+        }
+
+        public void AddElementAndPushToFile(FiberCableDbData cable)
+        {
+            CustomFiberCableDbData l_d = GetDataList();
+            l_d.CustomCables.RemoveAll(c => c.Name == cable.Name);
+            l_d.CustomCables.Add(cable);
+            mStore.PushDataToMemoryAndFile(l_d);
+        }
+
+        public void DeleteElementsAndPushToFile(string[] names)
+        {
+            CustomFiberCableDbData l_d = GetDataList();
+            List<string> l_names = new List<string>(names);
+            l_d.CustomCables.RemoveAll(c => l_names.Contains(c.Name));
+            mStore.PushDataToMemoryAndFile(l_d);
+        }
+
+        public void DeleteAllDataAndResetDefaultList()
+        {
+            mStore.PushDataToMemoryAndFile(DefaultList());
+        }
+    }
+}

@@ -1,0 +1,223 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using DalrovoPcKit;
+using Sigma.Model.Data;
+using Sigma.Model.DalrovoModel;
+using Sigma.Model.Utilities;
+
+namespace Sigma.Model.Mediator
+{
+    /// <summary>
+    /// The unit's calibration date (\ResidentFlash3\DeviceInfo\Calibration.dat, yyyy-MM-dd); a
+    /// calibration is due a year after it.
+    /// </summary>
+    public class CalibrationOps
+    {
+        public const int CALIBRATION_VALID_DAYS = 365;
+
+        public bool IsCalibrationDue { get; private set; }
+
+        public bool VerifyCalibrationDueDate()
+        {
+            DateTime l_date;
+            string l_text = File.Exists(SettingsFiles.CALIBRATION_FILE) ? File.ReadAllText(SettingsFiles.CALIBRATION_FILE).Trim() : string.Empty;
+            IsCalibrationDue = !DateTime.TryParseExact(l_text, "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out l_date) ||
+                               DateTime.Today > l_date.AddDays(CALIBRATION_VALID_DAYS);
+            if (IsCalibrationDue) { TraceLoggerFactory.GetITraceLogger().WriteString("Calibration due (last: " + l_text + ")"); }
+            return IsCalibrationDue;
+        }
+    }
+
+    /// <summary>
+    /// The link to the other unit and to the cloud while a result is loaded.
+    /// </summary>
+    public class CommInterface
+    {
+        public bool Paused { get; private set; }
+        public void PauseComm() { Paused = true; }
+        public void ResumeComm() { Paused = false; }
+    }
+
+    /// <summary>
+    /// Workflow tasks: saved task configurations (JSON files in the tasks folder) that set the
+    /// labels of a job.
+    /// </summary>
+    public class ComplexCloudController
+    {
+        private readonly ManagedSetting<LabelSettingsData> mLabelSetting;
+
+        public CommInterface CommInterface { get; private set; }
+
+        public ComplexCloudController(ManagedSetting<LabelSettingsData> labelSetting)
+        {
+            mLabelSetting = labelSetting;
+            CommInterface = new CommInterface();
+        }
+
+        /// <summary>
+        /// The task names, in their encoded (file-name) form.
+        /// </summary>
+        public string[] GetConfigList()
+        {
+            List<string> l_list = FileHelper.GetFileList(OrioleUtility.TASK_FOLDER, "*.json", false, true);
+            return l_list == null ? new string[0] : l_list.ToArray();
+        }
+
+        /// <summary>
+        /// Makes the task's label list the one in use; false when the task file is not there.
+        /// </summary>
+        public bool LoadConfig(string name)
+        {
+            string l_path = (string)OrioleUtility.GetJsonFullPath(name, false);
+            if (!File.Exists(l_path)) { return false; }
+            LabelSettingsData l_data = mLabelSetting.FetchData();
+            l_data.labelingType = LabelingTypeE.FileBasedLabeling;
+            l_data.fileBasedListName = FileHelper.Encodestring(name);
+            mLabelSetting.PushDataToMemoryAndFile(l_data);
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// A saved inspection-probe result opens the probe screen; with no probe on the unit it is
+    /// shown without one (Disabled).
+    /// </summary>
+    public class InspectionProbeOps
+    {
+        public SigmaTestResult TestResult { get; private set; }
+
+        public InspectionProbeStateE setTestResult(SigmaTestResult result)
+        {
+            TestResult = result;
+            return new ProbeWrapper().IsFiberProbe() ? InspectionProbeStateE.RunProbe : InspectionProbeStateE.Disabled;
+        }
+    }
+
+    /// <summary>
+    /// The visual fault locator of the fiber probe, on or off.
+    /// </summary>
+    public class PowerMeterOps
+    {
+        public bool VFL { get; set; }
+    }
+
+    /// <summary>
+    /// Sends this unit's settings to the unit at the other end, so both test alike.
+    /// </summary>
+    public class PushMessageController
+    {
+        public const byte CMD_PUSH_SETTINGS = 0x62;
+
+        public bool PushSettingsToRemote()
+        {
+            SimulatedUnit l_unit = SimulatedUnit.Instance;
+            if (!l_unit.IsLocal || !l_unit.FarEndConnected) { return false; }
+            l_unit.SendCommand(CMD_PUSH_SETTINGS, 0, 0, 0);
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// Applies the stored sleep interval and auto power-off to the unit.
+    /// </summary>
+    public class SystemSettingsOps
+    {
+        private readonly ManagedSetting<SystemSettingsData> mSystemSetting;
+
+        public int SleepMinutes { get; private set; }
+        public int PowerOffMinutes { get; private set; }
+
+        public SystemSettingsOps(ManagedSetting<SystemSettingsData> systemSetting)
+        {
+            mSystemSetting = systemSetting;
+        }
+
+        public void SetSleepAndAutoPowerOff()
+        {
+            SystemSettingsData l_data = mSystemSetting.FetchData();
+            SleepMinutes = l_data.SleepInterval;
+            PowerOffMinutes = l_data.AutoPowerOffInterval;
+        }
+    }
+
+    /// <summary>
+    /// The results on hand: the one just measured or opened (Client) and the far end's (Server).
+    /// </summary>
+    public class TestResultsContainer
+    {
+        private readonly Dictionary<TestResultContainerOriginE, SigmaTestResult> mResults = new Dictionary<TestResultContainerOriginE, SigmaTestResult>();
+
+        public void SetTestResult(TestResultContainerOriginE origin, SigmaTestResult result)
+        {
+            lock (mResults) { mResults[origin] = result; }
+        }
+
+        public SigmaTestResult GetTestResult(TestResultContainerOriginE origin)
+        {
+            lock (mResults)
+            {
+                SigmaTestResult l_r;
+                return mResults.TryGetValue(origin, out l_r) ? l_r : null;
+            }
+        }
+
+        public void ClearAllTestResults()
+        {
+            lock (mResults) { mResults.Clear(); }
+        }
+    }
+
+    /// <summary>
+    /// Changes one part of the stored test settings.
+    /// </summary>
+    public class TestSettingOps
+    {
+        private readonly ManagedSetting<ConsolidatedSettings> mTestSetting;
+
+        public TestSettingOps(ManagedSetting<ConsolidatedSettings> testSetting)
+        {
+            mTestSetting = testSetting;
+        }
+
+        public void PushManagedTestSettings(object value, TestSettingParameterUpdate what)
+        {
+            ConsolidatedSettings l_data = mTestSetting.FetchData();
+            switch (what)
+            {
+                case TestSettingParameterUpdate.FiberCable:
+                    l_data.TestSettingsFx.fiber_cable = (FiberCableDbData)value;
+                    break;
+                case TestSettingParameterUpdate.CopperCable:
+                    l_data.TestSettingsCu.CableName = (string)value;
+                    break;
+                case TestSettingParameterUpdate.CopperConnector:
+                    l_data.TestSettingsCu.ConnectorName = (string)value;
+                    break;
+                case TestSettingParameterUpdate.Limit:
+                    l_data.TestSettingsCu.LimitName = (string)value;
+                    break;
+            }
+            mTestSetting.PushDataToMemoryAndFile(l_data);
+        }
+    }
+
+    public class ToneGeneratorOps
+    {
+        public bool GetToneEnableStatus()
+        {
+            return SimulatedUnit.Instance.ToneOn;
+        }
+
+        public string GetToneErrorString(Status_Tonegen status)
+        {
+            switch (status)
+            {
+                case Status_Tonegen.TONEGEN_SUCCESS: return "Tone generator ready";
+                case Status_Tonegen.TONEGEN_IN_PROGRESS: return "Tone generator already running";
+                case Status_Tonegen.TONEGEN_NOT_AVAILABLE: return "Tone generator not available";
+                default: return "Tone generator failed";
+            }
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using DalrovoPcKit;
+using Sigma.Model.Data;
+
+namespace Sigma.Model.Network
+{
+    /// <summary>
+    /// The Wi-Fi of the unit: the stored credentials and the network calls.
+    /// </summary>
+    public class NetworkViewMind
+    {
+        public ManagedSetting<NetworkCredentialData> NetworkCredentialStorage { get; private set; }
+        public NetworkSetup NetworkSetup { get; private set; }
+
+        public NetworkViewMind(ManagedSetting<NetworkCredentialData> credentialStorage)
+        {
+            NetworkCredentialStorage = credentialStorage;
+            NetworkSetup = new NetworkSetup(credentialStorage);
+        }
+    }
+
+    public class NetworkSetup
+    {
+        private readonly ManagedSetting<NetworkCredentialData> mCredentials;
+
+        public wificonnstatus ConnectProgress { get; private set; }
+
+        public NetworkSetup(ManagedSetting<NetworkCredentialData> credentials)
+        {
+            mCredentials = credentials;
+        }
+
+        public List<string> GetNetworkList()
+        {
+            return SimulatedUnit.Instance.ScanNetworks();
+        }
+
+        public bool IsSsidOpenNetwork(string ssid)
+        {
+            return SimulatedUnit.Instance.IsOpenNetwork(ssid);
+        }
+
+        public bool IsAlreadyConnectedToNetwork()
+        {
+            return SimulatedUnit.Instance.ConnectedSsid != null;
+        }
+
+        public void SetConnectToNetworkProgress(wificonnstatus status)
+        {
+            ConnectProgress = status;
+        }
+
+        /// <summary>
+        /// Joins the network and keeps its name and passkey as the remembered network.
+        /// </summary>
+        public bool ConnectToNetwork(string ssid, string passkey)
+        {
+            bool l_ok = SimulatedUnit.Instance.JoinNetwork(ssid, passkey);
+            ConnectProgress = l_ok ? wificonnstatus.CONN_CONNECTED : wificonnstatus.CONN_FAILED;
+            if (l_ok)
+            {
+                NetworkCredentialData l_data = mCredentials.FetchData();
+                l_data.Ssid = ssid;
+                l_data.Passkey = passkey;
+                mCredentials.PushDataToMemoryAndFile(l_data);
+            }
+            return l_ok;
+        }
+
+        /// <summary>
+        /// Leaves the network and forgets it.
+        /// </summary>
+        public void removeNetworks()
+        {
+            SimulatedUnit.Instance.LeaveNetwork();
+            NetworkCredentialData l_data = mCredentials.FetchData();
+            l_data.Ssid = string.Empty;
+            l_data.Passkey = string.Empty;
+            mCredentials.PushDataToMemoryAndFile(l_data);
+            ConnectProgress = wificonnstatus.CONN_IDLE;
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using Sigma.Model.Data;
+
+namespace Sigma.Model.SigmaDateTime
+{
+    public interface ISigmaDateTime
+    {
+        DateTime GetLocalTime();
+        string GetDateTimeStringFormat(DateTimeFormatE format, bool withSeconds);
+    }
+
+    /// <summary>
+    /// The unit's clock and its date format.
+    /// </summary>
+    public class SigmaDateTimeOps : ISigmaDateTime
+    {
+        public DateTime GetLocalTime()
+        {
+            return DateTime.Now;
+        }
+
+        public string GetDateTimeStringFormat(DateTimeFormatE format, bool withSeconds)
+        {
+            string l_time = withSeconds ? "HH:mm:ss" : "HH:mm";
+            switch (format)
+            {
+                case DateTimeFormatE.dd_MM_yyyy: return "dd/MM/yyyy " + l_time;
+                case DateTimeFormatE.yyyy_MM_dd: return "yyyy/MM/dd " + l_time;
+                default: return "MM/dd/yyyy " + l_time;
+            }
+        }
+    }
+}

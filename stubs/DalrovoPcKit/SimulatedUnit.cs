@@ -1,0 +1,288 @@
+// Stand-in for the tester's device kit (DalrovoPcKit): a simulated handheld unit. It is not the
+// device; it keeps the state the program drives (LCD, LEDs, brightness, tone, talk set, battery,
+// probe, far end, events) and measures a cable fixture that can be set, so that the program runs
+// on a PC. Its kind (copper, fiber or MPO probe; local or remote) comes from the device files the
+// program reads: \ResidentFlash3\DeviceInfo\DeviceConfig.dat ("model,serial,splash,Copper|Fiber,
+// Local|Remote,Dalrovo|Evtara") and ProbeConfig.dat (the probe: Copper, FemtoMM, FemtoSM,
+// FemtoMMEF or MPO). The fixture is read from CableFixture.dat there when present, the Wi-Fi
+// networks in reach from WifiNetworks.dat (one "ssid,passkey" a line; no passkey: open network).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+
+namespace DalrovoPcKit
+{
+    public enum UnitEvent
+    {
+        AutotestButton,
+        UsbInserted,
+        UsbRemoved,
+        FarEndConnected,
+        FarEndDisconnected,
+        BatteryChanged,
+    }
+
+    public enum ToneResult { Success = 0, InProgress = 1 }
+
+    public class SimulatedUnit
+    {
+        public const string DEVICE_INFO_FOLDER = @"\ResidentFlash3\DeviceInfo\";
+        public const string DEVICE_CONFIG_FILE = DEVICE_INFO_FOLDER + "DeviceConfig.dat";
+        public const string PROBE_CONFIG_FILE = DEVICE_INFO_FOLDER + "ProbeConfig.dat";
+        public const string CABLE_FIXTURE_FILE = DEVICE_INFO_FOLDER + "CableFixture.dat";
+        public const string WIFI_NETWORKS_FILE = DEVICE_INFO_FOLDER + "WifiNetworks.dat";
+
+        private static readonly object mInstanceLock = new object();
+        private static SimulatedUnit mInstance;
+
+        /// <summary>
+        /// The unit, read from the device files on first use.
+        /// </summary>
+        public static SimulatedUnit Instance
+        {
+            get
+            {
+                lock (mInstanceLock)
+                {
+                    if (mInstance == null) { mInstance = new SimulatedUnit(); }
+                    return mInstance;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Forgets the unit so the next use reads the device files again.
+        /// </summary>
+        public static void Reset()
+        {
+            lock (mInstanceLock) { mInstance = null; }
+        }
+
+        private readonly object mLock = new object();
+        private readonly Queue<UnitEvent> mEvents = new Queue<UnitEvent>();
+        private readonly AutoResetEvent mEventSignal = new AutoResetEvent(false);
+        private Thread mEventThread;
+
+        public string Model { get; private set; }
+        public string SerialNumber { get; private set; }
+        public bool IsFiberUnit { get; private set; }
+        public bool IsLocal { get; private set; }
+        public string ProbeName { get; private set; }
+        public CableFixture Fixture { get; set; }
+
+        public bool LcdOn { get; private set; }
+        public int LitLed { get; private set; }
+        public int Brightness { get; private set; }
+        public const int MAX_BRIGHTNESS = 10;
+        public bool ToneOn { get; private set; }
+        public int TalkSetState { get; private set; }
+        public int BatteryPercent { get; set; }
+        public bool AcConnected { get; set; }
+        public bool FarEndConnected { get; set; }
+        public bool UsbInserted { get; private set; }
+        public int LanguageCode { get; private set; }
+        public bool AppReady { get; private set; }
+        public bool RebootRequested { get; private set; }
+        public bool AutotestRunning { get; private set; }
+        public int TouchCalibrations { get; private set; }
+        public List<string> CommandLog { get; private set; }
+        public string ConnectedSsid { get; private set; }
+        private readonly Dictionary<string, string> mNetworks = new Dictionary<string, string>();
+
+        private SimulatedUnit()
+        {
+            string[] l_cfg = ReadFields(DEVICE_CONFIG_FILE);
+            Model = Field(l_cfg, 0, "Tester");
+            SerialNumber = Field(l_cfg, 1, "SN000000");
+            IsFiberUnit = string.Equals(Field(l_cfg, 3, "Copper"), "Fiber", StringComparison.OrdinalIgnoreCase);
+            IsLocal = !string.Equals(Field(l_cfg, 4, "Local"), "Remote", StringComparison.OrdinalIgnoreCase);
+            string[] l_probe = ReadFields(PROBE_CONFIG_FILE);
+            ProbeName = Field(l_probe, 0, IsFiberUnit ? "FemtoMM" : "Copper");
+            Fixture = File.Exists(CABLE_FIXTURE_FILE) ? CableFixture.Parse(File.ReadAllText(CABLE_FIXTURE_FILE)) : new CableFixture();
+            Brightness = 5;
+            BatteryPercent = 80;
+            LcdOn = true;
+            FarEndConnected = true;
+            CommandLog = new List<string>();
+            if (File.Exists(WIFI_NETWORKS_FILE))
+            {
+                foreach (string l_line in File.ReadAllLines(WIFI_NETWORKS_FILE))
+                {
+                    string[] l_f = l_line.Split(',');
+                    if (l_f[0].Trim().Length != 0) { mNetworks[l_f[0].Trim()] = l_f.Length > 1 ? l_f[1].Trim() : string.Empty; }
+                }
+            }
+        }
+
+        public List<string> ScanNetworks()
+        {
+            lock (mLock) { return new List<string>(mNetworks.Keys); }
+        }
+
+        public bool IsOpenNetwork(string ssid)
+        {
+            lock (mLock)
+            {
+                string l_key;
+                return mNetworks.TryGetValue(ssid ?? string.Empty, out l_key) && l_key.Length == 0;
+            }
+        }
+
+        /// <summary>
+        /// Joins a network in reach when the passkey is its own (any passkey for an open one).
+        /// </summary>
+        public bool JoinNetwork(string ssid, string passkey)
+        {
+            lock (mLock)
+            {
+                string l_key;
+                bool l_ok = mNetworks.TryGetValue(ssid ?? string.Empty, out l_key) && (l_key.Length == 0 || l_key == passkey);
+                ConnectedSsid = l_ok ? ssid : null;
+                return l_ok;
+            }
+        }
+
+        public void LeaveNetwork()
+        {
+            lock (mLock) { ConnectedSsid = null; }
+        }
+
+        public static string[] ReadFields(string path)
+        {
+            if (!File.Exists(path)) { return new string[0]; }
+            string[] l_fields = File.ReadAllText(path).Trim().Split(',');
+            for (int i = 0; i < l_fields.Length; i++) { l_fields[i] = l_fields[i].Trim(); }
+            return l_fields;
+        }
+
+        private static string Field(string[] fields, int index, string fallback)
+        {
+            return (index < fields.Length && fields[index].Length != 0) ? fields[index] : fallback;
+        }
+
+        public void SetLcd(bool on) { lock (mLock) { LcdOn = on; } }
+        public void SetLed(int led) { lock (mLock) { LitLed = led; } }
+        public void SetLanguage(int code) { lock (mLock) { LanguageCode = code; } }
+        public void SetAppReady() { lock (mLock) { AppReady = true; } }
+        public void Reboot() { lock (mLock) { RebootRequested = true; } }
+        public void CalibrateTouch() { lock (mLock) { TouchCalibrations++; } }
+
+        /// <summary>
+        /// Brightness steps up and wraps from the brightest back to 1.
+        /// </summary>
+        public int IncreaseBrightness()
+        {
+            lock (mLock)
+            {
+                Brightness = Brightness >= MAX_BRIGHTNESS ? 1 : Brightness + 1;
+                return Brightness;
+            }
+        }
+
+        /// <summary>
+        /// Asking for the state the tone is already in answers InProgress.
+        /// </summary>
+        public ToneResult SetTone(bool on)
+        {
+            lock (mLock)
+            {
+                if (ToneOn == on) { return ToneResult.InProgress; }
+                ToneOn = on;
+                return ToneResult.Success;
+            }
+        }
+
+        /// <summary>
+        /// The talk set goes stopped (0) - calling (1) - on call (2) - stopped; with no far end it
+        /// stays stopped.
+        /// </summary>
+        public int ToggleTalkSet()
+        {
+            lock (mLock)
+            {
+                TalkSetState = FarEndConnected ? (TalkSetState + 1) % 3 : 0;
+                return TalkSetState;
+            }
+        }
+
+        public void SetUsb(bool inserted)
+        {
+            lock (mLock) { UsbInserted = inserted; }
+            RaiseEvent(inserted ? UnitEvent.UsbInserted : UnitEvent.UsbRemoved);
+        }
+
+        /// <summary>
+        /// Pressing the unit's own test button.
+        /// </summary>
+        public void PressAutotestButton() { RaiseEvent(UnitEvent.AutotestButton); }
+
+        public void RaiseEvent(UnitEvent e)
+        {
+            lock (mEvents) { mEvents.Enqueue(e); }
+            mEventSignal.Set();
+        }
+
+        /// <summary>
+        /// Starts the thread that hands the unit's events to handler, in order.
+        /// </summary>
+        public void StartEventThread(Action<UnitEvent> handler)
+        {
+            lock (mLock)
+            {
+                if (mEventThread != null) { return; }
+                mEventThread = new Thread(() =>
+                {
+                    while (true)
+                    {
+                        mEventSignal.WaitOne();
+                        while (true)
+                        {
+                            UnitEvent l_e;
+                            lock (mEvents)
+                            {
+                                if (mEvents.Count == 0) { break; }
+                                l_e = mEvents.Dequeue();
+                            }
+                            handler(l_e);
+                        }
+                    }
+                });
+                mEventThread.IsBackground = true;
+                mEventThread.Start();
+            }
+        }
+
+        /// <summary>
+        /// A command to the probe; answers 0 when done. The TDR measures the fixture's length.
+        /// </summary>
+        public int SendCommand(byte cmd, byte arg1, byte arg2, int arg3)
+        {
+            lock (mLock) { CommandLog.Add(cmd + "," + arg1 + "," + arg2 + "," + arg3); }
+            return 0;
+        }
+
+        public void StopAutotest() { lock (mLock) { AutotestRunning = false; } }
+
+        /// <summary>
+        /// A copper autotest of the fixture.
+        /// </summary>
+        public CopperMeasurement MeasureCopper()
+        {
+            lock (mLock) { AutotestRunning = true; }
+            try { return Fixture.MeasureCopper(); }
+            finally { lock (mLock) { AutotestRunning = false; } }
+        }
+
+        /// <summary>
+        /// A fiber loss test of the fixture at the probe's wavelengths.
+        /// </summary>
+        public FiberMeasurement MeasureFiber()
+        {
+            bool l_singleMode = string.Equals(ProbeName, "FemtoSM", StringComparison.OrdinalIgnoreCase);
+            lock (mLock) { AutotestRunning = true; }
+            try { return Fixture.MeasureFiber(l_singleMode); }
+            finally { lock (mLock) { AutotestRunning = false; } }
+        }
+    }
+}

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using DalrovoPcKit;
+using NUnit.Framework;
+using Sigma.Model;
+using Sigma.Model.Data;
+using Sigma.Model.DataStorage;
+using Sigma.Model.Localization;
+using Sigma.Model.UIStateMachine;
+using Sigma.Model.Unmanaged;
+using Sigma.Model.Utilities;
+
+namespace Sigma.Tests
+{
+    [TestFixture]
+    public class SigmaModelTests
+    {
+        private string mTemp;
+
+        [SetUp]
+        public void SetUp()
+        {
+            mTemp = Path.Combine(Path.GetTempPath(), "sigma_model_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(mTemp);
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            Directory.Delete(mTemp, true);
+        }
+
+        // S6/S5: the timing screen fetches, changes and pushes; a new start reads the file back.
+        [Test]
+        public void SettingsSavedAndReadBack()
+        {
+            string l_file = Path.Combine(mTemp, "sysSettingGlobal.bin");
+            ManagedSetting<SystemSettingsData> l_setting = new ManagedSetting<SystemSettingsData>(l_file);
+            SystemSettingsData l_data = l_setting.FetchData();
+            l_data.SleepInterval = 3;
+            l_data.AutoPowerOffInterval = 0;
+            l_data.LengthMetricUnit = LengthUnit.Feet;
+            Assert.AreEqual(10, l_setting.FetchData().SleepInterval, "a fetched copy counts only once pushed");
+            l_setting.PushDataToMemoryAndFile(l_data);
+
+            SystemSettingsData l_read = new ManagedSetting<SystemSettingsData>(l_file).FetchData();
+            Assert.AreEqual(3, l_read.SleepInterval);
+            Assert.AreEqual(0, l_read.AutoPowerOffInterval);
+            Assert.AreEqual(LengthUnit.Feet, l_read.LengthMetricUnit);
+        }
+
+        // S2: screens are entered through the state machine and Back returns along the way taken;
+        // a front key starts afresh.
+        [Test]
+        public void StateChangeAndBack()
+        {
+            StateMachineController l_sm = new StateMachineController();
+            List<UIStates> l_shown = new List<UIStates>();
+            l_sm.UIStateChanged += s => l_shown.Add(s);
+
+            l_sm.SetCurrentState(UIStates.SetupMenu, true);
+            l_sm.SetCurrentState(UIStates.eSystemSettingsMenu);
+            l_sm.SetCurrentState(UIStates.TimingSettingView);
+            Assert.AreEqual(UIStates.Timing, l_sm.CurrentState, "the screens' names stand for MainForm's states");
+            l_sm.BackPrevUIState();
+            Assert.AreEqual(UIStates.SystemSettingsList, l_sm.CurrentState);
+            l_sm.SetCurrentStateIfNotUndefined(UIStates.UNDEFINED_VALUE);
+            Assert.AreEqual(UIStates.SystemSettingsList, l_sm.CurrentState);
+            l_sm.BackPrevUIState();
+            Assert.AreEqual(UIStates.SetupMenu, l_sm.CurrentState);
+            l_sm.BackPrevUIState();
+            Assert.AreEqual(UIStates.SetupMenu, l_sm.CurrentState, "no way back past a front key");
+            CollectionAssert.AreEqual(new[] { UIStates.SetupMenu, UIStates.SystemSettingsList, UIStates.Timing, UIStates.SystemSettingsList, UIStates.SetupMenu }, l_shown);
+        }
+
+        // S21: strings are looked up by key; a language change keeps English text with the
+        // language's font.
+        [Test]
+        public void StringLookedUp()
+        {
+            ABaseLanguageManager l_mgr = new LanguageManager();
+            Assert.AreEqual("Reset probe", l_mgr.GetString(LanguageKey.RESET_PROBE));
+            Assert.AreEqual("Power\nmeter", l_mgr.GetString(LanguageKey.POWER_METER, true));
+            Assert.AreEqual("Remember this network", l_mgr.GetString(LanguageKey.LANGUAGEMGT_VIEW_STRING_659));
+            l_mgr.ChangeLanguage(LanguageID.JA);
+            Assert.AreEqual("MS Gothic", l_mgr.GetCurrentFontString());
+            Assert.AreEqual("Section timing settings", l_mgr.GetString(LanguageKey.headerSectionTimingSettings, 32));
+        }
+
+        // S1: a crash is written to a log named by its time, which the start reads back; the
+        // flag file of repeated crashes turns loop recovery on until it is removed.
+        [Test]
+        public void CrashLogWrittenAndLoopRecoveryFlag()
+        {
+            string l_marker = "crash " + Guid.NewGuid().ToString("N");
+            ITraceLogger l_log = TraceLoggerFactory.GetITraceLogger();
+            l_log.WriteString(l_marker);
+            l_log.ManualFlush();
+
+            List<string> l_names = FileHelper.GetFileList(TraceLoggerFactory.LOG_FOLDER, "*.txt", false, true);
+            bool l_found = false;
+            foreach (string l_name in l_names)
+            {
+                DateTime l_time = DateTime.ParseExact(l_name, TraceLoggerFactory.LOG_NAME_FORMAT, null);
+                string l_text = File.ReadAllText(TraceLoggerFactory.LOG_FOLDER + l_name + ".txt");
+                if (l_text.Contains(l_marker))
+                {
+                    l_found = true;
+                    Assert.Less(DateTime.Now.Subtract(l_time).TotalMinutes, 9);
+                    // The test's log would count as a recent crash for the next start.
+                    FileHelper.DeleteUnconditional(TraceLoggerFactory.LOG_FOLDER + l_name + ".txt");
+                }
+            }
+            Assert.IsTrue(l_found);
+
+            bool l_had = GlobalConstants.LOOP_RECOVERY_ENABLED;
+            try
+            {
+                FileHelper.CreateDummyFile(GlobalConstants.LOOP_RECOVERY_FLAG_FILE);
+                Assert.IsTrue(GlobalConstants.LOOP_RECOVERY_ENABLED);
+                FileHelper.DeleteUnconditional(GlobalConstants.LOOP_RECOVERY_FLAG_FILE);
+                Assert.IsFalse(GlobalConstants.LOOP_RECOVERY_ENABLED);
+            }
+            finally
+            {
+                if (l_had) { FileHelper.CreateDummyFile(GlobalConstants.LOOP_RECOVERY_FLAG_FILE); }
+            }
+        }
+
+        // S15/S9: an autotest on the simulated unit is graded, saved and paged back, and the
+        // stored result opens again from its list row.
+        [Test]
+        public void AutotestResultSavedAndPagedBack()
+        {
+            SimulatedUnit.Instance.Fixture = new CableFixture { LengthMeters = 40f };
+            DalrovoDllOpsCommon l_common = new DalrovoDllOpsCommon();
+            ConsolidatedSettings l_settings = new ConsolidatedSettings();
+            TestResultDatabase l_db = new TestResultDatabase(Path.Combine(mTemp, "TestResults.xml"));
+
+            SigmaTestResult l_pass = l_common.RunAutotest(l_settings, "A1");
+            SimulatedUnit.Instance.Fixture = new CableFixture { LengthMeters = 120f };
+            SigmaTestResult l_long = l_common.RunAutotest(l_settings, "A2");
+            SimulatedUnit.Instance.Fixture = new CableFixture();
+            Assert.AreEqual(ResultType.PASS, l_pass.autotestInfoCommonManaged.overallResult);
+            Assert.AreEqual(ResultType.FAIL, l_long.autotestInfoCommonManaged.overallResult, "over the length limit");
+            l_db.SaveTestResult(l_pass);
+            l_db.SaveTestResult(l_long);
+
+            DataViewDataManager l_pages = new DataViewDataManager(new TestResultDatabase(Path.Combine(mTemp, "TestResults.xml")));
+            l_pages.SetView(DataViewFilteringE.ShowCopperOnly, DataViewSortingE.Sort_By_Cable_Id);
+            Assert.AreEqual(2, l_pages.PageCount(1));
+            DataRow[] l_page = l_pages.GetPage(1, 1);
+            Assert.AreEqual("A2", l_page[0][TestResultDatabase.COL_LABEL]);
+            Assert.AreEqual((byte)ResultType.FAIL, l_page[0][TestResultDatabase.COL_RESULT]);
+
+            SingleDataPreviewOnList l_row = new SingleDataPreviewOnList { cableId = "A1", passfailtype = ResultType.PASS, testType = TestType.LBT };
+            SigmaTestResult l_opened = l_db.getCopperResults(l_row);
+            Assert.AreEqual(40f * 1.010f, l_opened.cuTestResultFullManaged.pairLengthMeters[0], 0.001f);
+            Assert.IsNull(l_db.getFiberResult(l_row));
+        }
+    }
+}
