@@ -4,7 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Resco.Controls.OutlookControls;
 using Sigma.Model.Utilities;
-using Sigma.View.Components.Common;
 using Sigma.View.Skins;
 using Resco.UIElements;
 namespace Sigma.View.Base

@@ -40,14 +40,10 @@ namespace Sigma.View.Common
     public class MPONetworkLimitList : ListControlTypeBStrategy { public override string Title { get { return "MPO Network Limits"; } } }
 
     /// <summary>
-    /// The network limit list ListControlTypeC shows.
+    /// The custom network limit list ListControlTypeC shows; the Ethernet and Fibre Channel
+    /// standard lists are named by their standard enums.
     /// </summary>
-    public abstract class ListControlTypeCStrategy
+    public class FiberCustomLimit
     {
-        public abstract string Title { get; }
     }
-
-    public class FiberEthernetStandard : ListControlTypeCStrategy { public override string Title { get { return "Ethernet"; } } }
-    public class FiberChannelStandard : ListControlTypeCStrategy { public override string Title { get { return "Fibre Channel"; } } }
-    public class FiberCustomLimit : ListControlTypeCStrategy { public override string Title { get { return "Custom Limit"; } } }
 }

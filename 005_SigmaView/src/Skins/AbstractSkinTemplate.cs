@@ -106,6 +106,17 @@ namespace Sigma.View.Skins
             c.ForeColor = getTextColor();
         }
 
+        /// <summary>
+        /// Message boxes are filled with the skin's message box gradient and framed.
+        /// </summary>
+        public void applyUIElementControlTheme4MsgBox(Resco.UIElements.Controls.UIElementPanelControl c)
+        {
+            applyUIElementControlTheme(c);
+            c.BackgroundGradient = getMessageBoxBackgroundGradientColor();
+            c.BorderColor = getBorderColor();
+            c.BorderThickness = 1;
+        }
+
         public void applyUIPanelTheme(UIPanel p)
         {
             applyUIPanelTheme(p, true, false);
@@ -169,9 +180,12 @@ namespace Sigma.View.Skins
             l.Font = GetFont(FontTypeSizeE.Pt10);
         }
 
-        public void applyWinFormLabelHeaderTheme(System.Windows.Forms.Label l)
+        /// <summary>
+        /// highlight false draws the header in the text colour.
+        /// </summary>
+        public void applyWinFormLabelHeaderTheme(System.Windows.Forms.Label l, bool highlight)
         {
-            l.ForeColor = getHighlightTextColor();
+            l.ForeColor = highlight ? getHighlightTextColor() : getTextColor();
             l.BackColor = getBackgroundColor();
             l.Font = GetFont(FontTypeSizeE.Pt11Bold);
         }
@@ -252,6 +266,21 @@ namespace Sigma.View.Skins
                 l.BorderColor = getBorderColor();
                 l.BorderThickness = 1;
             }
+        }
+
+        /// <summary>
+        /// The second list look: no border, the regular background.
+        /// </summary>
+        public void applyUIListViewTheme2(UIListView l)
+        {
+            applyElement(l, getTextColor(), FontTypeSizeE.Pt10);
+            l.BackColor = getBackgroundColor();
+        }
+
+        public void applyUIScrollBarTheme2(UIScrollBar s)
+        {
+            s.BackColor = getBackgroundColor();
+            s.ForeColor = getHighlightTextColor();
         }
 
         public void applyUIListViewThemeBig(UIListView l)
