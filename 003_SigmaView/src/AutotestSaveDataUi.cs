@@ -1,10 +1,6 @@
 using Resco.Controls.OutlookControls;
-using Resco.Controls.AdvancedList;
 using System.Drawing;
 using Sigma.Model.Data;
-using Sigma.Properties;
-using Sigma.Resources;
-using Resco.Controls.CommonControls;
 
 using Point = Resco.Graphics.Point;
 using Rectangle = Resco.Graphics.Rectangle;

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Sigma.View.Skins;
-using Sigma.Model.Period;
-using Resco.Controls.CommonControls;
 using Sigma.Model.State;
-using Sigma.Model.DataModel;
 using Sigma.Controller;
 
 namespace Sigma.View.Common

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Resco.Controls.CommonControls;
 using Sigma.Model.Data;
 using Sigma.Model.SigmaDateTime;
 using Sigma.View.Skins;

@@ -44,10 +44,22 @@ namespace Sigma.View.Skins
 
         /// <summary>
         /// Splash picture of the unit type the device config names, under the common image folder.
+        /// The unit ships no pictures (see DummyImages): a missing one is written there as a plain
+        /// black screen.
         /// </summary>
         public static string Common_WireXpertSplashScreen(short screenType)
         {
-            return ABaseImageLoader.COMMON_IMAGE_PATH + "SplashScreen" + screenType + ".bmp";
+            string path = ABaseImageLoader.COMMON_IMAGE_PATH + "SplashScreen" + screenType + ".bmp";
+            if (!System.IO.File.Exists(path))
+            {
+                System.IO.Directory.CreateDirectory(ABaseImageLoader.COMMON_IMAGE_PATH);
+                using (Bitmap b = new Bitmap(272, 480))
+                {
+                    using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.Black); }
+                    b.Save(path, System.Drawing.Imaging.ImageFormat.Bmp);
+                }
+            }
+            return path;
         }
 
         protected abstract Resco.Drawing.GradientColor getMessageBoxBackgroundGradientColor();
