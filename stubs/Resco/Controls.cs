@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace Resco.Controls.OutlookControls
 {
     /// <summary>A flat button that draws its image (or text) with a rounded or square border; Click is the control's.</summary>
-    public class ImageButton : Control
+    public class ImageButton : Resco.Drawing.PaintedControl
     {
         bool mPressed;
         public enum ButtonType { Square, Round }
@@ -19,18 +19,12 @@ namespace Resco.Controls.OutlookControls
         public Image ImageDefault { get; set; }
         public Image ImagePressed { get; set; }
 
-        public ImageButton()
-        {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
-        }
-
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
         protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); mPressed = true; Invalidate(); }
         protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); mPressed = false; Invalidate(); }
 
-        protected override void OnPaint(PaintEventArgs e)
+        protected override void Draw(System.Drawing.Graphics g)
         {
-            var g = e.Graphics;
             var r = new Rectangle(0, 0, Width - 1, Height - 1);
             using (var bg = new SolidBrush(Parent?.BackColor ?? Color.Black)) g.FillRectangle(bg, ClientRectangle);
             int radius = ButtonStyle == ButtonType.Round ? Math.Max(BorderCornerSize, 8) : BorderCornerSize;
@@ -49,17 +43,15 @@ namespace Resco.Controls.OutlookControls
 namespace Resco.Controls.ImageBox
 {
     /// <summary>Shows an image, scaled to fit when StretchImage is set.</summary>
-    public class ImageBox : Control
+    public class ImageBox : Resco.Drawing.PaintedControl
     {
         Image mImage;
         public Image Image { get => mImage; set { mImage = value; Invalidate(); } }
         public bool StretchImage { get; set; }
-        public ImageBox() { SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true); }
-
-        protected override void OnPaint(PaintEventArgs e)
+        protected override void Draw(System.Drawing.Graphics g)
         {
-            using (var b = new SolidBrush(BackColor)) e.Graphics.FillRectangle(b, ClientRectangle);
-            if (mImage != null) e.Graphics.DrawImage(mImage, StretchImage ? ClientRectangle : Resco.Drawing.Paint.Fit(ClientRectangle, mImage.Size, false));
+            using (var b = new SolidBrush(BackColor)) g.FillRectangle(b, ClientRectangle);
+            if (mImage != null) g.DrawImage(mImage, StretchImage ? ClientRectangle : Resco.Drawing.Paint.Fit(ClientRectangle, mImage.Size, false));
         }
     }
 }

@@ -90,7 +90,7 @@ namespace Resco.Controls.Keyboard
     }
 
     /// <summary>A panel of keys drawn where their bounds say; a tap presses the key under it. It never takes the focus.</summary>
-    public class KeyPanel : Control
+    public class KeyPanel : Resco.Drawing.PaintedControl
     {
         protected readonly List<KeyDescriptor> mKeys = new List<KeyDescriptor>();
         KeyDescriptor mPressed;
@@ -98,15 +98,13 @@ namespace Resco.Controls.Keyboard
 
         public KeyPanel()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             SetStyle(ControlStyles.Selectable, false);
         }
 
         protected virtual IList<KeyDescriptor> CurrentKeys => mKeys;
 
-        protected override void OnPaint(PaintEventArgs e)
+        protected override void Draw(System.Drawing.Graphics g)
         {
-            var g = e.Graphics;
             using (var b = new SolidBrush(BackColor)) g.FillRectangle(b, ClientRectangle);
             foreach (var k in CurrentKeys)
             {

@@ -134,7 +134,7 @@ namespace Resco.Controls.SmartGrid
     public delegate void CheckBoxEditHandler(object sender, CheckBoxEditEventArgs e);
 
     /// <summary>The grid: a header row, then the rows that fit, from TopRow; tapping a row selects it.</summary>
-    public class SmartGrid : Control, System.ComponentModel.ISupportInitialize
+    public class SmartGrid : Resco.Drawing.PaintedControl, System.ComponentModel.ISupportInitialize
     {
         int mSelected = -1, mTopRow, mInit;
         bool mPainting;
@@ -172,7 +172,7 @@ namespace Resco.Controls.SmartGrid
         {
             Columns = new ColumnCollection(this);
             Rows = new RowCollection(this);
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
+            SetStyle(ControlStyles.Selectable, true);
         }
 
         /// <summary>An outside scroll bar that follows and moves the grid's top row.</summary>
@@ -233,11 +233,10 @@ namespace Resco.Controls.SmartGrid
 
         Style StyleOf(string name) => Styles[name];
 
-        protected override void OnPaint(PaintEventArgs e)
+        protected override void Draw(System.Drawing.Graphics g)
         {
             mPainting = true;
-            try { PaintGrid(e.Graphics); } finally { mPainting = false; }
-            base.OnPaint(e);
+            try { PaintGrid(g); } finally { mPainting = false; }
         }
 
         void PaintGrid(System.Drawing.Graphics g)
@@ -389,7 +388,7 @@ namespace Resco.Controls.ScrollBar
     }
 
     /// <summary>A vertical scroll bar: a thumb in a track; tapping above or below moves a page, dragging moves the thumb.</summary>
-    public class VScrollBar : Control
+    public class VScrollBar : Resco.Drawing.PaintedControl
     {
         int mValue, mMax;
         public ScrollBarArrowButtonsLayout ArrowButtonsLayout { get; set; }
@@ -399,8 +398,6 @@ namespace Resco.Controls.ScrollBar
         public int MinimumThumbHeight { get; set; } = 20;
         public ScrollBarThumb Thumb { get; set; } = new ScrollBarThumb();
         public event EventHandler ValueChanged;
-
-        public VScrollBar() { SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true); }
 
         public int Maximum { get => mMax; set { mMax = Math.Max(Minimum, value); if (mValue > mMax) Value = mMax; Invalidate(); } }
 
@@ -422,14 +419,14 @@ namespace Resco.Controls.ScrollBar
             }
         }
 
-        protected override void OnPaint(PaintEventArgs e)
+        protected override void Draw(System.Drawing.Graphics g)
         {
-            using (var b = new SolidBrush(BackColor)) e.Graphics.FillRectangle(b, ClientRectangle);
+            using (var b = new SolidBrush(BackColor)) g.FillRectangle(b, ClientRectangle);
             if (mMax <= Minimum) return;
             var r = ThumbRect;
-            if (Thumb?.GradientColor != null) Thumb.GradientColor.Fill(e.Graphics, r); else using (var b = new SolidBrush(Color.Gray)) e.Graphics.FillRectangle(b, r);
-            if (Thumb != null && Thumb.BorderStyle != ScrollBarBorderStyle.None) using (var p = new Pen(Thumb.BorderColor)) e.Graphics.DrawRectangle(p, r.X, r.Y, r.Width - 1, r.Height - 1);
-            if (Thumb != null && !Thumb.GripColor.IsEmpty) using (var p = new Pen(Thumb.GripColor)) for (int i = -4; i <= 4; i += 4) e.Graphics.DrawLine(p, r.X + 6, r.Y + r.Height / 2 + i, r.Right - 6, r.Y + r.Height / 2 + i);
+            if (Thumb?.GradientColor != null) Thumb.GradientColor.Fill(g, r); else using (var b = new SolidBrush(Color.Gray)) g.FillRectangle(b, r);
+            if (Thumb != null && Thumb.BorderStyle != ScrollBarBorderStyle.None) using (var p = new Pen(Thumb.BorderColor)) g.DrawRectangle(p, r.X, r.Y, r.Width - 1, r.Height - 1);
+            if (Thumb != null && !Thumb.GripColor.IsEmpty) using (var p = new Pen(Thumb.GripColor)) for (int i = -4; i <= 4; i += 4) g.DrawLine(p, r.X + 6, r.Y + r.Height / 2 + i, r.Right - 6, r.Y + r.Height / 2 + i);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

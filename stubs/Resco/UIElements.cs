@@ -396,7 +396,7 @@ namespace Resco.UIElements
 namespace Resco.UIElements.Controls
 {
     /// <summary>A WinForms control that hosts an element tree: lays it out, paints it and routes mouse and keys to it.</summary>
-    public class UIElementControl : Control
+    public class UIElementControl : Resco.Drawing.PaintedControl
     {
         readonly UIElementPanel mRoot = new UIPanel();
         UIElement mPressed, mFocused;
@@ -405,7 +405,7 @@ namespace Resco.UIElements.Controls
 
         public UIElementControl()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
+            SetStyle(ControlStyles.Selectable, true);
             mRoot.OwnerControl = this;
             mRoot.Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 0, 0);
         }
@@ -441,12 +441,11 @@ namespace Resco.UIElements.Controls
         /// <summary>Lays the elements out now (it is otherwise done on paint and on each tap).</summary>
         public void PerformElementLayout() => DoLayout();
 
-        protected override void OnPaint(PaintEventArgs e)
+        protected override void Draw(System.Drawing.Graphics g)
         {
             DoLayout();
-            using (var b = new SolidBrush(BackColor)) e.Graphics.FillRectangle(b, ClientRectangle);
-            mRoot.PaintAll(e.Graphics);
-            base.OnPaint(e);
+            using (var b = new SolidBrush(BackColor)) g.FillRectangle(b, ClientRectangle);
+            mRoot.PaintAll(g);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

@@ -25,6 +25,18 @@ namespace Resco.UIElements
         public bool AutoEllipsis { get; set; }
         public Thickness TextPadding { get; set; }
 
+        /// <summary>An auto-sized label takes the size of its text, unless it is stretched.</summary>
+        protected internal override void Arrange(Rectangle slot)
+        {
+            base.Arrange(slot);
+            if (!AutoSize || mText.Length == 0) return;
+            var need = TextRenderer.MeasureText(mText, Font);
+            var r = Bounds;
+            if (Layout.HorizontalAlignment != HAlignment.Stretch) r.Width = Math.Max(r.Width, need.Width + TextPadding.Left + TextPadding.Right);
+            if (Layout.VerticalAlignment != VAlignment.Stretch) r.Height = Math.Max(r.Height, need.Height + TextPadding.Top + TextPadding.Bottom);
+            Bounds = r;
+        }
+
         protected override void OnPaint(System.Drawing.Graphics g) =>
             Resco.Drawing.Paint.Text(g, mText, Font, Enabled ? ForeColor : Color.Gray, TextPadding.Deflate(ContentBounds), TextAlignment, !AutoEllipsis, AutoEllipsis);
     }
