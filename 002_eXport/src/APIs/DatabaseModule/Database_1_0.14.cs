@@ -2,19 +2,17 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlServerCe;
-using eXport.Structure.PowerMeterStructure;
-using eXport.Structure.MPOStructure;
+using static eXport.Structure.MPOStructure;
 using static eXport.Structure.CommonStructure;
 using eXport.Localization;
 using System.IO;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
-using eXport.APIs.dbVersion;
 using System.Globalization;
 
 namespace eXport.APIs.DatabaseModule
 {
-    public class Database_1_0
+    public partial class Database_1_0
     {
         /// <summary>
         /// Returns an empty MpoTestResult when the database version is incompatible or when no row

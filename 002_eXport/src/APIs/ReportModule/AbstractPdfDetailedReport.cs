@@ -16,19 +16,17 @@ using PdfSharp.Drawing.Layout;
 
 using eXport;
 using eXport.Structure;
-using eXport.Structure.CommonStructure;
-using eXport.Structure.CopperStructure;
-using eXport.Structure.FibreStructure;
-using eXport.Structure.OFDRStructure;
-using eXport.Structure.AXTStructure;
-using eXport.Structure.ModuleStructure;
-using eXport.APIs.InterfaceModule;
+using static eXport.Structure.CommonStructure;
+using static eXport.Structure.CopperStructure;
+using static eXport.Structure.FiberStructure;
+using static eXport.Structure.OFDRStructure;
+using static eXport.Structure.AXTStructure;
 using eXport.APIs.PostProcessingModule;
 using eXport.APIs.Misc;
-using eXport.APIs.ReportModule.Structure;
 using eXport.GUIs.Main;
 using eXport.Localization;
 using eXport.Properties;
+using eXport.APIs.InterfaceModule;
 
 namespace eXport.APIs.ReportModule
 {

@@ -8,7 +8,6 @@ using eXport.APIs.InterfaceModule;
 using ZedGraph;
 using System.Drawing;
 using System.Windows.Forms;
-using eXport.APIs.DataBase;
 using eXport;
 using eXport.APIs.ReportModule;
 

@@ -22,10 +22,6 @@ namespace eXport.GUIs.DataPresentation {
         DataGridView dataGridViewPSACRF;
         ZedGraphControl zedGraphControlInsertionLoss;
         DataGridView dataGridViewInsertionLoss;
-        ZedGraphControl zedGraphControlReturnLoss;
-        DataGridView dataGridViewReturnLoss;
-        ZedGraphControl zedGraphControlNEXTLocator;
-        ZedGraphControl zedGraphControlRLLocator;
         ZedGraphControl zedGraphControlACRN;
         DataGridView dataGridViewACRN;
         ZedGraphControl zedGraphControlPSACRN;
@@ -416,7 +412,7 @@ namespace eXport.GUIs.DataPresentation {
             }
         }
         ToolStripMenuItem worstMarginToolStripMenuItem1;
-        Color worst_marker_color;
+        Color worst_marker_color = Color.OrangeRed;
 
         /// <summary>
         /// Fills one worst-value row. Column order: pair, type, value, limit, margin, frequency.

@@ -3,15 +3,11 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using PdfSharp.Drawing;
-using ZALRONEX.DataCore.Measurement.Unit.Copper;
-using eXport.Preferences;
-using Parallel;
 using ZedGraph;
 using eXport.Localization;
 using eXport.APIs.PostProcessingModule;
 using eXport.Structure;
 using eXport.APIs;
-using eXport.Utils;
 
 namespace eXport.GUIs.DataPresentation
 {
@@ -74,12 +70,12 @@ namespace eXport.GUIs.DataPresentation
 
                     if (limit != -1001)
                     {
-                        // For grade Level3G or higher with the Bandwidth parameter set, the limit
+                        // For limit grade 19 or higher with the 3 dB rule bit set, the limit
                         // is split at index IL_4dB_freqPts. Points before it go to
                         // NEXT_limit_dB_rule (drawn green), and points from it onward go to
                         // NEXT_limit (drawn red). Any other grade puts every valid limit point in
                         // NEXT_limit, leaving the dB-rule list empty.
-                        if (copper_test_result.updated_limit.LimitGrade >= EGradeType.Level3G && (copper_test_result.copper_summary.copper_parameters & ECopperParameters.Bandwidth) > 0)
+                        if ((int)copper_test_result.updated_limit.LimitGrade >= 19 && (copper_test_result.copper_summary.copper_parameters & Structure.CopperStructure.CopperTestParameter.b3dBrule) > 0)
                         {
                             if (i >= copper_test_result.info_3dB_rule.IL_4dB_freqPts)
                             {
@@ -111,7 +107,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[0].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_LOCAL_PAIR_1236, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[0].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
@@ -120,7 +116,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[1].f_pair_data_points[i])
                              , generateCurveLineTagMHz(L_LOCAL_PAIR_1245, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[1].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
@@ -129,7 +125,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[2].f_pair_data_points[i])
                              , generateCurveLineTagMHz(L_LOCAL_PAIR_1278, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[2].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
@@ -138,7 +134,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[3].f_pair_data_points[i])
                              , generateCurveLineTagMHz(L_LOCAL_PAIR_3645, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[3].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
@@ -147,7 +143,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[4].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_LOCAL_PAIR_3678, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[4].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
@@ -156,7 +152,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[5].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_LOCAL_PAIR_4578, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.NEXT.pair_combo[5].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     // Remote-end curves are checked against the same Limits_Next array as the
@@ -167,7 +163,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[0].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_REMOTE_PAIR_1236, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[0].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
@@ -176,7 +172,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[1].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_REMOTE_PAIR_1245, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[1].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
@@ -185,7 +181,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[2].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_REMOTE_PAIR_1278, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[2].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
@@ -194,7 +190,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[3].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_REMOTE_PAIR_3645, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[3].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
@@ -203,7 +199,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[4].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_REMOTE_PAIR_3678, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[4].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
 
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45") && copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
@@ -212,7 +208,7 @@ namespace eXport.GUIs.DataPresentation
                             , Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[5].f_pair_data_points[i])
                             , generateCurveLineTagMHz(L_REMOTE_PAIR_4578, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                                                             Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[5].f_pair_data_points[i]),
-                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i])));
+                                                                            Convert.ToDouble(copper_test_result.updated_limit.Limits_Next.f_pair_data_points[i]), false));
                     }
                 }
                 else

@@ -3,20 +3,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using eXport.APIs;
-using eXport.Control_Layer.CommonManagementModule.BLFacade;
-using eXport.Control_Layer.PathManagementModule.BLFacade;
-using eXport.Control_Layer.TestManagementModule.BLFacade;
-using eXport.Control_Layer.UserManagementModule.BLFacade;
-using eXport.GlobalParameters;
-using eXport.GUIs.ContainerUI;
 using eXport.Localization;
 using eXport.Structure;
-using eXport.APIs.CommonModule;
-using eXport.Control_Layer.PathManagementModule;
 using ZedGraph;
-using eXport.Structure.Common;
 using eXport.APIs.PostProcessingModule;
-using eXport.Control_Layer.UserManagementModule;
 namespace eXport.GUIs.DataPresentation
 {
     public partial class CopperDetailPresentation : Form
@@ -66,10 +56,10 @@ namespace eXport.GUIs.DataPresentation
                     double ACRN_limit_i = Convert.ToDouble(copper_test_result.updated_limit.Limits_AcrN.f_pair_data_points[i]);
                     if (ACRN_limit_i != -1001)
                     {
-                        // The limit is split into two curves only when the grade is GRADE_SP16 or
-                        // higher and the summary's parameter flags have the ACRN_LIMIT bit set. In
+                        // The limit is split into two curves only when the grade is 19 or
+                        // higher and the summary's parameter flags have the 3 dB rule bit set. In
                         // every other case the whole limit goes into ACRN_limit.
-                        if ((int)copper_test_result.updated_limit.LimitGrade >= (int)LevelType.GRADE_SP16 && ((int)copper_test_result.copper_summary.copper_parameters & (int)CopperParameters.ACRN_LIMIT) > 0)
+                        if ((int)copper_test_result.updated_limit.LimitGrade >= 19 && ((int)copper_test_result.copper_summary.copper_parameters & (int)Structure.CopperStructure.CopperTestParameter.b3dBrule) > 0)
                         {
                             // Points at or above IL_4dB_freqPts belong to the regular limit, and
                             // points below it to the 4 dB rule part. For example, with

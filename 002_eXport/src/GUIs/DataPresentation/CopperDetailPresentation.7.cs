@@ -1,18 +1,13 @@
 using System;
 using System.Windows.Forms;
 using ZedGraph;
-using EllaNix.Properties;
 using eXport.Localization;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Drawing.Printing;
-using EllaNix.GUIs.FlyoverGenerator;
-using EllaNix.GUIs.DataSetup;
-using eXport.GUIs.DataPresentation.NGT;
-using ZALRONEX.VFLAMMAR_DataModel.Model;
 using System.Data.SqlServerCe;
-using eXport.Structure.CopperStructure;
+using static eXport.Structure.CopperStructure;
 using eXport.APIs.PostProcessingModule;
 
 namespace eXport.GUIs.DataPresentation
@@ -64,12 +59,12 @@ namespace eXport.GUIs.DataPresentation
                     if (-1001d != limit_value)
                     {
                         #region Add Reference Limit Graph
-                        // The split into two limit lists only happens for grades from Gig upward
-                        // and only when the result carries the proprietary3DBUp parameter. In
+                        // The split into two limit lists only happens for grades from 19 upward
+                        // and only when the result carries the 3 dB rule bit. In
                         // every other case, all limit points go into PSACRN_limit and the dB-rule
                         // list stays empty.
-                        if (copper_test_result.updated_limit.LimitGrade >= RESULT_GRADE.Gig
-                                  && (copper_test_result.copper_summary.copper_parameters & CopperStoreResultDefine.CopperParameters.proprietary3DBUp) > 0)
+                        if ((int)copper_test_result.updated_limit.LimitGrade >= 19
+                                  && (copper_test_result.copper_summary.copper_parameters & CopperTestParameter.b3dBrule) > 0)
                         {
                             // Indices below IL_4dB_freqPts belong to the part of the sweep
                             // governed by the 3 dB rule, and go to the separately colored limit
@@ -116,7 +111,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_LOCAL_PAIR_12,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.PSACRN.pair_wise[0].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     if (_psValidity.validPS36)
                         PSACRN_local_pair36.Add(
                             copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
@@ -125,7 +120,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_LOCAL_PAIR_36,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.PSACRN.pair_wise[1].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     if (_psValidity.validPS45)
                         PSACRN_local_pair45.Add(
                             copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
@@ -134,7 +129,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_LOCAL_PAIR_45,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.PSACRN.pair_wise[2].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     if (_psValidity.validPS78)
                         PSACRN_local_pair78.Add(
                             copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
@@ -143,7 +138,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_LOCAL_PAIR_78,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.local_meas_data.PSACRN.pair_wise[3].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     #endregion
 
                     #region Add Remote Pair
@@ -155,7 +150,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_REMOTE_PAIR_12,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.PSACRN.pair_wise[0].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     if (_psValidity.validPS36)
                         PSACRN_remote_pair36.Add(
                             copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
@@ -164,7 +159,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_REMOTE_PAIR_36,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.PSACRN.pair_wise[1].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     if (_psValidity.validPS45)
                         PSACRN_remote_pair45.Add(
                             copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
@@ -173,7 +168,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_REMOTE_PAIR_45,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.PSACRN.pair_wise[2].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     if (_psValidity.validPS78)
                         PSACRN_remote_pair78.Add(
                             copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
@@ -182,7 +177,7 @@ namespace eXport.GUIs.DataPresentation
                                 L_REMOTE_PAIR_78,
                                 copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i] * 0.001,
                                 Convert.ToDouble(copper_test_result.copper_measurement_data.remote_meas_data.PSACRN.pair_wise[3].f_pair_data_points[i]),
-                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i])));
+                                Convert.ToDouble(copper_test_result.updated_limit.Limits_PsAcrN.f_pair_data_points[i]), false));
                     #endregion
                 }
                 else

@@ -1,4 +1,3 @@
-using AlphaForms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,14 +13,10 @@ using System.Xml.Serialization;
 using CodeVendor.Controls;
 using eXport.APIs;
 using eXport.APIs.DatabaseModule;
-using eXport.GUIs.Factory;
-using eXport.GUIs.Summary;
 using eXport.Localization;
-using eXport.Package.GUIs.Summary;
 using eXport.Properties;
 using eXport.Structure;
-using eXport.Structure.CommonStructure;
-using FileDialog;
+using static eXport.Structure.CommonStructure;
 using Security.Windows.Forms;
 using PdfSharp.Pdf;
 using ZALRONEX.Device;
@@ -30,13 +25,6 @@ using ZALRONEX.MPO;
 namespace eXport.GUIs.Main
 {
     // Summary class, forms used by summary
-    using CCU_Result_Dictionary = Dictionary<CCU, Dictionary<LocationResult, string>>;
-    using DetailCopperResult_Dictionary = Dictionary<DetailCopperResult, string>;
-    using SummaryCopperExtendedResult_Dictionary = Dictionary<SummaryCopperExtendedResult, string>;
-    using SummaryCopperResult_Dictionary = Dictionary<SummaryCopperResult, string>;
-    using UnitResult_List = List<UnitResult>;
-    using SummaryCopperResult_List = List<SummaryCopperResult>;
-    using SummaryCopperExtendedResult_List = List<SummaryCopperExtendedResult>;
     public partial class eXport : Form
     {
         [DllImport("shlwapi.dll")]

@@ -7,27 +7,18 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Text;
 
-using eXport.GUIs.Transfer;
 using eXport.GUIs.Miscellaneous;
-using eXport.GUIs.AppSingleton;
 
 using eXport.Structure;
-using eXport.Resources;
 using eXport.Localization;
 using eXport.APIs.DatabaseModule;
-using eXport.APIs.InspectorMerge;
-using eXport.APIs.BatchConvert;
 
 using ZALRONEX.MPO;
 using ZALRONEX.Device;
-using ZALRONEX.Heron.Container;
 
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
 
-using ConstantStrings = eXport.Resources.ConstantStrings;
-using NotificationStrings = eXport.Resources.NotificationStrings;
-using CustomButtonStrings = eXport.Resources.CustomButtonStrings;
 
 using Security.Windows.Forms;
 
@@ -38,11 +29,8 @@ using eXport.APIs.Misc;
 using Win32 = eXport.APIs.Misc.Win32;
 using eXport.Properties;
 using System.Threading;
-using eXport.APIs.Reporting;
-using eXport.GUIs.MainCustomControls;
 using Timer = System.Threading.Timer;
 using System.Security.Cryptography;
-using eXport.Encryption_Modules;
 
 namespace eXport.GUIs.Main
 {
@@ -699,7 +687,7 @@ namespace eXport.GUIs.Main
             // including WM_DEVICECHANGE, go to the default handler.
             switch (m.Msg)
             {
-                case WindowsMessage.WM_COPYDATA:
+                case Win32.WM_COPYDATA:
 
                     Win32.CopyDataStruct Msg = (Win32.CopyDataStruct) Marshal.PtrToStructure(m.LParam, typeof (Win32.CopyDataStruct));
                     // The sender's data is read as a UTF-16 string, ending at the first null

@@ -11,12 +11,9 @@ using PdfSharp.Internal;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using PdfSharp.Pdf.Security;
-using YC.AdvancedControls;
-using UsefulAPIs = eXport.APIs.Common;
-using MAPReportStruc = eXport.Structure.TraceFileStructure;
 using eXport.APIs.PostProcessingModule;
 using eXport.Localization;
-using eXport.Structure.InspectionProbeStructure;
+using static eXport.Structure.InspectionProbeStructure;
 using eXport;
 
 namespace eXport.APIs.ReportModule.PDF
