@@ -12,7 +12,7 @@ namespace Sigma.Model.Utilities
 
     /// <summary>
     /// The trace log of this run: lines are held in memory and written by ManualFlush to one file
-    /// in the Logs folder, named by the time the log was opened ("yyyy_MM_dd HH_mm_ss.txt"), the
+    /// in the Logs folder, named by the time of its first flush ("yyyy_MM_dd HH_mm_ss.txt"), the
     /// names SigmaViewProgram reads back to count recent crashes.
     /// </summary>
     public static class TraceLoggerFactory
@@ -27,7 +27,7 @@ namespace Sigma.Model.Utilities
         {
             lock (mLock)
             {
-                if (mLogger == null) { mLogger = new FileTraceLogger(LOG_FOLDER, DateTime.Now); }
+                if (mLogger == null) { mLogger = new FileTraceLogger(LOG_FOLDER); }
                 return mLogger;
             }
         }
@@ -35,11 +35,12 @@ namespace Sigma.Model.Utilities
         private class FileTraceLogger : ITraceLogger
         {
             private readonly StringBuilder mBuffer = new StringBuilder();
-            private readonly String mPath;
+            private readonly String mFolder;
+            private String mPath;
 
-            public FileTraceLogger(String folder, DateTime opened)
+            public FileTraceLogger(String folder)
             {
-                mPath = folder + opened.ToString(LOG_NAME_FORMAT) + ".txt";
+                mFolder = folder;
             }
 
             public void WriteString(String s)
@@ -52,6 +53,7 @@ namespace Sigma.Model.Utilities
                 lock (mBuffer)
                 {
                     if (mBuffer.Length == 0) { return; }
+                    if (mPath == null) { mPath = mFolder + DateTime.Now.ToString(LOG_NAME_FORMAT) + ".txt"; }
                     FileHelper.CreateFolderOfFile(mPath);
                     File.AppendAllText(mPath, mBuffer.ToString());
                     mBuffer.Length = 0;
