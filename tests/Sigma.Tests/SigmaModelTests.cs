@@ -7,6 +7,7 @@ using NUnit.Framework;
 using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.DataStorage;
+using Sigma.Model.Licensing.Product;
 using Sigma.Model.Localization;
 using Sigma.Model.UIStateMachine;
 using Sigma.Model.Unmanaged;
@@ -159,6 +160,47 @@ namespace Sigma.Tests
             SigmaTestResult l_opened = l_db.getCopperResults(l_row);
             Assert.AreEqual(40f * 1.010f, l_opened.cuTestResultFullManaged.pairLengthMeters[0], 0.001f);
             Assert.IsNull(l_db.getFiberResult(l_row));
+        }
+
+        // S8: the USB firmware is compared by version number (1.10 is newer than 1.9), and a
+        // licence file for this unit is still refused: no key passes the check.
+        [Test]
+        public void FirmwareVersionCheckAndLicenceRefused()
+        {
+            string l_fw = UsbStorage.FIRMWARE_FOLDER + UsbStorage.FIRMWARE_PREFIX + "1.10.0.bin";
+            string l_lic = SettingsFiles.FEATURES_FOLDER + "test_" + Guid.NewGuid().ToString("N") + ".lic";
+            string l_installed = File.Exists(UsbStorage.INSTALLED_VERSION_FILE) ? File.ReadAllText(UsbStorage.INSTALLED_VERSION_FILE) : null;
+            bool l_hadFirmware = UsbStorage.FindFirmwareVersion() != null;
+            bool l_hadUsb = UsbStorage.IsUsbInserted();
+            try
+            {
+                LicensingOps l_ops = new LicensingOps();
+                if (!l_hadFirmware)
+                {
+                    FileHelper.CreateFolderOfFile(l_fw);
+                    File.WriteAllText(l_fw, "fw");
+                    FileHelper.CreateFolderOfFile(UsbStorage.INSTALLED_VERSION_FILE);
+                    File.WriteAllText(UsbStorage.INSTALLED_VERSION_FILE, "1.9.0");
+                    Assert.AreEqual(1, l_ops.Getdowngradecheckflag());
+                    File.WriteAllText(UsbStorage.INSTALLED_VERSION_FILE, "1.10.0");
+                    Assert.AreEqual(2, l_ops.Getdowngradecheckflag());
+                    File.WriteAllText(UsbStorage.INSTALLED_VERSION_FILE, "2.0.0");
+                    Assert.AreEqual(0, l_ops.Getdowngradecheckflag());
+                }
+
+                FileHelper.CreateFolderOfFile(l_lic);
+                File.WriteAllText(l_lic, "WIFI," + SimulatedUnit.Instance.SerialNumber + "," + DateTime.Today.AddYears(1).ToString("yyyy-MM-dd") + ",0000");
+                CollectionAssert.DoesNotContain(l_ops.GetValidLicfiles(SettingsFiles.FEATURES_FOLDER), FileHelper.GetName(l_lic));
+                StringAssert.Contains("key not valid", l_ops.GetLicFileDetails(FileHelper.GetName(l_lic), SettingsFiles.FEATURES_FOLDER));
+            }
+            finally
+            {
+                FileHelper.DeleteUnconditional(l_lic);
+                if (!l_hadFirmware) { FileHelper.DeleteUnconditional(l_fw); }
+                if (!l_hadUsb) { Directory.Delete(UsbStorage.USB_ROOT, true); }
+                if (l_installed != null) { File.WriteAllText(UsbStorage.INSTALLED_VERSION_FILE, l_installed); }
+                else { FileHelper.DeleteUnconditional(UsbStorage.INSTALLED_VERSION_FILE); }
+            }
         }
     }
 }
