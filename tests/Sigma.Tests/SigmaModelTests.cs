@@ -147,7 +147,11 @@ namespace Sigma.Tests
             Assert.AreEqual(ResultType.PASS, l_pass.autotestInfoCommonManaged.overallResult);
             Assert.AreEqual(ResultType.FAIL, l_long.autotestInfoCommonManaged.overallResult, "over the length limit");
             l_db.SaveTestResult(l_pass);
-            l_db.SaveTestResult(l_long);
+            int l_secondId = l_db.SaveTestResult(l_long);
+            TestResultDatabase l_reopened = new TestResultDatabase(Path.Combine(mTemp, "TestResults.xml"));
+            int l_thirdId = l_reopened.SaveTestResult(l_pass);
+            Assert.Greater(l_thirdId, l_secondId, "ids go on after a restart");
+            l_reopened.removeTestResults(new[] { l_thirdId });
 
             DataViewDataManager l_pages = new DataViewDataManager(new TestResultDatabase(Path.Combine(mTemp, "TestResults.xml")));
             l_pages.SetView(DataViewFilteringE.ShowCopperOnly, DataViewSortingE.Sort_By_Cable_Id);

@@ -100,10 +100,5 @@ namespace Sigma.Model.DalrovoModel
         {
             return SimulatedUnit.Instance.SetTone(on) == ToneResult.Success ? Status_Tonegen.TONEGEN_SUCCESS : Status_Tonegen.TONEGEN_IN_PROGRESS;
         }
-
-        public bool GetToneStatus()
-        {
-            return SimulatedUnit.Instance.ToneOn;
-        }
     }
 }

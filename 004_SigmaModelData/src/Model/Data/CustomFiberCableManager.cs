@@ -39,14 +39,6 @@ namespace Sigma.Model.Data
             return null;
         }
 
-        public void AddElementAndPushToFile(FiberCableDbData cable)
-        {
-            CustomFiberCableDbData l_d = GetDataList();
-            l_d.CustomCables.RemoveAll(c => c.Name == cable.Name);
-            l_d.CustomCables.Add(cable);
-            mStore.PushDataToMemoryAndFile(l_d);
-        }
-
         public void DeleteElementsAndPushToFile(string[] names)
         {
             CustomFiberCableDbData l_d = GetDataList();

@@ -158,15 +158,6 @@ namespace Sigma.Model.DataStorage
         public SigmaTestResult getMPOResult(SingleDataPreviewOnList preview) { return Find(preview, false); }
         public SigmaTestResult getInspectionResult(SingleDataPreviewOnList preview) { return Find(preview, false); }
 
-        public SigmaTestResult GetTestResult(int id)
-        {
-            lock (mLock)
-            {
-                DataRow l_row = Table.Rows.Find(id);
-                return l_row == null ? null : Load(l_row);
-            }
-        }
-
         public void removeTestResults(int[] ids)
         {
             lock (mLock)
@@ -212,15 +203,6 @@ namespace Sigma.Model.DataStorage
                         l_row[COL_DATA] = l_ms.ToArray();
                     }
                 }
-                Save();
-            }
-        }
-
-        public void DeleteAll()
-        {
-            lock (mLock)
-            {
-                Table.Rows.Clear();
                 Save();
             }
         }
