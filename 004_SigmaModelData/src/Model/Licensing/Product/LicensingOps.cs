@@ -10,8 +10,8 @@ namespace Sigma.Model.Licensing.Product
     /// Licence files (\ResidentFlash3\Features\*.lic) and the firmware version check of the USB
     /// upgrade. A licence file is "FEATURE,SERIAL,EXPIRY(yyyy-MM-dd),KEY"; it is valid only for this
     /// unit's serial number, before its expiry, and with the key the licence issuer made for it.
-    /// This unit has no way to make keys: KeyIsGenuine asks the issuer's verifier, which is not on
-    /// the unit, so no licence file passes until one is fitted.
+    /// The issuer's key check is not part of this program and no key is made here, so
+    /// KeyIsGenuine refuses every key and no licence file passes.
     /// </summary>
     public class LicensingOps
     {
