@@ -4,8 +4,6 @@ using Sigma.View.Skins;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SigmaModel.AutoTest.TestObjects.Common;
-using SigmaModel.AutoTest.TestGlobalManager;
 using SigmaModel.AutoTest.TestObjects;
 
 namespace Sigma.View.AutoTest

@@ -204,12 +204,12 @@ namespace Sigma.View.Autotest
         private void uiButtonSave_Click(object sender, UIMouseEventArgs e)
         {
             // Save in DB
-            this.mAbstractActionController.AutotestCommonSaving.PerformSaveResult();
+            mAbstractActionController.AutotestCommonSaving.PerformSaveResult();
         }
 
         private void uiButtonBack_Click(object sender, UIMouseEventArgs e)
         {
-            this.mAbstractActionController.ModelMediatorFacade.StateMachineController.BackPrevUIState();
+            mAbstractActionController.ModelMediatorFacade.StateMachineController.BackPrevUIState();
         }
         #endregion
 

@@ -20,5 +20,22 @@ namespace Sigma.View.Base
                 del();
             }
         }
+
+        /// <summary>
+        /// Runs the refresh only while the view is shown.
+        /// </summary>
+        public static void AutoRefreshDisplayIfVisible(DelegateVoidReturnVoidParam refresh, Control c)
+        {
+            ViewMethodAutoInvokeIfNeeded(c, () => { if (c.Visible) { refresh(); } });
+        }
+
+        /// <summary>
+        /// After a row was picked the selection is cleared, so the same row can be picked again;
+        /// an empty pick is cleared too.
+        /// </summary>
+        public static void UiOptionViewBehaviorAfterItemSelected(bool itemSelected, Resco.UIElements.UIOptionView view)
+        {
+            view.SelectedItem = null;
+        }
     }
 }

@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sigma.Model.Data;
-using Sigma.Model.CustomUnits;
-using Sigma.View.MainForms;
 using System.Windows.Forms;
 using Sigma.Model.Localization;
 using Sigma.View.Skins;
 using Sigma.Model.Utilities;
-using Sigma.Model.Enums;
 using Sigma.Model.Mediator;
 using Sigma.Model.UIStateMachine;
-using Sigma.Model.Platform;
 using Sigma.View.Base;
 
 namespace Sigma.View.Common

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sigma.Model.Data;
-using Sigma.Model.CustomUnits;
-using Sigma.View.MainForms;
 using System.Windows.Forms;
 using Sigma.Model.Localization;
 using Sigma.View.Skins;

@@ -10,7 +10,6 @@ using Sigma.Controller;
 using Sigma.Model.Utilities;
 using Resco.UIElements;
 using Sigma.Model.Network;
-using Sigma.Model.Logger;
 using Sigma.Model.ViewMind;
 
 namespace Sigma.View.Common

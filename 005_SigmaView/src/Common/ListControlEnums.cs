@@ -40,9 +40,16 @@ namespace Sigma.View.Common
     public class MPONetworkLimitList : ListControlTypeBStrategy { public override string Title { get { return "MPO Network Limits"; } } }
 
     /// <summary>
-    /// The custom network limit list ListControlTypeC shows; the Ethernet and Fibre Channel
-    /// standard lists are named by their standard enums.
+    /// The network limit lists ListControlTypeC shows.
     /// </summary>
+    public class FiberEthernetStandard
+    {
+    }
+
+    public class FiberChannelStandard
+    {
+    }
+
     public class FiberCustomLimit
     {
     }

@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Sigma.Model.Data;
-using Sigma.Model.CustomUnits;
-using Sigma.View.MainForms;
 using System.Windows.Forms;
 using Sigma.Model.Localization;
 using Sigma.View.Skins;
 using Sigma.Model.Utilities;
 using Sigma.Model.Mediator;
-using Sigma.Model.Enums;
 using Sigma.Model.Labeling;
 using Sigma.Model.UIStateMachine;
 

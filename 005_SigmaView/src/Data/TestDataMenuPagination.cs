@@ -17,9 +17,9 @@ using Sigma.Model.Localization;
 using Sigma.Model.Utilities;
 using Sigma.Model.ViewMind;
 using Sigma.View.Autotest;
+using Sigma.View.Base;
 using Sigma.View.Common;
 using Sigma.View.Skins;
-using Xport.APIs.DatabaseModule;
 
 namespace Sigma.View.Data
 {
@@ -188,7 +188,7 @@ namespace Sigma.View.Data
                             // been set one line above, so the test uses it.
                             if (resultType == ResultType.APPLY_REMOTE_UPGRADE)
                             {
-                                AutoTestInitiator autotestInitiator = AutoTestUiStaticUtility.TransformAutotestInitiatorIfFiberLocalOnly(this.mAbstractActionController);
+                                AutoTestInitiator autotestInitiator = AutoTestUiStaticUtility.TransformAutotestInitiatorIfFiberLocalOnly(mAbstractActionController);
                                 ThreadPoolHelper.StaticStart(
                                         delegate()
                                         {
@@ -574,7 +574,7 @@ namespace Sigma.View.Data
                 {
                     mIDataListOps = new AutoTestLbtListOps();
                     this.iDataViewPaginationCtrl = new UiAutoTestLbtViewPaginationController(btnIdxArray,
-                                                    this.mAbstractActionController, this.smartGridTestData);
+                                                    mAbstractActionController, this.smartGridTestData);
                     // make the column zero width for the checkboxes
                     this.columnCheck.Width = 0;
                     // The label list has no time column, so Cable ID takes that width: 68 + 107 =
@@ -599,7 +599,7 @@ namespace Sigma.View.Data
                             // stops the setup.
                             throw new Exception();
                     }
-                    this.mAbstractActionController.ModelMediatorFacade.TestViewMind.TestType = testTypeGivenBasedOnCommand;
+                    mAbstractActionController.ModelMediatorFacade.TestViewMind.TestType = testTypeGivenBasedOnCommand;
                     this.smartGridTestData.KeyNavigation = true;
                 }
                 bool isCurrentUnitTypeFiber = (mAbstractActionController.ModelMediatorFacade.UnitInfo.UnitTypeOnBootUp ==
@@ -627,7 +627,7 @@ namespace Sigma.View.Data
                     // no other unit is supported yet.
                     throw new NotSupportedException();
                 }
-                this.mIDataListOps.SetAbstractController(this.mAbstractActionController);
+                this.mIDataListOps.SetAbstractController(mAbstractActionController);
                 this.mIDataListOps.SetTestType(testTypeGivenBasedOnCommand);
                 this.mIBelowButtonBehavior.ChangeButtonAppearance();
                 //hide button to mimic a rolling screen processed in controller
@@ -658,7 +658,7 @@ namespace Sigma.View.Data
         /// <summary>
         /// Performs Operations after the view is shown.
         /// </summary>
-        public void IViewCommonProcessAfterShow_ProcessAfterShow()
+        public void ProcessAfterShow()
         {
             if (this.mforcereload)
             {
@@ -796,7 +796,7 @@ namespace Sigma.View.Data
         {
             this.ForceReloadOfList();
             this.SetupBeforeShow();
-            this.IViewCommonProcessAfterShow_ProcessAfterShow();
+            this.ProcessAfterShow();
         }
 
         public abstract class AbstractDataListOps

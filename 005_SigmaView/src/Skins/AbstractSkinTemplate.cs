@@ -318,6 +318,20 @@ namespace Sigma.View.Skins
         }
 
         private Bitmap mArrowBitmap;
+        private Bitmap mTransparentArrowBitmap;
+
+        /// <summary>
+        /// The row arrow drawn in the transparent colour: a disabled row shows no arrow.
+        /// </summary>
+        public Bitmap GetBitmapForTransparentArrowBmp()
+        {
+            if (mTransparentArrowBitmap == null)
+            {
+                mTransparentArrowBitmap = new Bitmap(8, 12);
+                using (Graphics g = Graphics.FromImage(mTransparentArrowBitmap)) { g.Clear(getTransparentImgColor()); }
+            }
+            return mTransparentArrowBitmap;
+        }
 
         /// <summary>
         /// A page row of an option view carries an arrow in the border colour; its text and

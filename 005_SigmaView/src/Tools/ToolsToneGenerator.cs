@@ -5,10 +5,7 @@ using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.Localization;
-using Sigma.Model.Proxies;
-using Sigma.Model.Proxies.Faf;
 using Sigma.View.Common;
-using Sigma.View.Languages;
 using Sigma.View.Skins;
 using System.Drawing;
 

@@ -9,12 +9,11 @@ using Resco.UIElements;
 using Resco.UIElements.Controls;
 using Sigma.Model.Localization;
 using Sigma.Model.Data;
-using Sigma.Model.Abstractions;
 using Sigma.Model.Interfaces;
 using Sigma.Model.Network;
 
+using Sigma.View.Base;
 using Sigma.View.Common;
-using Sigma.Model.Interfaces.SigmaDataInterfaces;
 using Sigma.View.Tools;
 using Sigma.View.Skins;
 

@@ -121,6 +121,11 @@ namespace Sigma.View.Setup.SystemSettings
             setDefaultFocus();
         }
 
+        private void uiSwitchButtonDeviceType_MouseUp(object sender, Resco.UIElements.UIMouseEventArgs e)
+        {
+            setDefaultFocus();
+        }
+
         /// <summary>
         /// Tab index 0 maps to SystemSetting1. Any other index maps to SystemSetting2, so a third
         /// tab would also be reported as SystemSetting2.

@@ -5,29 +5,19 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using Resco.OptimizedMouse;
 using Resco.UIElements;
-using Resco.UIElements.Popup;
 using Resco.UIElements.Controls;
 
 using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.Localization;
-using Sigma.Model.Dalrovo.OperationState;
-using Sigma.Model.Dalrovo.ProtocolData;
-using Sigma.Model.TestData;
-using Sigma.Model.Upgrade;
 using Sigma.Model.Utilities;
-using Sigma.Model.Utilities.ExportData;
 
 using Sigma.View.Base;
 using Sigma.View.Common;
 
 using Sigma.Controller;
-using Sigma.Controller.Command;
-using Sigma.Controller.State;
-using Sigma.Controller.TestMode;
 using Sigma.View.Skins;
 
 using System.Data;

@@ -2618,7 +2618,7 @@ namespace Sigma.Controller
                         // ProcessAfterView If defiend is meant to process 
                         // After a controller is already Visible
                         //
-                        if (l_current_Iviewcommonprocessaftershow != null) { l_current_Iviewcommonprocessaftershow.IViewCommonProcessAfterShow_ProcessAfterShow(); }
+                        if (l_current_Iviewcommonprocessaftershow != null) { l_current_Iviewcommonprocessaftershow.ProcessAfterShow(); }
                     });
 
                     mAbstractActionController.ViewUtilityController.ViewMethodAutoInvokeIfNeeded(l_dellOpBeforeShow);

@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+using Sigma.Model;
+using Sigma.Model.Data;
+using Sigma.Model.Interfaces;
+using Sigma.Model.State;
+using Sigma.Model.Utilities;
+using Sigma.View.Common;
+
+namespace Sigma.View.Autotest
+{
+    /// <summary>
+    /// Autotest Status screen, in its plainest working form (see PlainScreen).
+    /// </summary>
+    public class AutotestDetail : PlainScreen, IViewCommonProcessBeforeHideTouchLensInput
+    {
+        public AutotestDetail()
+            : base("Autotest Status")
+        {
+        }
+
+        public void ProcessBeforeHideTouchLenInput()
+        {
+        }
+    }
+}

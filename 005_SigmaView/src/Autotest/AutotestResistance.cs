@@ -1,0 +1,25 @@
+using System;
+using System.Windows.Forms;
+using Sigma.Model;
+using Sigma.Model.Data;
+using Sigma.Model.Interfaces;
+using Sigma.Model.State;
+using Sigma.Model.Utilities;
+using Sigma.View.Common;
+
+namespace Sigma.View.Autotest
+{
+    /// <summary>
+    /// Resistance screen, in its plainest working form (see PlainScreen).
+    /// </summary>
+    public class AutotestResistance : PlainScreen
+    {
+        public AutotestResistance()
+            : base("Resistance")
+        {
+            AddStateButton("Loop Resistance", UIStates.AutoTestLoopResMenu);
+            AddStateButton("DCRU In Pair", UIStates.AutoTestDCRU_InPairMenu);
+            AddStateButton("DCRU Pair to Pair", UIStates.AutoTestDCRU_P2PMenu);
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Windows.Forms;
+using Sigma.Model;
+using Sigma.Model.Data;
+using Sigma.Model.Interfaces;
+using Sigma.Model.State;
+using Sigma.Model.Utilities;
+using Sigma.View.Common;
+
+namespace Sigma.View.Common
+{
+    /// <summary>
+    /// Copy screen, in its plainest working form (see PlainScreen).
+    /// </summary>
+    public class CheckBoxList : PlainScreen
+    {
+        public CheckBoxList()
+            : base("Copy")
+        {
+        }
+
+        private CheckBoxListOpE mCheckBoxListOp;
+
+        /// <summary>
+        /// Sets what the checked items are copied or sent to.
+        /// </summary>
+        public void SetCheckBoxOp(CheckBoxListOpE op)
+        {
+            mCheckBoxListOp = op;
+            uiLabelTitle.Text = op.ToString();
+        }
+    }
+}

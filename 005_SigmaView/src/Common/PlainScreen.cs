@@ -1,0 +1,94 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Sigma.Model.Data;
+using Sigma.Model.State;
+
+namespace Sigma.View.Common
+{
+    /// <summary>
+    /// Shared body of the screens the first commit names but does not hold: a title, a column of
+    /// buttons that switch to the states they lead to, lines of text showing what the screen is
+    /// handed, and a Back button that returns to the previous state.
+    /// </summary>
+    public class PlainScreen : CommonView
+    {
+        protected Label uiLabelTitle;
+        protected FlowLayoutPanel uiPanelBody;
+        protected Button uiButtonBack;
+
+        public PlainScreen(string title)
+        {
+            Size = new Size(272, 450);
+            BackColor = ThemeManager != null ? ThemeManager.getBackgroundColor() : Color.Black;
+            ForeColor = ThemeManager != null ? ThemeManager.getTextColor() : Color.White;
+
+            uiPanelBody = new FlowLayoutPanel();
+            uiPanelBody.Dock = DockStyle.Fill;
+            uiPanelBody.FlowDirection = FlowDirection.TopDown;
+            uiPanelBody.WrapContents = false;
+            uiPanelBody.AutoScroll = true;
+
+            uiLabelTitle = new Label();
+            uiLabelTitle.Dock = DockStyle.Top;
+            uiLabelTitle.Height = 30;
+            uiLabelTitle.TextAlign = ContentAlignment.MiddleCenter;
+            uiLabelTitle.Font = new Font("Arial", 11f, FontStyle.Bold);
+            uiLabelTitle.Text = title;
+
+            uiButtonBack = new Button();
+            uiButtonBack.Dock = DockStyle.Bottom;
+            uiButtonBack.Height = 40;
+            uiButtonBack.Text = "Back";
+            uiButtonBack.Click += (s, e) => mIStateMachineController.BackPrevUIState();
+
+            Controls.Add(uiPanelBody);
+            Controls.Add(uiLabelTitle);
+            Controls.Add(uiButtonBack);
+        }
+
+        /// <summary>
+        /// A button that switches to the given state.
+        /// </summary>
+        protected Button AddStateButton(string text, UIStates state)
+        {
+            Button b = AddButton(text);
+            b.Click += (s, e) => mIStateMachineController.SetCurrentState(state);
+            return b;
+        }
+
+        protected Button AddButton(string text)
+        {
+            Button b = new Button();
+            b.Size = new Size(250, 36);
+            b.Text = text;
+            b.BackColor = SystemColors.Control;
+            b.ForeColor = Color.Black;
+            uiPanelBody.Controls.Add(b);
+            return b;
+        }
+
+        protected Label AddLine(string text)
+        {
+            Label l = new Label();
+            l.Size = new Size(250, 20);
+            l.Text = text;
+            uiPanelBody.Controls.Add(l);
+            return l;
+        }
+
+        /// <summary>
+        /// True on a local unit of the given boot-up type; hubs show the buttons of the screens
+        /// that MainForm's strategy builds for that unit only.
+        /// </summary>
+        protected static bool IsUnit(UnitInfoOnBootUp type)
+        {
+            return mAbstractActionController.ModelMediatorFacade.UnitInfo.UnitTypeOnBootUp == type;
+        }
+
+        protected static bool IsLocal()
+        {
+            return mAbstractActionController.ModelMediatorFacade.UnitInfo.IsLocal();
+        }
+    }
+}

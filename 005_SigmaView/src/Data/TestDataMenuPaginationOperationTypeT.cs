@@ -1,0 +1,14 @@
+namespace Sigma.View.Data
+{
+    /// <summary>
+    /// Why TestDataMenuPagination was opened.
+    /// </summary>
+    public enum TestDataMenuPaginationOperationTypeT
+    {
+        View,
+        AutoTestLbt,
+        AutoTestLanguagePack,
+        OpenFromDataMenu,
+        OpenFromExternalScreens,
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+using Sigma.Model;
+using Sigma.Model.Data;
+using Sigma.Model.Interfaces;
+using Sigma.Model.State;
+using Sigma.Model.Utilities;
+using Sigma.View.Common;
+
+namespace Sigma.View.Setup
+{
+    /// <summary>
+    /// Label Source screen, in its plainest working form (see PlainScreen).
+    /// </summary>
+    public class LabelSourceMainMenu : PlainScreen
+    {
+        public LabelSourceMainMenu()
+            : base("Label Source")
+        {
+            AddStateButton("Simple Label", UIStates.LabelSourceSimpleLabel);
+            AddStateButton("Template Label", UIStates.LabelSourceTemplateLabel);
+            AddStateButton("Freeform Label", UIStates.LabelSourceFreeformLabel);
+            AddStateButton("Label Lists", UIStates.CopyLbtScreen);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+using Sigma.Model;
+using Sigma.Model.Data;
+using Sigma.Model.Interfaces;
+using Sigma.Model.State;
+using Sigma.Model.Utilities;
+using Sigma.View.Common;
+
+namespace Sigma.View.Setup.SystemSettings
+{
+    /// <summary>
+    /// Battery screen, in its plainest working form (see PlainScreen).
+    /// </summary>
+    public class BatteryMenu : PlainScreen, IViewAutoRefreshValueDisplay
+    {
+        public BatteryMenu()
+            : base("Battery")
+        {
+        }
+
+        public void AutoRefreshDisplay()
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+using Sigma.Model;
+using Sigma.Model.Data;
+using Sigma.Model.Interfaces;
+using Sigma.Model.State;
+using Sigma.Model.Utilities;
+using Sigma.View.Common;
+
+namespace Sigma.View.Setup.SystemSettings
+{
+    /// <summary>
+    /// Languages screen, in its plainest working form (see PlainScreen).
+    /// </summary>
+    public class LanguagesMenu : PlainScreen
+    {
+        public LanguagesMenu()
+            : base("Languages")
+        {
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Windows.Forms;
+using Sigma.Model;
+using Sigma.Model.Data;
+using Sigma.Model.Interfaces;
+using Sigma.Model.State;
+using Sigma.Model.Utilities;
+using Sigma.View.Common;
+
+namespace Sigma.View.Setup.TestSettings
+{
+    /// <summary>
+    /// Network Limits screen, in its plainest working form (see PlainScreen).
+    /// </summary>
+    public class FiberNetworkLimitMenu : PlainScreen
+    {
+        public FiberNetworkLimitMenu()
+            : base("Network Limits")
+        {
+            AddStateButton("Ethernet", UIStates.FxRestoreEthernetScreen);
+            AddStateButton("Fibre Channel", UIStates.FxRestoreChannelScreen);
+            AddStateButton("Custom Limit", UIStates.FxRestoreCustomLimitScreen);
+        }
+    }
+}

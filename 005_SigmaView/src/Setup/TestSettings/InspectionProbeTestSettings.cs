@@ -1,0 +1,24 @@
+using System;
+using System.Windows.Forms;
+using Sigma.Model;
+using Sigma.Model.Data;
+using Sigma.Model.Interfaces;
+using Sigma.Model.State;
+using Sigma.Model.Utilities;
+using Sigma.View.Common;
+
+namespace Sigma.View.Setup.TestSettings
+{
+    /// <summary>
+    /// Inspection Probe screen, in its plainest working form (see PlainScreen).
+    /// </summary>
+    public class InspectionProbeTestSettings : PlainScreen
+    {
+        public InspectionProbeTestSettings()
+            : base("Inspection Probe")
+        {
+            AddStateButton("Profile", UIStates.InspectionProbeProfileSettings);
+            AddStateButton("Tip", UIStates.InspectionProbeTipSettings);
+        }
+    }
+}

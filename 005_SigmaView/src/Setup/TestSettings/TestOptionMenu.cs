@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+using Sigma.Model;
+using Sigma.Model.Data;
+using Sigma.Model.Interfaces;
+using Sigma.Model.State;
+using Sigma.Model.Utilities;
+using Sigma.View.Common;
+
+namespace Sigma.View.Setup.TestSettings
+{
+    /// <summary>
+    /// Test Options screen, in its plainest working form (see PlainScreen).
+    /// </summary>
+    public class TestOptionMenu : PlainScreen, IViewAutoRefreshValueDisplay
+    {
+        public TestOptionMenu()
+            : base("Test Options")
+        {
+        }
+
+        public void AutoRefreshDisplay()
+        {
+        }
+    }
+}

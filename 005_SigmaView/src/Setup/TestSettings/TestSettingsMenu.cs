@@ -1,0 +1,59 @@
+using System;
+using System.Windows.Forms;
+using Sigma.Model;
+using Sigma.Model.Data;
+using Sigma.Model.Interfaces;
+using Sigma.Model.State;
+using Sigma.Model.Utilities;
+using Sigma.View.Common;
+
+namespace Sigma.View.Setup.TestSettings
+{
+    /// <summary>
+    /// Test Settings screen, in its plainest working form (see PlainScreen).
+    /// </summary>
+    public class TestSettingsMenu : PlainScreen, IViewAutoRefreshValueDisplay
+    {
+        public TestSettingsMenu()
+            : base("Test Settings")
+        {
+            if (IsLocal())
+            {
+                mTab0.Add(AddStateButton("Limits", UIStates.TestLimitPrefListFx));
+                if (IsUnit(UnitInfoOnBootUp.CopperBootUp))
+                {
+                    mTab1.Add(AddStateButton("Cables", UIStates.CopperCablePrefList));
+                    mTab1.Add(AddStateButton("Connectors", UIStates.CopperConnectorPrefList));
+                }
+                else if (IsUnit(UnitInfoOnBootUp.FiberBootup))
+                {
+                    mTab1.Add(AddStateButton("Fiber Cables", UIStates.FiberCablelist));
+                }
+                else
+                {
+                    mTab1.Add(AddStateButton("MPO Cables", UIStates.TestLimitPrefListMpo));
+                    mTab1.Add(AddStateButton("MPO Connectors", UIStates.MpoConnectorPrefList));
+                }
+            }
+            mTab0.Add(AddStateButton("Test Options", UIStates.TestOptionMenu));
+            ChangeTabIndex(0);
+        }
+
+        private System.Collections.Generic.List<System.Windows.Forms.Button> mTab0 = new System.Collections.Generic.List<System.Windows.Forms.Button>();
+        private System.Collections.Generic.List<System.Windows.Forms.Button> mTab1 = new System.Collections.Generic.List<System.Windows.Forms.Button>();
+
+        /// <summary>
+        /// Tab 0 holds the test settings, tab 1 the cable settings.
+        /// </summary>
+        public void ChangeTabIndex(int idx)
+        {
+            uiLabelTitle.Text = idx == 0 ? "Test Settings" : "Cable";
+            foreach (var b in mTab0) { b.Visible = idx == 0; }
+            foreach (var b in mTab1) { b.Visible = idx == 1; }
+        }
+
+        public void AutoRefreshDisplay()
+        {
+        }
+    }
+}
