@@ -19,7 +19,10 @@ namespace Resco.UIElements
     public class UILabel : UIElement
     {
         string mText = "";
+        Image mImage;
         public string Text { get => mText; set { mText = value ?? ""; Invalidate(); } }
+        /// <summary>An image drawn centred in the label, under its text.</summary>
+        public Image Image { get => mImage; set { mImage = value; Invalidate(); } }
         public DAlign TextAlignment { get; set; } = DAlign.TopLeft;
         public bool AutoSize { get; set; } = true;
         public bool AutoEllipsis { get; set; }
@@ -37,8 +40,11 @@ namespace Resco.UIElements
             Bounds = r;
         }
 
-        protected override void OnPaint(System.Drawing.Graphics g) =>
+        protected override void OnPaint(System.Drawing.Graphics g)
+        {
+            if (mImage != null) g.DrawImage(mImage, Resco.Drawing.Paint.Fit(ContentBounds, mImage.Size, false));
             Resco.Drawing.Paint.Text(g, mText, Font, Enabled ? ForeColor : Color.Gray, TextPadding.Deflate(ContentBounds), TextAlignment, !AutoEllipsis, AutoEllipsis);
+        }
     }
 
     public class UIImage : UIElement
