@@ -19,14 +19,32 @@ namespace Resco.UIElements
     public class UILabel : UIElement
     {
         string mText = "";
+        Image mImage;
         public string Text { get => mText; set { mText = value ?? ""; Invalidate(); } }
+        /// <summary>An image drawn centred in the label, under its text.</summary>
+        public Image Image { get => mImage; set { mImage = value; Invalidate(); } }
         public DAlign TextAlignment { get; set; } = DAlign.TopLeft;
         public bool AutoSize { get; set; } = true;
         public bool AutoEllipsis { get; set; }
         public Thickness TextPadding { get; set; }
 
-        protected override void OnPaint(System.Drawing.Graphics g) =>
+        /// <summary>An auto-sized label takes the size of its text, unless it is stretched.</summary>
+        protected internal override void Arrange(Rectangle slot)
+        {
+            base.Arrange(slot);
+            if (!AutoSize || mText.Length == 0) return;
+            var need = TextRenderer.MeasureText(mText, Font);
+            var r = Bounds;
+            if (Layout.HorizontalAlignment != HAlignment.Stretch) r.Width = Math.Max(r.Width, need.Width + TextPadding.Left + TextPadding.Right);
+            if (Layout.VerticalAlignment != VAlignment.Stretch) r.Height = Math.Max(r.Height, need.Height + TextPadding.Top + TextPadding.Bottom);
+            Bounds = r;
+        }
+
+        protected override void OnPaint(System.Drawing.Graphics g)
+        {
+            if (mImage != null) g.DrawImage(mImage, Resco.Drawing.Paint.Fit(ContentBounds, mImage.Size, false));
             Resco.Drawing.Paint.Text(g, mText, Font, Enabled ? ForeColor : Color.Gray, TextPadding.Deflate(ContentBounds), TextAlignment, !AutoEllipsis, AutoEllipsis);
+        }
     }
 
     public class UIImage : UIElement

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Resco.Controls.CommonControls;
 using Sigma.Model.Data;
 using Sigma.Model.SigmaDateTime;
 using Sigma.View.Skins;
@@ -11,7 +10,6 @@ using Sigma.Controller;
 using Sigma.Model.Utilities;
 using Resco.UIElements;
 using Sigma.Model.Network;
-using Sigma.Model.Logger;
 using Sigma.Model.ViewMind;
 
 namespace Sigma.View.Common

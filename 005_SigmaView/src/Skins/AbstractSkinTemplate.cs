@@ -44,10 +44,22 @@ namespace Sigma.View.Skins
 
         /// <summary>
         /// Splash picture of the unit type the device config names, under the common image folder.
+        /// The unit ships no pictures (see DummyImages): a missing one is written there as a plain
+        /// black screen.
         /// </summary>
         public static string Common_WireXpertSplashScreen(short screenType)
         {
-            return ABaseImageLoader.COMMON_IMAGE_PATH + "SplashScreen" + screenType + ".bmp";
+            string path = ABaseImageLoader.COMMON_IMAGE_PATH + "SplashScreen" + screenType + ".bmp";
+            if (!System.IO.File.Exists(path))
+            {
+                System.IO.Directory.CreateDirectory(ABaseImageLoader.COMMON_IMAGE_PATH);
+                using (Bitmap b = new Bitmap(272, 480))
+                {
+                    using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.Black); }
+                    b.Save(path, System.Drawing.Imaging.ImageFormat.Bmp);
+                }
+            }
+            return path;
         }
 
         protected abstract Resco.Drawing.GradientColor getMessageBoxBackgroundGradientColor();
@@ -306,6 +318,20 @@ namespace Sigma.View.Skins
         }
 
         private Bitmap mArrowBitmap;
+        private Bitmap mTransparentArrowBitmap;
+
+        /// <summary>
+        /// The row arrow drawn in the transparent colour: a disabled row shows no arrow.
+        /// </summary>
+        public Bitmap GetBitmapForTransparentArrowBmp()
+        {
+            if (mTransparentArrowBitmap == null)
+            {
+                mTransparentArrowBitmap = new Bitmap(8, 12);
+                using (Graphics g = Graphics.FromImage(mTransparentArrowBitmap)) { g.Clear(getTransparentImgColor()); }
+            }
+            return mTransparentArrowBitmap;
+        }
 
         /// <summary>
         /// A page row of an option view carries an arrow in the border colour; its text and
