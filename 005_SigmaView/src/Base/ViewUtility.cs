@@ -7,7 +7,7 @@ namespace Sigma.View.Base
     /// Runs a view method on the thread that owns the control: at once when already there, else
     /// through Invoke.
     /// </summary>
-    public static partial class ViewUtility
+    public static class ViewUtility
     {
         public static void ViewMethodAutoInvokeIfNeeded(Control c, DelegateVoidReturnVoidParam del)
         {
