@@ -40,8 +40,40 @@ namespace eXport.Structure
             FAIL,
             INFO,
             MPAS,
-            MFAI
+            MFAI,
+            OK,
+            NONE
         }
+
+        /// <summary>
+        /// Counts of the copper plots: the four pairs of a twisted-quad cable, the six pair
+        /// combinations (NEXT) and the twelve far-end combinations (ACRF).
+        /// </summary>
+        public static class Definition
+        {
+            public const int TWISTED_QUAD_PAIRS = 4;
+            public const int PAIR_COMBINATIONS = 6;
+            public const int ALIEN_PAIR_COMBINATIONS = 12;
+        }
+
+        /// <summary>The copper parameters as the bits of CopperStructure.CopperTestParameter.</summary>
+        public enum CopperParameters
+        {
+            IL = CopperStructure.CopperTestParameter.bIL,
+            RL = CopperStructure.CopperTestParameter.bRL,
+            NEXT = CopperStructure.CopperTestParameter.bNEXT,
+            PSNEXT = CopperStructure.CopperTestParameter.bPSNEXT,
+            ACRF = CopperStructure.CopperTestParameter.bACRF,
+            PSACRF = CopperStructure.CopperTestParameter.bPSACRF,
+            ACRN = CopperStructure.CopperTestParameter.bACRN,
+            PSACRN = CopperStructure.CopperTestParameter.bPSACRN
+        }
+
+        /// <summary>Project database columns the result grid is read by ("name type", as in Database_1_0).</summary>
+        public const string Database_Autotest_ID = APIs.DatabaseModule.Database_1_0.AUTOTEST_ID;
+        public const string Database_Test_Type = APIs.DatabaseModule.Database_1_0.TEST_TYPE;
+        public const string Database_Local_Software_Ver = APIs.DatabaseModule.Database_1_0.LOCAL_SOFTWARE_VER;
+        public const string Database_Remote_Tester_Caldue = APIs.DatabaseModule.Database_1_0.REMOTE_TESTER_CALDUE;
 
         public enum HierarchyType
         {

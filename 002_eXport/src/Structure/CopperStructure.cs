@@ -465,6 +465,19 @@ namespace eXport.Structure
         }
         
         /// <summary>
+        /// Further flags of CopperTestResultSummary.copper_parameters.
+        /// </summary>
+        public static class Parameters
+        {
+            /// <summary>The result carries DTA-applied (adapter-compensated) values.</summary>
+            public const CopperTestParameter DTAApplied = unchecked((CopperTestParameter)0x80000000);
+            /// <summary>The test ran in pre-scan mode (the obsolete dual-end bit).</summary>
+            public const CopperTestParameter PreScanMode = CopperTestParameter.bDualEndTest;
+            /// <summary>Pair-to-pair DC resistance unbalance was tested.</summary>
+            public const CopperTestParameter DCRUPair2Pair = CopperTestParameter.bP2PResistUnbal;
+        }
+
+        /// <summary>
         /// Each crossover type is one bit, so several types can be set at once. The summary stores
         /// this value as a 4-byte int.
         /// </summary>

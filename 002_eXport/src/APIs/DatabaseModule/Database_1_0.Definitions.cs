@@ -39,7 +39,7 @@ namespace eXport.APIs.DatabaseModule
         public const string TEST_TYPE = "Test_Type nvarchar(255)";
         public const string DEVICE_TYPE = "DEVICE_TYPE nvarchar(255)";
         public const string CABLE_LABEL = "Cable_Label nvarchar(255)";
-        public const string OVERALL_RESULT = "Overall_Result nvarchar(255)";
+        public const string OVERALL_RESULT = "Overall_Result nvarchar(4)";
         public const string SITE = "SITE nvarchar(255)";
         public const string SITE_ADDRESS = "SITE_ADDRESS nvarchar(255)";
         public const string SITE_CONTACT = "SITE_CONTACT nvarchar(255)";
