@@ -90,6 +90,30 @@ namespace eXport.Tests
             return c;
         }
 
+        private static MPOLPStructure.MpolpWavelengthResult Wavelength(short nm)
+        {
+            return new MPOLPStructure.MpolpWavelengthResult
+            {
+                Wavelength = nm,
+                LossLimit = 150,
+                power = new short[12],
+                loss = new short[12],
+                margin = new short[12],
+                result = new CommonStructure.ResultType[12]
+            };
+        }
+
+        private static AXTStructure.IndILData IL(string name)
+        {
+            System.Collections.Generic.List<short> two = new System.Collections.Generic.List<short> { 100, 120 };
+            return new AXTStructure.IndILData
+            {
+                disturber_name = name,
+                LOCAL_IL_12 = two, LOCAL_IL_36 = two, LOCAL_IL_45 = two, LOCAL_IL_78 = two,
+                REMOTE_IL_12 = two, REMOTE_IL_36 = two, REMOTE_IL_45 = two, REMOTE_IL_78 = two
+            };
+        }
+
         [Test]
         public void EachResultTypeIsInsertedAndReadBack()
         {
@@ -115,8 +139,46 @@ namespace eXport.Tests
             ofdr.distance[1] = 500;
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertOFDRResult(ofdr));
 
+            MPOLPStructure.MpolpTestResult mpolp = new MPOLPStructure.MpolpTestResult();
+            mpolp.MpoTestInfo.commonMPOInfo = Common("P1", "2020-01-06 08:00:00");
+            mpolp.ConnectionMethod = "A";
+            mpolp.ReferenceMethod = "A";
+            mpolp.ReferenceScheme = "1";
+            mpolp.ConnectionMap = new short[12];
+            mpolp.ReferenceMap = new short[12];
+            mpolp.connectMapResult = new CommonStructure.ResultType[12];
+            mpolp.wavelength_W1 = Wavelength(850);
+            mpolp.wavelength_W2 = Wavelength(1300);
+            mpolp.wavelength_W1.loss[3] = 75;
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insert_MPOLP_Result(mpolp));
+
+            AXTStructure.OverallAXTFullTestResult axt = new AXTStructure.OverallAXTFullTestResult();
+            axt.autotest_info_common = Common("A1", "2020-01-07 08:00:00");
+            axt.victim_label = "A1";
+            axt.max_no_freq_point = 2;
+            axt.no_disturber = 1;
+            axt.limit_data.limit_name = "AXT";
+            axt.limit_data.max_no_freq_point = 2;
+            axt.limit_data.PSANEXT_limit = new System.Collections.Generic.List<float> { 60f, 59f };
+            axt.limit_data.PSAACRF_limit = new System.Collections.Generic.List<float> { 40f, 39f };
+            axt.Victim_IL_data = IL("A1");
+            System.Collections.Generic.List<short> xt = new System.Collections.Generic.List<short> { 6500, 6400 };
+            axt.XT_data = new System.Collections.Generic.List<AXTStructure.IndPSData>
+            {
+                new AXTStructure.IndPSData
+                {
+                    disturber_name = "D1",
+                    PSANEXT_local_12 = xt, PSANEXT_local_36 = xt, PSANEXT_local_45 = xt, PSANEXT_local_78 = xt,
+                    PSANEXT_remote_12 = xt, PSANEXT_remote_36 = xt, PSANEXT_remote_45 = xt, PSANEXT_remote_78 = xt,
+                    PSAACRF_local_12 = xt, PSAACRF_local_36 = xt, PSAACRF_local_45 = xt, PSAACRF_local_78 = xt,
+                    PSAACRF_remote_12 = xt, PSAACRF_remote_36 = xt, PSAACRF_remote_45 = xt, PSAACRF_remote_78 = xt
+                }
+            };
+            axt.IL_data = new System.Collections.Generic.List<AXTStructure.IndILData> { IL("D1") };
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertAXTResult(axt, "A1"));
+
             DataTable summary = db.getSummaryResult();
-            Assert.AreEqual(4, summary.Rows.Count);
+            Assert.AreEqual(6, summary.Rows.Count);
             foreach (DataRow row in summary.Rows)
             {
                 string id = (string)row[Database_1_0.AUTOTEST_ID.Split(' ')[0]];
@@ -137,6 +199,12 @@ namespace eXport.Tests
                         break;
                     case "OFDR":
                         Assert.AreEqual(500, db.getDetailOFDRResult(id).distance[1]);
+                        break;
+                    case "MPOLP":
+                        Assert.AreEqual(75, db.getDetailMPOLPResult(id).wavelength_W1.loss[3]);
+                        break;
+                    case "AXT":
+                        Assert.AreEqual(59f, db.getDetailAXTResult(id).limit_data.PSANEXT_limit[1]);
                         break;
                     default:
                         Assert.Fail("unexpected test type " + row[Database_1_0.TEST_TYPE.Split(' ')[0]]);

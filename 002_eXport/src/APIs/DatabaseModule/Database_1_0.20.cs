@@ -141,7 +141,7 @@ namespace eXport.APIs.DatabaseModule
                     axt_full_test_result.autotest_info_common.panel = reader.GetString(reader.GetOrdinal(Database_1_0.PATCH_PANEL.Split(' ')[0]));
                     axt_full_test_result.autotest_info_common.localsoftver
                         = Convert.IsDBNull(reader.GetValue(reader.GetOrdinal(Database_1_0.LOCAL_SOFTWARE_VER.Split(' ')[0])))
-                        ? reader.GetString(reader.GetOrdinal(Database_1_0.LOCAL_SOFTWARE_VER.Split(' ')[0]))
+                        ? String.Empty
                         : reader.GetString(reader.GetOrdinal(Database_1_0.LOCAL_SOFTWARE_VER.Split(' ')[0])).Replace("_BURN_IN", "");
                 }
                 cn.Close();
@@ -175,7 +175,7 @@ namespace eXport.APIs.DatabaseModule
                 if (axt_test_result.no_disturber > 0)
                 {
                     record.SetValue(record.GetOrdinal(AUTOTEST_ID.Split(' ')[0]), cable_id);
-                    record.SetValue(record.GetOrdinal(TEST_TYPE.Split(' ')[0]), axt_test_result.overallResult.ToString());
+                    record.SetValue(record.GetOrdinal(TEST_TYPE.Split(' ')[0]), Structure.CommonStructure.TestType.AXT.ToString());
                     record.SetValue(record.GetOrdinal(CABLE_LABEL.Split(' ')[0]), axt_test_result.victim_label);
                     record.SetValue(record.GetOrdinal(OVERALL_RESULT.Split(' ')[0]), Structure.CommonStructure.ResultType.PASS.ToString());
                     record.SetValue(record.GetOrdinal(TIME_STAMP.Split(' ')[0]), DateTime.Now);

@@ -35,17 +35,17 @@ namespace eXport.APIs.DatabaseModule
             ATTENUATION = 2
         }
 
-        public const string AUTOTEST_ID = "Autotest_ID nvarchar(100) NOT NULL";
-        public const string TEST_TYPE = "Test_Type nvarchar(255)";
+        public const string AUTOTEST_ID = "Autotest_ID nvarchar(50) NOT NULL";
+        public const string TEST_TYPE = "Test_Type nvarchar(20)";
         public const string DEVICE_TYPE = "DEVICE_TYPE nvarchar(255)";
         public const string CABLE_LABEL = "Cable_Label nvarchar(255)";
         public const string OVERALL_RESULT = "Overall_Result nvarchar(4)";
-        public const string SITE = "SITE nvarchar(255)";
+        public const string SITE = "Site nvarchar(40)";
         public const string SITE_ADDRESS = "SITE_ADDRESS nvarchar(255)";
         public const string SITE_CONTACT = "SITE_CONTACT nvarchar(255)";
         public const string SITE_NOTES = "SITE_NOTES nvarchar(255)";
         public const string TIME_STAMP = "Time_Stamp datetime";
-        public const string OPERATOR = "Operator nvarchar(255)";
+        public const string OPERATOR = "Operator nvarchar(255) DEFAULT ''";
         public const string LIMIT = "Limit_Name nvarchar(255)";
         public const string STANDARD = "Standard nvarchar(255)";
         public const string LIMITFILE_VERSION = "LIMITFILE_VERSION nvarchar(255)";
@@ -57,11 +57,11 @@ namespace eXport.APIs.DatabaseModule
         public const string RECERTIFIED = "Recertified nvarchar(255)";
         public const string LOCAL_TESTER_TYPE = "LOCAL_TESTER_TYPE nvarchar(255)";
         public const string LOCAL_TESTER_SN = "LOCAL_TESTER_SN nvarchar(255)";
-        public const string LOCAL_TESTER_CALDUE = "Local_Tester_CalDue nvarchar(255)";
+        public const string LOCAL_TESTER_CALDUE = "Local_Tester_CalDue nvarchar(20)";
         public const string REMOTE_TESTER_TYPE = "REMOTE_TESTER_TYPE nvarchar(255)";
         public const string REMOTE_TESTER_SN = "REMOTE_TESTER_SN nvarchar(255)";
-        public const string REMOTE_TESTER_CALDUE = "REMOTE_TESTER_CALDUE nvarchar(255)";
-        public const string LOCAL_SOFTWARE_VER = "LOCAL_SOFTWARE_VER nvarchar(255)";
+        public const string REMOTE_TESTER_CALDUE = "Remote_Tester_CalDue nvarchar(20)";
+        public const string LOCAL_SOFTWARE_VER = "Local_Software_Ver nvarchar(20)";
         public const string LOCAL_PROBE_NAME = "LOCAL_PROBE_NAME nvarchar(255)";
         public const string LOCAL_PROBE_SN = "LOCAL_PROBE_SN nvarchar(255)";
         public const string LOCAL_PROBE_COUNT = "LOCAL_PROBE_COUNT smallint";
@@ -94,7 +94,7 @@ namespace eXport.APIs.DatabaseModule
         public const string IL_RESULT = "IL_RESULT nvarchar(255)";
         public const string IL_MARGIN = "IL_MARGIN smallint";
         public const string RL_RESULT = "RL_RESULT nvarchar(255)";
-        public const string RL_MARGIN = "RL_MARGIN smallint";
+        public const string RL_MARGIN = "RL_Margin smallint";
         public const string NEXT_RESULT = "NEXT_RESULT nvarchar(255)";
         public const string NEXT_MARGIN = "NEXT_Margin smallint";
         public const string ACRF_RESULT = "ACRF_RESULT nvarchar(255)";
@@ -342,7 +342,7 @@ namespace eXport.APIs.DatabaseModule
         public const string LOSS_LIMIT_SM2 = "LOSS_LIMIT_SM2 smallint";
         public const string LOSS_LIMIT_MM1 = "LOSS_LIMIT_MM1 smallint";
         public const string LOSS_LIMIT_MM2 = "LOSS_LIMIT_MM2 smallint";
-        public const string W1_WORST_MARGIN = "W1_WORST_MARGIN smallint";
+        public const string W1_WORST_MARGIN = "W1_Worst_Margin smallint";
         public const string W2_WORST_MARGIN = "W2_WORST_MARGIN smallint";
         public const string FIBER_LENGTH_RESULT = "FIBER_LENGTH_RESULT nvarchar(255)";
         public const string ABS_POWER = "ABS_POWER float";
@@ -404,7 +404,7 @@ namespace eXport.APIs.DatabaseModule
         public const string CORE_DIAM = "CORE_DIAM float";
         public const string NUM_ZONE = "num_zone int";
         public const string ZONE_DETAIL = "ZONE_DETAIL image";
-        public const string DUPLICATE_ORDER = "Duplicate_Order int";
+        public const string DUPLICATE_ORDER = "Duplicate_Order nvarchar(5)";
         public const string FIP = "FIP nvarchar(255)";
 
         /// <summary>The project file and its SQL CE connection string.</summary>
