@@ -16,13 +16,8 @@ namespace eXport.Structure
 
         static public byte[] getBytesStructure(OFDRTestResults structure)
         {
-            int size = Marshal.SizeOf(structure);
-            byte[] data = new byte[size];
-            IntPtr buffer = Marshal.AllocHGlobal(size);
-            Marshal.StructureToPtr(structure, buffer, false);
-            Marshal.Copy(buffer, data, 0, size);
-            Marshal.FreeHGlobal(buffer);
-            return data;
+            // The marshalled bytes of any structure, as for the MPO results.
+            return MPOStructure.getBytesStructure(structure);
         }
 
         static public OFDRTestResults setBytesStructure(byte[] arr)
