@@ -42,7 +42,11 @@ namespace eXport.Structure
             MPAS,
             MFAI,
             OK,
-            NONE
+            NONE,
+            /// <summary>
+            /// The ConnectionMap value of an MPO channel that has no connection.
+            /// </summary>
+            Pass_NoFirstChannel = 15
         }
 
         /// <summary>

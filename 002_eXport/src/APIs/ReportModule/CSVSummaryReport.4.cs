@@ -1,4 +1,5 @@
 using static eXport.GUIs.Main.ExportOptionSumCsv;
+using eXport.GUIs.Main;
 using eXport.Properties;
 using eXport.Structure;
 using static eXport.Structure.CopperStructure;
@@ -6,7 +7,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using Unit = eXport.Utils_ZALRONEXDevice.UtilsModule.Unit;
 
 
 

@@ -197,8 +197,8 @@ namespace eXport.GUIs.Main
             if (!Directory.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Resources.RXPERT_FOLDER)) &&
                !Directory.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Resources.RXPERT_FOLDER2)))
             {
-                CustomMessageBox.Show(eXport.Localization.GlobalStrings.MessageBox_Firmware_Not_Found,
-                    eXport.Localization.GlobalStrings.MessageBox_Error,
+                CustomMessageBox.Show(global::eXport.Localization.GlobalStrings.MessageBox_Firmware_Not_Found,
+                    global::eXport.Localization.GlobalStrings.MessageBox_Error,
                     CustomMessageBox.CustomButtons.OK,
                     CustomMessageBox.CustomIcon.Error);
                 return;
@@ -276,8 +276,8 @@ namespace eXport.GUIs.Main
                 !validateGrade() ||(int) CopperTestResult.copper_summary.wiremap_result != 0)
             {
                 CustomMessageBox.Show(string.Format("{0}\n{1}\n{2}", CopperTestResult.autotest_info_common.cablelabel,CopperTestResult.autotest_info_common.limitname ,
-                    eXport.Localization.GlobalStrings.MessageBox_Recertification_Invalid_Interface_Grade),
-                    eXport.Localization.GlobalStrings.MessageBox_Error,
+                    global::eXport.Localization.GlobalStrings.MessageBox_Recertification_Invalid_Interface_Grade),
+                    global::eXport.Localization.GlobalStrings.MessageBox_Error,
                     CustomMessageBox.CustomButtons.OK,
                     CustomMessageBox.CustomIcon.Stop);
                 Marshal.FreeHGlobal(pointer);
@@ -318,8 +318,8 @@ namespace eXport.GUIs.Main
                 {
                         TotRecertifyRecord = 0;
                         CustomMessageBox.Show(string.Format("{0}\n{1}\n{2}", CopperTestResult.autotest_info_common.cablelabel, CopperTestResult.autotest_info_common.limitname,
-                            eXport.Localization.GlobalStrings.MessageBox_Recertification_Invalid_Interface_Grade),
-                            eXport.Localization.GlobalStrings.MessageBox_Error,
+                            global::eXport.Localization.GlobalStrings.MessageBox_Recertification_Invalid_Interface_Grade),
+                            global::eXport.Localization.GlobalStrings.MessageBox_Error,
                             CustomMessageBox.CustomButtons.OK,
                             CustomMessageBox.CustomIcon.Stop);   
                 }
