@@ -177,8 +177,20 @@ namespace eXport.Tests
             axt.IL_data = new System.Collections.Generic.List<AXTStructure.IndILData> { IL("D1") };
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertAXTResult(axt, "A1"));
 
+            string sor = Path.Combine(dir, "Trace1.sor");
+            using (BinaryWriter w = new BinaryWriter(File.Create(sor)))
+            {
+                Action<string> z = text => { w.Write(System.Text.Encoding.ASCII.GetBytes(text)); w.Write((byte)0); };
+                z("Map"); w.Write((ushort)100); w.Write(40); w.Write((short)2);
+                z("GenParams"); w.Write((ushort)100); w.Write(30);
+                z("GenParams"); w.Write(System.Text.Encoding.ASCII.GetBytes("EN")); z("CAB-9"); z("F1");
+                w.Write((short)652); w.Write((short)1310); z("A"); z("B"); z(""); w.Write(System.Text.Encoding.ASCII.GetBytes("BC"));
+                w.Write(0); w.Write(0); z("Ann"); z("");
+            }
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertOTDRResult(sor, "OTDR-1"));
+
             DataTable summary = db.getSummaryResult();
-            Assert.AreEqual(6, summary.Rows.Count);
+            Assert.AreEqual(7, summary.Rows.Count);
             foreach (DataRow row in summary.Rows)
             {
                 string id = (string)row[Database_1_0.AUTOTEST_ID.Split(' ')[0]];
@@ -202,6 +214,11 @@ namespace eXport.Tests
                         break;
                     case "MPOLP":
                         Assert.AreEqual(75, db.getDetailMPOLPResult(id).wavelength_W1.loss[3]);
+                        break;
+                    case "OTDR":
+                        OTDRStructure.OTDRData otdr = db.getDetailOTDRResult(id);
+                        Assert.AreEqual("CAB-9", otdr.gen_params_block.cable_id);
+                        Assert.AreEqual(1310, otdr.gen_params_block.nominal_wavelength);
                         break;
                     case "AXT":
                         Assert.AreEqual(59f, db.getDetailAXTResult(id).limit_data.PSANEXT_limit[1]);
