@@ -46,7 +46,9 @@ namespace eXport.Structure
             /// <summary>
             /// The ConnectionMap value of an MPO channel that has no connection.
             /// </summary>
-            Pass_NoFirstChannel = 15
+            Pass_NoFirstChannel = 15,
+            /// <summary>No result (an empty event row).</summary>
+            NULL_TYPE
         }
 
         /// <summary>

@@ -142,6 +142,9 @@ namespace eXport.Structure
             public int LimitActive;
             public CommonStructure.ResultType resultPassFail_fiberLength;
             public CommonStructure.ResultType resultPassFailLoss;
+            /// <summary>Loss margin against the limit at each wavelength, in 0.01 dB.</summary>
+            public short margin_lambda1;
+            public short margin_lambda2;
         }
 
         /// <summary>

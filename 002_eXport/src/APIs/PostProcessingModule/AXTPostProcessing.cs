@@ -2,31 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ZedGraph;
+using eXport.APIs.ReportModule;
 using eXport.Localization;
 using eXport.Structure;
 
 namespace eXport.APIs.PostProcessingModule
 {
-    /// <summary>Which power sum getAxtSummationData adds up.</summary>
-    public enum AxtSummationType
-    {
-        PSANEXT,
-        PSAACRF
-    }
-
-    /// <summary>The power sum over all disturbers, per frequency point, per pair at each end (0.01 dB).</summary>
-    public class AxtSummationData
-    {
-        public int[] sum_local_pair12;
-        public int[] sum_local_pair36;
-        public int[] sum_local_pair45;
-        public int[] sum_local_pair78;
-        public int[] sum_remote_pair12;
-        public int[] sum_remote_pair36;
-        public int[] sum_remote_pair45;
-        public int[] sum_remote_pair78;
-    }
-
     /// <summary>
     /// Alien crosstalk (AXT) post processing: the power sum of the disturbers' crosstalk, the
     /// worst margins against the limit line and the victim list.
@@ -46,7 +27,7 @@ namespace eXport.APIs.PostProcessingModule
         }
 
         /// <summary>A value in 0.01 dB as dB.</summary>
-        public static double getLogScaleValue(int value)
+        public static double getLogScaleValue(double value)
         {
             return value * 0.01;
         }
@@ -57,10 +38,10 @@ namespace eXport.APIs.PostProcessingModule
             int points = axt_test_result.max_no_freq_point;
             AxtSummationData sum = new AxtSummationData
             {
-                sum_local_pair12 = new int[points], sum_local_pair36 = new int[points],
-                sum_local_pair45 = new int[points], sum_local_pair78 = new int[points],
-                sum_remote_pair12 = new int[points], sum_remote_pair36 = new int[points],
-                sum_remote_pair45 = new int[points], sum_remote_pair78 = new int[points]
+                sum_local_pair12 = new float[points], sum_local_pair36 = new float[points],
+                sum_local_pair45 = new float[points], sum_local_pair78 = new float[points],
+                sum_remote_pair12 = new float[points], sum_remote_pair36 = new float[points],
+                sum_remote_pair45 = new float[points], sum_remote_pair78 = new float[points]
             };
             if (axt_test_result.XT_data == null)
                 return sum;
@@ -79,12 +60,12 @@ namespace eXport.APIs.PostProcessingModule
             return sum;
         }
 
-        private static void add(int[] sum, List<short> values)
+        private static void add(float[] sum, List<short> values)
         {
             if (values == null)
                 return;
             for (int i = 0; i < sum.Length && i < values.Count; i++)
-                sum[i] = sumPSData(sum[i], values[i]);
+                sum[i] = sumPSData((int)sum[i], values[i]);
         }
 
         /// <summary>
@@ -131,15 +112,19 @@ namespace eXport.APIs.PostProcessingModule
             return result;
         }
 
-        /// <summary>The pair (0-3) with the smallest margin of one end, that margin and its 1-based frequency index.</summary>
-        public static void getWorstCaseMarginPerPlot(CopperStructure.WorstMarginPerPlot worst_margin, out int worst_pair, out float margin, out int worst_freq_index)
+        /// <summary>
+        /// The pair with the smallest margin of one end (its name, "12", "36", "45" or "78"),
+        /// that margin and its 1-based frequency index.
+        /// </summary>
+        public static void getWorstCaseMarginPerPlot(CopperStructure.WorstMarginPerPlot worst_margin, out string worst_pair, out float margin, out int worst_freq_index)
         {
-            worst_pair = 0;
+            int worst = 0;
             for (int p = 1; p < 4; p++)
-                if (worst_margin.f_worst_margin_per_plot[p] < worst_margin.f_worst_margin_per_plot[worst_pair])
-                    worst_pair = p;
-            margin = worst_margin.f_worst_margin_per_plot[worst_pair];
-            worst_freq_index = worst_margin.i_worst_margin_freq_per_plot[worst_pair];
+                if (worst_margin.f_worst_margin_per_plot[p] < worst_margin.f_worst_margin_per_plot[worst])
+                    worst = p;
+            worst_pair = ((CopperStructure.PairwiseRF)worst).ToString().Replace("PAIR_", "");
+            margin = worst_margin.f_worst_margin_per_plot[worst];
+            worst_freq_index = worst_margin.i_worst_margin_freq_per_plot[worst];
         }
 
         /// <summary>The victim list shows the copper results by their cable label only.</summary>
