@@ -92,13 +92,13 @@ namespace eXport.APIs.DatabaseModule
                 {
                     cn.Open();
                     cmd.Connection = cn;
-                    cmd.CommandText = String.Format("SELECT {0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11},{12},{13},{14},{15},{16},{17},{18},{19} FROM {20}{21}",
+                    cmd.CommandText = String.Format("SELECT {0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11},{12},{13},{14},{15},{16},{17},{18},{19},{20} FROM {21}{22}",
                         AUTOTEST_ID.Split(' ')[0], TEST_TYPE.Split(' ')[0], DEVICE_TYPE.Split(' ')[0], CABLE_LABEL.Split(' ')[0],
                         OVERALL_RESULT.Split(' ')[0], LIMIT.Split(' ')[0], OVERALL_LENGTH.Split(' ')[0], NEXT_MARGIN.Split(' ')[0],
                         RL_MARGIN.Split(' ')[0], TIME_STAMP.Split(' ')[0], W1_WORST_MARGIN.Split(' ')[0], W2_WORST_MARGIN.Split(' ')[0],
                         FIBER_TEST_PARAMS.Split(' ')[0], LOCAL_TESTER_SN.Split(' ')[0], REMOTE_TESTER_SN.Split(' ')[0],
                         DUPLICATE_ORDER.Split(' ')[0], LOCAL_SOFTWARE_VER.Split(' ')[0], LOCAL_TESTER_CALDUE.Split(' ')[0],
-                        REMOTE_TESTER_CALDUE.Split(' ')[0], COPPER_TEST_PARAMS.Split(' ')[0], TEST_RESULT_TABLE, where);
+                        REMOTE_TESTER_CALDUE.Split(' ')[0], COPPER_TEST_PARAMS.Split(' ')[0], SITE.Split(' ')[0], TEST_RESULT_TABLE, where);
                     using (SqlCeDataAdapter adapter = new SqlCeDataAdapter(cmd))
                         adapter.Fill(dt);
                 }

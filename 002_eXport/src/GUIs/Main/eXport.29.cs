@@ -32,8 +32,17 @@ namespace eXport.GUIs.Main
             initDebugHiddenFeatures();
             initRecentOpen();
 
-            // The project opened at start: the last one when the setting asks for it and the file
-            // is still there, else the default project.
+            // The project is opened once the window exists: the status updates it makes look the
+            // window up among the open forms.
+            Load += openStartupProject;
+        }
+
+        /// <summary>
+        /// Opens the last project when the setting asks for it and the file is still there, else
+        /// the default project.
+        /// </summary>
+        private void openStartupProject(object sender, EventArgs e)
+        {
             string last_prx = getLatestRecentOpen();
             if (Settings.Default.OpenLastProject_on_Startup && last_prx != null && File.Exists(last_prx))
             {
@@ -43,9 +52,9 @@ namespace eXport.GUIs.Main
             }
             else
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(default_prx));
                 initDefaultProject();
             }
-            this.Text = string.Format("{0} - {1}", AboutBox.AssemblyProduct, getCurrentProjectNode().Text);
         }
 
         /// <summary>
