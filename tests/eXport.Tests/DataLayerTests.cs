@@ -90,6 +90,30 @@ namespace eXport.Tests
             return c;
         }
 
+        private static MPOLPStructure.MpolpWavelengthResult Wavelength(short nm)
+        {
+            return new MPOLPStructure.MpolpWavelengthResult
+            {
+                Wavelength = nm,
+                LossLimit = 150,
+                power = new short[12],
+                loss = new short[12],
+                margin = new short[12],
+                result = new CommonStructure.ResultType[12]
+            };
+        }
+
+        private static AXTStructure.IndILData IL(string name)
+        {
+            System.Collections.Generic.List<short> two = new System.Collections.Generic.List<short> { 100, 120 };
+            return new AXTStructure.IndILData
+            {
+                disturber_name = name,
+                LOCAL_IL_12 = two, LOCAL_IL_36 = two, LOCAL_IL_45 = two, LOCAL_IL_78 = two,
+                REMOTE_IL_12 = two, REMOTE_IL_36 = two, REMOTE_IL_45 = two, REMOTE_IL_78 = two
+            };
+        }
+
         [Test]
         public void EachResultTypeIsInsertedAndReadBack()
         {
@@ -115,8 +139,58 @@ namespace eXport.Tests
             ofdr.distance[1] = 500;
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertOFDRResult(ofdr));
 
+            MPOLPStructure.MpolpTestResult mpolp = new MPOLPStructure.MpolpTestResult();
+            mpolp.MpoTestInfo.commonMPOInfo = Common("P1", "2020-01-06 08:00:00");
+            mpolp.ConnectionMethod = "A";
+            mpolp.ReferenceMethod = "A";
+            mpolp.ReferenceScheme = "1";
+            mpolp.ConnectionMap = new short[12];
+            mpolp.ReferenceMap = new short[12];
+            mpolp.connectMapResult = new CommonStructure.ResultType[12];
+            mpolp.wavelength_W1 = Wavelength(850);
+            mpolp.wavelength_W2 = Wavelength(1300);
+            mpolp.wavelength_W1.loss[3] = 75;
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insert_MPOLP_Result(mpolp));
+
+            AXTStructure.OverallAXTFullTestResult axt = new AXTStructure.OverallAXTFullTestResult();
+            axt.autotest_info_common = Common("A1", "2020-01-07 08:00:00");
+            axt.victim_label = "A1";
+            axt.max_no_freq_point = 2;
+            axt.no_disturber = 1;
+            axt.limit_data.limit_name = "AXT";
+            axt.limit_data.max_no_freq_point = 2;
+            axt.limit_data.PSANEXT_limit = new System.Collections.Generic.List<float> { 60f, 59f };
+            axt.limit_data.PSAACRF_limit = new System.Collections.Generic.List<float> { 40f, 39f };
+            axt.Victim_IL_data = IL("A1");
+            System.Collections.Generic.List<short> xt = new System.Collections.Generic.List<short> { 6500, 6400 };
+            axt.XT_data = new System.Collections.Generic.List<AXTStructure.IndPSData>
+            {
+                new AXTStructure.IndPSData
+                {
+                    disturber_name = "D1",
+                    PSANEXT_local_12 = xt, PSANEXT_local_36 = xt, PSANEXT_local_45 = xt, PSANEXT_local_78 = xt,
+                    PSANEXT_remote_12 = xt, PSANEXT_remote_36 = xt, PSANEXT_remote_45 = xt, PSANEXT_remote_78 = xt,
+                    PSAACRF_local_12 = xt, PSAACRF_local_36 = xt, PSAACRF_local_45 = xt, PSAACRF_local_78 = xt,
+                    PSAACRF_remote_12 = xt, PSAACRF_remote_36 = xt, PSAACRF_remote_45 = xt, PSAACRF_remote_78 = xt
+                }
+            };
+            axt.IL_data = new System.Collections.Generic.List<AXTStructure.IndILData> { IL("D1") };
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertAXTResult(axt, "A1"));
+
+            string sor = Path.Combine(dir, "Trace1.sor");
+            using (BinaryWriter w = new BinaryWriter(File.Create(sor)))
+            {
+                Action<string> z = text => { w.Write(System.Text.Encoding.ASCII.GetBytes(text)); w.Write((byte)0); };
+                z("Map"); w.Write((ushort)100); w.Write(40); w.Write((short)2);
+                z("GenParams"); w.Write((ushort)100); w.Write(30);
+                z("GenParams"); w.Write(System.Text.Encoding.ASCII.GetBytes("EN")); z("CAB-9"); z("F1");
+                w.Write((short)652); w.Write((short)1310); z("A"); z("B"); z(""); w.Write(System.Text.Encoding.ASCII.GetBytes("BC"));
+                w.Write(0); w.Write(0); z("Ann"); z("");
+            }
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertOTDRResult(sor, "OTDR-1"));
+
             DataTable summary = db.getSummaryResult();
-            Assert.AreEqual(4, summary.Rows.Count);
+            Assert.AreEqual(7, summary.Rows.Count);
             foreach (DataRow row in summary.Rows)
             {
                 string id = (string)row[Database_1_0.AUTOTEST_ID.Split(' ')[0]];
@@ -138,11 +212,110 @@ namespace eXport.Tests
                     case "OFDR":
                         Assert.AreEqual(500, db.getDetailOFDRResult(id).distance[1]);
                         break;
+                    case "MPOLP":
+                        Assert.AreEqual(75, db.getDetailMPOLPResult(id).wavelength_W1.loss[3]);
+                        break;
+                    case "OTDR":
+                        OTDRStructure.OTDRData otdr = db.getDetailOTDRResult(id);
+                        Assert.AreEqual("CAB-9", otdr.gen_params_block.cable_id);
+                        Assert.AreEqual(1310, otdr.gen_params_block.nominal_wavelength);
+                        break;
+                    case "AXT":
+                        Assert.AreEqual(59f, db.getDetailAXTResult(id).limit_data.PSANEXT_limit[1]);
+                        break;
                     default:
                         Assert.Fail("unexpected test type " + row[Database_1_0.TEST_TYPE.Split(' ')[0]]);
                         break;
                 }
             }
+        }
+
+        [Test]
+        public void HierarchyIsBuiltFromResultsAndNodesAreAddedAndRemoved()
+        {
+            Database_1_0 db = NewProject();
+            db.insertCopperResult(Copper("C1", "2020-01-03 09:00:00"));
+            db.insertFiberResult(Fiber("L1", "2020-01-02 10:00:00"));
+
+            CommonStructure.Hierarchy[] tree = db.getFullHierarchyTree();
+            Assert.AreEqual(2, tree.Length);
+            CommonStructure.Hierarchy rack = new CommonStructure.Hierarchy { site = "Site", building = "B1", floor = "F1", room = "R1", rack = "K2" };
+            Assert.AreEqual(1, db.getSummaryResult(rack).Rows.Count);
+            Assert.AreEqual(2, db.getSummaryResult(new CommonStructure.Hierarchy { site = "Site" }).Rows.Count);
+
+            CommonStructure.Hierarchy empty = new CommonStructure.Hierarchy { site = "Other", building = "X", floor = "X", room = "X", rack = "X", panel = "X" };
+            Assert.IsFalse(db.hierarchyExist(empty));
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertHierarchyTree(empty));
+            Assert.IsTrue(db.hierarchyExist(empty));
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.removeHierachryTree(new CommonStructure.Hierarchy { site = "Other" }));
+            Assert.IsFalse(db.hierarchyExist(empty));
+        }
+
+        [Test]
+        public void SearchFindsResultsByLabelTypeAndDate()
+        {
+            Database_1_0 db = NewProject();
+            db.insertCopperResult(Copper("Desk-12", "2020-01-03 09:00:00"));
+            db.insertFiberResult(Fiber("Trunk-7", "2021-06-02 10:00:00"));
+
+            Assert.AreEqual(1, db.searchSummaryResult("Desk", Database_1_0.SearchType.CABLE_NAME).Rows.Count);
+            Assert.AreEqual(1, db.searchSummaryResult(((int)CommonStructure.TestType.FIBER_SM).ToString(), Database_1_0.SearchType.TEST_TYPE).Rows.Count);
+            Assert.AreEqual(1, db.searchSummaryResult("20210101", Database_1_0.SearchType.TIME_LATER).Rows.Count);
+            Assert.AreEqual(0, db.searchSummaryResult("nothing", Database_1_0.SearchType.CABLE_NAME).Rows.Count);
+        }
+
+        [Test]
+        public void ResultIsRenamedMovedRecertifiedAndDeleted()
+        {
+            Database_1_0 db = NewProject();
+            db.insertCopperResult(Copper("Desk-12", "2020-01-03 09:00:00"));
+            string id = Id(db.getSummaryResult(), 0);
+
+            Assert.IsTrue(db.replaceLabelName(id, "Desk", "Wall", Database_1_0.ReplaceType.CABLE_NAME));
+            Assert.AreEqual("Wall-12", db.getDetailCopperResult(id).autotest_info_common.cablelabel);
+            Assert.IsTrue(db.replaceLabelName(id, "", "Bob", Database_1_0.ReplaceType.OPERATOR_NAME));
+            Assert.AreEqual("Bob", db.getDetailCopperResult(id).autotest_info_common.operator_name);
+
+            Assert.IsTrue(db.updateColumnValue(id, "K9", Database_1_0.UpdateType.RACK));
+            Assert.AreEqual("K9", db.getHierarchyFromTestResult(id).rack);
+
+            CopperStructure.CopperTestResult recertified = db.getDetailCopperResult(id);
+            recertified.copper_summary.overall_result = CommonStructure.ResultType.PASS;
+            Assert.IsTrue(db.recertifyCopperTestResult(id, recertified));
+            Assert.AreEqual(CommonStructure.ResultType.PASS, db.getDetailCopperResult(id).copper_summary.overall_result);
+
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.removeTestResults(id));
+            Assert.AreEqual(0, db.getSummaryResult_Count());
+        }
+
+        [Test]
+        public void ProjectsAreMergedAndDuplicatesFound()
+        {
+            Database_1_0 target = NewProject();
+            target.insertCopperResult(Copper("Desk-12", "2020-01-03 09:00:00"));
+            string other = Path.Combine(dir, "other.prx");
+            Database_1_0.createProjectDatabase(other, false);
+            Database_1_0 source = new Database_1_0(other);
+            source.insertCopperResult(Copper("Desk-12", "2020-01-03 09:00:00"));
+            source.insertFiberResult(Fiber("Trunk-7", "2021-06-02 10:00:00"));
+
+            DataTable incoming = source.getAllResults();
+            Assert.AreEqual(1, target.CheckDuplicateData(incoming).Rows.Count);
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, target.mergeTableResults(incoming));
+            Assert.AreEqual(2, target.getSummaryResult_Count());
+        }
+
+        [Test]
+        public void LimitDatabaseIsCreatedAndRead()
+        {
+            string file = Path.Combine(dir, "limits.ldb");
+            Assert.AreEqual(LimitDatabase.ErrorCodeDB.SUCCESSFUL, LimitDatabase.createLimitDatabase(file, false));
+            LimitDatabase limits = new LimitDatabase(file);
+            Assert.IsTrue(limits.checkDatabaseVersionCompatibility().Compatible);
+            CopperLimit.TestLimit limit = CopperLimit.initStructure();
+            limit.nMaxLimitFreq = 250;
+            Assert.AreEqual(LimitDatabase.ErrorCodeDB.SUCCESSFUL, limits.insertCopperLimit(limit, "Cat6.lmt", "CAT6"));
+            Assert.AreEqual(1, limits.getCopperLimits().Rows.Count);
         }
     }
 }

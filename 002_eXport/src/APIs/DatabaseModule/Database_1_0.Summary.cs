@@ -70,7 +70,7 @@ namespace eXport.APIs.DatabaseModule
                     cmd.Parameters.AddWithValue("@value", DateTime.ParseExact(value, "yyyyMMdd", CultureInfo.InvariantCulture));
                     break;
                 default:
-                    where = String.Format(" WHERE {0} LIKE @value AND {1} IS NOT NULL", CABLE_LABEL.Split(' ')[0], DUPLICATE_ORDER.Split(' ')[0]);
+                    where = String.Format(" WHERE {0} LIKE @value AND Len(LTrim(RTrim({1}))) > 0", CABLE_LABEL.Split(' ')[0], DUPLICATE_ORDER.Split(' ')[0]);
                     cmd.Parameters.AddWithValue("@value", "%" + value + "%");
                     break;
             }
