@@ -41,7 +41,8 @@ namespace eXport.GUIs.DataPresentation
             showHeader(string.Format("{0} - {1}", GlobalStrings.TestResult_Inspection_Probe, ip_test_result.autotest_info_common.cablelabel),
                 ip_test_result.overallResult,
                 GlobalStrings.TestResult_Zone, GlobalStrings.TestResult_Result);
-            pictureBoxImage.Image = ip_test_result.imageH.data == null ? null
+            // A result without a picture (no data or no size) shows an empty image box.
+            pictureBoxImage.Image = ip_test_result.imageH.data == null || ip_test_result.widthH <= 0 || ip_test_result.heightH <= 0 ? null
                 : IPPostProcessing.getIPGrayscaleImage(ip_test_result.imageH.data, ip_test_result.widthH, ip_test_result.heightH, false);
             if (ip_test_result.zone != null)
                 for (int i = 0; i < ip_test_result.numZone && i < ip_test_result.zone.Length; i++)
