@@ -39,13 +39,8 @@ namespace eXport.APIs.DatabaseModule
         public const string TEST_TYPE = "Test_Type nvarchar(20)";
         public const string DEVICE_TYPE = "DEVICE_TYPE nvarchar(255)";
         public const string CABLE_LABEL = "Cable_Label nvarchar(255)";
-<<<<<<< HEAD
         public const string OVERALL_RESULT = "Overall_Result nvarchar(4)";
         public const string SITE = "Site nvarchar(40)";
-=======
-        public const string OVERALL_RESULT = "Overall_Result nvarchar(255)";
-        public const string SITE = "Site nvarchar(255)";
->>>>>>> gui
         public const string SITE_ADDRESS = "SITE_ADDRESS nvarchar(255)";
         public const string SITE_CONTACT = "SITE_CONTACT nvarchar(255)";
         public const string SITE_NOTES = "SITE_NOTES nvarchar(255)";
@@ -65,13 +60,8 @@ namespace eXport.APIs.DatabaseModule
         public const string LOCAL_TESTER_CALDUE = "Local_Tester_CalDue nvarchar(20)";
         public const string REMOTE_TESTER_TYPE = "REMOTE_TESTER_TYPE nvarchar(255)";
         public const string REMOTE_TESTER_SN = "REMOTE_TESTER_SN nvarchar(255)";
-<<<<<<< HEAD
         public const string REMOTE_TESTER_CALDUE = "Remote_Tester_CalDue nvarchar(20)";
         public const string LOCAL_SOFTWARE_VER = "Local_Software_Ver nvarchar(20)";
-=======
-        public const string REMOTE_TESTER_CALDUE = "Remote_Tester_CalDue nvarchar(255)";
-        public const string LOCAL_SOFTWARE_VER = "Local_Software_Ver nvarchar(255)";
->>>>>>> gui
         public const string LOCAL_PROBE_NAME = "LOCAL_PROBE_NAME nvarchar(255)";
         public const string LOCAL_PROBE_SN = "LOCAL_PROBE_SN nvarchar(255)";
         public const string LOCAL_PROBE_COUNT = "LOCAL_PROBE_COUNT smallint";
