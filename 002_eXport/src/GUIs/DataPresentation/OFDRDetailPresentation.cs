@@ -160,7 +160,7 @@ namespace eXport.GUIs.DataPresentation {
         #endregion
 
         /// <summary>
-        /// Every event row gets an image; NULL_TYPE and any unlisted value fall back to null_img.
+        /// Every event row gets an image; NONE and any unlisted value fall back to null_img.
         /// </summary>
         private Image getPassFailImg(ResultType result) {
             switch (result) {
@@ -174,7 +174,7 @@ namespace eXport.GUIs.DataPresentation {
                 return Resources.star_fail;
             case ResultType.INFO:
                 return Resources.info_icon;
-            case ResultType.NULL_TYPE:
+            case ResultType.NONE:
             default:
                 return Resources.null_img;
             }
