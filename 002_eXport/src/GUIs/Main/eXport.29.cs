@@ -281,15 +281,62 @@ namespace eXport.GUIs.Main
         private List<string> selectedFile = new List<string>();
         private List<int> selectedSize = new List<int>();
 
-        private CopperDetailPresentation copper_detail_form = new CopperDetailPresentation();
-        private FiberDetailPresentation fiber_detail_form = new FiberDetailPresentation();
-        private MPODetailPresentation mpo_detail_form = new MPODetailPresentation();
-        private MPOLPDetailPresentation mpolp_detail_form = new MPOLPDetailPresentation();
-        private OTDRDetailPresentation otdr_detail_form = new OTDRDetailPresentation();
-        private OFDRDetailPresentation ofdr_detail_form = new OFDRDetailPresentation();
-        private IPDetailPresentation ip_detail_form = new IPDetailPresentation();
-        private CM600DetailPresentation cm600_detail_form = new CM600DetailPresentation();
-        private AXTDetailPresentation axt_detail_form = new AXTDetailPresentation();
+        // The detail windows: each is made the first time the window asks after it, so a result
+        // type that is never selected never builds its window.
+        private CopperDetailPresentation _copper_detail_form;
+        private CopperDetailPresentation copper_detail_form
+        {
+            get { return _copper_detail_form ?? (_copper_detail_form = new CopperDetailPresentation()); }
+            set { _copper_detail_form = value; }
+        }
+        private FiberDetailPresentation _fiber_detail_form;
+        private FiberDetailPresentation fiber_detail_form
+        {
+            get { return _fiber_detail_form ?? (_fiber_detail_form = new FiberDetailPresentation()); }
+            set { _fiber_detail_form = value; }
+        }
+        private MPODetailPresentation _mpo_detail_form;
+        private MPODetailPresentation mpo_detail_form
+        {
+            get { return _mpo_detail_form ?? (_mpo_detail_form = new MPODetailPresentation()); }
+            set { _mpo_detail_form = value; }
+        }
+        private MPOLPDetailPresentation _mpolp_detail_form;
+        private MPOLPDetailPresentation mpolp_detail_form
+        {
+            get { return _mpolp_detail_form ?? (_mpolp_detail_form = new MPOLPDetailPresentation()); }
+            set { _mpolp_detail_form = value; }
+        }
+        private OTDRDetailPresentation _otdr_detail_form;
+        private OTDRDetailPresentation otdr_detail_form
+        {
+            get { return _otdr_detail_form ?? (_otdr_detail_form = new OTDRDetailPresentation()); }
+            set { _otdr_detail_form = value; }
+        }
+        private OFDRDetailPresentation _ofdr_detail_form;
+        private OFDRDetailPresentation ofdr_detail_form
+        {
+            get { return _ofdr_detail_form ?? (_ofdr_detail_form = new OFDRDetailPresentation()); }
+            set { _ofdr_detail_form = value; }
+        }
+        private IPDetailPresentation _ip_detail_form;
+        private IPDetailPresentation ip_detail_form
+        {
+            get { return _ip_detail_form ?? (_ip_detail_form = new IPDetailPresentation()); }
+            set { _ip_detail_form = value; }
+        }
+        private CM600DetailPresentation _cm600_detail_form;
+        private CM600DetailPresentation cm600_detail_form
+        {
+            get { return _cm600_detail_form ?? (_cm600_detail_form = new CM600DetailPresentation()); }
+            set { _cm600_detail_form = value; }
+        }
+        private AXTDetailPresentation _axt_detail_form;
+        private AXTDetailPresentation axt_detail_form
+        {
+            get { return _axt_detail_form ?? (_axt_detail_form = new AXTDetailPresentation()); }
+            set { _axt_detail_form = value; }
+        }
 
         #endregion
 
