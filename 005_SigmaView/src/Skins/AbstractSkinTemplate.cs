@@ -44,10 +44,22 @@ namespace Sigma.View.Skins
 
         /// <summary>
         /// Splash picture of the unit type the device config names, under the common image folder.
+        /// The unit ships no pictures (see DummyImages): a missing one is written there as a plain
+        /// black screen.
         /// </summary>
         public static string Common_WireXpertSplashScreen(short screenType)
         {
-            return ABaseImageLoader.COMMON_IMAGE_PATH + "SplashScreen" + screenType + ".bmp";
+            string path = ABaseImageLoader.COMMON_IMAGE_PATH + "SplashScreen" + screenType + ".bmp";
+            if (!System.IO.File.Exists(path))
+            {
+                System.IO.Directory.CreateDirectory(ABaseImageLoader.COMMON_IMAGE_PATH);
+                using (Bitmap b = new Bitmap(272, 480))
+                {
+                    using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.Black); }
+                    b.Save(path, System.Drawing.Imaging.ImageFormat.Bmp);
+                }
+            }
+            return path;
         }
 
         protected abstract Resco.Drawing.GradientColor getMessageBoxBackgroundGradientColor();
@@ -104,6 +116,17 @@ namespace Sigma.View.Skins
         {
             c.BackColor = getBackgroundColor();
             c.ForeColor = getTextColor();
+        }
+
+        /// <summary>
+        /// Message boxes are filled with the skin's message box gradient and framed.
+        /// </summary>
+        public void applyUIElementControlTheme4MsgBox(Resco.UIElements.Controls.UIElementPanelControl c)
+        {
+            applyUIElementControlTheme(c);
+            c.BackgroundGradient = getMessageBoxBackgroundGradientColor();
+            c.BorderColor = getBorderColor();
+            c.BorderThickness = 1;
         }
 
         public void applyUIPanelTheme(UIPanel p)
@@ -169,9 +192,12 @@ namespace Sigma.View.Skins
             l.Font = GetFont(FontTypeSizeE.Pt10);
         }
 
-        public void applyWinFormLabelHeaderTheme(System.Windows.Forms.Label l)
+        /// <summary>
+        /// highlight false draws the header in the text colour.
+        /// </summary>
+        public void applyWinFormLabelHeaderTheme(System.Windows.Forms.Label l, bool highlight)
         {
-            l.ForeColor = getHighlightTextColor();
+            l.ForeColor = highlight ? getHighlightTextColor() : getTextColor();
             l.BackColor = getBackgroundColor();
             l.Font = GetFont(FontTypeSizeE.Pt11Bold);
         }
@@ -252,6 +278,21 @@ namespace Sigma.View.Skins
                 l.BorderColor = getBorderColor();
                 l.BorderThickness = 1;
             }
+        }
+
+        /// <summary>
+        /// The second list look: no border, the regular background.
+        /// </summary>
+        public void applyUIListViewTheme2(UIListView l)
+        {
+            applyElement(l, getTextColor(), FontTypeSizeE.Pt10);
+            l.BackColor = getBackgroundColor();
+        }
+
+        public void applyUIScrollBarTheme2(UIScrollBar s)
+        {
+            s.BackColor = getBackgroundColor();
+            s.ForeColor = getHighlightTextColor();
         }
 
         public void applyUIListViewThemeBig(UIListView l)
