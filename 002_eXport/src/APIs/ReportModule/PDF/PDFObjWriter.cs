@@ -74,25 +74,31 @@ namespace eXport.APIs.ReportModule.PDF
             string_height = height;
         }
 
+        /// <summary>
+        /// The corner of rect as the start of what comes next: a top corner keeps rect's size, so
+        /// that the next item beside it can take the same size and the box around both can reach
+        /// its bottom; a bottom corner keeps the width, the height left to the next item.
+        /// </summary>
         public XRect getRectRegionPoint(XRect rect, RectRegion rect_region)
         {
             switch (rect_region)
             {
                 case RectRegion.TopRight: return new XRect(new XPoint(rect.Right, rect.Top), rect.Size);
-                case RectRegion.BottomLeft: return new XRect(new XPoint(rect.Left, rect.Bottom), rect.Size);
-                case RectRegion.BottomRight: return new XRect(new XPoint(rect.Right, rect.Bottom), rect.Size);
+                case RectRegion.BottomLeft: return new XRect(new XPoint(rect.Left, rect.Bottom), new XSize(rect.Width, 0));
+                case RectRegion.BottomRight: return new XRect(new XPoint(rect.Right, rect.Bottom), new XSize(rect.Width, 0));
                 default: return rect;
             }
         }
 
         /// <summary>
-        /// Grows dest_rect so that it reaches source_rect's location, one margin beyond it:
-        /// downwards for a bottom corner, rightwards for a right corner.
+        /// Grows dest_rect so that it reaches what source_rect holds, one margin beyond it:
+        /// downwards to its bottom for a bottom corner, rightwards to its location for a right
+        /// corner.
         /// </summary>
         public XRect getIncrementRectBoxSize(XRect source_rect, XRect dest_rect, RectRegion rect_region)
         {
             if (rect_region == RectRegion.BottomLeft || rect_region == RectRegion.BottomRight)
-                dest_rect.Height = Math.Max(dest_rect.Height, source_rect.Y - dest_rect.Y + StringSpaceMargin);
+                dest_rect.Height = Math.Max(dest_rect.Height, source_rect.Y + source_rect.Height - dest_rect.Y + StringSpaceMargin);
             if (rect_region == RectRegion.TopRight || rect_region == RectRegion.BottomRight)
                 dest_rect.Width = Math.Max(dest_rect.Width, source_rect.X - dest_rect.X + StringSpaceMargin);
             return dest_rect;
