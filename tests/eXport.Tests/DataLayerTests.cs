@@ -67,6 +67,8 @@ namespace eXport.Tests
             r.autotest_info_common.panel = "P2";
             r.autotest_info_common.operator_name = "Ann";
             r.copper_summary.overall_result = CommonStructure.ResultType.FAIL;
+            r.autotest_info_copper.cableNVP = 60;
+            r.copper_summary.length.f_pair_12 = 50f;
             return r;
         }
 
@@ -283,6 +285,11 @@ namespace eXport.Tests
             recertified.copper_summary.overall_result = CommonStructure.ResultType.PASS;
             Assert.IsTrue(db.recertifyCopperTestResult(id, recertified));
             Assert.AreEqual(CommonStructure.ResultType.PASS, db.getDetailCopperResult(id).copper_summary.overall_result);
+
+            // A new NVP scales the stored lengths: 50 m at NVP 60 is 60 m at NVP 72.
+            eXport.GUIs.Main.RecertificationNVP.NewNVP = 72f;
+            Assert.IsTrue(db.recertifyNVPCopperTestResult(id));
+            Assert.AreEqual(60f, db.getDetailCopperResult(id).copper_summary.length.f_pair_12, 0.01f);
 
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.removeTestResults(id));
             Assert.AreEqual(0, db.getSummaryResult_Count());
