@@ -1202,7 +1202,7 @@ namespace eXport.APIs.ReportModule.PDF
                     limit_name_list.Add(Encoding.ASCII.GetString(network_result.limit_name).TrimEnd('\0'));
                     // A limit passes only when both failure flags are zero. For example, flags 0
                     // and 1 sum to 1 and give FAIL. Marginal results are never produced here.
-                    limit_result_list.Add(getResult(((network_result.resultPassFailLoss + network_result.resultPassFail_fiberLength) == 0) ? ResultType.PASS : ResultType.FAIL));
+                    limit_result_list.Add(getResult((((int)network_result.resultPassFailLoss + (int)network_result.resultPassFail_fiberLength) == 0) ? ResultType.PASS : ResultType.FAIL));
                 }
 
             // The names and the per-limit results are two columns whose rows match by index,
