@@ -179,6 +179,14 @@ namespace eXport.Tests
             axt.IL_data = new System.Collections.Generic.List<AXTStructure.IndILData> { IL("D1") };
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertAXTResult(axt, "A1"));
 
+            InspectionProbeStructure.InspectionProbeTestResult ip = InspectionProbeStructure.initStructure();
+            ip.autotest_info_common = Common("I1", "2020-01-08 08:00:00");
+            ip.overallResult = CommonStructure.ResultType.PASS;
+            ip.NMPerPixelH = 100;
+            ip.NMPerPixelL = 100;
+            ip.widthH = 320;
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insert_MPOLP_IPResult(ip));
+
             string sor = Path.Combine(dir, "Trace1.sor");
             using (BinaryWriter w = new BinaryWriter(File.Create(sor)))
             {
@@ -192,7 +200,7 @@ namespace eXport.Tests
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertOTDRResult(sor, "OTDR-1"));
 
             DataTable summary = db.getSummaryResult();
-            Assert.AreEqual(7, summary.Rows.Count);
+            Assert.AreEqual(8, summary.Rows.Count);
             foreach (DataRow row in summary.Rows)
             {
                 string id = (string)row[Database_1_0.AUTOTEST_ID.Split(' ')[0]];
@@ -216,6 +224,9 @@ namespace eXport.Tests
                         break;
                     case "MPOLP":
                         Assert.AreEqual(75, db.getDetailMPOLPResult(id).wavelength_W1.loss[3]);
+                        break;
+                    case "MPOLP_IP":
+                        Assert.AreEqual(320, db.getDetailIPResult(id, true).widthH);
                         break;
                     case "OTDR":
                         OTDRStructure.OTDRData otdr = db.getDetailOTDRResult(id);
