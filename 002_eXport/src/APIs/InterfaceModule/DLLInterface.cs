@@ -1,9 +1,12 @@
-// Stands in for the calls eXport made into the tester's native plotting DLL: the pixel
-// transform of plot points and the wire map picture. Written in managed code from the callers.
+// Stands in for the calls eXport made into the tester's native DLL: the pixel transform of plot
+// points, the wire map picture and the recertification of a copper result against another
+// limit. Written in managed code from the callers.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Runtime.InteropServices;
+using eXport.Structure;
 
 namespace eXport.APIs.InterfaceModule
 {
@@ -68,6 +71,111 @@ namespace eXport.APIs.InterfaceModule
                     Marshal.Copy(data.Scan0 + row * data.Stride, bmp_data, row * stride, Math.Min(stride, bmp_data.Length - row * stride));
                 bmp.UnlockBits(data);
             }
+        }
+
+        /// <summary>
+        /// Recertifies the copper result at result_ptr against the limit file (a CopperLimit
+        /// record): the new limit lines replace the result's, and every RF parameter the result
+        /// tested is judged again. Returns 0 when done, 1 when the file is not a limit record.
+        /// </summary>
+        public static int RecertifyTestResultNew(IntPtr result_ptr, string limit_file)
+        {
+            byte[] bytes = File.ReadAllBytes(limit_file);
+            if (bytes.Length < Marshal.SizeOf(typeof(CopperLimit.TestLimit)))
+                return 1;
+            return RecertifyTestResult(result_ptr, CopperLimit.setBytesStructure(bytes));
+        }
+
+        /// <summary>Recertifies the copper result at result_ptr against the limit at limit_ptr.</summary>
+        public static int RecertifyTestResult(IntPtr result_ptr, IntPtr limit_ptr)
+        {
+            return RecertifyTestResult(result_ptr, (CopperLimit.TestLimit)Marshal.PtrToStructure(limit_ptr, typeof(CopperLimit.TestLimit)));
+        }
+
+        private static int RecertifyTestResult(IntPtr result_ptr, CopperLimit.TestLimit limit)
+        {
+            CopperStructure.CopperTestResult result = (CopperStructure.CopperTestResult)Marshal.PtrToStructure(result_ptr, typeof(CopperStructure.CopperTestResult));
+            CopperStructure.TestLimit updated = result.updated_limit;
+            updated.chlimitVersion = limit.chlimitVersion;
+            updated.chlimitDescription = limit.chlimitDescription;
+            updated.chLimitName = limit.chLimitName;
+            updated.chStandardName = limit.chStandardName;
+            updated.i_max_limit_freq = limit.nMaxLimitFreq;
+            updated.Limits_InsertionLoss.f_pair_data_points = limit.fLimits_InsertionLoss;
+            updated.Limits_ReturnLoss.f_pair_data_points = limit.fLimits_ReturnLoss;
+            updated.Limits_Next.f_pair_data_points = limit.fLimits_Next;
+            updated.Limits_PsNext.f_pair_data_points = limit.fLimits_PsNext;
+            updated.Limits_Acrf.f_pair_data_points = limit.fLimits_Acrf;
+            updated.Limits_PsAcrf.f_pair_data_points = limit.fLimits_PsAcrf;
+            updated.Limits_AcrN.f_pair_data_points = limit.fLimits_AcrN;
+            updated.Limits_PsAcrN.f_pair_data_points = limit.fLimits_PsAcrN;
+            result.updated_limit = updated;
+
+            CopperStructure.CopperTestResultSummary summary = result.copper_summary;
+            CopperStructure.RFCopperTestResults local = result.copper_measurement_data.local_meas_data;
+            CopperStructure.RFCopperTestResults remote = result.copper_measurement_data.remote_meas_data;
+            int points = result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts;
+            CopperStructure.CopperTestParameter tested = summary.copper_parameters;
+            bool fail = summary.wiremap_result == CommonStructure.ResultType.FAIL || summary.LengthAndDelay_Overall == CommonStructure.ResultType.FAIL;
+            // Insertion loss passes below its limit; the other parameters pass above theirs.
+            fail |= judge(tested, CopperStructure.CopperTestParameter.bIL, ref summary.IL, local.IL.pair_wise, remote.IL.pair_wise, limit.fLimits_InsertionLoss, points, false);
+            fail |= judge(tested, CopperStructure.CopperTestParameter.bRL, ref summary.RL, local.RL.pair_wise, remote.RL.pair_wise, limit.fLimits_ReturnLoss, points, true);
+            fail |= judge(tested, CopperStructure.CopperTestParameter.bNEXT, ref summary.NEXT, local.NEXT.pair_combo, remote.NEXT.pair_combo, limit.fLimits_Next, points, true);
+            fail |= judge(tested, CopperStructure.CopperTestParameter.bPSNEXT, ref summary.PSNEXT, local.PSNEXT.pair_wise, remote.PSNEXT.pair_wise, limit.fLimits_PsNext, points, true);
+            fail |= judge(tested, CopperStructure.CopperTestParameter.bACRF, ref summary.ACRF, local.ACRF.pair_combo_acrf, remote.ACRF.pair_combo_acrf, limit.fLimits_Acrf, points, true);
+            fail |= judge(tested, CopperStructure.CopperTestParameter.bPSACRF, ref summary.PSACRF, local.PSACRF.pair_wise, remote.PSACRF.pair_wise, limit.fLimits_PsAcrf, points, true);
+            fail |= judge(tested, CopperStructure.CopperTestParameter.bACRN, ref summary.ACRN, local.ACRN.pair_combo, remote.ACRN.pair_combo, limit.fLimits_AcrN, points, true);
+            fail |= judge(tested, CopperStructure.CopperTestParameter.bPSACRN, ref summary.PSACRN, local.PSACRN.pair_wise, remote.PSACRN.pair_wise, limit.fLimits_PsAcrN, points, true);
+            summary.overall_result = fail ? CommonStructure.ResultType.FAIL : CommonStructure.ResultType.PASS;
+            result.copper_summary = summary;
+            Marshal.StructureToPtr(result, result_ptr, true);
+            return 0;
+        }
+
+        /// <summary>
+        /// The worst margin of each plot at each end against the limit line (margin = value -
+        /// limit, or limit - value for insertion loss; the frequency as the point's index), the
+        /// overall worst and its result. Returns true when the parameter fails.
+        /// </summary>
+        private static bool judge(CopperStructure.CopperTestParameter tested, CopperStructure.CopperTestParameter parameter, ref CopperStructure.TestResultWorstMargin worst,
+            CopperStructure.TestPairDataPoints[] local, CopperStructure.TestPairDataPoints[] remote, float[] limit, int points, bool above)
+        {
+            if ((tested & parameter) == 0 || limit == null)
+                return false;
+            worst.f_worst_margin = float.MaxValue;
+            worst.Local = perPlot(local, limit, points, above, ref worst, CommonStructure.DeviceType.LOCAL);
+            worst.Remote = perPlot(remote, limit, points, above, ref worst, CommonStructure.DeviceType.REMOTE);
+            worst.testResultType = worst.f_worst_margin < 0 ? CommonStructure.ResultType.FAIL : CommonStructure.ResultType.PASS;
+            return worst.testResultType == CommonStructure.ResultType.FAIL;
+        }
+
+        private static CopperStructure.WorstMarginPerPlot perPlot(CopperStructure.TestPairDataPoints[] plots, float[] limit, int points, bool above,
+            ref CopperStructure.TestResultWorstMargin worst, CommonStructure.DeviceType device)
+        {
+            CopperStructure.WorstMarginPerPlot margins = new CopperStructure.WorstMarginPerPlot { f_worst_margin_per_plot = new float[12], i_worst_margin_freq_per_plot = new int[12] };
+            for (int plot = 0; plots != null && plot < plots.Length && plot < 12; plot++)
+            {
+                float[] values = plots[plot].f_pair_data_points;
+                margins.f_worst_margin_per_plot[plot] = float.MaxValue;
+                for (int i = 0; values != null && i < points && i < values.Length && i < limit.Length; i++)
+                {
+                    float margin = above ? values[i] - limit[i] : limit[i] - values[i];
+                    if (margin < margins.f_worst_margin_per_plot[plot])
+                    {
+                        margins.f_worst_margin_per_plot[plot] = margin;
+                        margins.i_worst_margin_freq_per_plot[plot] = i;
+                    }
+                    if (margin < worst.f_worst_margin)
+                    {
+                        worst.f_worst_margin = margin;
+                        worst.worstPlot.worst_plot_device = device;
+                        worst.worstPlot.i_plot_pair_id = plot;
+                        worst.worstPlot.f_worst_margin = margin;
+                        worst.worstPlot.i_worst_margin_freq = i;
+                    }
+                }
+            }
+            return margins;
         }
     }
 }
