@@ -65,7 +65,8 @@ namespace Sigma.View.Base
                 mOpenBox.Dispose();
                 mOpenBox = null;
             };
-            ViewUtility.ViewMethodAutoInvokeIfNeeded(mParentForm, del);
+            // The caller waits for the text, so this runs on the form's thread and returns after.
+            if (mParentForm.InvokeRequired) { mParentForm.Invoke(del); } else { del(); }
             return result;
         }
 

@@ -5,7 +5,7 @@ namespace Sigma.View.Base
 {
     /// <summary>
     /// Runs a view method on the thread that owns the control: at once when already there, else
-    /// through Invoke.
+    /// queued to it (BeginInvoke), so a caller that holds the UI thread waiting cannot deadlock.
     /// </summary>
     public static class ViewUtility
     {
@@ -13,7 +13,7 @@ namespace Sigma.View.Base
         {
             if (c.InvokeRequired)
             {
-                c.Invoke(del);
+                c.BeginInvoke(del);
             }
             else
             {

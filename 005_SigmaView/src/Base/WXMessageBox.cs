@@ -35,6 +35,9 @@ namespace Sigma.View.Base
             this.mTheme = theme;
             initTheme();
             this.mIsDialogBox = isDialogBox;
+            // The window is made here, on the thread that builds the box, so the calls that reach
+            // it later from pool threads are marshalled to that thread.
+            CreateHandle();
 
             // Left and middle both answer Yes; which of them shows depends on the button set
             // chosen in Setup.
