@@ -51,14 +51,6 @@ namespace DalrovoPcKit
             }
         }
 
-        /// <summary>
-        /// Forgets the unit so the next use reads the device files again.
-        /// </summary>
-        public static void Reset()
-        {
-            lock (mInstanceLock) { mInstance = null; }
-        }
-
         private readonly object mLock = new object();
         private readonly Queue<UnitEvent> mEvents = new Queue<UnitEvent>();
         private readonly AutoResetEvent mEventSignal = new AutoResetEvent(false);
