@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using DalrovoPcKit;
 using NUnit.Framework;
 using Sigma.Model;
@@ -90,43 +91,42 @@ namespace Sigma.Tests
             Assert.AreEqual("Section timing settings", l_mgr.GetString(LanguageKey.headerSectionTimingSettings, 32));
         }
 
-        // S1: a crash is written to a log named by its time, which the start reads back; the
-        // flag file of repeated crashes turns loop recovery on until it is removed.
+        // S1: a crash is logged under Logs by SigmaViewProgram, with three logs of the last nine
+        // minutes it sets the loop-recovery flag and reboots the unit; the next start only clears
+        // the flag.
         [Test]
-        public void CrashLogWrittenAndLoopRecoveryFlag()
+        public void CrashLogWrittenAndLoopRecoveryRule()
         {
-            string l_marker = "crash " + Guid.NewGuid().ToString("N");
-            ITraceLogger l_log = TraceLoggerFactory.GetITraceLogger();
-            l_log.WriteString(l_marker);
-            l_log.ManualFlush();
-
-            List<string> l_names = FileHelper.GetFileList(TraceLoggerFactory.LOG_FOLDER, "*.txt", false, true);
-            bool l_found = false;
-            foreach (string l_name in l_names)
+            List<string> l_made = new List<string>();
+            for (int i = 1; i <= 3; i++)
             {
-                DateTime l_time = DateTime.ParseExact(l_name, TraceLoggerFactory.LOG_NAME_FORMAT, null);
-                string l_text = File.ReadAllText(TraceLoggerFactory.LOG_FOLDER + l_name + ".txt");
-                if (l_text.Contains(l_marker))
-                {
-                    l_found = true;
-                    Assert.Less(DateTime.Now.Subtract(l_time).TotalMinutes, 9);
-                    // The test's log would count as a recent crash for the next start.
-                    FileHelper.DeleteUnconditional(TraceLoggerFactory.LOG_FOLDER + l_name + ".txt");
-                }
+                string l_old = TraceLoggerFactory.LOG_FOLDER + DateTime.Now.AddMinutes(-i).AddSeconds(-7).ToString(TraceLoggerFactory.LOG_NAME_FORMAT) + ".txt";
+                if (!File.Exists(l_old)) { FileHelper.CreateDummyFile(l_old); l_made.Add(l_old); }
             }
-            Assert.IsTrue(l_found);
-
-            bool l_had = GlobalConstants.LOOP_RECOVERY_ENABLED;
+            string l_marker = "crash " + Guid.NewGuid().ToString("N");
             try
             {
-                FileHelper.CreateDummyFile(GlobalConstants.LOOP_RECOVERY_FLAG_FILE);
+                SigmaViewProgram.SetDalrovoDllCommon(new DalrovoDllOpsCommon());
+                typeof(SigmaViewProgram).GetMethod("WriteExceptionToFile", BindingFlags.NonPublic | BindingFlags.Static)
+                    .Invoke(null, new object[] { new InvalidOperationException(l_marker) });
+
+                bool l_logged = false;
+                foreach (string l_name in FileHelper.GetFileList(TraceLoggerFactory.LOG_FOLDER, "*.txt", false, true))
+                {
+                    string l_path = TraceLoggerFactory.LOG_FOLDER + l_name + ".txt";
+                    if (File.ReadAllText(l_path).Contains(l_marker)) { l_logged = true; l_made.Add(l_path); }
+                }
+                Assert.IsTrue(l_logged);
                 Assert.IsTrue(GlobalConstants.LOOP_RECOVERY_ENABLED);
-                FileHelper.DeleteUnconditional(GlobalConstants.LOOP_RECOVERY_FLAG_FILE);
+                Assert.IsTrue(SimulatedUnit.Instance.RebootRequested);
+
+                SigmaViewProgram.Main();
                 Assert.IsFalse(GlobalConstants.LOOP_RECOVERY_ENABLED);
             }
             finally
             {
-                if (l_had) { FileHelper.CreateDummyFile(GlobalConstants.LOOP_RECOVERY_FLAG_FILE); }
+                foreach (string l_path in l_made) { FileHelper.DeleteUnconditional(l_path); }
+                FileHelper.DeleteUnconditional(GlobalConstants.LOOP_RECOVERY_FLAG_FILE);
             }
         }
 
