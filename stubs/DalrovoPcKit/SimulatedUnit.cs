@@ -87,7 +87,8 @@ namespace DalrovoPcKit
             string[] l_cfg = ReadFields(DEVICE_CONFIG_FILE);
             Model = Field(l_cfg, 0, "Tester");
             SerialNumber = Field(l_cfg, 1, "SN000000");
-            IsFiberUnit = string.Equals(Field(l_cfg, 3, "Copper"), "Fiber", StringComparison.OrdinalIgnoreCase);
+            IsFiberUnit = string.Equals(Field(l_cfg, 3, "Copper"), "Fiber", StringComparison.OrdinalIgnoreCase)
+                || string.Equals(Field(l_cfg, 3, "Copper"), "MPO", StringComparison.OrdinalIgnoreCase);
             IsLocal = !string.Equals(Field(l_cfg, 4, "Local"), "Remote", StringComparison.OrdinalIgnoreCase);
             string[] l_probe = ReadFields(PROBE_CONFIG_FILE);
             ProbeName = Field(l_probe, 0, IsFiberUnit ? "FemtoMM" : "Copper");

@@ -46,6 +46,7 @@ namespace Sigma.Model.Data
             if (l_f.Length > 1) { l_data.SerialNumber = l_f[1]; }
             if (l_f.Length > 2) { int.TryParse(l_f[2], out l_data.SplashScreenType); }
             if (l_f.Length > 3 && string.Equals(l_f[3], "Fiber", StringComparison.OrdinalIgnoreCase)) { l_data.UnitTypeOnBootUp = UnitInfoOnBootUp.FiberBootup; }
+            if (l_f.Length > 3 && string.Equals(l_f[3], "MPO", StringComparison.OrdinalIgnoreCase)) { l_data.UnitTypeOnBootUp = UnitInfoOnBootUp.COPPER_ONLY; }
             if (l_f.Length > 4) { l_data.Local = !string.Equals(l_f[4], "Remote", StringComparison.OrdinalIgnoreCase); }
             if (l_f.Length > 5 && l_f[5].Length != 0) { l_data.Platform = l_f[5]; }
             mData = l_data;
