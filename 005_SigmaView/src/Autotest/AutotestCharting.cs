@@ -12,7 +12,7 @@ namespace Sigma.View.Autotest
     /// <summary>
     /// Charts screen, in its plainest working form (see PlainScreen).
     /// </summary>
-    public class AutotestCharting : PlainScreen
+    public class AutotestCharting : ResultScreen
     {
         public AutotestCharting()
             : base("Charts")

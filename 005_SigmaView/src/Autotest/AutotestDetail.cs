@@ -12,7 +12,7 @@ namespace Sigma.View.Autotest
     /// <summary>
     /// Autotest Status screen, in its plainest working form (see PlainScreen).
     /// </summary>
-    public class AutotestDetail : PlainScreen, IViewCommonProcessBeforeHideTouchLensInput
+    public class AutotestDetail : ResultScreen, IViewCommonProcessBeforeHideTouchLensInput
     {
         public AutotestDetail()
             : base("Autotest Status")

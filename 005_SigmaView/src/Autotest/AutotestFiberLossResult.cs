@@ -12,7 +12,7 @@ namespace Sigma.View.Autotest
     /// <summary>
     /// Loss Result screen, in its plainest working form (see PlainScreen).
     /// </summary>
-    public class AutotestFiberLossResult : PlainScreen
+    public class AutotestFiberLossResult : ResultScreen
     {
         public AutotestFiberLossResult()
             : base("Loss Result")

@@ -12,7 +12,7 @@ namespace Sigma.View.Autotest
     /// <summary>
     /// Network Limit screen, in its plainest working form (see PlainScreen).
     /// </summary>
-    public class AutotestFiberNetworkLimit : PlainScreen
+    public class AutotestFiberNetworkLimit : ResultScreen
     {
         public AutotestFiberNetworkLimit()
             : base("Network Limit")

@@ -12,7 +12,7 @@ namespace Sigma.View.Autotest
     /// <summary>
     /// Power Meter Loss screen, in its plainest working form (see PlainScreen).
     /// </summary>
-    public class AutotestFiberPowerMeterLossResult : PlainScreen
+    public class AutotestFiberPowerMeterLossResult : ResultScreen
     {
         public AutotestFiberPowerMeterLossResult()
             : base("Power Meter Loss")

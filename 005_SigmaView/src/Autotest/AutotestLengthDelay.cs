@@ -12,7 +12,7 @@ namespace Sigma.View.Autotest
     /// <summary>
     /// Length and Delay screen, in its plainest working form (see PlainScreen).
     /// </summary>
-    public class AutotestLengthDelay : PlainScreen
+    public class AutotestLengthDelay : ResultScreen
     {
         public AutotestLengthDelay()
             : base("Length and Delay")

@@ -12,7 +12,7 @@ namespace Sigma.View.Autotest
     /// <summary>
     /// MPO Loss screen, in its plainest working form (see PlainScreen).
     /// </summary>
-    public class AutotestMPOLoss : PlainScreen
+    public class AutotestMPOLoss : ResultScreen
     {
         public AutotestMPOLoss()
             : base("MPO Loss")

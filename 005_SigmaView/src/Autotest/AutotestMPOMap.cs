@@ -12,7 +12,7 @@ namespace Sigma.View.Autotest
     /// <summary>
     /// MPO Map screen, in its plainest working form (see PlainScreen).
     /// </summary>
-    public class AutotestMPOMap : PlainScreen
+    public class AutotestMPOMap : ResultScreen
     {
         public AutotestMPOMap()
             : base("MPO Map")

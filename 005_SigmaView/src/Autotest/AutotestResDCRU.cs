@@ -12,7 +12,7 @@ namespace Sigma.View.Autotest
     /// <summary>
     /// Resistance screen, in its plainest working form (see PlainScreen).
     /// </summary>
-    public class AutotestResDCRU : PlainScreen
+    public class AutotestResDCRU : ResultScreen
     {
         public AutotestResDCRU()
             : base("Resistance")

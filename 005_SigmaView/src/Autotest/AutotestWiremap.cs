@@ -12,7 +12,7 @@ namespace Sigma.View.Autotest
     /// <summary>
     /// Wiremap screen, in its plainest working form (see PlainScreen).
     /// </summary>
-    public class AutotestWiremap : PlainScreen
+    public class AutotestWiremap : ResultScreen
     {
         public AutotestWiremap()
             : base("Wiremap")

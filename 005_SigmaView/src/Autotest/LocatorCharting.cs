@@ -12,7 +12,7 @@ namespace Sigma.View.Autotest
     /// <summary>
     /// Locator screen, in its plainest working form (see PlainScreen).
     /// </summary>
-    public class LocatorCharting : PlainScreen
+    public class LocatorCharting : ResultScreen
     {
         public LocatorCharting()
             : base("Locator")
