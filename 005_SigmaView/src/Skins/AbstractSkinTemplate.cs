@@ -49,10 +49,12 @@ namespace Sigma.View.Skins
         /// </summary>
         public static string Common_WireXpertSplashScreen(short screenType)
         {
-            string path = ABaseImageLoader.COMMON_IMAGE_PATH + "SplashScreen" + screenType + ".bmp";
+            // The picture is opened by the native drawing library, which does not map the unit's
+            // backslash paths, so the path is given with this system's separator.
+            string path = (ABaseImageLoader.COMMON_IMAGE_PATH + "SplashScreen" + screenType + ".bmp").Replace('\\', System.IO.Path.DirectorySeparatorChar);
             if (!System.IO.File.Exists(path))
             {
-                System.IO.Directory.CreateDirectory(ABaseImageLoader.COMMON_IMAGE_PATH);
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
                 using (Bitmap b = new Bitmap(272, 480))
                 {
                     using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.Black); }
