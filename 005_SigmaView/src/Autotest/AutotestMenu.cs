@@ -32,8 +32,8 @@ namespace Sigma.View.Autotest
             }
             else
             {
-                if (IsUnit(UnitInfoOnBootUp.FiberBootup)) { AddStateButton("Fiber Test Type", UIStates.AutoTestFiberTestType); }
-                else { AddStateButton("MPO Test Type", UIStates.AutoTestMpoFiberTestType); }
+                // The fiber reference screen opens from Tools > Set Reference, once measured.
+                if (!IsUnit(UnitInfoOnBootUp.FiberBootup)) { AddStateButton("MPO Test Type", UIStates.AutoTestMpoFiberTestType); }
                 if (IsUnit(UnitInfoOnBootUp.FiberBootup) || IsLocal()) { AddStateButton("Loss Result", UIStates.AutoTestFiberPassFail); }
                 if (IsLocal())
                 {

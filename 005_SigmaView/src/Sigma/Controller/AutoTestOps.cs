@@ -135,7 +135,13 @@ namespace Sigma.Controller
                 try
                 {
                     SigmaTestResult result = measure("Reference");
-                    if (result != null)
+                    if (result != null && Model.UnitInfo.UnitTypeOnBootUp == UnitInfoOnBootUp.FiberBootup)
+                    {
+                        // A fiber reference is shown (and can be saved) on the reference screen.
+                        mController.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Client, result, true);
+                        Model.StateMachineController.SetCurrentState(UIStates.AutoTestFiberTestType);
+                    }
+                    else if (result != null)
                     {
                         mController.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Server, result, false);
                     }
