@@ -5,7 +5,6 @@ using Sigma.Model.DataStorage;
 using Sigma.Model.Localization;
 using Sigma.Model.DalrovoModel;
 using Sigma.View.CommonDialogs;
-using Sigma.View.Footers.Autotest;
 using Resco.UIElements;
 using Sigma.Controller;
 using Sigma.Model.DataStorage.GUIDParameters;

@@ -18,6 +18,28 @@ namespace Sigma.View.Tools
             : base("Tools")
         {
             bool local = IsLocal();
+
+            // The tools of the unit type, each running its tool (CopperToolsMenuButtonFactory,
+            // FiberToolsMenuButtonFactory, MPOToolsMenuButtonFactory).
+            ABaseToolButton.SetControllerAndTheme(mAbstractActionController, ThemeManager);
+            ABaseToolsButtonFactory.SetAbstractGenericActionController(mAbstractActionController);
+            ABaseToolsButtonFactory factory;
+            if (IsUnit(UnitInfoOnBootUp.CopperBootUp)) { factory = new CopperToolsMenuButtonFactory(); }
+            else if (IsUnit(UnitInfoOnBootUp.FiberBootup)) { factory = new FiberToolsMenuButtonFactory(); }
+            else { factory = new MPOToolsMenuButtonFactory(); }
+            factory.CreateToolButtons();
+            Resco.UIElements.Controls.UIElementPanelControl tools = new Resco.UIElements.Controls.UIElementPanelControl();
+            tools.Size = new System.Drawing.Size(250, factory.ToolButtons.Count * 40);
+            tools.BackColor = BackColor;
+            int y = 0;
+            foreach (ABaseToolButton b in factory.ToolButtons.Values)
+            {
+                b.Button.Layout = new Resco.UIElements.ElementLayout(Resco.UIElements.HAlignment.Left, Resco.UIElements.VAlignment.Top, 0, y, 0, 0, 250, 36);
+                ThemeManager.applyUILabelRegularTheme(b.Button);
+                tools.Children.Add(b.Button);
+                y += 40;
+            }
+            uiPanelBody.Controls.Add(tools);
             if (IsUnit(UnitInfoOnBootUp.CopperBootUp))
             {
                 AddStateButton("Set Reference", UIStates.ToolsSetRefMenu);
