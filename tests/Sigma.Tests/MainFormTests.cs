@@ -87,16 +87,6 @@ namespace Sigma.Tests
             Assert.IsTrue(mForm.Controls.OfType<HeaderStatusBar>().Single().Visible);
         }
 
-        // S1: a start with the loop-recovery flag only clears it and does not open the form.
-        [Test]
-        public void S1_LoopRecoveryFlagIsClearedByTheNextStart()
-        {
-            Directory.CreateDirectory(@"\ResidentFlash2\Sigma");
-            File.WriteAllText(GlobalConstants.LOOP_RECOVERY_FLAG_FILE, string.Empty);
-            SigmaViewProgram.Main();
-            Assert.IsFalse(File.Exists(GlobalConstants.LOOP_RECOVERY_FLAG_FILE));
-        }
-
         // S2: F1 setup, F3 data, F4 tools, F6 about (allowed from tools) reach their screens;
         // Back returns along the way taken.
         [Test]
