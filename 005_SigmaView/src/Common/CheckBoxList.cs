@@ -12,7 +12,7 @@ namespace Sigma.View.Common
     /// <summary>
     /// Copy screen, in its plainest working form (see PlainScreen).
     /// </summary>
-    public class CheckBoxList : PlainScreen
+    public partial class CheckBoxList : PlainScreen
     {
         public CheckBoxList()
             : base("Copy")
