@@ -160,6 +160,21 @@ namespace eXport.Tests
             }
         }
 
+        [Test]
+        public void InspectionProbeWindowShowsTheResult()
+        {
+            InspectionProbeStructure.InspectionProbeTestResult r = InspectionProbeStructure.initStructure();
+            r.autotest_info_common = common("IP-1");
+            r.overallResult = CommonStructure.ResultType.PASS;
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insert_MPOLP_IPResult(r));
+            using (IPDetailPresentation window = new IPDetailPresentation(db.getDetailIPResult(onlyId(), true)))
+            {
+                window.Show();
+                StringAssert.Contains("IP-1", window.Text);
+                Assert.AreEqual(Localization.GlobalStrings.TestResult_Pass, text(window, "labelSummaryPassFail"));
+            }
+        }
+
         private static MPOLPStructure.MpolpWavelengthResult wavelength(short nm)
         {
             return new MPOLPStructure.MpolpWavelengthResult
