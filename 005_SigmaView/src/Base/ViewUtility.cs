@@ -7,7 +7,7 @@ namespace Sigma.View.Base
     /// Runs a view method on the thread that owns the control: at once when already there, else
     /// through Invoke.
     /// </summary>
-    public static partial class ViewUtility
+    public static class ViewUtility
     {
         public static void ViewMethodAutoInvokeIfNeeded(Control c, DelegateVoidReturnVoidParam del)
         {
@@ -19,6 +19,23 @@ namespace Sigma.View.Base
             {
                 del();
             }
+        }
+
+        /// <summary>
+        /// Runs the refresh only while the view is shown.
+        /// </summary>
+        public static void AutoRefreshDisplayIfVisible(DelegateVoidReturnVoidParam refresh, Control c)
+        {
+            ViewMethodAutoInvokeIfNeeded(c, () => { if (c.Visible) { refresh(); } });
+        }
+
+        /// <summary>
+        /// After a row was picked the selection is cleared, so the same row can be picked again;
+        /// an empty pick is cleared too.
+        /// </summary>
+        public static void UiOptionViewBehaviorAfterItemSelected(bool itemSelected, Resco.UIElements.UIOptionView view)
+        {
+            view.SelectedItem = null;
         }
     }
 }

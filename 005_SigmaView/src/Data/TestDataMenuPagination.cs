@@ -17,6 +17,7 @@ using Sigma.Model.Localization;
 using Sigma.Model.Utilities;
 using Sigma.Model.ViewMind;
 using Sigma.View.Autotest;
+using Sigma.View.Base;
 using Sigma.View.Common;
 using Sigma.View.Skins;
 
