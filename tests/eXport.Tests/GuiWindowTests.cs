@@ -147,7 +147,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E2_ProjectOpensFromTheRecentListAndAllProjectsClose()
+        public void E2_ProjectOpensFromTheRecentListAndProjectsClose()
         {
             string file = ProjectWithResults("Job");
             Call("storeRecentOpen", file);
@@ -161,6 +161,12 @@ namespace eXport.Tests
             Call("RecentOpen_Click", item, EventArgs.Empty);
             Assert.AreEqual(2, Tree.Nodes.Count);
             Assert.AreEqual(2, Grid.Rows.Count);
+
+            // Closing the opened project from one of its sites leaves the default one current.
+            Tree.SelectedNode = Tree.Nodes[1].Nodes[0];
+            Click("closeProjectFileToolStripMenuItem_Click");
+            Assert.AreEqual(1, Tree.Nodes.Count);
+            Assert.AreEqual(0, Grid.Rows.Count);
 
             Click("closeAllProjectsToolStripMenuItem_Click");
             Assert.AreEqual(0, Tree.Nodes.Count);

@@ -145,6 +145,9 @@ namespace eXport.GUIs.Main
 					// getCurrentProjectNode is called again after closing. It must still return
 					// the same node, so nothing in between may change the selection.
 					getCurrentProjectNode().Remove();  //close prj
+					// Mono's tree keeps the removed node as its selected one; the first project left
+					// becomes the current one, as the Windows tree does.
+					treeViewProject.SelectedNode = treeViewProject.Nodes.Count > 0 ? treeViewProject.Nodes[0] : null;
 
 					// After removal another project may become current, so its records and summary
 					// are loaded again. With no projects left, the grid and summary are emptied
