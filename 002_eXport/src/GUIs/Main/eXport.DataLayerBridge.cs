@@ -1,7 +1,8 @@
 // Temporary bridge, not part of the window: CommonStructure.getTestTypeFromImage calls
-// eXport.compareImages, whose real body is in eXport.23.cs, held out of the build until the
-// main window compiles. This file holds a copy of that one method so that the data layer builds
-// before it; delete this file when eXport.23.cs comes into the build.
+// eXport.compareImages, and the AXT and copper detail windows call getPassFailColorFromMargin,
+// whose real bodies are in eXport.23.cs, held out of the build until the main window compiles.
+// This file holds a copy of those methods so that their callers build before it; delete this
+// file when eXport.23.cs comes into the build.
 using System.Drawing;
 
 namespace eXport.GUIs.Main
@@ -17,6 +18,12 @@ namespace eXport.GUIs.Main
                     if (image1.GetPixel(x, y) != image2.GetPixel(x, y))
                         return false;
             return true;
+        }
+
+        public static Color getPassFailColorFromMargin(float margin)
+        {
+            // A negative margin is failing. Zero counts as a pass.
+            return margin < 0.0f ? Color.Red : Color.Black;
         }
     }
 }
