@@ -212,6 +212,77 @@ namespace eXport.Tests
             }
         }
 
+        [Test]
+        public void CopperWindowShowsWorstMarginsAndPlots()
+        {
+            CopperStructure.CopperTestResult r = CopperStructure.initStructure();
+            r.autotest_info_common = common("C-12");
+            r.autotest_info_copper.cableNoOfPairs = "P12P36P45P78";
+            r.copper_summary.overall_result = CommonStructure.ResultType.FAIL;
+            r.copper_summary.NEXT.testResultType = CommonStructure.ResultType.FAIL;
+            r.copper_summary.NEXT.f_worst_margin = -1.5f;
+            CopperStructure.SweepFreq sweep = r.copper_measurement_data.mis_meas_data.RF_sweep_freq;
+            sweep.i_total_freq_pts_display = 20;
+            for (int i = 0; i < 20; i++) sweep.i_sweep_freq[i] = (i + 1) * 10000;
+            r.copper_measurement_data.mis_meas_data.RF_sweep_freq = sweep;
+            for (int i = 0; i < 20; i++)
+            {
+                r.updated_limit.Limits_InsertionLoss.f_pair_data_points[i] = 10f;
+                for (int p = 0; p < 4; p++) r.copper_measurement_data.local_meas_data.IL.pair_wise[p].f_pair_data_points[i] = 1f + p + i * 0.1f;
+            }
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertCopperResult(r));
+            using (CopperDetailPresentation window = new CopperDetailPresentation(db.getDetailCopperResult(onlyId())))
+            {
+                window.Show();
+                StringAssert.Contains("C-12", window.Text);
+                Assert.AreEqual(Localization.GlobalStrings.TestResult_NEXT, cell(window, "dataGridViewOverviewTable", 2, 2));
+                Assert.AreEqual(-1.5, Convert.ToDouble(cell(window, "dataGridViewOverviewTable", 2, 3)), 1e-6);
+                // The insertion-loss page plots the four pairs and lists one worst value each.
+                TabControl pages = (TabControl)window.Controls.Find("tabControlCableParameters", true)[0];
+                pages.SelectedTab = (TabPage)window.Controls.Find("tabPageInsertionLoss", true)[0];
+                Assert.AreEqual(4, ((DataGridView)window.Controls.Find("dataGridViewInsertionLoss", true)[0]).Rows.Count);
+                ZedGraph.ZedGraphControl plot = (ZedGraph.ZedGraphControl)window.Controls.Find("zedGraphControlInsertionLoss", true)[0];
+                Assert.AreEqual(20, plot.GraphPane.CurveList["Pair 12"].Points.Count);
+            }
+        }
+
+        [Test]
+        public void AXTWindowShowsPowerSumsOfTheDisturbers()
+        {
+            System.Collections.Generic.List<short> il = new System.Collections.Generic.List<short> { 100, 120 };
+            System.Collections.Generic.List<short> xt = new System.Collections.Generic.List<short> { 6500, 6400 };
+            AXTStructure.OverallAXTFullTestResult r = new AXTStructure.OverallAXTFullTestResult();
+            r.autotest_info_common = common("A1");
+            r.victim_label = "A1";
+            r.max_no_freq_point = 2;
+            r.no_disturber = 1;
+            r.limit_data.limit_name = "AXT";
+            r.limit_data.max_no_freq_point = 2;
+            r.limit_data.PSANEXT_limit = new System.Collections.Generic.List<float> { 60f, 59f };
+            r.limit_data.PSAACRF_limit = new System.Collections.Generic.List<float> { 40f, 39f };
+            r.Victim_IL_data = new AXTStructure.IndILData { disturber_name = "A1", LOCAL_IL_12 = il, LOCAL_IL_36 = il, LOCAL_IL_45 = il, LOCAL_IL_78 = il, REMOTE_IL_12 = il, REMOTE_IL_36 = il, REMOTE_IL_45 = il, REMOTE_IL_78 = il };
+            r.IL_data = new System.Collections.Generic.List<AXTStructure.IndILData> { r.Victim_IL_data };
+            r.XT_data = new System.Collections.Generic.List<AXTStructure.IndPSData>
+            {
+                new AXTStructure.IndPSData
+                {
+                    disturber_name = "D1",
+                    PSANEXT_local_12 = xt, PSANEXT_local_36 = xt, PSANEXT_local_45 = xt, PSANEXT_local_78 = xt,
+                    PSANEXT_remote_12 = xt, PSANEXT_remote_36 = xt, PSANEXT_remote_45 = xt, PSANEXT_remote_78 = xt,
+                    PSAACRF_local_12 = xt, PSAACRF_local_36 = xt, PSAACRF_local_45 = xt, PSAACRF_local_78 = xt,
+                    PSAACRF_remote_12 = xt, PSAACRF_remote_36 = xt, PSAACRF_remote_45 = xt, PSAACRF_remote_78 = xt
+                }
+            };
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertAXTResult(r, "A1"));
+            using (AXTDetailPresentation window = new AXTDetailPresentation(db.getDetailAXTResult(onlyId())))
+            {
+                window.Show();
+                StringAssert.Contains("A1", window.Text);
+                Assert.AreEqual(8, ((DataGridView)window.Controls.Find("dataGridViewPSANEXT", true)[0]).Rows.Count);
+                Assert.AreEqual(1, ((CheckedListBox)window.Controls.Find("checkedListBoxDisturberList", true)[0]).Items.Count);
+            }
+        }
+
         private static MPOLPStructure.MpolpWavelengthResult wavelength(short nm)
         {
             return new MPOLPStructure.MpolpWavelengthResult

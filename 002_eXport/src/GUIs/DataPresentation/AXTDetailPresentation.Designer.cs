@@ -301,6 +301,7 @@ namespace eXport.GUIs.DataPresentation
             this.grouperPSAACRFSettings.Controls.Add(this.groupBoxRemotePSAACRF);
             this.grouperPSAACRFSettings.Controls.Add(this.groupBoxLocalPSAACRF);
             this.checkedListBoxDisturberList.CheckOnClick = true;
+            this.checkedListBoxDisturberList.Name = "checkedListBoxDisturberList";
             this.checkedListBoxDisturberList.Dock = DockStyle.Fill;
             this.grouperDisturberList.GroupTitle = "Disturbers";
             this.grouperDisturberList.Controls.Add(this.checkedListBoxDisturberList);
