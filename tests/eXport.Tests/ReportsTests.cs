@@ -170,6 +170,7 @@ namespace eXport.Tests
             ofdr.distance = new int[OFDRStructure.MAX_EVENTS];
             ofdr.reflection = new short[OFDRStructure.MAX_EVENTS];
             ofdr.distance[1] = 500;
+            ofdr.resolution = 20;
             db.insertOFDRResult(ofdr);
 
             AXTStructure.OverallAXTFullTestResult axt = new AXTStructure.OverallAXTFullTestResult();
@@ -200,7 +201,7 @@ namespace eXport.Tests
                 { "CU-101 PASS TIA Cat 6 Channel", r => r.createPDFReport(db.getDetailCopperResult(Id("CU-101"))) },
                 { "FX-202 FAIL 1.23", r => r.createPDFReport(db.getDetailFiberResult(Id("FX-202"))) },
                 { "LP-303 PASS 0.75", r => r.createPDFReport(db.getDetailMPOLPResult(Id("LP-303"))) },
-                { "OF-505 PASS Reflectance", r => r.createPDFReport(db.getDetailOFDRResult(Id("OF-505"))) },
+                { "OF-505 PASS 1.00", r => r.createPDFReport(db.getDetailOFDRResult(Id("OF-505"))) },
             };
             foreach (KeyValuePair<string, Action<PDFReport>> result in results)
             {
