@@ -35,6 +35,7 @@ namespace eXport.Tests
             Properties.Settings.Default.LengthUnit = 0;
             Properties.Settings.Default.dateFormat = "MM/dd/yyyy";
             Properties.Settings.Default.timeFomat = "HH:mm:ss";
+            Properties.Settings.Default.csvLayout = 0;
         }
 
         [TearDown]
@@ -265,6 +266,32 @@ namespace eXport.Tests
             StringAssert.Contains("42.5", text);
             // The site totals count the copper result as passed and the fibre result as failed.
             StringAssert.IsMatch(@"PASS\s+FAIL\s+Length \(m\)\s+Copper\s+1\s+0\s+42.5\s+Fiber\s+0\s+1\s+100", text);
+        }
+
+        [Test]
+        public void SummaryCsvHoldsARowOfEachResult()
+        {
+            db.insertCopperResult(Copper("CU-101", CommonStructure.ResultType.PASS));
+            db.insertFiberResult(Fiber("FX-202", CommonStructure.ResultType.FAIL));
+
+            CSVSummaryReport copper = new CSVSummaryReport();
+            copper.createCSVDocument(eXport.GUIs.Main.ExportOptionSumCsv.ExportOptions.ALLCOPPER);
+            copper.appendCopperResult(db.getDetailCopperResult(Id("CU-101")));
+            copper.saveCSV(Path.Combine(dir, "copper.csv"));
+            string[] rows = File.ReadAllLines(Path.Combine(dir, "copper.csv"), Encoding.Unicode);
+            StringAssert.StartsWith("CU-101\t", rows[1]);
+            CollectionAssert.Contains(rows[1].Split('\t'), "PASS");
+
+            Properties.Settings.Default.csvLayout = 1;
+            CSVSummaryReport fiber = new CSVSummaryReport();
+            fiber.createCSVDocument(eXport.GUIs.Main.ExportOptionSumCsv.ExportOptions.ALLFIBER);
+            fiber.appendFiberResult(db.getDetailFiberResult(Id("FX-202")));
+            fiber.saveCSV(Path.Combine(dir, "fiber.csv"));
+            rows = File.ReadAllLines(Path.Combine(dir, "fiber.csv"), Encoding.Unicode);
+            // Layout B: label, serials, standard, verdict, length, operator, then loss and limit.
+            string[] cells = rows[1].Split('\t');
+            Assert.AreEqual(new[] { "FX-202", "SN7", "FAIL", "100", "Ann", "1.23", "1.68" },
+                            new[] { cells[0], cells[1], cells[4], cells[5], cells[6], cells[7], cells[8] });
         }
 
         [Test]
