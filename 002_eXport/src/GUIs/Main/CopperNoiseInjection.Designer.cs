@@ -30,7 +30,7 @@ namespace eXport.GUIs.Main
         private ComboBox comboBoxCopperLimits;
         private Label labelLimitProcedure;
         private CopperTestResult copper_test_result;
-        private TestLimit recertify_limit;
+        private Structure.CopperLimit.TestLimit recertify_limit;
         private Button buttonCancel;
         private LimitDatabase lmx_db;
 
@@ -390,7 +390,7 @@ namespace eXport.GUIs.Main
 
                 // Marshal unmanaged data for dll invoking
                 int size_copper_test_result = Marshal.SizeOf(typeof(CopperTestResult));
-                int size_recertify_limit = Marshal.SizeOf(typeof(TestLimit));
+                int size_recertify_limit = Marshal.SizeOf(typeof(Structure.CopperLimit.TestLimit));
 
                 IntPtr copper_test_result_buffer = Marshal.AllocHGlobal(size_copper_test_result);
                 IntPtr recertify_limit_buffer = Marshal.AllocHGlobal(size_recertify_limit);
@@ -404,7 +404,7 @@ namespace eXport.GUIs.Main
                 // Marshaling test result back to struct type
                 Byte[] result_bytes = new Byte[size_copper_test_result];
                 Marshal.Copy(copper_test_result_buffer, result_bytes, 0, size_copper_test_result);
-                this.copper_test_result = CopperTestResult.setBytesStructure(result_bytes);
+                this.copper_test_result = Structure.CopperStructure.setBytesStructure(result_bytes);
 
                 // Freeing allocated buffer
                 Marshal.FreeHGlobal(copper_test_result_buffer);
