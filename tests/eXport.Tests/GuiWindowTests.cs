@@ -259,6 +259,24 @@ namespace eXport.Tests
         }
 
         [Test]
+        public void E11_CompanyLogoIsKeptInTheSettingsAndReadBack()
+        {
+            GUIs.Main.CompanyDetails details = new GUIs.Main.CompanyDetails();
+            details.textBoxCompanyName.Text = "Acme";
+            System.Drawing.Bitmap logo = new System.Drawing.Bitmap(40, 20);
+            logo.SetPixel(3, 4, System.Drawing.Color.Red);
+            typeof(GUIs.Main.CompanyDetails).GetField("logo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(details, logo);
+            typeof(GUIs.Main.CompanyDetails).GetMethod("buttonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(details, new object[] { details, EventArgs.Empty });
+
+            Settings.Default.Reload();
+            Assert.AreEqual("Acme", Settings.Default.CompanyName);
+            System.Drawing.Bitmap read = new System.Drawing.Bitmap(GUIs.Main.CompanyDetails.byteArrayToImage(
+                GUIs.Main.CompanyDetails.objectToByteArray(Settings.Default.CompanyLogo.ToArray())));
+            Assert.AreEqual(logo.Size, read.Size);
+            Assert.AreEqual(System.Drawing.Color.Red.ToArgb(), read.GetPixel(3, 4).ToArgb());
+        }
+
+        [Test]
         public void E19_LanguageAndPreferencesAreKept()
         {
             Click("deutschToolStripMenuItem1_Click");
