@@ -2,16 +2,20 @@ using System;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
+using System.Reflection;
 using NUnit.Framework;
 using eXport.APIs.DatabaseModule;
+using eXport.Properties;
 using eXport.GUIs.DataPresentation;
 using eXport.Structure;
+using MainWindow = eXport.GUIs.Main.eXport;
 
 namespace eXport.Tests
 {
     /// <summary>
-    /// Job E7: each detail window opens on a result read back from a project database and shows
-    /// that result's values.
+    /// Job E7: each detail window opens from a double click on its result in the main window's
+    /// grid (a result type the project cannot store opens on the result itself) and shows that
+    /// result's values.
     /// </summary>
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
     public class DetailWindowTests
@@ -29,17 +33,52 @@ namespace eXport.Tests
             db = new Database_1_0(file);
         }
 
+        private MainWindow main;
+
         [TearDown]
         public void TearDown()
         {
+            if (main != null) main.Dispose();
+            Settings.Default.Reset();
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
-        private string onlyId()
+        private static object call(object target, string method, params object[] args)
         {
-            DataTable summary = db.getSummaryResult();
-            Assert.AreEqual(1, summary.Rows.Count);
-            return (string)summary.Rows[0][Database_1_0.AUTOTEST_ID.Split(' ')[0]];
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        private static T field<T>(object target, string name)
+        {
+            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+            FieldInfo f = target.GetType().GetField(name, all);
+            return (T)(f != null ? f.GetValue(target) : target.GetType().GetProperty(name, all).GetValue(target, null));
+        }
+
+        /// <summary>
+        /// Opens the project in the main window and double-clicks the one result in its grid;
+        /// returns the detail window that the main window keeps in form_field.
+        /// </summary>
+        private Form doubleClickTheResult(string form_field)
+        {
+            db.closeDatabase();
+            Settings.Default.OpenLastProject_on_Startup = false;
+            Settings.Default.CurrentLanguage = 0;
+            main = new MainWindow();
+            main.Show();
+            call(main, "createProjectNode", main.Controls.Find("treeViewProject", true)[0], Path.Combine(dir, "project.prx"));
+            call(main, "loadCurrentProject");
+            call(main, "loadSummaryView");
+            DataGridView grid = field<DataGridView>(main, "dataGridViewTestResults");
+            Assert.AreEqual(1, grid.Rows.Count);
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(1, 0, false);
+            call(main, "dataGridViewTestResults_MouseDown", grid, new MouseEventArgs(MouseButtons.Left, 2, cell.X + 2, cell.Y + 2, 0));
+            call(main, "dataGridViewTestResults_DoubleClick", grid, EventArgs.Empty);
+            Form window = field<Form>(main, form_field);
+            Assert.IsTrue(window.Visible);
+            return window;
         }
 
         private static string cell(Form window, string grid, int row, int column)
@@ -71,9 +110,8 @@ namespace eXport.Tests
             r.fiber1.Wavelength1_LocalToRemote.resultData = 123;
             r.fiber1.Wavelength1_LocalToRemote.margin = -45;
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertFiberResult(r));
-            using (FiberDetailPresentation window = new FiberDetailPresentation(db.getDetailFiberResult(onlyId())))
             {
-                window.Show();
+                Form window = doubleClickTheResult("fiber_detail_form");
                 StringAssert.Contains("F-01", window.Text);
                 Assert.AreEqual(Localization.GlobalStrings.TestResult_Fail, text(window, "labelSummaryPassFail"));
                 Assert.AreEqual("1310 nm", cell(window, "dataGridViewResult", 0, 1));
@@ -92,9 +130,8 @@ namespace eXport.Tests
             r.CM600_file_type.x_val = new ushort[9];
             r.CM600_file_type.Split_wire = new byte[9];
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertCM600Result(r, "M1"));
-            using (CM600DetailPresentation window = new CM600DetailPresentation(db.getDetailCM600Result(onlyId())))
             {
-                window.Show();
+                Form window = doubleClickTheResult("cm600_detail_form");
                 Assert.AreEqual("M1", window.Text);
                 Assert.AreEqual("M1", cell(window, "dataGridViewCM600Summary", 0, 1));
             }
@@ -111,9 +148,8 @@ namespace eXport.Tests
             r.reflection = new short[OFDRStructure.MAX_EVENTS];
             r.distance[1] = 500;
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertOFDRResult(r));
-            using (OFDRDetailPresentation window = new OFDRDetailPresentation(db.getDetailOFDRResult(onlyId())))
             {
-                window.Show();
+                Form window = doubleClickTheResult("ofdr_detail_form");
                 StringAssert.Contains("O1", window.Text);
                 DataGridView events = (DataGridView)window.Controls.Find("dataGridViewEventTable", true)[0];
                 Assert.AreEqual(2, events.Rows.Count);
@@ -151,9 +187,8 @@ namespace eXport.Tests
             r.wavelength_W2 = wavelength(1300);
             r.wavelength_W2.loss[3] = 75;
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insert_MPOLP_Result(r));
-            using (MPOLPDetailPresentation window = new MPOLPDetailPresentation(db.getDetailMPOLPResult(onlyId())))
             {
-                window.Show();
+                Form window = doubleClickTheResult("mpolp_detail_form");
                 StringAssert.Contains("P1", window.Text);
                 Assert.AreEqual("1300 nm", cell(window, "dataGridViewResult", 15, 0));
                 Assert.AreEqual("0.75", cell(window, "dataGridViewResult", 15, 3));
@@ -167,9 +202,8 @@ namespace eXport.Tests
             r.autotest_info_common = common("IP-1");
             r.overallResult = CommonStructure.ResultType.PASS;
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insert_MPOLP_IPResult(r));
-            using (IPDetailPresentation window = new IPDetailPresentation(db.getDetailIPResult(onlyId(), true)))
             {
-                window.Show();
+                Form window = doubleClickTheResult("ip_detail_form");
                 StringAssert.Contains("IP-1", window.Text);
                 Assert.AreEqual(Localization.GlobalStrings.TestResult_Pass, text(window, "labelSummaryPassFail"));
             }
@@ -231,9 +265,8 @@ namespace eXport.Tests
                 for (int p = 0; p < 4; p++) r.copper_measurement_data.local_meas_data.IL.pair_wise[p].f_pair_data_points[i] = 1f + p + i * 0.1f;
             }
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertCopperResult(r));
-            using (CopperDetailPresentation window = new CopperDetailPresentation(db.getDetailCopperResult(onlyId())))
             {
-                window.Show();
+                Form window = doubleClickTheResult("copper_detail_form");
                 StringAssert.Contains("C-12", window.Text);
                 Assert.AreEqual(Localization.GlobalStrings.TestResult_NEXT, cell(window, "dataGridViewOverviewTable", 2, 2));
                 Assert.AreEqual(-1.5, Convert.ToDouble(cell(window, "dataGridViewOverviewTable", 2, 3)), 1e-6);
@@ -274,9 +307,8 @@ namespace eXport.Tests
                 }
             };
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertAXTResult(r, "A1"));
-            using (AXTDetailPresentation window = new AXTDetailPresentation(db.getDetailAXTResult(onlyId())))
             {
-                window.Show();
+                Form window = doubleClickTheResult("axt_detail_form");
                 StringAssert.Contains("A1", window.Text);
                 Assert.AreEqual(8, ((DataGridView)window.Controls.Find("dataGridViewPSANEXT", true)[0]).Rows.Count);
                 Assert.AreEqual(1, ((CheckedListBox)window.Controls.Find("checkedListBoxDisturberList", true)[0]).Items.Count);
