@@ -61,15 +61,7 @@ namespace eXport.Tests
         /// </summary>
         private Form doubleClickTheResult(string form_field)
         {
-            db.closeDatabase();
-            Settings.Default.OpenLastProject_on_Startup = false;
-            Settings.Default.CurrentLanguage = 0;
-            main = new MainWindow();
-            main.Show();
-            call(main, "createProjectNode", main.Controls.Find("treeViewProject", true)[0], Path.Combine(dir, "project.prx"));
-            call(main, "loadCurrentProject");
-            call(main, "loadSummaryView");
-            DataGridView grid = field<DataGridView>(main, "dataGridViewTestResults");
+            DataGridView grid = openTheProject();
             Assert.AreEqual(1, grid.Rows.Count);
             grid.ClearSelection();
             grid.Rows[0].Selected = true;
@@ -79,6 +71,20 @@ namespace eXport.Tests
             Form window = field<Form>(main, form_field);
             Assert.IsTrue(window.Visible);
             return window;
+        }
+
+        /// <summary>Opens the project in the main window; returns its results grid.</summary>
+        private DataGridView openTheProject()
+        {
+            db.closeDatabase();
+            Settings.Default.OpenLastProject_on_Startup = false;
+            Settings.Default.CurrentLanguage = 0;
+            main = new MainWindow();
+            main.Show();
+            call(main, "createProjectNode", main.Controls.Find("treeViewProject", true)[0], Path.Combine(dir, "project.prx"));
+            call(main, "loadCurrentProject");
+            call(main, "loadSummaryView");
+            return field<DataGridView>(main, "dataGridViewTestResults");
         }
 
         private static string cell(Form window, string grid, int row, int column)
@@ -282,6 +288,47 @@ namespace eXport.Tests
         [Test]
         public void AXTWindowShowsPowerSumsOfTheDisturbers()
         {
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertAXTResult(axt(), "A1"));
+            {
+                Form window = doubleClickTheResult("axt_detail_form");
+                StringAssert.Contains("A1", window.Text);
+                Assert.AreEqual(8, ((DataGridView)window.Controls.Find("dataGridViewPSANEXT", true)[0]).Rows.Count);
+                Assert.AreEqual(1, ((CheckedListBox)window.Controls.Find("checkedListBoxDisturberList", true)[0]).Items.Count);
+            }
+        }
+
+        [Test]
+        public void VictimListListsTheCopperLinks()
+        {
+            // The victim list offers the project's copper links (test type 1) as AXT victims.
+            CopperStructure.CopperTestResult r = CopperStructure.initStructure();
+            r.autotest_info_common = common("C-12");
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertCopperResult(r));
+            openTheProject();
+            int rows = -1;
+            Type shown = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal)
+                    {
+                        shown = f.GetType();
+                        rows = ((DataGridView)f.Controls.Find("dataGridViewVictimList", true)[0]).Rows.Count;
+                        f.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+            call(main, "victimListToolStripMenuItem_Click", main, EventArgs.Empty);
+            timer.Stop();
+            Assert.AreEqual(typeof(GUIs.Main.VictimList), shown);
+            Assert.AreEqual(1, rows);
+        }
+
+        /// <summary>An AXT result: one victim, one disturber, two frequency points.</summary>
+        private static AXTStructure.OverallAXTFullTestResult axt()
+        {
             System.Collections.Generic.List<short> il = new System.Collections.Generic.List<short> { 100, 120 };
             System.Collections.Generic.List<short> xt = new System.Collections.Generic.List<short> { 6500, 6400 };
             AXTStructure.OverallAXTFullTestResult r = new AXTStructure.OverallAXTFullTestResult();
@@ -306,13 +353,7 @@ namespace eXport.Tests
                     PSAACRF_remote_12 = xt, PSAACRF_remote_36 = xt, PSAACRF_remote_45 = xt, PSAACRF_remote_78 = xt
                 }
             };
-            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertAXTResult(r, "A1"));
-            {
-                Form window = doubleClickTheResult("axt_detail_form");
-                StringAssert.Contains("A1", window.Text);
-                Assert.AreEqual(8, ((DataGridView)window.Controls.Find("dataGridViewPSANEXT", true)[0]).Rows.Count);
-                Assert.AreEqual(1, ((CheckedListBox)window.Controls.Find("checkedListBoxDisturberList", true)[0]).Items.Count);
-            }
+            return r;
         }
 
         private static MPOLPStructure.MpolpWavelengthResult wavelength(short nm)
