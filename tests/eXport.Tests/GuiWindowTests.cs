@@ -147,7 +147,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E2_ProjectOpensFromTheRecentListAndAllProjectsClose()
+        public void E2_ProjectOpensFromTheRecentListAndProjectsClose()
         {
             string file = ProjectWithResults("Job");
             Call("storeRecentOpen", file);
@@ -161,6 +161,12 @@ namespace eXport.Tests
             Call("RecentOpen_Click", item, EventArgs.Empty);
             Assert.AreEqual(2, Tree.Nodes.Count);
             Assert.AreEqual(2, Grid.Rows.Count);
+
+            // Closing the opened project from one of its sites leaves the default one current.
+            Tree.SelectedNode = Tree.Nodes[1].Nodes[0];
+            Click("closeProjectFileToolStripMenuItem_Click");
+            Assert.AreEqual(1, Tree.Nodes.Count);
+            Assert.AreEqual(0, Grid.Rows.Count);
 
             Click("closeAllProjectsToolStripMenuItem_Click");
             Assert.AreEqual(0, Tree.Nodes.Count);
@@ -250,6 +256,24 @@ namespace eXport.Tests
             Assert.AreEqual("yyyy/MM/dd", Settings.Default.dateFormat);
             Click("hrs12ToolStripMenuItem_Click");
             Assert.AreEqual("hh:mm:ss tt", Settings.Default.timeFomat);
+        }
+
+        [Test]
+        public void E11_CompanyLogoIsKeptInTheSettingsAndReadBack()
+        {
+            GUIs.Main.CompanyDetails details = new GUIs.Main.CompanyDetails();
+            details.textBoxCompanyName.Text = "Acme";
+            System.Drawing.Bitmap logo = new System.Drawing.Bitmap(40, 20);
+            logo.SetPixel(3, 4, System.Drawing.Color.Red);
+            typeof(GUIs.Main.CompanyDetails).GetField("logo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(details, logo);
+            typeof(GUIs.Main.CompanyDetails).GetMethod("buttonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(details, new object[] { details, EventArgs.Empty });
+
+            Settings.Default.Reload();
+            Assert.AreEqual("Acme", Settings.Default.CompanyName);
+            System.Drawing.Bitmap read = new System.Drawing.Bitmap(GUIs.Main.CompanyDetails.byteArrayToImage(
+                GUIs.Main.CompanyDetails.objectToByteArray(Settings.Default.CompanyLogo.ToArray())));
+            Assert.AreEqual(logo.Size, read.Size);
+            Assert.AreEqual(System.Drawing.Color.Red.ToArgb(), read.GetPixel(3, 4).ToArgb());
         }
 
         [Test]
