@@ -282,6 +282,9 @@ namespace eXport.Tests
                 Assert.AreEqual(4, ((DataGridView)window.Controls.Find("dataGridViewInsertionLoss", true)[0]).Rows.Count);
                 ZedGraph.ZedGraphControl plot = (ZedGraph.ZedGraphControl)window.Controls.Find("zedGraphControlInsertionLoss", true)[0];
                 Assert.AreEqual(20, plot.GraphPane.CurveList["Pair 12"].Points.Count);
+                // Every other page loads on this result too, the ACRF page before the PSACRF one.
+                foreach (TabPage page in pages.TabPages)
+                    pages.SelectedTab = page;
             }
         }
 
