@@ -101,7 +101,8 @@ namespace Sigma.View.Base
                 DelegateVoidReturnVoidParam lDelMeth = () =>
                 {
                     DelegateVoidReturnVoidParam del1 = () => { base.Show(); this.Refresh(); Application.DoEvents(); };
-                    ViewUtility.ViewMethodAutoInvokeIfNeeded(this, del1);
+                    // Shown on the parent's (UI) thread, also before the box has a handle.
+                    ViewUtility.ViewMethodAutoInvokeIfNeeded(mParentForm, del1);
 
                     DelegateVoidReturnVoidParam del2 = () =>
                     {
@@ -118,7 +119,8 @@ namespace Sigma.View.Base
                 // The work runs on a pool thread that marshals onto the UI thread, and the caller
                 // blocks until it signals.
                 ThreadPoolHelper.StaticStart(lDelMeth);
-                lShownEvent.WaitOne();
+                // On the UI thread the wait pumps messages, so the steps marshalled onto it run.
+                while (!lShownEvent.WaitOne(10)) { if (!mParentForm.InvokeRequired) { Application.DoEvents(); } }
                 lShownEvent.Close();
             }
         }

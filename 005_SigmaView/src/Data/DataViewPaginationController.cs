@@ -218,7 +218,7 @@ namespace Sigma.View.Data
             {
                 string grade = i < done.TestLimitGrades.Count ? done.TestLimitGrades[i].ToString() : string.Empty;
                 string type = i < done.TestTypes.Count ? ((int)done.TestTypes[i]).ToString() : string.Empty;
-                string result = i < done.AttribFlag.Count ? done.AttribFlag[i].ToString() : string.Empty;
+                string result = i < done.AttribFlag.Count ? LbtStatusText.Of(done.AttribFlag[i]) : string.Empty;
                 rows.Add(new string[] { string.Empty, result, grade, done.LabelNameList[i], string.Empty, type });
             }
             return rows;

@@ -17,7 +17,7 @@ namespace Sigma.View.Data
         public MainDataMenu()
             : base("Data")
         {
-            AddStateButton("Results", UIStates.DataMenuSub1);
+            AddButton("Results").Click += (s, e) => { mAbstractActionController.DataViewList.ForceReloadOfList(); mIStateMachineController.SetCurrentState(UIStates.DataMenuSub1); };
             AddStateButton("Sites", UIStates.SiteOpList_Sub);
             AddStateButton("Results to USB", UIStates.GetData_SendResultToUsb);
             AddStateButton("Results to Network", UIStates.GetData_SendResultToNetwork);

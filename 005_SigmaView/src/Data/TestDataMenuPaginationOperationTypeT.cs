@@ -8,7 +8,7 @@ namespace Sigma.View.Data
         View,
         AutoTestLbt,
         AutoTestLanguagePack,
-        OpenFromDataMenu,
-        OpenFromExternalScreens,
+        OpenFromDataMenu = View,
+        OpenFromExternalScreens = AutoTestLbt,
     }
 }

@@ -1,0 +1,137 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using NUnit.Framework;
+using Sigma.Controller;
+using Sigma.Model.Data;
+using Sigma.View.Base;
+using Sigma.View.Common;
+
+namespace Sigma.Tests
+{
+    /// <summary>
+    /// MainForm as SigmaViewProgram builds it on the simulated copper local unit, for the setup
+    /// and data screens. The screens share their controller through CommonView's statics, which
+    /// take the first value set; they are cleared around each form so that every fixture's form
+    /// drives its own screens.
+    /// </summary>
+    [Apartment(ApartmentState.STA), NonParallelizable]
+    public abstract class SetupScreenFixture
+    {
+        protected MainForm mForm;
+
+        private static void ClearViewStatics()
+        {
+            foreach (string name in new[] { "theme_manager", "mAbstractActionController", "mIStateMachineController" })
+            {
+                typeof(CommonView).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+        }
+
+        private static void EnsureDeviceFiles()
+        {
+            if (File.Exists(UnitInformation.DEVICE_CONFIG_FILE)) { return; }
+            string dir = TestContext.CurrentContext.TestDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs"))) { dir = Path.GetDirectoryName(dir); }
+            string from = Path.Combine(dir, "stubs", "DalrovoPcKit", "DeviceFiles", "copper-local", "ResidentFlash3", "DeviceInfo");
+            Directory.CreateDirectory(@"\ResidentFlash3\DeviceInfo");
+            foreach (string f in Directory.GetFiles(from)) { File.Copy(f, @"\ResidentFlash3\DeviceInfo\" + Path.GetFileName(f), true); }
+        }
+
+        /// <summary>
+        /// Files the unit holds before the start.
+        /// </summary>
+        protected virtual void BeforeStart() { }
+
+        [OneTimeSetUp]
+        public void Start()
+        {
+            EnsureDeviceFiles();
+            BeforeStart();
+            ClearViewStatics();
+            mForm = new MainForm();
+        }
+
+        [OneTimeTearDown]
+        public void Stop()
+        {
+            mForm.Close();
+            mForm.Dispose();
+            ClearViewStatics();
+        }
+
+        protected static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        protected AbstractGenericActionController Controller
+        {
+            get { return (AbstractGenericActionController)typeof(MainForm).GetField("mAbstractActionController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mForm); }
+        }
+
+        protected CommonView VisibleScreen()
+        {
+            Pump(200);
+            return mForm.Controls.OfType<CommonView>().Single(c => c.Visible && c.Top == 30);
+        }
+
+        protected T Show<T>(UIStates state) where T : CommonView
+        {
+            Controller.ModelMediatorFacade.StateMachineController.SetCurrentState(state);
+            CommonView screen = VisibleScreen();
+            Assert.IsInstanceOf<T>(screen);
+            return (T)screen;
+        }
+
+        protected static object Field(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+                if (f != null) { return f.GetValue(o); }
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// Runs a handler of the screen (a tap on one of its buttons).
+        /// </summary>
+        protected static void Tap(object o, string handler)
+        {
+            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, new object[] { null, null });
+            Pump(100);
+        }
+
+        /// <summary>
+        /// The next question box is answered with the given button.
+        /// </summary>
+        protected static void AnswerNextQuestion(DialogResult answer)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 200;
+            t.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.OfType<WXMessageBox>().FirstOrDefault(f => f.Visible && f.Modal);
+                if (box == null) { return; }
+                t.Stop();
+                box.DialogResult = answer;
+            };
+            t.Start();
+        }
+
+        /// <summary>
+        /// Closes a notice the screen left up (an OK box shown without waiting).
+        /// </summary>
+        protected void CloseNotice()
+        {
+            Pump(200);
+            Controller.SigmaMessageBox.CloseAsync();
+            Pump(200);
+        }
+    }
+}
