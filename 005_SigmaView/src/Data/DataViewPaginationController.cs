@@ -152,6 +152,7 @@ namespace Sigma.View.Data
             mMessageBox.ShowAndSetText("Loading...");
             try
             {
+                mAbstractActionController.ModelMediatorFacade.DataViewDataManager.Invalidate(); // a reload reads the store again (after a rename or delete)
                 base.ProcessAfterShowGui();
             }
             finally

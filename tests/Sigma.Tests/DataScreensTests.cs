@@ -1,0 +1,214 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NUnit.Framework;
+using Resco.Controls.OutlookControls;
+using Resco.Controls.SmartGrid;
+using Resco.UIElements;
+using Sigma.Model.Data;
+using Sigma.Model.DataStorage;
+using Sigma.Model.Utilities;
+using Sigma.View.Base;
+using Sigma.View.Common;
+using Sigma.View.Data;
+
+namespace Sigma.Tests
+{
+    /// <summary>
+    /// The saved results and the list screens (operators, sites, custom fiber cables, licences,
+    /// workflow tasks) as the running program shows them.
+    /// </summary>
+    [TestFixture]
+    public class DataScreensTests : SetupScreenFixture
+    {
+        protected override void BeforeStart()
+        {
+            File.Delete(TestResultDatabase.DB_FILE);
+            TestResultDatabase db = new TestResultDatabase();
+            for (int i = 1; i <= 10; i++)
+            {
+                SigmaTestResult r = new SigmaTestResult();
+                r.testType = TestType.LBT;
+                r.autotestInfoCommonManaged.cableLabel = "R" + (11 - i).ToString("00");
+                r.autotestInfoCommonManaged.overallResult = i % 2 == 0 ? ResultType.PASS : ResultType.FAIL;
+                r.autotestInfoCommonManaged.timeStamp = new DateTime(2026, 1, 1).AddMinutes(i);
+                db.SaveTestResult(r);
+            }
+            File.Delete(SettingsFiles.CUSTOM_FIBER_CABLES);
+            File.Delete(SettingsFiles.TEST_SETTINGS);
+            if (Directory.Exists(TextFileListHandler.LIST_FOLDER)) { Directory.Delete(TextFileListHandler.LIST_FOLDER, true); }
+            Directory.CreateDirectory(TextFileListHandler.LIST_FOLDER);
+            File.WriteAllLines(TextFileListHandler.LIST_FOLDER + "Sites.txt", new[] { "North", "South" });
+            File.WriteAllLines(TextFileListHandler.LIST_FOLDER + "Operators.txt", new[] { "Ann", "Bob" });
+            if (Directory.Exists(OrioleUtility.TASK_FOLDER)) { Directory.Delete(OrioleUtility.TASK_FOLDER, true); }
+            Directory.CreateDirectory(OrioleUtility.TASK_FOLDER);
+            File.WriteAllText((string)OrioleUtility.GetJsonFullPath("Floor 1", false), "{}");
+            File.WriteAllText((string)OrioleUtility.GetJsonFullPath("Floor 2", false), "{}");
+        }
+
+        private TestDataMenuPagination OpenResults()
+        {
+            Show<MainDataMenu>(UIStates.DataMenu);
+            FlowLayoutPanel body = (FlowLayoutPanel)Field(VisibleScreen(), "uiPanelBody");
+            body.Controls.OfType<Button>().Single(b => b.Text == "Results").PerformClick();
+            return (TestDataMenuPagination)VisibleScreen();
+        }
+
+        private static string[] Labels(SmartGrid grid)
+        {
+            return grid.Rows.Cast<Row>().Select(r => r.StringData[3]).ToArray();
+        }
+
+        // S9: the results come a page at a time and sort by cable id; one is renamed and two
+        // are deleted from the store.
+        [Test]
+        public void S09_SavedResultsPageSortRenameDelete()
+        {
+            TestDataMenuPagination data = OpenResults();
+            SmartGrid grid = (SmartGrid)Field(data, "smartGridTestData");
+            Assert.AreEqual(8, grid.Rows.Count);
+            Assert.AreEqual("R01", Labels(grid)[0], "newest first");
+            ImageButton page2 = (ImageButton)Field(data, "btnidx1");
+            Assert.IsTrue(page2.Visible);
+            Assert.IsFalse(((ImageButton)Field(data, "btnidx2")).Visible);
+            data.GetType().GetMethod("btnidx_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(data, new object[] { page2, EventArgs.Empty });
+            Assert.AreEqual(2, grid.Rows.Count);
+
+            data.GetType().GetMethod("smartGridTestData_HeaderClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(data, new object[] { grid, new CellEventArgs(new Cell(grid, grid.Rows[0], 3)) });
+            CollectionAssert.AreEqual(new[] { "R01", "R02", "R03" }, Labels(grid).Take(3));
+
+            Tap(data, "uiButtonRight_Click"); // rename and delete mode
+            grid.SelectedRow = 0;
+            TypeOnNextKeyboard("R99");
+            Tap(data, "uiButtonMiddle_Click"); // the list is shown again in view mode
+            Assert.IsTrue(Controller.ModelMediatorFacade.Db.CheckIfLabelIdExist("R99"));
+            Assert.IsFalse(Controller.ModelMediatorFacade.Db.CheckIfLabelIdExist("R01"));
+
+            Tap(data, "uiButtonRight_Click");
+            grid.Rows[0].StringData[0] = "True";
+            grid.Rows[1].StringData[0] = "True";
+            string[] deleted = Labels(grid).Take(2).ToArray();
+            AnswerNextQuestion(DialogResult.Yes);
+            Tap(data, "uiButtonRight_Click");
+            Assert.AreEqual(8, Controller.ModelMediatorFacade.Db.GetRows(DataViewFilteringE.ShowAllTestResults, DataViewSortingE.Nothing).Length);
+            Assert.IsFalse(Controller.ModelMediatorFacade.Db.CheckIfLabelIdExist(deleted[0]));
+        }
+
+        private static void TypeOnNextKeyboard(string text)
+        {
+            Timer t = new Timer();
+            t.Interval = 300;
+            t.Tick += (s, e) =>
+            {
+                InputMultiLineTextBox box = Application.OpenForms.OfType<InputMultiLineTextBox>().FirstOrDefault();
+                if (box == null) { return; }
+                t.Stop();
+                object textBox = typeof(InputMultiLineTextBox).GetField("uiTextBoxInput", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                textBox.GetType().GetProperty("Text").SetValue(textBox, text);
+                typeof(InputMultiLineTextBox).GetMethod("uiButtonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { null, null });
+            };
+            t.Start();
+        }
+
+        private ListControlTypeA ShowList(UIStates state)
+        {
+            return Show<ListControlTypeA>(state);
+        }
+
+        private static OptionItem[] Rows(ListControlTypeA list)
+        {
+            return ((OptionSection)Field(list, "optionSection1")).Items.ToArray();
+        }
+
+        private static string[] Names(ListControlTypeA list)
+        {
+            return Rows(list).Select(i => i is OptionCheckBox ? i.Text : ((OptionLabel)i).Label).ToArray();
+        }
+
+        private static void Pick(ListControlTypeA list, string name)
+        {
+            ((UIOptionView)Field(list, "muiOptionView")).SelectedItem = Rows(list).OfType<OptionLabel>().Single(l => l.Label == name);
+            Pump(200);
+        }
+
+        private void CheckAndDelete(ListControlTypeA list, string name)
+        {
+            ((OptionCheckBox)Rows(list).Single(i => i.Text == name)).Checked = true;
+            AnswerNextQuestion(DialogResult.Yes);
+            Tap(list, "uiButtonRight_Click");
+        }
+
+        // S10: operators are picked from their list; on the manage page sites are selected all
+        // at once and the checked one is deleted.
+        [Test]
+        public void S10_ListsPickSelectAllDelete()
+        {
+            Show<Sigma.View.Setup.MainSetupMenu>(UIStates.SetupMenu);
+            ListControlTypeA list = ShowList(UIStates.OperatorList_Sub);
+            CollectionAssert.AreEqual(new[] { "Ann", "Bob" }, Names(list));
+            Pick(list, "Bob");
+            Assert.AreEqual("Bob", new OperatorListHandler().CurrentEntry);
+            Assert.IsInstanceOf<Sigma.View.Setup.MainSetupMenu>(VisibleScreen());
+
+            list = ShowList(UIStates.SiteList);
+            Tap(list, "uibtnMiddle_Click");
+            Assert.IsTrue(Rows(list).Cast<OptionCheckBox>().All(c => c.Checked), "select all");
+            Tap(list, "uibtnMiddle_Click");
+            CheckAndDelete(list, "North");
+            CollectionAssert.AreEqual(new[] { "South" }, Names(list));
+            CollectionAssert.AreEqual(new[] { "South" }, File.ReadAllLines(TextFileListHandler.LIST_FOLDER + "Sites.txt"));
+        }
+
+        // S11: the custom fiber cable in use is deleted and the test settings fall back to the
+        // default cable of the unit's (multimode) probe.
+        [Test]
+        public void S11_CustomFiberCableDeletedFallsBack()
+        {
+            Show<Sigma.View.Setup.MainSetupMenu>(UIStates.SetupMenu);
+            ListControlTypeA list = ShowList(UIStates.SetupPrefListFiber_CustomFiberCable);
+            string other = Names(list).First(n => n != "OM1_50");
+            Pick(list, other);
+            Assert.AreEqual(other, Controller.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsFx.fiber_cable.Name);
+
+            list = ShowList(UIStates.CustomFiberCable_Select_SelectionList);
+            CheckAndDelete(list, other);
+            CollectionAssert.DoesNotContain(Names(list), other);
+            Assert.AreEqual("OM1_50", Controller.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsFx.fiber_cable.Name);
+        }
+
+        // S12: the licence list shows only licences in force: a file whose key the licence check
+        // refuses is not listed, so it is neither shown nor counted.
+        [Test]
+        public void S12_RefusedLicenceNotListed()
+        {
+            Directory.CreateDirectory(SettingsFiles.FEATURES_FOLDER);
+            File.WriteAllText(SettingsFiles.FEATURES_FOLDER + "Copy.lic", "FIBER," + DalrovoPcKit.SimulatedUnit.Instance.SerialNumber + ",2099-12-31,0000");
+            ListControlTypeA list = ShowList(UIStates.DeleteLicScreenCopy);
+            CollectionAssert.DoesNotContain(Names(list), "Copy.lic");
+            StringAssert.EndsWith("(key not valid)", Controller.ModelMediatorFacade.LicensingOps.GetLicFileDetails("Copy.lic", SettingsFiles.FEATURES_FOLDER));
+        }
+
+        // S13: a workflow task is loaded after confirming (its label list comes into use) and
+        // another is deleted with its file.
+        [Test]
+        public void S13_WorkflowTasksLoadAndDelete()
+        {
+            ListControlTypeA list = ShowList(UIStates.GetData_ZalronexTasks);
+            CollectionAssert.AreEquivalent(new[] { "Floor 1", "Floor 2" }, Names(list));
+            AnswerNextQuestion(DialogResult.Yes);
+            Pick(list, "Floor 1");
+            CloseNotice();
+            LabelSettingsData labels = Controller.ModelMediatorFacade.LabelSettingData.FetchData();
+            Assert.IsTrue(labels.IsFileBasedLabeling());
+            Assert.AreEqual(FileHelper.Encodestring("Floor 1"), labels.fileBasedListName);
+
+            list = ShowList(UIStates.GetData_ZalronexTasks_Screen);
+            CheckAndDelete(list, "Floor 2");
+            CollectionAssert.AreEqual(new[] { "Floor 1" }, Names(list));
+            Assert.IsFalse(File.Exists((string)OrioleUtility.GetJsonFullPath("Floor 2", false)));
+        }
+    }
+}
