@@ -58,8 +58,11 @@ namespace Sigma.Tests
         [OneTimeTearDown]
         public void Stop()
         {
-            mForm.Close();
-            mForm.Dispose();
+            if (mForm != null)
+            {
+                mForm.Close();
+                mForm.Dispose();
+            }
             ClearViewStatics();
         }
 
