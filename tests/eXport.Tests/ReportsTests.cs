@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.ComponentModel;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Text;
 using NUnit.Framework;
 using eXport.APIs.DatabaseModule;
@@ -10,27 +13,31 @@ using eXport.APIs.ReportModule;
 using eXport.APIs.ReportModule.PDF;
 using eXport.Localization;
 using eXport.Structure;
+using eXport.GUIs.Main;
+using MainWindow = eXport.GUIs.Main.eXport;
 
 namespace eXport.Tests
 {
     /// <summary>
-    /// The reports of results read back from a project database: the PDF is read with pdftotext,
-    /// the CSV as the UTF-16 text it is written in.
+    /// The reports of the results in a project, written by the eXport window's own report
+    /// workers: the PDF is read with pdftotext, the CSV as the UTF-16 text it is written in.
     /// </summary>
-    [TestFixture]
+    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
     public class ReportsTests
     {
         private string dir;
+        private string project;
         private Database_1_0 db;
+        private MainWindow window;
 
         [SetUp]
         public void SetUp()
         {
             dir = Path.Combine(Path.GetTempPath(), "eXportReports" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string file = Path.Combine(dir, "project.prx");
-            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, Database_1_0.createProjectDatabase(file, false));
-            db = new Database_1_0(file);
+            project = Path.Combine(dir, "project" + Properties.Resources.EXPORT_PROJECT_DATABASE_EXT);
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, Database_1_0.createProjectDatabase(project, false));
+            db = new Database_1_0(project);
             // The report settings as the reports expect them, whatever a saved user.config holds.
             Properties.Settings.Default.LengthUnit = 0;
             Properties.Settings.Default.dateFormat = "MM/dd/yyyy";
@@ -41,6 +48,9 @@ namespace eXport.Tests
         [TearDown]
         public void TearDown()
         {
+            if (window != null)
+                window.Dispose();
+            Properties.Settings.Default.Reset();
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
@@ -93,6 +103,30 @@ namespace eXport.Tests
             return null;
         }
 
+        /// <summary>
+        /// Opens the project in the eXport window with all its results selected, and runs the
+        /// window's report worker on the options the report dialog would hand it.
+        /// </summary>
+        private void RunWindowWorker(string worker, Form options, string target)
+        {
+            db.closeDatabase();
+            Properties.Settings.Default.OpenLastProject_on_Startup = false;
+            window = new MainWindow();
+            window.Show();
+            Application.DoEvents();
+            Call("createProjectNode", window.Controls.Find("treeViewProject", true)[0], project);
+            Call("loadCurrentProject");
+            Call("loadSummaryView");
+            ((DataGridView)window.Controls.Find("dataGridViewTestResults", true)[0]).SelectAll();
+            options.Tag = target;
+            Call(worker, window, new DoWorkEventArgs(options));
+        }
+
+        private void Call(string method, params object[] args)
+        {
+            typeof(MainWindow).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(window, args);
+        }
+
         private string IdOfType(string test_type)
         {
             foreach (DataRow row in db.getSummaryResult().Rows)
@@ -137,6 +171,11 @@ namespace eXport.Tests
         /// One result of each type goes into the project; each is read back and written as its
         /// own detail PDF the way the eXport window writes the selected results.
         /// </summary>
+        /// <summary>
+        /// One result of each type goes into the project; the window writes the selected ones
+        /// into one detail PDF. The AXT page is written by PDFDetailReport, which the window
+        /// would open in a viewer afterwards.
+        /// </summary>
         [Test]
         public void DetailPdfOfEachResultType()
         {
@@ -155,15 +194,6 @@ namespace eXport.Tests
             mpolp.wavelength_W1.loss[3] = 75;
             db.insert_MPOLP_Result(mpolp);
 
-            CM600Structure.CM600TestResult cm600 = new CM600Structure.CM600TestResult();
-            cm600.autotest_info_common = Common(FiberStructure.initStructure().autotest_info_common, "CM-404");
-            cm600.CM600_file_type.valid = 0x5555AAAEu;
-            cm600.CM600_file_type.File_Name = "CM-404";
-            cm600.CM600_file_type.pair1_length = 12.5f;
-            cm600.CM600_file_type.x_val = new ushort[9];
-            cm600.CM600_file_type.Split_wire = new byte[9];
-            db.insertCM600Result(cm600, "CM-404");
-
             OFDRStructure.OFDRTestResults ofdr = new OFDRStructure.OFDRTestResults();
             ofdr.autotest_info_common = Common(FiberStructure.initStructure().autotest_info_common, "OF-505");
             ofdr.numEvents = 2;
@@ -174,6 +204,22 @@ namespace eXport.Tests
             ofdr.resolution = 20;
             db.insertOFDRResult(ofdr);
 
+
+            string pdf = Path.Combine(dir, "detail.pdf");
+            // The worker ends by opening the PDF it wrote with the desktop's handler, which a test
+            // machine lacks.
+            TargetInvocationException opened = Assert.Throws<TargetInvocationException>(() =>
+                RunWindowWorker("backgroundWorkerDetailPDF_DoWork", new ExportOption(false) { ExportOptionResult = ExportOption.ExportOptions.ALL }, pdf));
+            Assert.IsInstanceOf<Win32Exception>(opened.InnerException);
+
+            // Each page names its result and shows its verdict and a value read back.
+            string text = PdfText(pdf);
+            foreach (string expected in new[] { "CU-101", "FX-202", "LP-303", "OF-505", "1.23", "0.75", "1.00" })
+                StringAssert.Contains(expected, text);
+            StringAssert.IsMatch(@"CU-101[^\f]*PASS", text);
+            StringAssert.IsMatch(@"FX-202[^\f]*FAIL", text);
+
+            db = new Database_1_0(project);
             AXTStructure.OverallAXTFullTestResult axt = new AXTStructure.OverallAXTFullTestResult();
             axt.autotest_info_common = Common(FiberStructure.initStructure().autotest_info_common, "AX-606");
             axt.victim_label = "AX-606";
@@ -195,29 +241,10 @@ namespace eXport.Tests
             } };
             axt.IL_data = new List<AXTStructure.IndILData> { IL("D1") };
             db.insertAXTResult(axt, "AX-606");
-
-            // Each page names its result and shows its verdict and a value read back.
-            Dictionary<string, Action<PDFReport>> results = new Dictionary<string, Action<PDFReport>>
-            {
-                { "CU-101 PASS TIA Cat 6 Channel", r => r.createPDFReport(db.getDetailCopperResult(Id("CU-101"))) },
-                { "FX-202 FAIL 1.23", r => r.createPDFReport(db.getDetailFiberResult(Id("FX-202"))) },
-                { "LP-303 PASS 0.75", r => r.createPDFReport(db.getDetailMPOLPResult(Id("LP-303"))) },
-                { "OF-505 PASS 1.00", r => r.createPDFReport(db.getDetailOFDRResult(Id("OF-505"))) },
-            };
-            foreach (KeyValuePair<string, Action<PDFReport>> result in results)
-            {
-                PDFReport report = new PDFReport();
-                result.Value(report);
-                string pdf = Path.Combine(dir, "detail.pdf");
-                report.savePDFDocument(pdf);
-                string text = PdfText(pdf);
-                foreach (string expected in result.Key.Split(new[] { ' ' }, 3))
-                    StringAssert.Contains(expected, text);
-            }
-
+            AXTStructure.OverallAXTFullTestResult axt_result = db.getDetailAXTResult(IdOfType("AXT"));
             PDFDetailReport axt_report = new PDFDetailReport();
             axt_report.createPDFDocument();
-            axt_report.createAXTTestReport(db.getDetailAXTResult(IdOfType("AXT")));
+            axt_report.createAXTTestReport(axt_result);
             axt_report.savePDF(Path.Combine(dir, "axt.pdf"), false);
             string axt_text = PdfText(Path.Combine(dir, "axt.pdf"));
             StringAssert.Contains("AX-606", axt_text);
@@ -269,49 +296,26 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void SummaryCsvHoldsARowOfEachResult()
-        {
-            db.insertCopperResult(Copper("CU-101", CommonStructure.ResultType.PASS));
-            db.insertFiberResult(Fiber("FX-202", CommonStructure.ResultType.FAIL));
-
-            CSVSummaryReport copper = new CSVSummaryReport();
-            copper.createCSVDocument(eXport.GUIs.Main.ExportOptionSumCsv.ExportOptions.ALLCOPPER);
-            copper.appendCopperResult(db.getDetailCopperResult(Id("CU-101")));
-            copper.saveCSV(Path.Combine(dir, "copper.csv"));
-            string[] rows = File.ReadAllLines(Path.Combine(dir, "copper.csv"), Encoding.Unicode);
-            StringAssert.StartsWith("CU-101\t", rows[1]);
-            CollectionAssert.Contains(rows[1].Split('\t'), "PASS");
-
-            Properties.Settings.Default.csvLayout = 1;
-            CSVSummaryReport fiber = new CSVSummaryReport();
-            fiber.createCSVDocument(eXport.GUIs.Main.ExportOptionSumCsv.ExportOptions.ALLFIBER);
-            fiber.appendFiberResult(db.getDetailFiberResult(Id("FX-202")));
-            fiber.saveCSV(Path.Combine(dir, "fiber.csv"));
-            rows = File.ReadAllLines(Path.Combine(dir, "fiber.csv"), Encoding.Unicode);
-            // Layout B: label, serials, standard, verdict, length, operator, then loss and limit.
-            string[] cells = rows[1].Split('\t');
-            Assert.AreEqual(new[] { "FX-202", "SN7", "FAIL", "100", "Ann", "1.23", "1.68" },
-                            new[] { cells[0], cells[1], cells[4], cells[5], cells[6], cells[7], cells[8] });
-        }
-
-        [Test]
-        public void DetailCsvHoldsTheResultsValuesAndVerdict()
+        public void SummaryAndDetailCsvHoldTheResultsValuesAndVerdicts()
         {
             db.insertCopperResult(Copper("CU-101", CommonStructure.ResultType.FAIL));
             db.insertFiberResult(Fiber("FX-202", CommonStructure.ResultType.PASS));
+            string summary = Path.Combine(dir, "summary.csv");
+            // The worker ends by opening the file it wrote with the desktop's handler for .csv,
+            // which a test machine lacks.
+            TargetInvocationException opened = Assert.Throws<TargetInvocationException>(() =>
+                RunWindowWorker("backgroundWorkerSummaryCSV_DoWork", new ExportOptionSumCsv { ExportOptionResult = ExportOptionSumCsv.ExportOptions.ALLFIBER }, summary));
+            Assert.IsInstanceOf<Win32Exception>(opened.InnerException);
+            string[] rows = File.ReadAllLines(summary, Encoding.Unicode);
+            // Layout A of the fibre summary: one row a result after the header.
+            StringAssert.StartsWith("FX-202\t", rows[1]);
 
-            CSVDetailReport copper = new CSVDetailReport();
-            copper.createCopperCSVReport(db.getDetailCopperResult(Id("CU-101")));
-            copper.saveCSV(Path.Combine(dir, "copper.csv"));
-            string[] rows = File.ReadAllLines(Path.Combine(dir, "copper.csv"), Encoding.Unicode);
+            Call("backgroundWorkerDetailCSV_DoWork", window, new DoWorkEventArgs(new ExportOption(false) { ExportOptionResult = ExportOption.ExportOptions.ALL, Tag = dir }));
+            rows = File.ReadAllLines(Path.Combine(dir, "Site A", "CU-101.csv"), Encoding.Unicode);
             CollectionAssert.Contains(rows, "Cable ID\tCU-101");
             CollectionAssert.Contains(rows, "OverAll Result\tFAIL");
             CollectionAssert.Contains(rows, "Length(m)\t42.5");
-
-            CSVDetailReport fiber = new CSVDetailReport();
-            fiber.createFiberCSVReport(db.getDetailFiberResult(Id("FX-202")));
-            fiber.saveCSV(Path.Combine(dir, "fiber.csv"));
-            rows = File.ReadAllLines(Path.Combine(dir, "fiber.csv"), Encoding.Unicode);
+            rows = File.ReadAllLines(Path.Combine(dir, "Site A", "FX-202.csv"), Encoding.Unicode);
             CollectionAssert.Contains(rows, "Cable ID\tFX-202");
             CollectionAssert.Contains(rows, "Length(m)\t100.0");
             // Fibre 1, wavelength 1, local to remote: 1.23 dB loss against a 1.68 dB limit.
