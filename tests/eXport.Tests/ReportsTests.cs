@@ -307,7 +307,7 @@ namespace eXport.Tests
                 RunWindowWorker("backgroundWorkerSummaryCSV_DoWork", new ExportOptionSumCsv { ExportOptionResult = ExportOptionSumCsv.ExportOptions.ALLFIBER }, summary));
             Assert.IsInstanceOf<Win32Exception>(opened.InnerException);
             string[] rows = File.ReadAllLines(summary, Encoding.Unicode);
-            // Layout A of the fibre summary: one row a result after the header.
+            // Layout A of the fibre summary (csvLayout 0): one row a result after the header.
             StringAssert.StartsWith("FX-202\t", rows[1]);
 
             Call("backgroundWorkerDetailCSV_DoWork", window, new DoWorkEventArgs(new ExportOption(false) { ExportOptionResult = ExportOption.ExportOptions.ALL, Tag = dir }));
