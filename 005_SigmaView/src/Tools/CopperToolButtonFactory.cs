@@ -6,10 +6,8 @@ using Sigma.View.Skins;
 using Sigma.View.CommonDialogs;
 using Sigma.Model.Localization;
 using Sigma.Model.DalrovoModel;
-using Sigma.Model.ConstData;
 using Sigma.Model.Network;
 using Sigma.Model.DataStorage;
-using Sigma.Model.DataStorage.GUIDParameters;
 using DalrovoPcKit;
 
 namespace Sigma.View.Tools

@@ -5,10 +5,8 @@ using Sigma.Model.DataStorage;
 using Sigma.Model.Localization;
 using Sigma.Model.DalrovoModel;
 using Sigma.View.CommonDialogs;
-using Sigma.View.Footers.Autotest;
 using Resco.UIElements;
 using Sigma.Controller;
-using Sigma.Model.DataStorage.GUIDParameters;
 using System.Collections.Generic;
 
 namespace Sigma.View.Tools

@@ -18,6 +18,9 @@ namespace Sigma.View.Tools
             : base("Tools")
         {
             bool local = IsLocal();
+            // The unit type's tool buttons, then the screens they do not lead to.
+            ToolButtonsPanel tools = new ToolButtonsPanel(mAbstractActionController, ThemeManager);
+            uiPanelBody.Controls.Add(tools);
             if (IsUnit(UnitInfoOnBootUp.CopperBootUp))
             {
                 AddStateButton("Set Reference", UIStates.ToolsSetRefMenu);
@@ -26,10 +29,7 @@ namespace Sigma.View.Tools
             else if (IsUnit(UnitInfoOnBootUp.FiberBootup))
             {
                 AddStateButton("Set Reference", UIStates.ToolsSetRefMenu);
-                AddStateButton("Power Meter", UIStates.ToolsFiberPowerMeterMain);
                 AddStateButton("Power Meter Reading", UIStates.ToolsFiberPowerMeterReading);
-                AddStateButton("Light Source", UIStates.ToolsFiberLightSource);
-                AddStateButton("Inspection Probe", UIStates.ToolsInspectionProbeMain);
                 AddStateButton("MPO Power Meter", UIStates.MpoPowermeterMainMenu);
             }
             else
@@ -38,10 +38,8 @@ namespace Sigma.View.Tools
                 AddStateButton("MPO Channel", UIStates.ToolsMpoLigthSourceChannelSelector);
                 AddStateButton("MPO Set Reference", UIStates.MpoSetRefMenu);
                 AddStateButton("MPO Fiber Map", UIStates.MpoMapMainMenu);
-                AddStateButton("MPO Power Meter", UIStates.MpoPowermeterMainMenu);
-                AddStateButton("Inspection Probe", UIStates.ToolsInspectionProbeMain);
             }
-            AddStateButton("Tone Generator", UIStates.ToolsToneGenerator);
+            if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.ToneGenerator)) { AddStateButton("Tone Generator", UIStates.ToolsToneGenerator); }
             if (local)
             {
                 AddStateButton("Wi-Fi", UIStates.ToolsWirelessNetwork);
@@ -55,9 +53,8 @@ namespace Sigma.View.Tools
                 }
                 AddStateButton("Bluetooth", UIStates.ToolsBluetooth);
             }
-            AddStateButton("Upgrade", UIStates.ToolsUpgrade);
+            if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Upgrade)) { AddStateButton("Upgrade", UIStates.ToolsUpgrade); }
             if (GlobalConstants.BOOL_DEVELOPER_VERSION) { AddStateButton("Developer", UIStates.DeveloperMenu); }
-            AddStateButton("About", UIStates.AboutUs);
             uiButtonBack.Visible = false;
         }
     }
