@@ -116,8 +116,10 @@ namespace Sigma.View.Base
 
                 lShownEvent.Reset();
                 // The work runs on a pool thread that marshals onto the UI thread, and the caller
-                // blocks until it signals.
-                ThreadPoolHelper.StaticStart(lDelMeth);
+                // blocks until it signals; on the UI thread itself it runs at once, since a pool
+                // thread cannot marshal onto a thread that is waiting for it.
+                if (!mParentForm.InvokeRequired) { lDelMeth(); }
+                else { ThreadPoolHelper.StaticStart(lDelMeth); }
                 lShownEvent.WaitOne();
                 lShownEvent.Close();
             }

@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DalrovoPcKit;
+using NUnit.Framework;
+using Resco.UIElements;
+using Sigma.Controller;
+using Sigma.Model.Data;
+using Sigma.View.Common;
+
+namespace Sigma.Tests
+{
+    /// <summary>
+    /// MainForm as SigmaViewProgram builds it on the simulated unit whose device files the
+    /// fixture names (copper-local, fiber-local, ...), driven through its keys and taps. The copper
+    /// local unit's files are put back afterwards.
+    /// </summary>
+    [Apartment(ApartmentState.STA), NonParallelizable]
+    public abstract class AutoTestFormFixture
+    {
+        protected MainForm mForm;
+        private readonly string mDeviceFiles;
+
+        protected AutoTestFormFixture(string deviceFiles)
+        {
+            mDeviceFiles = deviceFiles;
+        }
+
+        private static void ClearViewStatics()
+        {
+            foreach (string name in new[] { "theme_manager", "mAbstractActionController", "mIStateMachineController" })
+            {
+                typeof(CommonView).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+        }
+
+        private static void CopyDeviceFiles(string set)
+        {
+            string dir = TestContext.CurrentContext.TestDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs"))) { dir = Path.GetDirectoryName(dir); }
+            string from = Path.Combine(dir, "stubs", "DalrovoPcKit", "DeviceFiles", set, "ResidentFlash3", "DeviceInfo");
+            Directory.CreateDirectory(@"\ResidentFlash3\DeviceInfo");
+            foreach (string f in Directory.GetFiles(from)) { File.Copy(f, @"\ResidentFlash3\DeviceInfo\" + Path.GetFileName(f), true); }
+            // The unit reads its files again on next use.
+            typeof(SimulatedUnit).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
+        [OneTimeSetUp]
+        public void Start()
+        {
+            CopyDeviceFiles(mDeviceFiles);
+            ClearViewStatics();
+            mForm = new MainForm();
+            mForm.Show();
+            Pump(300);
+        }
+
+        [OneTimeTearDown]
+        public void Stop()
+        {
+            mForm.Close();
+            mForm.Dispose();
+            ClearViewStatics();
+            CopyDeviceFiles("copper-local");
+        }
+
+        protected static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        protected AbstractGenericActionController Controller
+        {
+            get { return (AbstractGenericActionController)typeof(MainForm).GetField("mAbstractActionController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mForm); }
+        }
+
+        protected CommonView VisibleScreen()
+        {
+            Pump(200);
+            return mForm.Controls.OfType<CommonView>().Single(c => c.Visible && c.Top == 30);
+        }
+
+        protected T Show<T>(UIStates state) where T : CommonView
+        {
+            Controller.ModelMediatorFacade.StateMachineController.SetCurrentState(state);
+            CommonView screen = VisibleScreen();
+            Assert.IsInstanceOf<T>(screen);
+            return (T)screen;
+        }
+
+        protected void Press(Keys k)
+        {
+            typeof(Form).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mForm, new object[] { new KeyEventArgs(k) });
+        }
+
+        /// <summary>
+        /// Waits until the screen of type T shows, as long as a test run takes.
+        /// </summary>
+        protected T WaitFor<T>(int ms) where T : CommonView
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                T l_screen = mForm.Controls.OfType<T>().FirstOrDefault(c => c.Visible && c.Top == 30);
+                if (l_screen != null) { return l_screen; }
+                Pump(50);
+            }
+            Assert.Fail("no " + typeof(T).Name + " shown; showing " + VisibleScreen().GetType().Name);
+            return null;
+        }
+
+        protected static object Field(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+                if (f != null) { return f.GetValue(o); }
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// A tap on a Resco element (button, label) of a screen.
+        /// </summary>
+        protected static void Tap(UIElement e)
+        {
+            typeof(UIElement).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(e, new object[] { new UIMouseEventArgs(MouseButtons.Left, 1, 1) });
+            Pump(100);
+        }
+
+        protected static void Tap(object screen, string element)
+        {
+            Tap((UIElement)Field(screen, element));
+        }
+    }
+}
