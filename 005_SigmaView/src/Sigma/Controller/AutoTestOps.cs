@@ -137,7 +137,14 @@ namespace Sigma.Controller
                     SigmaTestResult result = measure("Reference");
                     if (result != null)
                     {
-                        mController.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Server, result, false);
+                        // A fiber reference is shown on the reference page, where it can be saved.
+                        bool fiber = FiberReferenceOps.TakeReference(result);
+                        mController.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Server, result, fiber);
+                        if (fiber)
+                        {
+                            AutoTestOpsStatus.ResultSaved = false;
+                            Model.StateMachineController.SetCurrentState(UIStates.AutoTestFiberTestType);
+                        }
                     }
                 }
                 finally
