@@ -1,8 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
+using DalrovoPcKit;
 using System.Windows.Forms;
 using NUnit.Framework;
 using Resco.UIElements;
 using Sigma.Model.Data;
+using Sigma.Model.UIStateMachine;
 using Sigma.View.Autotest;
 using Sigma.View.Tools;
 
@@ -40,6 +43,43 @@ namespace Sigma.Tests
             Tap(save);
             Assert.AreEqual(before + 1, SavedCount());
             Assert.IsFalse(save.Enabled, "a saved reference is not saved twice");
+        }
+    }
+
+    [TestFixture]
+    public class AutoTestCopperTests : AutoTestFormFixture
+    {
+        public AutoTestCopperTests() : base("copper-local") { }
+
+        // S15: F2 runs the autotest on the unit's cable behind the progress screen; the result
+        // screen shows the measured result and saves it; the unit's own test button runs the next.
+        [Test]
+        public void S15_AutotestFromF2AndDeviceEventShownAndSaved()
+        {
+            List<UIStates> shown = new List<UIStates>();
+            ((StateMachineController)Controller.ModelMediatorFacade.StateMachineController).UIStateChanged += s => shown.Add(s);
+            Press(Keys.F1);
+            Press(Keys.F2);
+            AutotestDetail detail = WaitFor<AutotestDetail>(5000);
+            Assert.Less(shown.IndexOf(UIStates.TestProgress), shown.LastIndexOf(UIStates.AutoTestStatus));
+
+            SigmaTestResult result = Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult();
+            Assert.AreEqual(ResultType.PASS, result.autotestInfoCommonManaged.overallResult);
+            Assert.AreEqual(50.5f, result.cuTestResultFullManaged.pairLengthMeters[0], 0.01f);
+            StringAssert.Contains("RESULT: PASS", ((Label)Field(detail, "mLabelResult")).Text.ToUpperInvariant());
+
+            int before = Controller.ModelMediatorFacade.Db.GetRows(DataViewFilteringE.ShowAllTestResults, DataViewSortingE.Nothing).Length;
+            ((Button)Field(detail, "mButtonSave")).PerformClick();
+            Pump(200);
+            Assert.AreEqual(before + 1, Controller.ModelMediatorFacade.Db.GetRows(DataViewFilteringE.ShowAllTestResults, DataViewSortingE.Nothing).Length);
+            Assert.IsTrue(Controller.AutoTestOps.AutoTestOpsStatus.ResultSaved);
+
+            shown.Clear();
+            SimulatedUnit.Instance.PressAutotestButton();
+            WaitFor<AutotestDetail>(5000);
+            Pump(500);
+            CollectionAssert.Contains(shown, UIStates.TestProgress, "the device event ran a test");
+            Assert.IsFalse(Controller.AutoTestOps.AutoTestOpsStatus.ResultSaved);
         }
     }
 }
