@@ -44,6 +44,20 @@ namespace Sigma.Tests
             Assert.AreEqual(before + 1, SavedCount());
             Assert.IsFalse(save.Enabled, "a saved reference is not saved twice");
         }
+
+        // S15: the network-limit row of a fiber result shows the margin left under the limit's
+        // loss budget at each wavelength.
+        [Test]
+        public void S15_FiberNetworkLimitMargins()
+        {
+            Press(Keys.F2);
+            WaitFor<AutotestFiberLossResult>(5000);
+            AutotestFiberNetworkLimit screen = Show<AutotestFiberNetworkLimit>(UIStates.AutoTestFiberNetworkLimit);
+            Sigma.View.AutoTest.UINetworkLimitTemplate row = screen.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Resco.UIElements.Controls.UIElementPanelControl>()).SelectMany(h => h.Children.OfType<Sigma.View.AutoTest.UINetworkLimitTemplate>()).Single();
+            // 50 m at 3.0 and 1.0 dB/km with two connectors of 0.3 dB, under a 2.6 dB budget.
+            Assert.AreEqual("1.85", ((UILabel)Field(row, "uiLabelMarginLambda1")).Text);
+            Assert.AreEqual("1.95", ((UILabel)Field(row, "uiLabelMarginLambda2")).Text);
+        }
     }
 
     [TestFixture]
@@ -67,6 +81,9 @@ namespace Sigma.Tests
             Assert.AreEqual(ResultType.PASS, result.autotestInfoCommonManaged.overallResult);
             Assert.AreEqual(50.5f, result.cuTestResultFullManaged.pairLengthMeters[0], 0.01f);
             StringAssert.Contains("RESULT: PASS", ((Label)Field(detail, "mLabelResult")).Text.ToUpperInvariant());
+            Sigma.View.AutoTest.AutoTestHeaderPanelCommon header = detail.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Resco.UIElements.Controls.UIElementPanelControl>()).SelectMany(h => h.Children.OfType<Sigma.View.AutoTest.AutoTestHeaderPanelCommon>()).Single();
+            Assert.AreEqual(result.autotestInfoCommonManaged.limitDbData.LimitName, header.UiLabelLimit.Text);
+            Assert.IsNotNull(header.UiImagePassFail.Image);
 
             int before = Controller.ModelMediatorFacade.Db.GetRows(DataViewFilteringE.ShowAllTestResults, DataViewSortingE.Nothing).Length;
             ((Button)Field(detail, "mButtonSave")).PerformClick();

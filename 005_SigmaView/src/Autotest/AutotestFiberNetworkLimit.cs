@@ -17,6 +17,7 @@ namespace Sigma.View.Autotest
         public AutotestFiberNetworkLimit()
             : base("Network Limit")
         {
+            Sigma.View.AutoTest.AutoTestResultSections.AttachNetworkLimitRow(this, uiPanelBody, mAbstractActionController, ThemeManager);
         }
     }
 }

@@ -25,6 +25,7 @@ namespace Sigma.View.Autotest
                 mAbstractActionController.AutotestCommonSaving.PerformSaveResult();
                 SetupBeforeShow();
             };
+            Sigma.View.AutoTest.AutoTestResultSections.AttachHeader(this, uiPanelBody, mAbstractActionController, ThemeManager);
         }
 
         public void SetupBeforeShow()
