@@ -44,8 +44,9 @@ namespace Sigma.Tests
             string from = Path.Combine(dir, "stubs", "DalrovoPcKit", "DeviceFiles", set, "ResidentFlash3", "DeviceInfo");
             Directory.CreateDirectory(@"\ResidentFlash3\DeviceInfo");
             foreach (string f in Directory.GetFiles(from)) { File.Copy(f, @"\ResidentFlash3\DeviceInfo\" + Path.GetFileName(f), true); }
-            // The unit reads its files again on next use.
+            // The unit reads its files again, at once, while they are the ones just copied.
             typeof(SimulatedUnit).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            SimulatedUnit.Instance.ToString();
         }
 
         [OneTimeSetUp]
