@@ -98,5 +98,22 @@ namespace Sigma.Tests
             CollectionAssert.Contains(shown, UIStates.TestProgress, "the device event ran a test");
             Assert.IsFalse(Controller.AutoTestOps.AutoTestOpsStatus.ResultSaved);
         }
+
+        // S15: the locator chart shows each pair's reflection where the pair ends; the longest
+        // pair ends the distance axis.
+        [Test]
+        public void S15_LocatorShowsEachPairsEnd()
+        {
+            SigmaTestResult result = new Sigma.Model.Unmanaged.DalrovoDllOpsCommon().RunAutotest(new ConsolidatedSettings(), "L1");
+            Controller.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Client, result, true);
+            LocatorCharting screen = Show<LocatorCharting>(UIStates.LocatorTone);
+            Resco.UICharts.UIChart chart = screen.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Resco.UIElements.Controls.UIElementPanelControl>()).SelectMany(h => h.Children.OfType<Resco.UICharts.UIChart>()).Single();
+            Assert.AreEqual(5, chart.Series.Count, "the distance axis and four pairs");
+            double[] pair1 = ((Resco.UICharts.NumericSeries)chart.Series[1]).Values;
+            double[] pair4 = ((Resco.UICharts.NumericSeries)chart.Series[4]).Values;
+            // Pair 4 is the longest (twist 1.030), pair 1 the shortest (1.010).
+            Assert.AreEqual(100, System.Array.IndexOf(pair4, pair4.Max()));
+            Assert.AreEqual(98, System.Array.IndexOf(pair1, pair1.Max()));
+        }
     }
 }

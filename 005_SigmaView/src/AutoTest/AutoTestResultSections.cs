@@ -7,20 +7,22 @@ using Resco.UIElements.Controls;
 using Sigma.Controller;
 using Sigma.Model.Data;
 using Sigma.View.Autotest;
+using Sigma.View.Base;
 using Sigma.View.Skins;
 
 namespace Sigma.View.AutoTest
 {
     /// <summary>
     /// The parts the result screens show the held result with: the common header (label, limit,
-    /// pass/fail) and the fiber network-limit row. Each is filled again whenever its screen shows.
+    /// pass/fail), the fiber network-limit row and the copper locator chart. Each is filled again
+    /// whenever its screen shows.
     /// </summary>
     public static class AutoTestResultSections
     {
         private static UIElementPanelControl host(Control body, AbstractSkinTemplate theme, int height, int index)
         {
             UIElementPanelControl l_host = new UIElementPanelControl();
-            l_host.Size = new Size(256, height);
+            l_host.Size = new Size(250, height);
             theme.applyUIElementControlTheme(l_host);
             body.Controls.Add(l_host);
             body.Controls.SetChildIndex(l_host, index);
@@ -79,6 +81,49 @@ namespace Sigma.View.AutoTest
                 l_row.LengthResultImage = AutoTestUiStaticUtility.GetSmallImageBasedFromResultsType(ResultType.INFO, theme);
             };
             return l_row;
+        }
+
+        private const int LOCATOR_POINTS = 101;
+
+        /// <summary>
+        /// The reflection of each pair at the distance the locator finds it, over the length of
+        /// the longest pair.
+        /// </summary>
+        public static ILocatorGraphUtility AttachLocatorChart(Control screen, Control body, AbstractGenericActionController c, AbstractSkinTemplate theme)
+        {
+            Resco.UICharts.UIChart l_chart = new Resco.UICharts.UIChart();
+            l_chart.Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 250, 160);
+            UIElementPanelControl l_host = host(body, theme, 160, 1);
+            l_host.Children.Add(l_chart);
+            ILocatorGraphUtility l_locator = new UiGraphUtilityLocator(l_chart);
+            screen.VisibleChanged += (s, e) =>
+            {
+                SigmaTestResult r = screen.Visible ? heldResult(c) : null;
+                if (r == null || r.cuTestResultFullManaged == null) { return; }
+                c.ModelMediatorFacade.LocatorViewMind.LocatorPeakFromData(r);
+                float[] l_peaks = c.ModelMediatorFacade.LocatorViewMind.PeakDistanceMeters;
+                float l_max = 1f;
+                foreach (float l_p in l_peaks) { l_max = Math.Max(l_max, l_p); }
+                GraphInfo g = GraphInfo.GetEmptyContainer();
+                g.uiChart = l_chart;
+                g.bDrawMargin = false;
+                g.numPlots = l_peaks.Length;
+                g.numPointsToDisplay = LOCATOR_POINTS;
+                g.maxNumPoints = LOCATOR_POINTS;
+                g.xFreqPoints = new double[LOCATOR_POINTS];
+                for (int i = 0; i < LOCATOR_POINTS; i++) { g.xFreqPoints[i] = l_max * i / (LOCATOR_POINTS - 1); }
+                Color[] l_colors = c.ModelMediatorFacade.GraphViewMind.PlotColors;
+                for (int p = 0; p < l_peaks.Length; p++)
+                {
+                    float[] l_trace = new float[LOCATOR_POINTS];
+                    if (l_peaks[p] > 0) { l_trace[(int)Math.Round(l_peaks[p] / l_max * (LOCATOR_POINTS - 1))] = 100f; }
+                    g.graphPlotInfo.arrayOfFloat.Add(l_trace);
+                    g.graphPlotInfo.color.Add(l_colors.Length > p ? l_colors[p] : theme.getTextColor());
+                }
+                l_locator.ClearGraph();
+                l_locator.LoadGraph(g);
+            };
+            return l_locator;
         }
     }
 }

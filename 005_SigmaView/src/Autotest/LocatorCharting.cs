@@ -17,6 +17,7 @@ namespace Sigma.View.Autotest
         public LocatorCharting()
             : base("Locator")
         {
+            Sigma.View.AutoTest.AutoTestResultSections.AttachLocatorChart(this, uiPanelBody, mAbstractActionController, ThemeManager);
         }
     }
 }
