@@ -137,20 +137,16 @@ namespace Sigma.Controller
                     SigmaTestResult result = measure("Reference");
                     if (result != null && Model.UnitInfo.UnitTypeOnBootUp == UnitInfoOnBootUp.FiberBootup)
                     {
-                        // A fiber reference is shown (and can be saved) on the reference screen.
+                        // A fiber reference (the power through the reference cords per wavelength
+                        // and direction) is shown (and can be saved) on the reference screen.
+                        FiberReferenceOps.TakeReference(result);
                         mController.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Client, result, true);
+                        AutoTestOpsStatus.ResultSaved = false;
                         Model.StateMachineController.SetCurrentState(UIStates.AutoTestFiberTestType);
                     }
                     else if (result != null)
                     {
-                        // A fiber reference is shown on the reference page, where it can be saved.
-                        bool fiber = FiberReferenceOps.TakeReference(result);
-                        mController.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Server, result, fiber);
-                        if (fiber)
-                        {
-                            AutoTestOpsStatus.ResultSaved = false;
-                            Model.StateMachineController.SetCurrentState(UIStates.AutoTestFiberTestType);
-                        }
+                        mController.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Server, result, false);
                     }
                 }
                 finally

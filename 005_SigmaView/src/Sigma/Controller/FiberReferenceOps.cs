@@ -10,18 +10,17 @@ namespace Sigma.Controller
     public static class FiberReferenceOps
     {
         /// <summary>
-        /// False for a result without a fiber part (copper); it is left as it is.
+        /// A result without a fiber part is left as it is.
         /// </summary>
-        public static bool TakeReference(SigmaTestResult result)
+        public static void TakeReference(SigmaTestResult result)
         {
-            if (result.fxTestResultFullManaged == null) { return false; }
+            if (result.fxTestResultFullManaged == null) { return; }
             FiberReferenceMeasurement l_m = SimulatedUnit.Instance.MeasureReference();
             CalibrationDataManaged l_cal = result.fxTestResultFullManaged.fiber_test_result_configuration.caliData;
             l_cal.dbm_Wavelength1_LocalToRemote = l_m.LocalToRemoteCentiDbm[0];
             l_cal.dbm_Wavelength1_RemoteToLocal = l_m.RemoteToLocalCentiDbm[0];
             l_cal.dbm_Wavelength2_LocalToRemote = l_m.LocalToRemoteCentiDbm[1];
             l_cal.dbm_Wavelength2_RemoteToLocal = l_m.RemoteToLocalCentiDbm[1];
-            return true;
         }
     }
 }
