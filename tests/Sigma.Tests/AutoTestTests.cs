@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using NUnit.Framework;
 using Resco.UIElements;
 using Sigma.Model.Data;
+using Sigma.Model.DataStorage.GUIDParameters;
 using Sigma.Model.UIStateMachine;
 using Sigma.View.Autotest;
 using Sigma.View.Tools;

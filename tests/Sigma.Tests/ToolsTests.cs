@@ -4,6 +4,7 @@ using DalrovoPcKit;
 using NUnit.Framework;
 using Resco.UIElements;
 using Sigma.Model.Data;
+using Sigma.Model.DataStorage.GUIDParameters;
 using Sigma.View.Autotest;
 using Sigma.View.Tools;
 

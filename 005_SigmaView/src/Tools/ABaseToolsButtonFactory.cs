@@ -1,37 +1,11 @@
 using System.Collections.Generic;
 using Sigma.Controller;
 using Sigma.Model.Data;
+using Sigma.Model.DataStorage.GUIDParameters;
 using Sigma.View.Skins;
 
 namespace Sigma.View.Tools
 {
-    /// <summary>
-    /// The buttons of the tools menu.
-    /// </summary>
-    public enum ToolButtonE
-    {
-        Copper_Set_Reference,
-        Copper_Length_Delay,
-        Copper_Wiremap,
-        Copper_LearnNVP,
-        Copper_Reset_Probe,
-        Copper_Factory_Calibration,
-        Fiber_Set_Reference,
-        Fiber_Power_Meter,
-        Fiber_Light_Source,
-        Fiber_Inspection_Probe,
-        Fiber_VFL,
-        Fiber_MPOMTP,
-        MPO_Set_Reference,
-        MPO_Power_Meter,
-        MPO_Fiber_Map,
-        MPO_Inspection_Probe,
-        ToneGenerator,
-        AboutUs,
-        Upgrade,
-        Cloud,
-    }
-
     /// <summary>
     /// Makes the tools menu buttons of one unit type, in the order the menu shows them.
     /// </summary>

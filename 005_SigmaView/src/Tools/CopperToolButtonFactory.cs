@@ -8,6 +8,7 @@ using Sigma.Model.Localization;
 using Sigma.Model.DalrovoModel;
 using Sigma.Model.Network;
 using Sigma.Model.DataStorage;
+using Sigma.Model.DataStorage.GUIDParameters;
 using DalrovoPcKit;
 
 namespace Sigma.View.Tools

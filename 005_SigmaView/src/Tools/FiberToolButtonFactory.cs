@@ -7,6 +7,7 @@ using Sigma.Model.DalrovoModel;
 using Sigma.View.CommonDialogs;
 using Resco.UIElements;
 using Sigma.Controller;
+using Sigma.Model.DataStorage.GUIDParameters;
 using System.Collections.Generic;
 
 namespace Sigma.View.Tools

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
+using Sigma.Model.DataStorage.GUIDParameters;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
