@@ -1,7 +1,7 @@
 namespace Sigma.View.Base
 {
     /// <summary>
-    /// The locator chart as its screen drives it: cleared, given its numeric X axis, loaded.
+    /// The locator chart: cleared, given its distance axis, and loaded with a graph.
     /// </summary>
     public interface ILocatorGraphUtility
     {
