@@ -15,8 +15,9 @@ namespace Sigma.Tests
 {
     /// <summary>
     /// MainForm as SigmaViewProgram builds it on the simulated unit whose device files the
-    /// fixture names (copper-local, fiber-local, ...), driven through its keys and taps. The copper
-    /// local unit's files are put back afterwards.
+    /// fixture names (copper-local, fiber-local, ...), driven through its keys and taps. The unit
+    /// reads its files while the form is made; the copper local unit's files are put back at once,
+    /// since other runs read the same flash folder.
     /// </summary>
     [Apartment(ApartmentState.STA), NonParallelizable]
     public abstract class AutoTestFormFixture
@@ -37,13 +38,14 @@ namespace Sigma.Tests
             }
         }
 
-        private static void CopyDeviceFiles(string set)
+        private static void CopyDeviceFiles(string set, bool readAgain)
         {
             string dir = TestContext.CurrentContext.TestDirectory;
             while (!Directory.Exists(Path.Combine(dir, "stubs"))) { dir = Path.GetDirectoryName(dir); }
             string from = Path.Combine(dir, "stubs", "DalrovoPcKit", "DeviceFiles", set, "ResidentFlash3", "DeviceInfo");
             Directory.CreateDirectory(@"\ResidentFlash3\DeviceInfo");
             foreach (string f in Directory.GetFiles(from)) { File.Copy(f, @"\ResidentFlash3\DeviceInfo\" + Path.GetFileName(f), true); }
+            if (!readAgain) { return; }
             // The unit reads its files again, at once, while they are the ones just copied.
             typeof(SimulatedUnit).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             SimulatedUnit.Instance.ToString();
@@ -52,9 +54,10 @@ namespace Sigma.Tests
         [OneTimeSetUp]
         public void Start()
         {
-            CopyDeviceFiles(mDeviceFiles);
+            CopyDeviceFiles(mDeviceFiles, true);
             ClearViewStatics();
             mForm = new MainForm();
+            CopyDeviceFiles("copper-local", false);
             mForm.Show();
             Pump(300);
         }
@@ -65,7 +68,7 @@ namespace Sigma.Tests
             mForm.Close();
             mForm.Dispose();
             ClearViewStatics();
-            CopyDeviceFiles("copper-local");
+            CopyDeviceFiles("copper-local", true);
         }
 
         protected static void Pump(int ms)

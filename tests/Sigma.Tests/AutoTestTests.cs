@@ -27,6 +27,10 @@ namespace Sigma.Tests
         [Test]
         public void S14_FiberReferenceShownAndSaved()
         {
+            ToolsSetReferencePage setRef = Show<ToolsSetReferencePage>(UIStates.ToolsSetRefFxMenu);
+            UIFiberReferenceTopSection top = setRef.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Resco.UIElements.Controls.UIElementPanelControl>()).SelectMany(h => h.Children.OfType<UIFiberReferenceTopSection>()).Single();
+            Assert.IsNotNull(((UIImage)Field(top, "uiImageFiberConfiguration")).Image, "the reference configuration is shown");
+
             Press(Keys.F4);
             ToolsMenu menu = (ToolsMenu)VisibleScreen();
             ToolButtonsPanel panel = menu.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<ToolButtonsPanel>()).Single();

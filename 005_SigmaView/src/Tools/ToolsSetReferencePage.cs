@@ -25,6 +25,7 @@ namespace Sigma.View.Tools
             mButtonRun = AddButton("Set Reference");
             mButtonRun.Click += (s, e) => mAbstractActionController.AutoTestOps.performSetReference(true);
             setStrategy(SetRefState.RefSelect);
+            ToolsReferenceSections.AttachFiberTop(this, uiPanelBody, mAbstractActionController, ThemeManager);
         }
 
         private SetRefState mSetRefState;
