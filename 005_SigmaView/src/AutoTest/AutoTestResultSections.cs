@@ -19,7 +19,10 @@ namespace Sigma.View.AutoTest
     /// </summary>
     public static class AutoTestResultSections
     {
-        private static UIElementPanelControl host(Control body, AbstractSkinTemplate theme, int height, int index)
+        /// <summary>
+        /// A host for a section, placed at index among the screen's body.
+        /// </summary>
+        public static UIElementPanelControl host(Control body, AbstractSkinTemplate theme, int height, int index)
         {
             UIElementPanelControl l_host = new UIElementPanelControl();
             l_host.Size = new Size(250, height);

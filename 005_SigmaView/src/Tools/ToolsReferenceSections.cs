@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 using Resco.UIElements.Controls;
 using Sigma.Controller;
@@ -17,12 +16,8 @@ namespace Sigma.View.Tools
         public static UIFiberReferenceTopSection AttachFiberTop(Control screen, Control body, AbstractGenericActionController c, AbstractSkinTemplate theme)
         {
             UIFiberReferenceTopSection l_top = new UIFiberReferenceTopSection();
-            UIElementPanelControl l_host = new UIElementPanelControl();
-            l_host.Size = new Size(250, 170);
-            theme.applyUIElementControlTheme(l_host);
+            UIElementPanelControl l_host = Sigma.View.AutoTest.AutoTestResultSections.host(body, theme, 170, 0);
             l_host.Children.Add(l_top);
-            body.Controls.Add(l_host);
-            body.Controls.SetChildIndex(l_host, 0);
             screen.VisibleChanged += (s, e) =>
             {
                 l_host.Visible = c.ModelMediatorFacade.UnitInfo.UnitTypeOnBootUp == UnitInfoOnBootUp.FiberBootup;
