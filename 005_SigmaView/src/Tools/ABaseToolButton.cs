@@ -1,8 +1,6 @@
-using System.Collections.Generic;
 using Resco.UIElements;
 using Sigma.Controller;
 using Sigma.Model.Data;
-using Sigma.Model.DataStorage.GUIDParameters;
 using Sigma.View.Skins;
 
 namespace Sigma.View.Tools
@@ -16,7 +14,7 @@ namespace Sigma.View.Tools
         protected static AbstractGenericActionController mAbstractActionController;
         private static AbstractSkinTemplate sTheme;
 
-        public static void SetControllerAndTheme(AbstractGenericActionController a, AbstractSkinTemplate theme)
+        public static void SetControllerAndThemeManager(AbstractGenericActionController a, AbstractSkinTemplate theme)
         {
             mAbstractActionController = a;
             sTheme = theme;
@@ -25,6 +23,7 @@ namespace Sigma.View.Tools
         protected ABaseToolButton()
         {
             Button = new UILabel();
+            Button.AutoSize = false;
             Button.Click += Button_Click;
             protConfigToolButton();
         }
@@ -48,51 +47,6 @@ namespace Sigma.View.Tools
                 mAbstractActionController.ModelMediatorFacade.TestViewMind.TestType = t;
                 mAbstractActionController.ModelMediatorFacade.LabelUiOps.SetToNoneLabelIfLbt();
             }
-        }
-    }
-
-    /// <summary>
-    /// The tools of a unit type, by their key in the menu.
-    /// </summary>
-    public abstract class ABaseToolsButtonFactory
-    {
-        protected static AbstractGenericActionController sAbstractActionController;
-
-        public static void SetAbstractGenericActionController(AbstractGenericActionController a)
-        {
-            sAbstractActionController = a;
-        }
-
-        public Dictionary<ToolButtonE, ABaseToolButton> ToolButtons { get; protected set; }
-
-        protected bool IsLocal
-        {
-            get { return sAbstractActionController.ModelMediatorFacade.UnitInfo.IsLocal(); }
-        }
-
-        public abstract void CreateToolButtons();
-
-        protected void protCloudButtonSetup()
-        {
-            ToolButtons.Add(ToolButtonE.Cloud, new CloudTransferButton());
-        }
-    }
-
-    /// <summary>
-    /// Fiber set reference: measures the reference cords.
-    /// </summary>
-    class FiberSetReferenceButton : ABaseToolButton
-    {
-        protected override void protConfigToolButton()
-        {
-            this.Button.Text = mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(Sigma.Model.Localization.LanguageKey.SET_REFERENCE);
-            this.Button.Image = ThemeManager.GetImageFromToolsImgList(ToolsImgIDX.SetReference);
-        }
-
-        protected override void Button_Click(object sender, UIMouseEventArgs e)
-        {
-            protChangeTestViewMindAndLabelingValidation(TestType.FIBER);
-            mAbstractActionController.AutoTestOps.performSetReference(true);
         }
     }
 }
