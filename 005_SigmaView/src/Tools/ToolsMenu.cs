@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
+using Sigma.Model.DataStorage.GUIDParameters;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
@@ -18,40 +19,21 @@ namespace Sigma.View.Tools
             : base("Tools")
         {
             bool local = IsLocal();
-
-            // The tools of the unit type, each running its tool (CopperToolsMenuButtonFactory,
-            // FiberToolsMenuButtonFactory, MPOToolsMenuButtonFactory).
-            ABaseToolButton.SetControllerAndTheme(mAbstractActionController, ThemeManager);
-            ABaseToolsButtonFactory.SetAbstractGenericActionController(mAbstractActionController);
-            ABaseToolsButtonFactory factory;
-            if (IsUnit(UnitInfoOnBootUp.CopperBootUp)) { factory = new CopperToolsMenuButtonFactory(); }
-            else if (IsUnit(UnitInfoOnBootUp.FiberBootup)) { factory = new FiberToolsMenuButtonFactory(); }
-            else { factory = new MPOToolsMenuButtonFactory(); }
-            factory.CreateToolButtons();
-            Resco.UIElements.Controls.UIElementPanelControl tools = new Resco.UIElements.Controls.UIElementPanelControl();
-            tools.Size = new System.Drawing.Size(250, factory.ToolButtons.Count * 40);
-            tools.BackColor = BackColor;
-            int y = 0;
-            foreach (ABaseToolButton b in factory.ToolButtons.Values)
-            {
-                b.Button.Layout = new Resco.UIElements.ElementLayout(Resco.UIElements.HAlignment.Left, Resco.UIElements.VAlignment.Top, 0, y, 0, 0, 250, 36);
-                ThemeManager.applyUILabelRegularTheme(b.Button);
-                tools.Children.Add(b.Button);
-                y += 40;
-            }
+            // The unit type's tool buttons, then the screens they do not lead to.
+            ToolButtonsPanel tools = new ToolButtonsPanel(mAbstractActionController, ThemeManager);
             uiPanelBody.Controls.Add(tools);
             if (IsUnit(UnitInfoOnBootUp.CopperBootUp))
             {
-                AddStateButton("Set Reference", UIStates.ToolsSetRefMenu);
+                // The copper reference page measures as the factory's Set Reference does; it is
+                // offered where the factory has none. On a fiber unit the page also shows the
+                // reference configuration.
+                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Copper_Set_Reference)) { AddStateButton("Set Reference", UIStates.ToolsSetRefMenu); }
                 AddStateButton("Learn NVP", UIStates.ToolsLearnNvp);
             }
             else if (IsUnit(UnitInfoOnBootUp.FiberBootup))
             {
                 AddStateButton("Set Reference", UIStates.ToolsSetRefMenu);
-                AddStateButton("Power Meter", UIStates.ToolsFiberPowerMeterMain);
                 AddStateButton("Power Meter Reading", UIStates.ToolsFiberPowerMeterReading);
-                AddStateButton("Light Source", UIStates.ToolsFiberLightSource);
-                AddStateButton("Inspection Probe", UIStates.ToolsInspectionProbeMain);
                 AddStateButton("MPO Power Meter", UIStates.MpoPowermeterMainMenu);
             }
             else
@@ -60,10 +42,8 @@ namespace Sigma.View.Tools
                 AddStateButton("MPO Channel", UIStates.ToolsMpoLigthSourceChannelSelector);
                 AddStateButton("MPO Set Reference", UIStates.MpoSetRefMenu);
                 AddStateButton("MPO Fiber Map", UIStates.MpoMapMainMenu);
-                AddStateButton("MPO Power Meter", UIStates.MpoPowermeterMainMenu);
-                AddStateButton("Inspection Probe", UIStates.ToolsInspectionProbeMain);
             }
-            AddStateButton("Tone Generator", UIStates.ToolsToneGenerator);
+            if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.ToneGenerator)) { AddStateButton("Tone Generator", UIStates.ToolsToneGenerator); }
             if (local)
             {
                 AddStateButton("Wi-Fi", UIStates.ToolsWirelessNetwork);
@@ -77,9 +57,8 @@ namespace Sigma.View.Tools
                 }
                 AddStateButton("Bluetooth", UIStates.ToolsBluetooth);
             }
-            AddStateButton("Upgrade", UIStates.ToolsUpgrade);
+            if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Upgrade)) { AddStateButton("Upgrade", UIStates.ToolsUpgrade); }
             if (GlobalConstants.BOOL_DEVELOPER_VERSION) { AddStateButton("Developer", UIStates.DeveloperMenu); }
-            AddStateButton("About", UIStates.AboutUs);
             uiButtonBack.Visible = false;
         }
     }
