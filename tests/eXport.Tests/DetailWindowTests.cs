@@ -218,33 +218,11 @@ namespace eXport.Tests
         [Test]
         public void OTDRWindowShowsTheTraceAndEvents()
         {
-            // An OTDR result is the parsed .sor trace; this one is built in place: one pulse
-            // width, 200 points and one event.
-            OTDRStructure.OTDRData r = new OTDRStructure.OTDRData();
-            r.gen_params_block.cable_id = "CAB-9";
-            r.gen_params_block.nominal_wavelength = 1310;
-            r.fxd_params_block.distance_unit = "km";
-            r.fxd_params_block.group_index = 146800;
-            r.fxd_params_block.total_no_of_pulse_width_used = 1;
-            r.fxd_params_block.pulse_widths_used = new System.Collections.Generic.List<short> { 100 };
-            r.fxd_params_block.data_spacing = new System.Collections.Generic.List<int> { 50000 };
-            r.fxd_params_block.no_data_points_per_pulse_width = new System.Collections.Generic.List<int> { 200 };
-            r.fxd_params_block.acquisition_range = 100000;
-            OTDRStructure.Event e = new OTDRStructure.Event();
-            e.event_no = 1; e.event_propagation_time = 5000; e.event_loss = 250; e.event_code = "1F9999LS"; e.comment = "";
-            r.key_events_block.no_of_key_events = 1;
-            r.key_events_block.data_per_event = new System.Collections.Generic.List<OTDRStructure.Event> { e };
-            System.Collections.Generic.List<ushort> points = new System.Collections.Generic.List<ushort>();
-            for (int i = 0; i < 200; i++) points.Add((ushort)(1000 + i * 10));
-            r.data_pts_block.no_of_data_points = 200;
-            r.data_pts_block.total_no_of_scale_factors_used = 1;
-            r.data_pts_block.data_per_scale = new System.Collections.Generic.List<OTDRStructure.DataPointsPerScaleFactor>
+            // An OTDR result is the .sor trace it was imported from: one pulse width, 200 points
+            // and one event.
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertOTDRResult(ReportsTests.Sor(dir, "OT-9"), "OT-9"));
             {
-                new OTDRStructure.DataPointsPerScaleFactor { total_data_points = 200, scale_factor = 1000, data_points = points }
-            };
-            using (OTDRDetailPresentation window = new OTDRDetailPresentation(r))
-            {
-                window.Show();
+                Form window = doubleClickTheResult("otdr_detail_form");
                 StringAssert.Contains("CAB-9", window.Text);
                 Assert.AreEqual("1310 (nm)", cell(window, "dataGridViewOverviewTable", 3, 1));
                 DataGridView events = (DataGridView)window.Controls.Find("dataGridViewEvent", true)[0];

@@ -156,6 +156,39 @@ namespace eXport.Tests
             };
         }
 
+        /// <summary>
+        /// Writes a .sor trace with the blocks the OTDR parser reads: map, general, supplier and
+        /// fixed parameters, one key event, 200 data points and the checksum.
+        /// </summary>
+        internal static string Sor(string folder, string label)
+        {
+            string sor = Path.Combine(folder, label + ".sor");
+            using (BinaryWriter w = new BinaryWriter(File.Create(sor)))
+            {
+                Action<string> z = text => { w.Write(Encoding.ASCII.GetBytes(text)); w.Write((byte)0); };
+                Action<string> b = text => w.Write(Encoding.ASCII.GetBytes(text));
+                z("Map"); w.Write((ushort)100); w.Write(100); w.Write((short)7);
+                foreach (string block in new[] { "GenParams", "SupParams", "FxdParams", "KeyEvents", "DataPts", "Cksum" })
+                { z(block); w.Write((ushort)100); w.Write(0); }
+                z("GenParams"); b("EN"); z("CAB-9"); z("F1"); w.Write((short)652); w.Write((short)1310);
+                z("A"); z("B"); z(""); b("BC"); w.Write(0); w.Write(0); z("Ann"); z("");
+                z("SupParams"); z("Maker"); z("OTDR-X"); z("SN1"); z("M1"); z("SN2"); z("1.0"); z("");
+                z("FxdParams"); w.Write(1577872800u); b("mt"); w.Write((short)13100); w.Write(0); w.Write(0);
+                w.Write((short)1); w.Write((short)100); w.Write(50000); w.Write(200);
+                w.Write(146800); w.Write((short)800); w.Write(1000); w.Write((ushort)10); w.Write(100000); w.Write(0); w.Write(0);
+                w.Write((ushort)0); w.Write((short)1000); w.Write((ushort)0); w.Write((ushort)0); w.Write((ushort)0); w.Write((ushort)0);
+                b("ST"); w.Write(0); w.Write(0); w.Write(0); w.Write(0);
+                z("KeyEvents"); w.Write((short)1);
+                w.Write((short)1); w.Write(5000); w.Write((short)0); w.Write((short)250); w.Write(-40000);
+                b("1F9999"); b("LS"); w.Write(0); w.Write(0); w.Write(0); w.Write(0); w.Write(0); z("");
+                w.Write(250); w.Write(0); w.Write(5000); w.Write((ushort)40000); w.Write(0); w.Write(5000);
+                z("DataPts"); w.Write(200); w.Write((short)1); w.Write(200); w.Write((short)1000);
+                for (int i = 0; i < 200; i++) w.Write((ushort)(1000 + i * 10));
+                z("Cksum"); w.Write((ushort)0);
+            }
+            return sor;
+        }
+
         private static AXTStructure.IndILData IL(string name)
         {
             List<short> two = new List<short> { 100, 120 };
@@ -204,6 +237,32 @@ namespace eXport.Tests
             ofdr.resolution = 20;
             db.insertOFDRResult(ofdr);
 
+            CM600Structure.CM600TestResult cm600 = new CM600Structure.CM600TestResult();
+            cm600.CM600_file_type.valid = 0x5555AAAEu;
+            cm600.CM600_file_type.File_Name = "CM-404";
+            cm600.CM600_file_type.x_val = new ushort[9];
+            cm600.CM600_file_type.Split_wire = new byte[9];
+            db.insertCM600Result(cm600, "CM-404");
+
+            // An inspection as the MPO-LP import builds it: two 320x240 pictures, graded zones,
+            // no report.
+            InspectionProbeStructure.InspectionProbeTestResult ip = InspectionProbeStructure.initStructure();
+            ip.autotest_info_common = Common(ip.autotest_info_common, "IP-707");
+            ip.autotest_info_common.localtester = "MPOLP";
+            ip.overallResult = CommonStructure.ResultType.PASS;
+            ip.widthH = ip.widthL = 320;
+            ip.heightH = ip.heightL = 240;
+            using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(320, 240))
+            using (MemoryStream png = new MemoryStream())
+            {
+                picture.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                ip.imageH.data = ip.imageL.data = png.ToArray();
+            }
+            ip.numZone = 2;
+            ip.zone[0].result = ip.zone[1].result = Encoding.ASCII.GetBytes("PASS");
+            db.insert_MPOLP_IPResult(ip);
+
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertOTDRResult(Sor(dir, "OT-808"), "OT-808"));
 
             string pdf = Path.Combine(dir, "detail.pdf");
             // The worker ends by opening the PDF it wrote with the desktop's handler, which a test
@@ -214,7 +273,7 @@ namespace eXport.Tests
 
             // Each page names its result and shows its verdict and a value read back.
             string text = PdfText(pdf);
-            foreach (string expected in new[] { "CU-101", "FX-202", "LP-303", "OF-505", "1.23", "0.75", "1.00" })
+            foreach (string expected in new[] { "CU-101", "FX-202", "LP-303", "OF-505", "CM-404", "IP-707", "OT-808", "1.23", "0.75", "1.00" })
                 StringAssert.Contains(expected, text);
             StringAssert.IsMatch(@"CU-101[^\f]*PASS", text);
             StringAssert.IsMatch(@"FX-202[^\f]*FAIL", text);

@@ -208,8 +208,10 @@ namespace eXport.APIs.DatabaseModule
                         else
                         {
                             // Without a report, the zones are an empty array rather than null and
-                            // the firmware is empty, so later code can iterate safely.
+                            // the firmware is empty; the zone count goes to 0 with them, as every
+                            // reader of the zones walks numZone entries.
                             ip_test_result.zone = new ZoneDetail[0];
+                            ip_test_result.numZone = 0;
                             ip_test_result.autotest_info_common.localsoftver = "";
                         }
                     }

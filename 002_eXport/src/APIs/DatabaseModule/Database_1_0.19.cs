@@ -170,6 +170,7 @@ namespace eXport.APIs.DatabaseModule
                     res.autotest_info_common.room = rdr.GetString(rdr.GetOrdinal(ROOM.Split(' ')[0]));
                     res.autotest_info_common.rack = rdr.GetString(rdr.GetOrdinal(RACK.Split(' ')[0]));
                     res.autotest_info_common.panel = rdr.GetString(rdr.GetOrdinal(PATCH_PANEL.Split(' ')[0]));
+                    res.autotest_info_common.testtimestamp = rdr.GetDateTime(rdr.GetOrdinal(TIME_STAMP.Split(' ')[0])).ToString(ts_dd_MM_yyyy + " " + ts_hh_mm_ss_tt, cultureInfo);
 
                     // The plots stream is cast straight to a byte array. A NULL value in this
                     // column throws InvalidCastException instead of returning an empty array.
