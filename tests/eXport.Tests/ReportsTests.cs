@@ -226,6 +226,20 @@ namespace eXport.Tests
             mpolp.wavelength_W2 = Wavelength(1300);
             mpolp.wavelength_W1.loss[3] = 75;
             db.insert_MPOLP_Result(mpolp);
+            // No import of this program writes an MPO row: one comes in with a tester's database
+            // merged into the project, in the MPO-LP row's columns (wavelength 1 only).
+            DataTable merged = db.getAllResults();
+            DataRow mpo = Array.Find(merged.Select(), r => (string)r[Database_1_0.TEST_TYPE.Split(' ')[0]] == "MPOLP");
+            mpo[Database_1_0.TEST_TYPE.Split(' ')[0]] = "MPO";
+            mpo[Database_1_0.AUTOTEST_ID.Split(' ')[0]] = mpo[Database_1_0.CABLE_LABEL.Split(' ')[0]] = "MP-909";
+            // The tester fills the text columns and probe counts that the MPO-LP insert leaves out.
+            foreach (DataColumn column in merged.Columns)
+                if (mpo[column] is DBNull && column.DataType == typeof(string))
+                    mpo[column] = "";
+            mpo[Database_1_0.LOCAL_PROBE_COUNT.Split(' ')[0]] = mpo[Database_1_0.REMOTE_PROBE_COUNT.Split(' ')[0]] = 1;
+            merged = merged.Clone();
+            merged.ImportRow(mpo);
+            db.mergeTableResults(merged);
 
             OFDRStructure.OFDRTestResults ofdr = new OFDRStructure.OFDRTestResults();
             ofdr.autotest_info_common = Common(FiberStructure.initStructure().autotest_info_common, "OF-505");
@@ -273,7 +287,7 @@ namespace eXport.Tests
 
             // Each page names its result and shows its verdict and a value read back.
             string text = PdfText(pdf);
-            foreach (string expected in new[] { "CU-101", "FX-202", "LP-303", "OF-505", "CM-404", "IP-707", "OT-808", "1.23", "0.75", "1.00" })
+            foreach (string expected in new[] { "CU-101", "FX-202", "LP-303", "OF-505", "CM-404", "IP-707", "OT-808", "MP-909", "1.23", "0.75", "1.00" })
                 StringAssert.Contains(expected, text);
             StringAssert.IsMatch(@"CU-101[^\f]*PASS", text);
             StringAssert.IsMatch(@"FX-202[^\f]*FAIL", text);
