@@ -41,9 +41,11 @@ namespace eXport.GUIs.DataPresentation
             showHeader(string.Format("{0} - {1}", GlobalStrings.TestResult_Inspection_Probe, ip_test_result.autotest_info_common.cablelabel),
                 ip_test_result.overallResult,
                 GlobalStrings.TestResult_Zone, GlobalStrings.TestResult_Result);
-            // A result without a picture (no data or no size) shows an empty image box.
+            // A result without a picture (no data or no size) shows an empty image box. An OLTS-85
+            // or MPO-LP picture is an image file, any other raw gray pixels, as in the PDF.
             pictureBoxImage.Image = ip_test_result.imageH.data == null || ip_test_result.widthH <= 0 || ip_test_result.heightH <= 0 ? null
-                : IPPostProcessing.getIPGrayscaleImage(ip_test_result.imageH.data, ip_test_result.widthH, ip_test_result.heightH, false);
+                : IPPostProcessing.getIPGrayscaleImage(ip_test_result.imageH.data, ip_test_result.widthH, ip_test_result.heightH,
+                    ip_test_result.autotest_info_common.testerType == "OLTS85" || ip_test_result.autotest_info_common.testerType.IndexOf("MPOLP") >= 0);
             if (ip_test_result.zone != null)
                 for (int i = 0; i < ip_test_result.numZone && i < ip_test_result.zone.Length; i++)
                     dataGridViewResult.Rows.Add(text(ip_test_result.zone[i].name), text(ip_test_result.zone[i].result));
