@@ -204,20 +204,11 @@ namespace eXport.Tests
         [Test]
         public void InspectionProbeWindowShowsTheResult()
         {
-            // As the MPO-LP import stores it: the tester's picture as an image file, 320x240.
+            // As the MPO-LP import stores it: the tester's pictures as image files.
             InspectionProbeStructure.InspectionProbeTestResult r = InspectionProbeStructure.initStructure();
             r.autotest_info_common = common("IP-1");
-            r.autotest_info_common.localtester = "MPOLP";
+            ReportsTests.Pictures(ref r, System.Drawing.Color.Red);
             r.overallResult = CommonStructure.ResultType.PASS;
-            r.widthH = r.widthL = 320;
-            r.heightH = r.heightL = 240;
-            using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(320, 240))
-            using (MemoryStream png = new MemoryStream())
-            {
-                System.Drawing.Graphics.FromImage(picture).Clear(System.Drawing.Color.Red);
-                picture.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-                r.imageH.data = r.imageL.data = png.ToArray();
-            }
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insert_MPOLP_IPResult(r));
             {
                 Form window = doubleClickTheResult("ip_detail_form");

@@ -189,6 +189,24 @@ namespace eXport.Tests
             return sor;
         }
 
+        /// <summary>
+        /// Gives an inspection the MPO-LP tester's pictures as its import stores them: 320x240
+        /// image files of one colour.
+        /// </summary>
+        internal static void Pictures(ref InspectionProbeStructure.InspectionProbeTestResult ip, System.Drawing.Color colour)
+        {
+            ip.autotest_info_common.localtester = "MPOLP";
+            ip.widthH = ip.widthL = 320;
+            ip.heightH = ip.heightL = 240;
+            using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(320, 240))
+            using (MemoryStream png = new MemoryStream())
+            {
+                System.Drawing.Graphics.FromImage(picture).Clear(colour);
+                picture.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                ip.imageH.data = ip.imageL.data = png.ToArray();
+            }
+        }
+
         private static AXTStructure.IndILData IL(string name)
         {
             List<short> two = new List<short> { 100, 120 };
@@ -262,16 +280,8 @@ namespace eXport.Tests
             // no report.
             InspectionProbeStructure.InspectionProbeTestResult ip = InspectionProbeStructure.initStructure();
             ip.autotest_info_common = Common(ip.autotest_info_common, "IP-707");
-            ip.autotest_info_common.localtester = "MPOLP";
+            Pictures(ref ip, System.Drawing.Color.Red);
             ip.overallResult = CommonStructure.ResultType.PASS;
-            ip.widthH = ip.widthL = 320;
-            ip.heightH = ip.heightL = 240;
-            using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(320, 240))
-            using (MemoryStream png = new MemoryStream())
-            {
-                picture.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-                ip.imageH.data = ip.imageL.data = png.ToArray();
-            }
             ip.numZone = 2;
             ip.zone[0].result = ip.zone[1].result = Encoding.ASCII.GetBytes("PASS");
             db.insert_MPOLP_IPResult(ip);
