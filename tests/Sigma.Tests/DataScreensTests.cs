@@ -31,6 +31,7 @@ namespace Sigma.Tests
             {
                 SigmaTestResult r = new SigmaTestResult();
                 r.testType = TestType.LBT;
+                r.cuTestResultFullManaged = new CuTestResultFullManaged(); // a copper result holds its measurement
                 r.autotestInfoCommonManaged.cableLabel = "R" + (11 - i).ToString("00");
                 r.autotestInfoCommonManaged.overallResult = i % 2 == 0 ? ResultType.PASS : ResultType.FAIL;
                 r.autotestInfoCommonManaged.timeStamp = new DateTime(2026, 1, 1).AddMinutes(i);
@@ -61,8 +62,8 @@ namespace Sigma.Tests
             return grid.Rows.Cast<Row>().Select(r => r.StringData[3]).ToArray();
         }
 
-        // S9: the results come a page at a time and sort by cable id; one is renamed and two
-        // are deleted from the store.
+        // S9: the results come a page at a time and sort by cable id; one is opened in the
+        // details view, one is renamed and two are deleted from the store.
         [Test]
         public void S09_SavedResultsPageSortRenameDelete()
         {
@@ -79,6 +80,13 @@ namespace Sigma.Tests
             data.GetType().GetMethod("smartGridTestData_HeaderClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(data, new object[] { grid, new CellEventArgs(new Cell(grid, grid.Rows[0], 3)) });
             CollectionAssert.AreEqual(new[] { "R01", "R02", "R03" }, Labels(grid).Take(3));
+
+            grid.SelectedRow = 0;
+            Tap(data, "uiButtonMiddle_Click"); // details of the selected result
+            Assert.IsInstanceOf<Sigma.View.Autotest.AutotestDetail>(VisibleScreen());
+            Assert.AreEqual("R01", Controller.ModelMediatorFacade.TestResultsContainer.GetTestResult(TestResultContainerOriginE.Client).autotestInfoCommonManaged.cableLabel);
+            Controller.ModelMediatorFacade.StateMachineController.BackPrevUIState();
+            Assert.AreSame(data, VisibleScreen());
 
             Tap(data, "uiButtonRight_Click"); // rename and delete mode
             grid.SelectedRow = 0;
