@@ -68,9 +68,9 @@ namespace Sigma.Model.Data
 
     /// <summary>
     /// The overall result of a saved test as the results list shows it (stored as a byte).
-    /// APPLY_REMOTE_UPGRADE marks a label-list row still to be tested.
+    /// APPLY_REMOTE_UPGRADE marks a label-list row still to be tested (shown as "UnTested").
     /// </summary>
-    public enum ResultType : byte { FAIL = 0, PASS = 1, FAIL_STAR = 2, PASS_STAR = 3, INFO = 4, UNTESTED = 5, APPLY_REMOTE_UPGRADE = 6 }
+    public enum ResultType : byte { FAIL = 0, PASS = 1, FAIL_STAR = 2, PASS_STAR = 3, INFO = 4, APPLY_REMOTE_UPGRADE = 5 }
 
     public enum SaveFromE { eOriginAutotest, eOriginFiberReference }
     public enum SYNELOR_DeviceType { LocalDevice, RemoteDevice }

@@ -100,7 +100,7 @@ namespace Sigma.Model.Data
             return t == TestType.OTHERS || t == TestType.PM || t == TestType.IP;
         }
 
-        private static readonly string[] mResultTexts = { "Fail", "Pass", "Fail*", "Pass*", "Info", "UnTested", "Test" };
+        private static readonly string[] mResultTexts = { "Fail", "Pass", "Fail*", "Pass*", "Info", "UnTested" };
 
         public static string DataMenuDisplayStringFromResultType(ResultType r)
         {
