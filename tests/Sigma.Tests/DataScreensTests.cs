@@ -49,6 +49,14 @@ namespace Sigma.Tests
             File.WriteAllText((string)OrioleUtility.GetJsonFullPath("Floor 2", false), "{}");
         }
 
+        // The label lists put in use here (S10, S13) would turn the autotest key of the next
+        // run's autotest fixtures into the label list: the factory labeling is put back.
+        [OneTimeTearDown]
+        public void LabelingBack()
+        {
+            Controller.ModelMediatorFacade.LabelSettingData.PushDataToMemoryAndFile(new LabelSettingsData());
+        }
+
         private TestDataMenuPagination OpenResults()
         {
             Show<MainDataMenu>(UIStates.DataMenu);
@@ -150,7 +158,7 @@ namespace Sigma.Tests
         }
 
         // S10: operators are picked from their list; on the manage page sites are selected all
-        // at once and the checked one is deleted.
+        // at once and the checked one is deleted; the label list picked labels the next test.
         [Test]
         public void S10_ListsPickSelectAllDelete()
         {
@@ -168,6 +176,12 @@ namespace Sigma.Tests
             CheckAndDelete(list, "North");
             CollectionAssert.AreEqual(new[] { "South" }, Names(list));
             CollectionAssert.AreEqual(new[] { "South" }, File.ReadAllLines(TextFileListHandler.LIST_FOLDER + "Sites.txt"));
+
+            Directory.CreateDirectory(SettingsFiles.LABEL_LIST_FOLDER);
+            File.WriteAllLines(SettingsFiles.LABEL_LIST_FOLDER + "Floor 3.lbt", new[] { "C1", "C2" });
+            list = ShowList(UIStates.CopyLbtScreen);
+            Pick(list, "Floor 3");
+            Assert.AreEqual("C1", Controller.ModelMediatorFacade.LabelManagerController.GetCurrentTrimmedLabel());
         }
 
         // S11: the custom fiber cable in use is deleted and the test settings fall back to the

@@ -123,8 +123,8 @@ namespace Sigma.Tests
             Assert.AreEqual(LengthUnit.Meter, Saved().LengthMetricUnit);
         }
 
-        // S8: a folder plays the USB stick: its label list is imported onto the unit and into
-        // the label lists, the results are exported onto it, and a licence on it is refused by
+        // S8: a folder plays the USB stick: its label list is imported into the unit's label
+        // lists, the results are exported onto it, and a licence on it is refused by
         // the licence check and not copied.
         [Test]
         public void S08_UsbStick()
@@ -144,7 +144,6 @@ namespace Sigma.Tests
             CheckBoxList copy = (CheckBoxList)VisibleScreen();
             CheckAllAndCopy(copy);
             Assert.AreEqual(new[] { "A1", "A2" }, File.ReadAllLines(SettingsFiles.LABEL_LIST_FOLDER + "Floor2.lbt"));
-            Assert.Contains("Floor2", File.ReadAllLines(TextFileListHandler.LIST_FOLDER + "LabelLists.txt"));
 
             copy = Show<CheckBoxList>(UIStates.UI_IMPORT_LICENSING_FROM_USB);
             Assert.AreEqual(0, CheckAllAndCopy(copy));

@@ -84,7 +84,6 @@ namespace Sigma.View.Common
             {
                 case CheckBoxListOpE.LbtCopy:
                     CopyFile(UsbStorage.LBT_FOLDER + name, SettingsFiles.LABEL_LIST_FOLDER + name);
-                    AddToList("LabelLists", Path.GetFileNameWithoutExtension(name));
                     return true;
                 case CheckBoxListOpE.CustomLimitCopy:
                     CopyFile(UsbStorage.CUSTOM_LIMIT_FOLDER + name, CUSTOM_LIMIT_FOLDER + name);

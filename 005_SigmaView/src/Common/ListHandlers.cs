@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Sigma.Model.Data;
+using Sigma.Model.Utilities;
 
 namespace Sigma.View.Common
 {
@@ -103,9 +104,52 @@ namespace Sigma.View.Common
         public SiteListHandler() : base(ListControlTypeEnum.Site, "Sites") { }
     }
 
-    public class LbtListHandler : TextFileListHandler
+    /// <summary>
+    /// The label lists are the model's .lbt files (FileBasedLabelManager); picking one makes it the
+    /// list the labeling uses, as a loaded workflow task does.
+    /// </summary>
+    public class LbtListHandler : ListControlTypeAStrategy
     {
-        public LbtListHandler() : base(ListControlTypeEnum.Lbt, "LabelLists") { }
+        public LbtListHandler() : base(ListControlTypeEnum.Lbt) { }
+
+        public override void FillListViewWithDataHandler()
+        {
+            List<string> names = FileHelper.GetFileList(SettingsFiles.LABEL_LIST_FOLDER, "*.lbt", false, true) ?? new List<string>();
+            ClearOptionSectionAndPushStringArray(names.Select(n => FileHelper.Decodestring(n)).ToArray(), false);
+        }
+
+        public override bool SetFileListThenUpdateViewHandler(string data)
+        {
+            return false; // label lists come from the USB stick or a task, not typed in
+        }
+
+        public override int ReturnSelectedItemCount()
+        {
+            return getCheckedItemsFromOptionSection().Count;
+        }
+
+        public override bool DeleteOnFileListThenUpdateViewHandler(bool deleteAll)
+        {
+            List<string> remove = getCheckedItemsFromOptionSection();
+            if (remove.Count == 0) { return false; }
+            foreach (string name in remove)
+            {
+                mAbstractGenericController.ModelMediatorFacade.LabelManagerController.FileBasedLabelManager.DeleteWorkflowLbtFile(FileHelper.Encodestring(name));
+            }
+            FillListViewWithDataHandler();
+            return true;
+        }
+
+        public override bool SelectItemFromListViewHandlerPassATrimmedString(string datatrimmed)
+        {
+            if (mListControlTypeBehavior == ListControlTypeBehavior.InsideManage) { return false; }
+            LabelSettingsData labels = mAbstractGenericController.ModelMediatorFacade.LabelSettingData.FetchData();
+            labels.labelingType = LabelingTypeE.FileBasedLabeling;
+            labels.fileBasedListName = FileHelper.Encodestring(datatrimmed);
+            mAbstractGenericController.ModelMediatorFacade.LabelSettingData.PushDataToMemoryAndFile(labels);
+            mAbstractGenericController.ModelMediatorFacade.StateMachineController.BackPrevUIState();
+            return true;
+        }
     }
 
     public class CustomLimitListHandler : TextFileListHandler
