@@ -182,6 +182,17 @@ namespace Sigma.Tests
             list = ShowList(UIStates.CopyLbtScreen);
             Pick(list, "Floor 3");
             Assert.AreEqual("C1", Controller.ModelMediatorFacade.LabelManagerController.GetCurrentTrimmedLabel());
+
+            // S9 test-next mode: the list's untested label, tapped, is tested under that label.
+            Controller.DataViewList.ForceReloadOfList();
+            TestDataMenuPagination next = Show<TestDataMenuPagination>(UIStates.DataMenuResults);
+            SmartGrid grid = (SmartGrid)Field(next, "smartGridTestData");
+            Assert.AreEqual("UnTested", grid.Rows[1].StringData[1]);
+            grid.SelectedRow = 1;
+            next.GetType().GetMethod("smartGridTestData_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(next, new object[] { grid, new CellEventArgs(grid.SelectedCell) });
+            for (int i = 0; i < 25 && !(VisibleScreen() is Sigma.View.Autotest.AutotestDetail); i++) { }
+            Assert.IsInstanceOf<Sigma.View.Autotest.AutotestDetail>(VisibleScreen());
+            Assert.AreEqual("C2", Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult().autotestInfoCommonManaged.cableLabel);
         }
 
         // S11: the custom fiber cable in use is deleted and the test settings fall back to the
