@@ -31,6 +31,7 @@ namespace Sigma.Tests
             {
                 SigmaTestResult r = new SigmaTestResult();
                 r.testType = TestType.LBT;
+                r.cuTestResultFullManaged = new CuTestResultFullManaged(); // a copper result holds its measurement
                 r.autotestInfoCommonManaged.cableLabel = "R" + (11 - i).ToString("00");
                 r.autotestInfoCommonManaged.overallResult = i % 2 == 0 ? ResultType.PASS : ResultType.FAIL;
                 r.autotestInfoCommonManaged.timeStamp = new DateTime(2026, 1, 1).AddMinutes(i);
@@ -48,6 +49,14 @@ namespace Sigma.Tests
             File.WriteAllText((string)OrioleUtility.GetJsonFullPath("Floor 2", false), "{}");
         }
 
+        // The label lists put in use here (S10, S13) would turn the autotest key of the next
+        // run's autotest fixtures into the label list: the factory labeling is put back.
+        [OneTimeTearDown]
+        public void LabelingBack()
+        {
+            Controller.ModelMediatorFacade.LabelSettingData.PushDataToMemoryAndFile(new LabelSettingsData());
+        }
+
         private TestDataMenuPagination OpenResults()
         {
             Show<MainDataMenu>(UIStates.DataMenu);
@@ -61,8 +70,8 @@ namespace Sigma.Tests
             return grid.Rows.Cast<Row>().Select(r => r.StringData[3]).ToArray();
         }
 
-        // S9: the results come a page at a time and sort by cable id; one is renamed and two
-        // are deleted from the store.
+        // S9: the results come a page at a time and sort by cable id; one is opened in the
+        // details view, one is renamed and two are deleted from the store.
         [Test]
         public void S09_SavedResultsPageSortRenameDelete()
         {
@@ -79,6 +88,13 @@ namespace Sigma.Tests
             data.GetType().GetMethod("smartGridTestData_HeaderClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(data, new object[] { grid, new CellEventArgs(new Cell(grid, grid.Rows[0], 3)) });
             CollectionAssert.AreEqual(new[] { "R01", "R02", "R03" }, Labels(grid).Take(3));
+
+            grid.SelectedRow = 0;
+            Tap(data, "uiButtonMiddle_Click"); // details of the selected result
+            Assert.IsInstanceOf<Sigma.View.Autotest.AutotestDetail>(VisibleScreen());
+            Assert.AreEqual("R01", Controller.ModelMediatorFacade.TestResultsContainer.GetTestResult(TestResultContainerOriginE.Client).autotestInfoCommonManaged.cableLabel);
+            Controller.ModelMediatorFacade.StateMachineController.BackPrevUIState();
+            Assert.AreSame(data, VisibleScreen());
 
             Tap(data, "uiButtonRight_Click"); // rename and delete mode
             grid.SelectedRow = 0;
@@ -142,7 +158,7 @@ namespace Sigma.Tests
         }
 
         // S10: operators are picked from their list; on the manage page sites are selected all
-        // at once and the checked one is deleted.
+        // at once and the checked one is deleted; the label list picked labels the next test.
         [Test]
         public void S10_ListsPickSelectAllDelete()
         {
@@ -160,6 +176,23 @@ namespace Sigma.Tests
             CheckAndDelete(list, "North");
             CollectionAssert.AreEqual(new[] { "South" }, Names(list));
             CollectionAssert.AreEqual(new[] { "South" }, File.ReadAllLines(TextFileListHandler.LIST_FOLDER + "Sites.txt"));
+
+            Directory.CreateDirectory(SettingsFiles.LABEL_LIST_FOLDER);
+            File.WriteAllLines(SettingsFiles.LABEL_LIST_FOLDER + "Floor 3.lbt", new[] { "C1", "C2" });
+            list = ShowList(UIStates.CopyLbtScreen);
+            Pick(list, "Floor 3");
+            Assert.AreEqual("C1", Controller.ModelMediatorFacade.LabelManagerController.GetCurrentTrimmedLabel());
+
+            // S9 test-next mode: the list's untested label, tapped, is tested under that label.
+            Controller.DataViewList.ForceReloadOfList();
+            TestDataMenuPagination next = Show<TestDataMenuPagination>(UIStates.DataMenuResults);
+            SmartGrid grid = (SmartGrid)Field(next, "smartGridTestData");
+            Assert.AreEqual("UnTested", grid.Rows[1].StringData[1]);
+            grid.SelectedRow = 1;
+            next.GetType().GetMethod("smartGridTestData_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(next, new object[] { grid, new CellEventArgs(grid.SelectedCell) });
+            for (int i = 0; i < 25 && !(VisibleScreen() is Sigma.View.Autotest.AutotestDetail); i++) { }
+            Assert.IsInstanceOf<Sigma.View.Autotest.AutotestDetail>(VisibleScreen());
+            Assert.AreEqual("C2", Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult().autotestInfoCommonManaged.cableLabel);
         }
 
         // S11: the custom fiber cable in use is deleted and the test settings fall back to the
