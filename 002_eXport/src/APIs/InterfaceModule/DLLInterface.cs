@@ -13,18 +13,6 @@ namespace eXport.APIs.InterfaceModule
     public static class DLLInterface
     {
         /// <summary>
-        /// Recertifies the copper result marshalled at test_result against the limit file at
-        /// limit_file_path, writing the new verdicts back into it; 0 when done. The limit engine
-        /// that re-evaluates the measurements is native code of the tester's kit that does not
-        /// ship here, so every result comes back not recertified (non-zero), which the
-        /// Recertification dialog reports to the user.
-        /// </summary>
-        public static int RecertifyTestResultNew(IntPtr test_result, string limit_file_path)
-        {
-            return -1;
-        }
-
-        /// <summary>
         /// Pixel position of a value on an axis that grows with the value: start + (value - min) x scale.
         /// </summary>
         public static float getPixTransfrom(float min, float value, float scale, float start)
