@@ -30,7 +30,8 @@ namespace System.Data.SqlServerCe
             if (!m.Success)
                 return String.Empty;
             string path = m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Success ? m.Groups[3].Value : m.Groups[4].Value;
-            return path.Trim();
+            // The native SQLite does not pass through MONO_IOMAP: the code's backslashes are mapped here likewise.
+            return System.IO.Path.DirectorySeparatorChar == '/' ? path.Trim().Replace('\\', '/') : path.Trim();
         }
 
         internal static string ToSQLite(string connectionString)

@@ -146,5 +146,38 @@ namespace eXport.Tests
             Assert.AreEqual(new[] { "127.0.0.1", port, "tom@acme.test" }, access.Take(3).ToArray());
             Assert.AreNotEqual("secret", access[3]);
         }
+    
+        [Test]
+        public void E18_ListAndImportASiteIntoTheOpenProject()
+        {
+            SignIn("tom@acme.test");
+            Settings.Default.OpenLastProject_on_Startup = false;
+            using (MainWindow window = new MainWindow())
+            {
+                window.Show();
+                Application.DoEvents();
+                bool ticked = false;
+                // The cloud menu is hidden (initDebugHiddenFeatures): its handler is run directly.
+                AnsweringMessages(() => Call(window, "toolStripMenuItem4Cloud_Click", window, EventArgs.Empty), f =>
+                {
+                    frmImportWSD list = f as frmImportWSD;
+                    if (list == null || ticked)
+                        return;
+                    DataGridView grid = Field<DataGridView>(list, "dataGridView1");
+                    Assert.AreEqual("Tower.wsd", grid.Rows[0].Cells[GlobalStringsName("TextFileName")].Value);
+                    grid.Rows[0].Cells[GlobalStringsName("Textchk")].Value = true;
+                    ticked = true;
+                    Call(list, "btnForImport_Click", list, EventArgs.Empty);
+                });
+                Database_1_0 project = (Database_1_0)Field<TreeView>(window, "treeViewProject").Nodes[0].Tag;
+                Assert.IsTrue(project.getAllResults().Rows.Cast<System.Data.DataRow>().Any(r => r.ItemArray.Contains("CLOUD-1")));
+            }
+            Settings.Default.Reset();
+        }
+
+        private static string GlobalStringsName(string key)
+        {
+            return Localization.GlobalStrings.ResourceManager.GetString(key, Localization.GlobalStrings.Culture);
+        }
     }
 }

@@ -882,7 +882,7 @@ namespace eXport.GUIs.Main
                     {
                         for (int i = 0; i <= files.Length - 1; i++)
                         {
-                            selectedFile.Add(files[i].ToString());
+                            selectedFile.Add(files[i].Name);
 
                             // Size in whole kilobytes, rounded down; for example 5,000 bytes gives
                             // 4.

@@ -780,7 +780,7 @@ namespace eXport.GUIs.Miscellaneous
                 for (int i = 0; i <= Files.Length - 1; i++)
                 {
 
-                    File.Delete(_dirforDel + "\\" + Files[i]);
+                    File.Delete(_dirforDel + "\\" + Files[i].Name);
 
                 }
             }
@@ -794,7 +794,7 @@ namespace eXport.GUIs.Miscellaneous
                 for (int i = 0; i <= Files1.Length - 1; i++)
                 {
 
-                    File.Delete(_dirforDel + "\\" + Files1[i]);
+                    File.Delete(_dirforDel + "\\" + Files1[i].Name);
 
                 }
             }
@@ -845,9 +845,9 @@ namespace eXport.GUIs.Miscellaneous
                         {
                             for (int j = 0; j <= FilesAva.Length - 1; j++)
                             {
-                                if (FilesAva[j].ToString() == wsdname)
+                                if (FilesAva[j].Name == wsdname)
                                 {
-                                    wsdname = FilesAva[j].ToString();
+                                    wsdname = FilesAva[j].Name;
                                     fileExist = 1;
 
                                     string[] coll = wsdname.Split('.');
