@@ -24,7 +24,7 @@ namespace eXport.Tests
     {
         private string dir, server, config;
         private string oldConfig;
-        private Process process;
+        private object cloud;
         private string port;
 
         [SetUp]
@@ -54,12 +54,9 @@ namespace eXport.Tests
             port = ((IPEndPoint)probe.LocalEndpoint).Port.ToString();
             probe.Stop();
             string exe = Path.GetFullPath(Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "stubs", "CloudServer", "bin", "Debug", "CloudServer.exe"));
-            bool mono = Type.GetType("Mono.Runtime") != null;
-            process = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + "\"" + server + "\" " + port)
-            {
-                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
-            });
-            Assert.That(process.StandardOutput.ReadLine(), Does.StartWith("listening"));
+            // The server stand-in runs within this process (no child process to wait on).
+            cloud = Activator.CreateInstance(Assembly.LoadFrom(exe).GetType("CloudServer.Server"), server);
+            cloud.GetType().GetMethod("Start").Invoke(cloud, new object[] { int.Parse(port) });
             frmLogin._ipaddress = null;
             frmLogin._role = null;
         }
@@ -67,9 +64,7 @@ namespace eXport.Tests
         [TearDown]
         public void TearDown()
         {
-            process.StandardInput.Close();
-            if (!process.WaitForExit(5000))
-                process.Kill();
+            cloud.GetType().GetMethod("Stop").Invoke(cloud, null);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
@@ -148,36 +143,55 @@ namespace eXport.Tests
         }
     
         [Test]
-        public void E18_ListAndImportASiteIntoTheOpenProject()
+        public void E18_PMCopiesATechniciansSiteToAnotherTechnician()
         {
-            SignIn("tom@acme.test");
-            Settings.Default.OpenLastProject_on_Startup = false;
-            using (MainWindow window = new MainWindow())
+            SignIn("pat@acme.test");
+            using (frmFileTransfer transfer = new frmFileTransfer())
             {
-                window.Show();
-                Application.DoEvents();
-                bool ticked = false;
-                // The cloud menu is hidden (initDebugHiddenFeatures): its handler is run directly.
-                AnsweringMessages(() => Call(window, "toolStripMenuItem4Cloud_Click", window, EventArgs.Empty), f =>
-                {
-                    frmImportWSD list = f as frmImportWSD;
-                    if (list == null || ticked)
-                        return;
-                    DataGridView grid = Field<DataGridView>(list, "dataGridView1");
-                    Assert.AreEqual("Tower.wsd", grid.Rows[0].Cells[GlobalStringsName("TextFileName")].Value);
-                    grid.Rows[0].Cells[GlobalStringsName("Textchk")].Value = true;
-                    ticked = true;
-                    Call(list, "btnForImport_Click", list, EventArgs.Empty);
-                });
-                Database_1_0 project = (Database_1_0)Field<TreeView>(window, "treeViewProject").Nodes[0].Tag;
-                Assert.IsTrue(project.getAllResults().Rows.Cast<System.Data.DataRow>().Any(r => r.ItemArray.Contains("CLOUD-1")));
+                AnsweringMessages(() => transfer.Show());
+                TreeView files = Field<TreeView>(transfer, "tvServerFiles");
+                TreeView users = Field<TreeView>(transfer, "tvDestinationUsers");
+                Assert.AreEqual("tom@acme.test(TECH)", files.Nodes[1].Text);
+                files.Nodes[1].Nodes.Cast<TreeNode>().Single(n => n.Text == "Tower.wsd").Checked = true;
+                users.Nodes.Cast<TreeNode>().Single(n => n.Text == "tia@acme.test(TECH)").Checked = true;
+                AnsweringMessages(() => Call(transfer, "btnFileTransfer_Click", transfer, EventArgs.Empty));
             }
-            Settings.Default.Reset();
+            Assert.IsTrue(File.Exists(Path.Combine(server, "AppData", "Acme", "tia@acme.test", "FromDevice", "Tower.wsd")));
+            Assert.IsTrue(File.Exists(Path.Combine(server, "AppData", "Acme", "tom@acme.test", "FromDevice", "Tower.wsd")));
         }
 
-        private static string GlobalStringsName(string key)
+        [Test]
+        public void E18_NamedLabelListGoesUpToTheServer()
         {
-            return Localization.GlobalStrings.ResourceManager.GetString(key, Localization.GlobalStrings.Culture);
+            SignIn("tom@acme.test");
+            using (frmLbtName name = new frmLbtName())
+            {
+                name.Show();
+                Field<TextBox>(name, "txtLBTName").Text = "Floor2";
+                Call(name, "btnOk_Click", name, EventArgs.Empty);
+            }
+            Assert.AreEqual("Floor2", frmLbtName.fileName);
+            string lbt = Path.Combine(dir, frmLbtName.fileName + ".lbt");
+            File.WriteAllText(lbt, "A-01\r\nA-02\r\n");
+            using (frmPMTech pm = new frmPMTech())
+                pm.fileUpload(lbt.Replace('/', '\\'), frmLogin._email, frmLogin._company);
+            Assert.AreEqual(File.ReadAllText(lbt), File.ReadAllText(Path.Combine(server, "AppData", "Acme", "tom@acme.test", "ToDevice", "Floor2.lbt")));
+        }
+
+        [Test]
+        public void E18_SignOutShowsTheSavedAccessAndConfirms()
+        {
+            SignIn("tom@acme.test");
+            using (frmLogoutCloud logout = new frmLogoutCloud())
+            {
+                logout.Show();
+                Assert.AreEqual("127.0.0.1", Field<TextBox>(logout, "txtIp").Text);
+                Assert.AreEqual("tom@acme.test", Field<TextBox>(logout, "txtUserID").Text);
+                Assert.AreEqual("secret", Field<TextBox>(logout, "txtPW").Text);
+                Call(logout, "btnSubmit_Click", logout, EventArgs.Empty);
+            }
+            Assert.AreEqual(1, frmLogoutCloud.logoutval);
+            Assert.AreEqual(0, frmLogoutCloud.cloudclose);
         }
     }
 }
