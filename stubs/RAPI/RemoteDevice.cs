@@ -144,16 +144,16 @@ namespace System.Devices
 
     public static class RemoteDirectory
     {
-        /// <summary>Device paths of the files in a device folder.</summary>
+        /// <summary>Names of the files in a device folder (callers join them to the folder).</summary>
         public static string[] GetFiles(RemoteDevice device, string path)
         {
-            return ToDevicePaths(path, Directory.GetFiles(device.LocalPath(path)));
+            return ToNames(Directory.GetFiles(device.LocalPath(path)));
         }
 
-        /// <summary>Device paths of the folders in a device folder.</summary>
+        /// <summary>Names of the folders in a device folder.</summary>
         public static string[] GetDirectories(RemoteDevice device, string path)
         {
-            return ToDevicePaths(path, Directory.GetDirectories(device.LocalPath(path)));
+            return ToNames(Directory.GetDirectories(device.LocalPath(path)));
         }
 
         public static bool Exists(RemoteDevice device, string path)
@@ -171,11 +171,11 @@ namespace System.Devices
             Directory.Delete(device.LocalPath(path), recursive);
         }
 
-        private static string[] ToDevicePaths(string path, string[] localEntries)
+        private static string[] ToNames(string[] localEntries)
         {
             List<string> result = new List<string>();
             foreach (string entry in localEntries)
-                result.Add(path.TrimEnd('\\') + "\\" + Path.GetFileName(entry));
+                result.Add(Path.GetFileName(entry));
             result.Sort(StringComparer.OrdinalIgnoreCase);
             return result.ToArray();
         }

@@ -1,0 +1,44 @@
+using System;
+using System.Windows.Forms;
+using NUnit.Framework;
+using eXport.Structure;
+using MainWindow = eXport.GUIs.Main.eXport;
+
+namespace eXport.Tests
+{
+    /// <summary>E17: tester control from the main window over the ActiveSync stand-in.</summary>
+    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
+    public class TesterTests : DeviceWindowFixture
+    {
+        [Test]
+        public void E17_ConnectReadDeviceInfoAndFollowTheTesterAcrossACableChange()
+        {
+            MakeTester("0");
+            Run("connectToDeviceToolStripMenuItem_Click");
+            Assert.AreEqual(DeviceInfoStatus.Status.CONNECTED, DeviceInfoStatus.devicestatus);
+            Assert.IsNotNull(MainWindow.wxpert);
+
+            Run("deviceInformationToolStripMenuItem_Click");
+            CollectionAssert.Contains(shown, typeof(GUIs.Main.DeviceInfomation));
+            Assert.AreEqual("SN4711", DeviceInfoStatus.device_serial);
+            Assert.AreEqual("3.1.7", DeviceInfoStatus.device_softver);
+            Assert.AreEqual("6/2020/14", DeviceInfoStatus.device_caldate);
+            Assert.AreEqual(CommonStructure.DeviceType.LOCAL.ToString(), DeviceInfoStatus.device_type);
+
+            // Remote display copies cerdisp.exe from the program's folder to the tester; the test
+            // host's folder holds none, so the code's own error path answers and the unit stays connected.
+            shown.Clear();
+            Run("remoteDisplayToolStripMenuItem_Click");
+            CollectionAssert.Contains(shown, typeof(CustomMessageBox));
+            Assert.AreEqual(DeviceInfoStatus.Status.CONNECTED, DeviceInfoStatus.devicestatus);
+
+            // Unplugged and plugged again: the manager reports both, and the keep-alive follows the unit.
+            System.IO.Directory.Move(device, device + ".off");
+            WaitFor(() => DeviceInfoStatus.devicestatus == DeviceInfoStatus.Status.DISCONNECTED);
+            System.IO.Directory.Move(device + ".off", device);
+            WaitFor(() => DeviceInfoStatus.devicestatus == DeviceInfoStatus.Status.CONNECTED && Get<bool>("bKeepAlive"));
+            MainWindow.wxpert = null;
+            WaitFor(() => MainWindow.wxpert != null);
+        }
+    }
+}
