@@ -19,10 +19,8 @@ namespace Sigma.Tests
     /// reads its files while the form is made; the copper local unit's files are put back at once,
     /// since other runs read the same flash folder.
     /// </summary>
-    [Apartment(ApartmentState.STA), NonParallelizable]
-    public abstract class AutoTestFormFixture
+    public abstract class AutoTestFormFixture : SigmaFormFixture
     {
-        protected MainForm mForm;
         private readonly string mDeviceFiles;
 
         protected AutoTestFormFixture(string deviceFiles)
@@ -30,21 +28,9 @@ namespace Sigma.Tests
             mDeviceFiles = deviceFiles;
         }
 
-        private static void ClearViewStatics()
-        {
-            foreach (string name in new[] { "theme_manager", "mAbstractActionController", "mIStateMachineController" })
-            {
-                typeof(CommonView).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            }
-        }
-
         private static void CopyDeviceFiles(string set, bool readAgain)
         {
-            string dir = TestContext.CurrentContext.TestDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "stubs"))) { dir = Path.GetDirectoryName(dir); }
-            string from = Path.Combine(dir, "stubs", "DalrovoPcKit", "DeviceFiles", set, "ResidentFlash3", "DeviceInfo");
-            Directory.CreateDirectory(@"\ResidentFlash3\DeviceInfo");
-            foreach (string f in Directory.GetFiles(from)) { File.Copy(f, @"\ResidentFlash3\DeviceInfo\" + Path.GetFileName(f), true); }
+            CopyDeviceFiles(set);
             if (!readAgain) { return; }
             // The unit reads its files again, at once, while they are the ones just copied.
             typeof(SimulatedUnit).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -71,31 +57,6 @@ namespace Sigma.Tests
             CopyDeviceFiles("copper-local", true);
         }
 
-        protected static void Pump(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
-        }
-
-        protected AbstractGenericActionController Controller
-        {
-            get { return (AbstractGenericActionController)typeof(MainForm).GetField("mAbstractActionController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mForm); }
-        }
-
-        protected CommonView VisibleScreen()
-        {
-            Pump(200);
-            return mForm.Controls.OfType<CommonView>().Single(c => c.Visible && c.Top == 30);
-        }
-
-        protected T Show<T>(UIStates state) where T : CommonView
-        {
-            Controller.ModelMediatorFacade.StateMachineController.SetCurrentState(state);
-            CommonView screen = VisibleScreen();
-            Assert.IsInstanceOf<T>(screen);
-            return (T)screen;
-        }
-
         protected void Press(Keys k)
         {
             typeof(Form).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mForm, new object[] { new KeyEventArgs(k) });
@@ -115,16 +76,6 @@ namespace Sigma.Tests
             }
             Assert.Fail("no " + typeof(T).Name + " shown; showing " + VisibleScreen().GetType().Name);
             return null;
-        }
-
-        protected static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
-                if (f != null) { return f.GetValue(o); }
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
         }
 
         /// <summary>

@@ -18,27 +18,12 @@ namespace Sigma.Tests
     /// take the first value set; they are cleared around each form so that every fixture's form
     /// drives its own screens.
     /// </summary>
-    [Apartment(ApartmentState.STA), NonParallelizable]
-    public abstract class SetupScreenFixture
+    public abstract class SetupScreenFixture : SigmaFormFixture
     {
-        protected MainForm mForm;
-
-        private static void ClearViewStatics()
-        {
-            foreach (string name in new[] { "theme_manager", "mAbstractActionController", "mIStateMachineController" })
-            {
-                typeof(CommonView).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            }
-        }
-
         private static void EnsureDeviceFiles()
         {
             if (File.Exists(UnitInformation.DEVICE_CONFIG_FILE)) { return; }
-            string dir = TestContext.CurrentContext.TestDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "stubs"))) { dir = Path.GetDirectoryName(dir); }
-            string from = Path.Combine(dir, "stubs", "DalrovoPcKit", "DeviceFiles", "copper-local", "ResidentFlash3", "DeviceInfo");
-            Directory.CreateDirectory(@"\ResidentFlash3\DeviceInfo");
-            foreach (string f in Directory.GetFiles(from)) { File.Copy(f, @"\ResidentFlash3\DeviceInfo\" + Path.GetFileName(f), true); }
+            CopyDeviceFiles("copper-local");
         }
 
         /// <summary>
@@ -64,41 +49,6 @@ namespace Sigma.Tests
                 mForm.Dispose();
             }
             ClearViewStatics();
-        }
-
-        protected static void Pump(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
-        }
-
-        protected AbstractGenericActionController Controller
-        {
-            get { return (AbstractGenericActionController)typeof(MainForm).GetField("mAbstractActionController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mForm); }
-        }
-
-        protected CommonView VisibleScreen()
-        {
-            Pump(200);
-            return mForm.Controls.OfType<CommonView>().Single(c => c.Visible && c.Top == 30);
-        }
-
-        protected T Show<T>(UIStates state) where T : CommonView
-        {
-            Controller.ModelMediatorFacade.StateMachineController.SetCurrentState(state);
-            CommonView screen = VisibleScreen();
-            Assert.IsInstanceOf<T>(screen);
-            return (T)screen;
-        }
-
-        protected static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
-                if (f != null) { return f.GetValue(o); }
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
         }
 
         /// <summary>

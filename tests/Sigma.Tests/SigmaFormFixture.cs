@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using NUnit.Framework;
+using Sigma.Controller;
+using Sigma.Model.Data;
+using Sigma.View.Common;
+
+namespace Sigma.Tests
+{
+    /// <summary>
+    /// What the fixtures that drive MainForm share: the simulated unit's device files, CommonView's
+    /// statics (they take the first value set, so they are cleared around each form), and the
+    /// form's controller and visible screen.
+    /// </summary>
+    [Apartment(ApartmentState.STA), NonParallelizable]
+    public abstract class SigmaFormFixture
+    {
+        protected MainForm mForm;
+
+        protected static void ClearViewStatics()
+        {
+            foreach (string name in new[] { "theme_manager", "mAbstractActionController", "mIStateMachineController" })
+            {
+                typeof(CommonView).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+        }
+
+        /// <summary>
+        /// Puts a set of the stand-in's device files (copper-local, fiber-local, ...) onto the flash.
+        /// </summary>
+        protected static void CopyDeviceFiles(string set)
+        {
+            string dir = TestContext.CurrentContext.TestDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs"))) { dir = Path.GetDirectoryName(dir); }
+            string from = Path.Combine(dir, "stubs", "DalrovoPcKit", "DeviceFiles", set, "ResidentFlash3", "DeviceInfo");
+            Directory.CreateDirectory(@"\ResidentFlash3\DeviceInfo");
+            foreach (string f in Directory.GetFiles(from)) { File.Copy(f, @"\ResidentFlash3\DeviceInfo\" + Path.GetFileName(f), true); }
+        }
+
+        protected static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        protected AbstractGenericActionController Controller
+        {
+            get { return (AbstractGenericActionController)typeof(MainForm).GetField("mAbstractActionController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mForm); }
+        }
+
+        protected CommonView VisibleScreen()
+        {
+            Pump(200);
+            return mForm.Controls.OfType<CommonView>().Single(c => c.Visible && c.Top == 30);
+        }
+
+        protected T Show<T>(UIStates state) where T : CommonView
+        {
+            Controller.ModelMediatorFacade.StateMachineController.SetCurrentState(state);
+            CommonView screen = VisibleScreen();
+            Assert.IsInstanceOf<T>(screen);
+            return (T)screen;
+        }
+
+        protected static object Field(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+                if (f != null) { return f.GetValue(o); }
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+    }
+}
