@@ -16,16 +16,15 @@ using MainWindow = eXport.GUIs.Main.eXport;
 namespace eXport.Tests
 {
     /// <summary>
-    /// The cloud job (E18) against the server stand-in (stubs/CloudServer) on 127.0.0.1: a PM,
-    /// Pat, with technicians Tom (who has a site on the server) and Tia.
+    /// The cloud server stand-in (stubs/CloudServer) on 127.0.0.1: a PM, Pat, with technicians
+    /// Tom (who has a site on the server) and Tia.
     /// </summary>
-    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
-    public class CloudTests
+    public abstract class CloudFixture
     {
-        private string dir, server, config;
+        protected string dir, server, config;
         private string oldConfig;
         private object cloud;
-        private string port;
+        protected string port;
 
         [SetUp]
         public void SetUp()
@@ -82,18 +81,18 @@ namespace eXport.Tests
             db.closeDatabase();
         }
 
-        private static T Field<T>(object o, string name)
+        protected static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
-        private static void Call(object o, string method, params object[] args)
+        protected static void Call(object o, string method, params object[] args)
         {
             o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
         }
 
         /// <summary>Closes every message box the forms raise while action runs.</summary>
-        private static void AnsweringMessages(Action action, Action<Form> onModal = null)
+        protected static void AnsweringMessages(Action action, Action<Form> onModal = null)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
@@ -110,7 +109,7 @@ namespace eXport.Tests
             try { action(); } finally { timer.Stop(); }
         }
 
-        private void SignIn(string email)
+        protected void SignIn(string email)
         {
             using (frmLogin login = new frmLogin())
             {
@@ -124,11 +123,16 @@ namespace eXport.Tests
             }
         }
 
-        private string CloudFolder
+        protected string CloudFolder
         {
             get { return Path.Combine(config, "roaming", "eXportCloud"); }
         }
+    }
 
+    /// <summary>The cloud job (E18).</summary>
+    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
+    public class CloudTests : CloudFixture
+    {
         [Test]
         public void E18_SignInReadsTheUserAndSavesTheAccess()
         {

@@ -91,8 +91,8 @@ namespace eXport.Tests
             else form.Close();
         }
 
-        /// <summary>Runs a handler of the window, answering each modal dialog it shows.</summary>
-        protected void Run(string handler)
+        /// <summary>Runs a handler of the window (or of another open form), answering each modal dialog it shows.</summary>
+        protected void Run(string handler, Form target = null)
         {
             Timer timer = new Timer { Interval = 150 };
             timer.Tick += delegate
@@ -108,7 +108,7 @@ namespace eXport.Tests
                 }
             };
             timer.Start();
-            try { Call(handler, window, EventArgs.Empty); }
+            try { Invoke(target ?? window, handler); }
             finally { timer.Stop(); timer.Dispose(); }
         }
 

@@ -2453,7 +2453,7 @@ namespace eXport.GUIs.Main
                                 if (createLBTFile_fromRichTextbox(labelsList))
                                 {
                                     RemoteFile.CopyFileToDevice(eXport.wxpert, localFilePath_LBT, Resources.LBT_DeviceFilePath + lblListFilename + ".lbt", true);
-                                    RemoteFile.CopyFileToDevice(eXport.wxpert, localFilePath_LBT, Resources.INI_DeviceFilePath + Resources.INI_DeviceFileName, true);
+                                    RemoteFile.CopyFileToDevice(eXport.wxpert, localFilePath_INI, Resources.INI_DeviceFilePath + Resources.INI_DeviceFileName, true);
                                     CustomMessageBox.Show(GlobalStrings.MessageBox_USB_Export_Success, GlobalStrings.MessageBox_Information, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Information);
                                 }
                             }
