@@ -178,7 +178,7 @@ namespace Sigma.Tests
             CollectionAssert.AreEqual(new[] { "South" }, File.ReadAllLines(TextFileListHandler.LIST_FOLDER + "Sites.txt"));
 
             Directory.CreateDirectory(SettingsFiles.LABEL_LIST_FOLDER);
-            File.WriteAllLines(SettingsFiles.LABEL_LIST_FOLDER + "Floor 3.lbt", new[] { "C1", "C2" });
+            File.WriteAllLines(SettingsFiles.LABEL_LIST_FOLDER + "Floor 3.lbt", new[] { "Point2Point", "C1", "C2" });
             list = ShowList(UIStates.CopyLbtScreen);
             Pick(list, "Floor 3");
             Assert.AreEqual("C1", Controller.ModelMediatorFacade.LabelManagerController.GetCurrentTrimmedLabel());

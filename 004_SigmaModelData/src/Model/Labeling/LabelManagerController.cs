@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Sigma.Model.Data;
 using Sigma.Model.Utilities;
 
@@ -47,7 +48,8 @@ namespace Sigma.Model.Labeling
     }
 
     /// <summary>
-    /// The label list in use (a .lbt file: one label a line) and the state of each label in it.
+    /// The label list in use (a .lbt file: a header line, then one label a line) and the state of
+    /// each label in it.
     /// </summary>
     public class FileBasedLabelList
     {
@@ -80,7 +82,9 @@ namespace Sigma.Model.Labeling
                     string l_path = FileBasedLabelManager.GetLbtPath(l_name);
                     if (!string.IsNullOrEmpty(l_name) && File.Exists(l_path))
                     {
-                        foreach (string l_line in File.ReadAllLines(l_path))
+                        // The first line is the list's header as eXport writes it (the label
+                        // format line, or "Point2Point"), not a label.
+                        foreach (string l_line in File.ReadAllLines(l_path).Skip(1))
                         {
                             if (l_line.Trim().Length == 0) { continue; }
                             mDone.LabelNameList.Add(l_line.Trim());
