@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using NUnit.Framework;
 using eXport.GUIs.Main;
@@ -166,12 +165,14 @@ namespace eXport.Tests
             {
                 Generator.Fill(form);
                 Generator.Generate(form);
-                Directory.CreateDirectory(CloudFolder);
                 string lbt = Path.Combine(CloudFolder, "Floor2.lbt");
                 Generator.On(form, "fnSave", ".lbt", lbt);
                 AnsweringMessages(() => form.fileUpload(lbt.Replace('/', '\\'), frmLogin._email, frmLogin._company), modal => modal.Close());
             }
             Generator.AssertListFile(Path.Combine(server, "AppData", "Acme", "tom@acme.test", "ToDevice", "Floor2.lbt"), Generator.Header);
+            // The upload marks its success for the cloud pane; the mark is cleared for the tests after.
+            Assert.AreEqual(2, HeronGlobal.GlobalVar);
+            HeronGlobal.GlobalVar = 0;
         }
     }
 }
