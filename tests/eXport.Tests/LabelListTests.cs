@@ -1,8 +1,10 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using NUnit.Framework;
 using eXport.GUIs.Main;
@@ -72,9 +74,9 @@ namespace eXport.Tests
         }
 
         /// <summary>A label list as the tester takes it: the header line, then one label a line.</summary>
-        public static void AssertListFile(string file, string header)
+        public static void AssertList(string[] file_lines, string header)
         {
-            string[] lines = File.ReadAllLines(file).Where(l => l.Trim().Length > 0).ToArray();
+            string[] lines = file_lines.Where(l => l.Trim().Length > 0).ToArray();
             Assert.AreEqual(header, lines[0]);
             CollectionAssert.AreEqual(Labels, lines.Skip(1).ToArray());
         }
@@ -110,7 +112,7 @@ namespace eXport.Tests
             string template = Path.Combine(dir, "Floors.LBTT");
             Generator.On(form, "fnSave", ".lbt", list);
             Generator.On(form, "fnSave", ".LBTT", template);
-            Generator.AssertListFile(list, Generator.Header);
+            Generator.AssertList(File.ReadAllLines(list), Generator.Header);
 
             Generator.On(form, "clearCtrl");
             Generator.On(form, "fnImport", ".LBTT", template);
@@ -148,8 +150,40 @@ namespace eXport.Tests
             // The name prompt proposes the CSV file's name; the user accepts it.
             Run("btnExportInstrument_Click", form);
             string lbt = Path.Combine(device, Resources.LBT_DeviceFilePath.Replace('\\', '/').TrimStart('/'), "Floor2.lbt");
-            Generator.AssertListFile(lbt, "Building,0,0,Floor,0,0,TelecomRoom,0,0,Rack,0,0,Panel,0,0,Port,0,0");
+            Generator.AssertList(File.ReadAllLines(lbt), "Building,0,0,Floor,0,0,TelecomRoom,0,0,Rack,0,0,Panel,0,0,Port,0,0");
             Assert.AreEqual(string.Empty, File.ReadAllText(Path.Combine(device, Resources.INI_DeviceFilePath.Replace('\\', '/').TrimStart('/'), Resources.INI_DeviceFileName)));
+        }
+
+        [Test]
+        public void E15_ImportedListGoesToTheInstrumentOverTheSerialLink()
+        {
+            // The MPO instrument stand-in on a pseudo-terminal of its own, found as a USB serial port.
+            string instrument = Path.Combine(dir, "instrument");
+            Directory.CreateDirectory(instrument);
+            File.WriteAllText(Path.Combine(instrument, "idn.txt"), "ZALRONEX MPO-LP,SN2002,2.1.0");
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(TestContext.CurrentContext.TestDirectory, "SerialInstrument.exe") + "\" \"" + instrument + "\" /dev/ttyUSB158L");
+            psi.UseShellExecute = false;
+            psi.RedirectStandardInput = psi.RedirectStandardOutput = true;
+            using (Process stand_in = Process.Start(psi))
+            {
+                try
+                {
+                    Assert.AreEqual("ready /dev/ttyUSB158L", stand_in.StandardOutput.ReadLine());
+                    string csv = Path.Combine(dir, "Floor2.csv");
+                    File.WriteAllLines(csv, Generator.Labels);
+                    Generator.On(form, "clearCtrl");
+                    Generator.On(form, "fnImport", ".csv", csv);
+                    Run("btnExportInstrument_Click", form);
+                }
+                finally
+                {
+                    stand_in.StandardInput.Close();
+                    if (!stand_in.WaitForExit(10000)) stand_in.Kill();
+                }
+            }
+            // The list travels Base64-encoded, after a header that carries the longest label's length.
+            string sent = Encoding.UTF8.GetString(Convert.FromBase64String(File.ReadAllText(Path.Combine(instrument, "LabelLists", "Floor2")).Trim()));
+            Generator.AssertList(sent.Split('\n'), "Building,0,0,Floor,0,0,TelecomRoom,0,0,Rack,0,0,Panel,0,0,Port,7,0");
         }
     }
 
@@ -169,7 +203,7 @@ namespace eXport.Tests
                 Generator.On(form, "fnSave", ".lbt", lbt);
                 AnsweringMessages(() => form.fileUpload(lbt.Replace('/', '\\'), frmLogin._email, frmLogin._company), modal => modal.Close());
             }
-            Generator.AssertListFile(Path.Combine(server, "AppData", "Acme", "tom@acme.test", "ToDevice", "Floor2.lbt"), Generator.Header);
+            Generator.AssertList(File.ReadAllLines(Path.Combine(server, "AppData", "Acme", "tom@acme.test", "ToDevice", "Floor2.lbt")), Generator.Header);
             // The upload marks its success for the cloud pane; the mark is cleared for the tests after.
             Assert.AreEqual(2, HeronGlobal.GlobalVar);
             HeronGlobal.GlobalVar = 0;
