@@ -94,21 +94,29 @@ namespace eXport.Tests
         /// <summary>Runs a handler of the window, answering each modal dialog it shows.</summary>
         protected void Run(string handler)
         {
+            Run(() => Call(handler, window, EventArgs.Empty));
+        }
+
+        /// <summary>Runs an action, answering each modal dialog shown meanwhile.</summary>
+        protected void Run(Action action)
+        {
             Timer timer = new Timer { Interval = 150 };
             timer.Tick += delegate
             {
+                // The last one open is on top: a dialog may open another.
+                Form top = null;
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f != window && f.Modal && f.Visible)
-                    {
-                        shown.Add(f.GetType());
-                        Answer(f);
-                        return;
-                    }
+                    if (f != window && f.Modal && f.Visible) top = f;
+                }
+                if (top != null)
+                {
+                    shown.Add(top.GetType());
+                    Answer(top);
                 }
             };
             timer.Start();
-            try { Call(handler, window, EventArgs.Empty); }
+            try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
         }
 
