@@ -39,6 +39,15 @@ namespace eXport.Tests
             item.Selected = true;
         }
 
+        /// <summary>
+        /// After the drive dialog the update looks the chosen drive up again among the system's
+        /// drives; on Windows it finds the stick, Mono finds "/" (a path's root) or nothing.
+        /// </summary>
+        private void ChooseStick()
+        {
+            typeof(MainWindow).GetField("current_driveinfo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, update_drive);
+        }
+
         protected override void Answer(Form form)
         {
             if (form is GUIs.Main.ImportUSBDrive)
@@ -56,6 +65,7 @@ namespace eXport.Tests
             else if (form is GUIs.Main.ExportUSBDrive)
             {
                 ListStick(form, Resources.USB_LBT_DIRECTORY);
+                ChooseStick();
                 Invoke(form, "buttonExport_Click");
             }
             else if (form is GUIs.Main.DuplicateData)
@@ -65,9 +75,7 @@ namespace eXport.Tests
             }
             else
             {
-                // Asked to confirm the drive: the stick is the one the scan found.
-                if (form.Text == GlobalStrings.Menustrip_Update_Device_Software)
-                    typeof(MainWindow).GetField("current_driveinfo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, update_drive);
+                if (form.Text == GlobalStrings.Menustrip_Update_Device_Software) ChooseStick();
                 messages.Add(form.Text);
                 base.Answer(form);
             }
