@@ -103,17 +103,21 @@ namespace eXport.Tests
         [Test]
         public void E16_UpdateTheTesterSoftwareOntoAUsbDrive()
         {
-            string firmware = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Resources.RXPERT_FOLDER);
-            Assert.IsFalse(Directory.Exists(firmware), "a firmware folder beside " + Application.ExecutablePath);
+            // The firmware folders sit beside the executable, here the test host.
+            string app = Path.GetDirectoryName(Application.ExecutablePath);
+            string firmware = Path.Combine(app, Resources.RXPERT_FOLDER), firmware2 = Path.Combine(app, Resources.RXPERT_FOLDER2);
+            Assert.IsFalse(Directory.Exists(firmware) || Directory.Exists(firmware2), "firmware folders beside " + app);
             try
             {
                 Directory.CreateDirectory(Path.Combine(firmware, "Upgrade/Limits"));
                 File.WriteAllText(Path.Combine(firmware, "Upgrade/Limits/Cat6.lim"), "limits");
                 File.WriteAllText(Path.Combine(firmware, "setup.bin"), "firmware");
+                Directory.CreateDirectory(firmware2);
+                File.WriteAllText(Path.Combine(firmware2, "setup.bin"), "firmware 2");
                 Directory.CreateDirectory(Path.Combine(stick, Resources.RXPERT_FOLDER));
                 File.WriteAllText(Path.Combine(stick, Resources.RXPERT_FOLDER + "/old.bin"), "old");
-                // What the drive scan finds on Windows for the chosen stick; Mono's public
-                // constructor resolves a folder to the mount that holds it.
+                // Mono's public constructor takes a folder to the mount that holds it; its
+                // internal one (path, file system) makes the drive rooted at the stick.
                 update_drive = (DriveInfo)Activator.CreateInstance(typeof(DriveInfo), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { stick, "vfat" }, null);
 
                 Run(() =>
@@ -121,14 +125,17 @@ namespace eXport.Tests
                     Call("updateDeviceSoftwareToolStripMenuItem_Click", window, EventArgs.Empty);
                     WaitFor(() => messages.Count == 3);
                 });
+                // The warning, the drive to confirm, the copy completed.
                 Assert.AreEqual(new[] { GlobalStrings.MessageBox_Information, GlobalStrings.Menustrip_Update_Device_Software, GlobalStrings.Menustrip_Update_Device_Software }, messages);
                 Assert.AreEqual("firmware", File.ReadAllText(Path.Combine(stick, Resources.RXPERT_FOLDER + "/setup.bin")));
                 Assert.AreEqual("limits", File.ReadAllText(Path.Combine(stick, Resources.RXPERT_FOLDER + "/Upgrade/Limits/Cat6.lim")));
+                Assert.AreEqual("firmware 2", File.ReadAllText(Path.Combine(stick, Resources.RXPERT_FOLDER2 + "/setup.bin")));
                 Assert.IsFalse(File.Exists(Path.Combine(stick, Resources.RXPERT_FOLDER + "/old.bin")));
             }
             finally
             {
                 Directory.Delete(firmware, true);
+                Directory.Delete(firmware2, true);
             }
         }
     }
