@@ -9,10 +9,12 @@
 //   PROJECT/MSCOPE/LABEL.NUM.txt              an inspection result, likewise
 //   PROJECT/MSCOPE/LABEL.NUM.TYPE.EXT         its images and report (TYPE hm, lm, thm, tlm, pfr)
 //   LabelLists/NAME                           label lists written by :SYSTEM:PROJ:CREA:LBL:LIST
-// Enter or the end of input unplugs it.
+// Enter or the end of input unplugs it. One instrument is plugged in at a port at a time: a second
+// stand-in for the same port (another test run, say) waits until the first is unplugged.
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using Microsoft.Win32;
 
@@ -30,6 +32,9 @@ namespace SerialInstrument
 			string folder = Path.GetFullPath(args[0]);
 			string port = args.Length > 1 ? args[1] : "/dev/ttyUSB158E";
 			string inner = Path.Combine(Path.GetTempPath(), "SerialInstrument-" + Process.GetCurrentProcess().Id);
+			FileStream plug = new FileStream(Path.Combine(Path.GetTempPath(), "SerialInstrument-" + Path.GetFileName(port) + ".lock"),
+				FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+			flock((int)plug.SafeFileHandle.DangerousGetHandle(), 2 /* LOCK_EX, released when the process ends */);
 
 			ProcessStartInfo psi = new ProcessStartInfo("socat",
 				"pty,raw,echo=0,link=" + port + " pty,raw,echo=0,link=" + inner);
@@ -70,8 +75,12 @@ namespace SerialInstrument
 						socat.Kill();
 					}
 				}
+				GC.KeepAlive(plug);
 			}
 		}
+
+		[DllImport("libc", SetLastError = true)]
+		static extern int flock(int fd, int operation);
 
 		// Windows keeps a USB serial device's entry after it is unplugged, so the entry is left;
 		// SerialConnection only opens ports that are present as well.

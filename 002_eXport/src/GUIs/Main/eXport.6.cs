@@ -91,7 +91,7 @@ namespace eXport.GUIs.Main
             {
                 CustomMessageBox.Show(GlobalStrings.MessageBox_Instrument_Not_Connected,
                 GlobalStrings.MessageBox_Warning, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
-
+                deviceInstance.Dispose();
                 return;
             }
 

@@ -1,0 +1,98 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NUnit.Framework;
+
+namespace eXport.Tests
+{
+    /// <summary>
+    /// E14: the OLTS-85 and MPO-LP imports from the main window's menu, from the serial instrument
+    /// stand-in (stubs/SerialInstrument) answering from its sample result folders. The test host
+    /// runs with the stand-in's MONO_CONFIG (tests/serial.targets).
+    /// </summary>
+    [TestFixture, NonParallelizable, Apartment(System.Threading.ApartmentState.STA)]
+    public class OltsImportTests : DeviceWindowFixture
+    {
+        Process instrument;
+        Form answered;
+
+        protected override void Answer(Form form)
+        {
+            // A dialog still closing at the next look is not answered again.
+            if (form == answered) return;
+            answered = form;
+            if (form is GUIs.Main.OLTSProjectImport)
+                Invoke(form, "buttonImportAll_Click");
+            else
+            {
+                // An error box here is a failed import: its text goes into the test's output.
+                TestContext.WriteLine(Texts(form));
+                base.Answer(form);
+            }
+        }
+
+        static string Texts(Control c)
+        {
+            return c.Text + " " + c.Controls.Cast<Control>().Aggregate("", (t, d) => t + Texts(d));
+        }
+
+        void PlugIn(string sample)
+        {
+            string stubs = Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "stubs", "SerialInstrument");
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(TestContext.CurrentContext.TestDirectory, "SerialInstrument.exe")
+                + "\" \"" + Path.GetFullPath(Path.Combine(stubs, "samples", sample)) + "\"");
+            psi.UseShellExecute = false;
+            psi.RedirectStandardInput = true;
+            psi.RedirectStandardOutput = true;
+            instrument = Process.Start(psi);
+            var ready = instrument.StandardOutput.ReadLineAsync();
+            Assert.That(ready.Wait(60000) && ready.Result.StartsWith("ready"), "stand-in did not start");
+        }
+
+        [TearDown]
+        public void Unplug()
+        {
+            if (instrument == null) return;
+            // Closing its input unplugs the stand-in, which stops socat.
+            if (!instrument.HasExited) instrument.StandardInput.Close();
+            if (!instrument.WaitForExit(10000)) instrument.Kill();
+            instrument = null;
+        }
+
+        /// <summary>Runs an import from its menu item, taking every site the instrument lists.</summary>
+        void Import(string sample, string menu_handler)
+        {
+            PlugIn(sample);
+            OpenEmptyProject();
+            Run(menu_handler);
+            CollectionAssert.AreEqual(new[] { typeof(GUIs.Main.OLTSProjectImport) }, shown.Distinct(), "the site list only, no error box");
+            TreeNode project = Get<TreeView>("treeViewProject").SelectedNode;
+            // The sample's second site holds no results.
+            CollectionAssert.AreEqual(new[] { "Building 1" }, project.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+
+        string[] Column(string key, string suffix = "")
+        {
+            return Grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[GlobalStringsText(key) + suffix].Value)).OrderBy(v => v).ToArray();
+        }
+
+        [Test]
+        public void E14_Olts85ImportFromTheWindow()
+        {
+            Import("OLTS85", "oLTS85ToolStripMenuItem_Click");
+            // A-01 comes as one record a wavelength; the two are joined into one fiber result.
+            CollectionAssert.AreEqual(new[] { "A-01", "P-01" }, Column("Database_Cable_Label"));
+            CollectionAssert.AreEqual(new[] { "", "1.07" }, Column("Database_W2_Worst_Margin", " (dB)"));
+        }
+
+        [Test]
+        public void E14_MpoLpImportFromTheWindow()
+        {
+            Import("MPOLP", "mPOLPToolStripMenuItem_Click");
+            CollectionAssert.AreEqual(new[] { "B-01", "P-02" }, Column("Database_Cable_Label"));
+            CollectionAssert.AreEqual(new[] { "PASS", "PASS" }, Column("Database_Overall_Result"));
+        }
+    }
+}
