@@ -85,6 +85,12 @@ namespace eXport.Tests
             // A-01 comes as one record a wavelength; the two are joined into one fiber result.
             CollectionAssert.AreEqual(new[] { "A-01", "P-01" }, Column("Database_Cable_Label"));
             CollectionAssert.AreEqual(new[] { "", "1.07" }, Column("Database_W2_Worst_Margin", " (dB)"));
+
+            // This path has no duplicate check: a repeat is refused row by row by the project
+            // database, whose unique index holds the test's timestamp and serial number.
+            Properties.Settings.Default.CheckDuplicate = true;
+            Run("oLTS85ToolStripMenuItem_Click");
+            Assert.AreEqual(2, Grid.Rows.Count);
         }
 
         [Test]
