@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NUnit.Framework;
+using eXport.Properties;
+
+namespace eXport.Tests
+{
+    /// <summary>
+    /// Imports from files on the PC (E13): a .wsd site file, OTDR .sor traces and a Fluke .flw
+    /// file, each picked in the window's own file dialog and landing in the open project.
+    /// </summary>
+    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
+    public class PcImportTests : DeviceWindowFixture
+    {
+        /// <summary>The files the user picks in the next file dialog.</summary>
+        private string[] pick;
+
+        protected override void Answer(Form form)
+        {
+            if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+            {
+                // The file dialog: the picked names go into its file name box, then Open.
+                ComboBox name = form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                name.Text = pick.Length == 1 ? pick[0] : string.Join(" ", pick.Select(p => "\"" + p + "\""));
+                ((Button)form.AcceptButton).PerformClick();
+            }
+            else if (form is GUIs.Main.DuplicateData)
+            {
+                ((RadioButton)form.Controls.Find("optIgnore", true)[0]).Checked = true;
+                Invoke(form, "buttonProceed_Click");
+            }
+            else base.Answer(form);
+        }
+
+        [Test]
+        public void E13_ImportASiteFileAndAskOnARepeat()
+        {
+            string site = Path.Combine(dir, "pc", "East.wsd");
+            SiteFile(site, "C9");
+            OpenEmptyProject();
+            Settings.Default.CheckDuplicate = true;
+            pick = new[] { site };
+
+            Run("fromPCToolStripMenuItem_Click");
+            WaitFor(() => Grid.Rows.Count == 1);
+            Assert.AreEqual("C9", Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
+
+            shown.Clear();
+            Run("fromPCToolStripMenuItem_Click");
+            CollectionAssert.Contains(shown, typeof(GUIs.Main.DuplicateData));
+            Assert.AreEqual(1, Grid.Rows.Count);
+        }
+    }
+}
