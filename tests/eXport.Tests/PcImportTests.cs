@@ -52,5 +52,46 @@ namespace eXport.Tests
             CollectionAssert.Contains(shown, typeof(GUIs.Main.DuplicateData));
             Assert.AreEqual(1, Grid.Rows.Count);
         }
+
+        /// <summary>
+        /// A Bellcore SR-4731 trace as the code's parser reads it: the map block, then the
+        /// general and supplier parameter blocks (strings end with a zero byte).
+        /// </summary>
+        private string SorFile(string name)
+        {
+            string file = Path.Combine(dir, "pc", name);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            using (BinaryWriter w = new BinaryWriter(File.Create(file)))
+            {
+                Action<string> text = t => { w.Write(System.Text.Encoding.ASCII.GetBytes(t)); w.Write((byte)0); };
+                text("Map"); w.Write((ushort)200); w.Write(60); w.Write((short)3);
+                text("GenParams"); w.Write((ushort)200); w.Write(60);
+                text("SupParams"); w.Write((ushort)200); w.Write(40);
+                text("GenParams");
+                w.Write(System.Text.Encoding.ASCII.GetBytes("EN"));
+                text("Cable 7"); text("Fiber 2");
+                w.Write((short)652); w.Write((short)1310);
+                text("A"); text("B"); text(""); w.Write(System.Text.Encoding.ASCII.GetBytes("BC"));
+                w.Write(0); w.Write(0);
+                text("Ann"); text("");
+                text("SupParams");
+                text("Maker"); text("OTDR-9"); text("S1"); text("M1"); text("S2"); text("1.0"); text("");
+            }
+            return file;
+        }
+
+        [Test]
+        public void E13_ImportOTDRTracesReportingOneThatIsNotATrace()
+        {
+            string bad = Path.Combine(dir, "pc", "Bad.sor");
+            OpenEmptyProject();
+            pick = new[] { SorFile("F3.sor"), bad };
+            File.WriteAllText(bad, "not a trace");
+
+            Run("oTDRToolStripMenuItem_Click");
+            Assert.AreEqual(1, shown.Count(t => t == typeof(CustomMessageBox)));
+            Assert.AreEqual(1, Grid.Rows.Count);
+            Assert.AreEqual("F3", Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
+        }
     }
 }
