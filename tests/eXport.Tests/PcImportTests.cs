@@ -93,5 +93,31 @@ namespace eXport.Tests
             Assert.AreEqual(1, Grid.Rows.Count);
             Assert.AreEqual("F3", Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
         }
+
+        [Test]
+        public void E13_ImportAFlukeFileThroughLinkWare()
+        {
+            // The LinkWare stand-in cannot read Fluke's format: the .flw holds the summary XML it
+            // exports as index.xml.
+            Settings.Default.LinkWare_EXE_Filepath = Path.GetFullPath(Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "stubs", "LinkWare", "bin", "Debug", "LinkWare.exe"));
+            string flw = Path.Combine(dir, "pc", "Floor 2.flw");
+            Directory.CreateDirectory(Path.GetDirectoryName(flw));
+            File.WriteAllText(flw, "<TestResultSummary>" +
+                Summary("L1", "Twisted Pair", "PASS", "328 ft") + Summary("L2", "Fiber", "FAIL", "50 m") + Summary("L3", "Coax", "PASS", "1 m") +
+                "</TestResultSummary>");
+            OpenEmptyProject();
+            pick = new[] { flw };
+
+            Run("flukeLinkWareflwToolStripMenuItem_Click");
+            WaitFor(() => Grid.Rows.Count == 2);
+            CollectionAssert.AreEquivalent(new[] { "L1", "L2" }, Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[GlobalStringsText("Database_Cable_Label")].Value));
+        }
+
+        private static string Summary(string cable, string media, string result, string length)
+        {
+            return "<TestSummary><CableID>" + cable + "</CableID><DateTime>03/15/2014  02:05:09 PM</DateTime><PassFail>" + result +
+                "</PassFail><Standard>TIA Cat 6 Perm. Link</Standard><Length>" + length + "</Length><HeadroomNEXT>3.4 dB</HeadroomNEXT><HeadroomRL>2.1 dB</HeadroomRL><Media>" +
+                media + "</Media></TestSummary>";
+        }
     }
 }
