@@ -84,10 +84,18 @@ namespace eXport.Tests
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, new object[] { target, EventArgs.Empty });
         }
 
-        /// <summary>What a user does in a dialog the job shows; by default its accept button, else it is closed.</summary>
+        /// <summary>
+        /// What a user does in a dialog the job shows: a repeated import leaves the repeats out;
+        /// by default its accept button, else it is closed.
+        /// </summary>
         protected virtual void Answer(Form form)
         {
-            if (form.AcceptButton != null) ((Button)form.AcceptButton).PerformClick();
+            if (form is GUIs.Main.DuplicateData)
+            {
+                ((RadioButton)form.Controls.Find("optIgnore", true)[0]).Checked = true;
+                Invoke(form, "buttonProceed_Click");
+            }
+            else if (form.AcceptButton != null) ((Button)form.AcceptButton).PerformClick();
             else form.Close();
         }
 
@@ -165,6 +173,23 @@ namespace eXport.Tests
             Call("loadCurrentProject");
         }
 
+        /// <summary>
+        /// Runs an import twice into the open empty project with the duplicate check on: the
+        /// first brings in the one result with this label, the repeat asks and keeps it at one.
+        /// </summary>
+        protected void ImportTwiceAskingOnTheRepeat(string handler, string label)
+        {
+            Settings.Default.CheckDuplicate = true;
+            Run(handler);
+            WaitFor(() => Grid.Rows.Count == 1);
+            Assert.AreEqual(label, Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
+
+            shown.Clear();
+            Run(handler);
+            CollectionAssert.Contains(shown, typeof(GUIs.Main.DuplicateData));
+            Assert.AreEqual(1, Grid.Rows.Count);
+        }
+
         protected static string GlobalStringsText(string key)
         {
             return eXport.Localization.GlobalStrings.ResourceManager.GetString(key);
@@ -183,11 +208,6 @@ namespace eXport.Tests
         {
             if (form is GUIs.Main.BackupView || form is GUIs.Main.ImportView)
                 Invoke(form, "buttonImportAll_Click");
-            else if (form is GUIs.Main.DuplicateData)
-            {
-                ((RadioButton)form.Controls.Find("optIgnore", true)[0]).Checked = true;
-                Invoke(form, "buttonProceed_Click");
-            }
             else base.Answer(form);
         }
 
@@ -198,17 +218,9 @@ namespace eXport.Tests
             SiteFile(Path.Combine(device, "ResidentFlash2/Data/North.wsd"), "C7");
             Run("connectToDeviceToolStripMenuItem_Click");
             OpenEmptyProject();
-            Settings.Default.CheckDuplicate = true;
 
-            Run("toolStripButtonUSBCable_Click");
+            ImportTwiceAskingOnTheRepeat("toolStripButtonUSBCable_Click", "C7");
             CollectionAssert.Contains(shown, typeof(GUIs.Main.BackupView));
-            WaitFor(() => Grid.Rows.Count == 1);
-            Assert.AreEqual("C7", Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
-
-            shown.Clear();
-            Run("toolStripButtonUSBCable_Click");
-            CollectionAssert.Contains(shown, typeof(GUIs.Main.DuplicateData));
-            Assert.AreEqual(1, Grid.Rows.Count);
         }
     }
 }

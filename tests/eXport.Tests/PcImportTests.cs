@@ -26,11 +26,6 @@ namespace eXport.Tests
                 name.Text = pick.Length == 1 ? pick[0] : string.Join(" ", pick.Select(p => "\"" + p + "\""));
                 ((Button)form.AcceptButton).PerformClick();
             }
-            else if (form is GUIs.Main.DuplicateData)
-            {
-                ((RadioButton)form.Controls.Find("optIgnore", true)[0]).Checked = true;
-                Invoke(form, "buttonProceed_Click");
-            }
             else base.Answer(form);
         }
 
@@ -40,17 +35,9 @@ namespace eXport.Tests
             string site = Path.Combine(dir, "pc", "East.wsd");
             SiteFile(site, "C9");
             OpenEmptyProject();
-            Settings.Default.CheckDuplicate = true;
             pick = new[] { site };
 
-            Run("fromPCToolStripMenuItem_Click");
-            WaitFor(() => Grid.Rows.Count == 1);
-            Assert.AreEqual("C9", Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
-
-            shown.Clear();
-            Run("fromPCToolStripMenuItem_Click");
-            CollectionAssert.Contains(shown, typeof(GUIs.Main.DuplicateData));
-            Assert.AreEqual(1, Grid.Rows.Count);
+            ImportTwiceAskingOnTheRepeat("fromPCToolStripMenuItem_Click", "C9");
         }
 
         /// <summary>
