@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -7,22 +6,19 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using NUnit.Framework;
-using eXport.APIs.DatabaseModule;
 using eXport.GUIs.Miscellaneous;
-using eXport.Properties;
-using eXport.Structure;
-using MainWindow = eXport.GUIs.Main.eXport;
 
 namespace eXport.Tests
 {
     /// <summary>
     /// The cloud job (E18) against the server stand-in (stubs/CloudServer) on 127.0.0.1: a PM,
-    /// Pat, with technicians Tom (who has a site on the server) and Tia.
+    /// Pat, with technicians Tom (who has a site on the server) and Tia. The main window and the
+    /// context its downloads report back through come from <see cref="DeviceWindowFixture"/>.
     /// </summary>
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
-    public class CloudTests
+    public class CloudTests : DeviceWindowFixture
     {
-        private string dir, server, config;
+        private string server, config;
         private string oldConfig;
         private object cloud;
         private string port;
@@ -30,7 +26,6 @@ namespace eXport.Tests
         [SetUp]
         public void SetUp()
         {
-            dir = Path.Combine(Path.GetTempPath(), "eXportCloud" + Guid.NewGuid().ToString("N"));
             server = Path.Combine(dir, "server");
             config = Path.Combine(dir, "config");
             Directory.CreateDirectory(config);
@@ -47,7 +42,7 @@ namespace eXport.Tests
                 "pat@acme.test,secret,Acme,PM,Pat,Lee",
                 "tom@acme.test,secret,Acme,Technician,Tom,Ray,pat@acme.test",
                 "tia@acme.test,secret,Acme,Technician,Tia,Fox,pat@acme.test" });
-            SiteFile(Path.Combine(tom, "FromDevice", "Tower.wsd"));
+            SiteFile(Path.Combine(tom, "FromDevice", "Tower.wsd"), "CLOUD-1");
 
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -66,20 +61,6 @@ namespace eXport.Tests
         {
             cloud.GetType().GetMethod("Stop").Invoke(cloud, null);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
-            try { Directory.Delete(dir, true); } catch (IOException) { }
-        }
-
-        private static void SiteFile(string file)
-        {
-            Database_1_0.createProjectDatabase(file, false);
-            Database_1_0 db = new Database_1_0(file);
-            CopperStructure.CopperTestResult copper = CopperStructure.initStructure();
-            copper.autotest_info_common.cablelabel = "CLOUD-1";
-            copper.autotest_info_common.testtimestamp = "2020-01-03 09:00:00";
-            copper.autotest_info_common.sitename = "Tower";
-            copper.copper_summary.overall_result = CommonStructure.ResultType.PASS;
-            db.insertCopperResult(copper);
-            db.closeDatabase();
         }
 
         private static T Field<T>(object o, string name)
@@ -87,13 +68,8 @@ namespace eXport.Tests
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
-        private static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
-        }
-
         /// <summary>Closes every message box the forms raise while action runs.</summary>
-        private static void AnsweringMessages(Action action, Action<Form> onModal = null)
+        private static void AnsweringMessages(Action action)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
@@ -102,8 +78,6 @@ namespace eXport.Tests
                 {
                     if (f is CustomMessageBox || f is CloudMsgBox)
                         f.Close();
-                    else if (f.Modal && onModal != null)
-                        onModal(f);
                 }
             };
             timer.Start();
@@ -120,7 +94,7 @@ namespace eXport.Tests
                 Field<TextBox>(login, "txtUserID").Text = email;
                 Field<TextBox>(login, "txtPW").Text = "secret";
                 Field<CheckBox>(login, "chkBxSavePw").Checked = true;
-                AnsweringMessages(() => Call(login, "btnSubmit_Click", login, EventArgs.Empty));
+                AnsweringMessages(() => Invoke(login, "btnSubmit_Click"));
             }
         }
 
@@ -154,7 +128,7 @@ namespace eXport.Tests
                 Assert.AreEqual("tom@acme.test(TECH)", files.Nodes[1].Text);
                 files.Nodes[1].Nodes.Cast<TreeNode>().Single(n => n.Text == "Tower.wsd").Checked = true;
                 users.Nodes.Cast<TreeNode>().Single(n => n.Text == "tia@acme.test(TECH)").Checked = true;
-                AnsweringMessages(() => Call(transfer, "btnFileTransfer_Click", transfer, EventArgs.Empty));
+                AnsweringMessages(() => Invoke(transfer, "btnFileTransfer_Click"));
             }
             Assert.IsTrue(File.Exists(Path.Combine(server, "AppData", "Acme", "tia@acme.test", "FromDevice", "Tower.wsd")));
             Assert.IsTrue(File.Exists(Path.Combine(server, "AppData", "Acme", "tom@acme.test", "FromDevice", "Tower.wsd")));
@@ -168,7 +142,7 @@ namespace eXport.Tests
             {
                 name.Show();
                 Field<TextBox>(name, "txtLBTName").Text = "Floor2";
-                Call(name, "btnOk_Click", name, EventArgs.Empty);
+                Invoke(name, "btnOk_Click");
             }
             Assert.AreEqual("Floor2", frmLbtName.fileName);
             string lbt = Path.Combine(dir, frmLbtName.fileName + ".lbt");
@@ -188,10 +162,40 @@ namespace eXport.Tests
                 Assert.AreEqual("127.0.0.1", Field<TextBox>(logout, "txtIp").Text);
                 Assert.AreEqual("tom@acme.test", Field<TextBox>(logout, "txtUserID").Text);
                 Assert.AreEqual("secret", Field<TextBox>(logout, "txtPW").Text);
-                Call(logout, "btnSubmit_Click", logout, EventArgs.Empty);
+                Invoke(logout, "btnSubmit_Click");
             }
             Assert.AreEqual(1, frmLogoutCloud.logoutval);
             Assert.AreEqual(0, frmLogoutCloud.cloudclose);
+        }
+
+        private bool ticked;
+
+        /// <summary>In the site list, the first site is ticked and imported (once: the list stays open until it is down).</summary>
+        protected override void Answer(Form form)
+        {
+            frmImportWSD list = form as frmImportWSD;
+            if (list == null)
+                base.Answer(form);
+            else if (!ticked)
+            {
+                ticked = true;
+                DataGridView grid = Field<DataGridView>(list, "dataGridView1");
+                Assert.AreEqual("Tower.wsd", grid.Rows[0].Cells[GlobalStringsText("TextFileName")].Value);
+                grid.Rows[0].Cells[GlobalStringsText("Textchk")].Value = true;
+                Invoke(list, "btnForImport_Click");
+            }
+        }
+
+        [Test]
+        public void E18_ListAndImportASiteIntoTheOpenProject()
+        {
+            SignIn("tom@acme.test");
+            OpenEmptyProject();
+            // The cloud menu is hidden (initDebugHiddenFeatures): its handler is run directly.
+            Run("toolStripMenuItem4Cloud_Click");
+            CollectionAssert.Contains(shown, typeof(frmImportWSD));
+            Assert.AreEqual(1, Grid.Rows.Count);
+            Assert.AreEqual("CLOUD-1", Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
         }
     }
 }
