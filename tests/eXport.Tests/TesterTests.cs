@@ -25,8 +25,10 @@ namespace eXport.Tests
             Assert.AreEqual("6/2020/14", DeviceInfoStatus.device_caldate);
             Assert.AreEqual(CommonStructure.DeviceType.LOCAL.ToString(), DeviceInfoStatus.device_type);
 
-            // Remote display copies cerdisp.exe from the program's folder to the tester; the test
-            // host's folder holds none, so the code's own error path answers and the unit stays connected.
+            // Remote display copies procterm.exe, then cerdisp.exe, from the program's folder to the
+            // tester. That folder is Application.ExecutablePath's, which Mono takes from the command
+            // line: under dotnet test the SDK's test host, holding neither, so the code's own error
+            // path answers and the unit stays connected.
             shown.Clear();
             Run("remoteDisplayToolStripMenuItem_Click");
             CollectionAssert.Contains(shown, typeof(CustomMessageBox));
