@@ -28,6 +28,7 @@ namespace eXport.Tests
         {
             stick = Path.Combine(dir, "stick") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(stick);
+            messages.Clear();
         }
 
         /// <summary>Lists the stick in a drive dialog as its constructor lists a removable drive.</summary>
@@ -68,11 +69,6 @@ namespace eXport.Tests
                 ChooseStick();
                 Invoke(form, "buttonExport_Click");
             }
-            else if (form is GUIs.Main.DuplicateData)
-            {
-                ((RadioButton)form.Controls.Find("optIgnore", true)[0]).Checked = true;
-                Invoke(form, "buttonProceed_Click");
-            }
             else
             {
                 if (form.Text == GlobalStrings.Menustrip_Update_Device_Software) ChooseStick();
@@ -87,17 +83,9 @@ namespace eXport.Tests
             // The tester writes each site to the stick as Data\<site>\<site>.wsd.
             SiteFile(Path.Combine(stick, "Data/North/North.wsd"), "C7");
             OpenEmptyProject();
-            Settings.Default.CheckDuplicate = true;
 
-            Run("toolStripButtonUSBDrive_Click");
+            ImportTwiceAskingOnTheRepeat("toolStripButtonUSBDrive_Click", "C7");
             CollectionAssert.Contains(shown, typeof(GUIs.Main.ImportView));
-            WaitFor(() => Grid.Rows.Count == 1);
-            Assert.AreEqual("C7", Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
-
-            shown.Clear();
-            Run("toolStripButtonUSBDrive_Click");
-            CollectionAssert.Contains(shown, typeof(GUIs.Main.DuplicateData));
-            Assert.AreEqual(1, Grid.Rows.Count);
         }
 
         [Test]
