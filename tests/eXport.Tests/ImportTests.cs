@@ -84,31 +84,47 @@ namespace eXport.Tests
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, new object[] { target, EventArgs.Empty });
         }
 
-        /// <summary>What a user does in a dialog the job shows; by default its accept button, else it is closed.</summary>
+        /// <summary>
+        /// What a user does in a dialog the job shows: a repeated import leaves the repeats out;
+        /// by default its accept button, else it is closed.
+        /// </summary>
         protected virtual void Answer(Form form)
         {
-            if (form.AcceptButton != null) ((Button)form.AcceptButton).PerformClick();
+            if (form is GUIs.Main.DuplicateData)
+            {
+                ((RadioButton)form.Controls.Find("optIgnore", true)[0]).Checked = true;
+                Invoke(form, "buttonProceed_Click");
+            }
+            else if (form.AcceptButton != null) ((Button)form.AcceptButton).PerformClick();
             else form.Close();
         }
 
         /// <summary>Runs a handler of the window (or of another open form), answering each modal dialog it shows.</summary>
         protected void Run(string handler, Form target = null)
         {
+            Run(() => Invoke(target ?? window, handler));
+        }
+
+        /// <summary>Runs an action, answering each modal dialog shown meanwhile.</summary>
+        protected void Run(Action action)
+        {
             Timer timer = new Timer { Interval = 150 };
             timer.Tick += delegate
             {
+                // The last one open is on top: a dialog may open another.
+                Form top = null;
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f != window && f.Modal && f.Visible)
-                    {
-                        shown.Add(f.GetType());
-                        Answer(f);
-                        return;
-                    }
+                    if (f != window && f.Modal && f.Visible) top = f;
+                }
+                if (top != null)
+                {
+                    shown.Add(top.GetType());
+                    Answer(top);
                 }
             };
             timer.Start();
-            try { Invoke(target ?? window, handler); }
+            try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
         }
 
@@ -165,6 +181,23 @@ namespace eXport.Tests
             Call("loadCurrentProject");
         }
 
+        /// <summary>
+        /// Runs an import twice into the open empty project with the duplicate check on: the
+        /// first brings in the one result with this label, the repeat asks and keeps it at one.
+        /// </summary>
+        protected void ImportTwiceAskingOnTheRepeat(string handler, string label)
+        {
+            Settings.Default.CheckDuplicate = true;
+            Run(handler);
+            WaitFor(() => Grid.Rows.Count == 1);
+            Assert.AreEqual(label, Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
+
+            shown.Clear();
+            Run(handler);
+            CollectionAssert.Contains(shown, typeof(GUIs.Main.DuplicateData));
+            Assert.AreEqual(1, Grid.Rows.Count);
+        }
+
         protected static string GlobalStringsText(string key)
         {
             return eXport.Localization.GlobalStrings.ResourceManager.GetString(key);
@@ -183,11 +216,6 @@ namespace eXport.Tests
         {
             if (form is GUIs.Main.BackupView || form is GUIs.Main.ImportView)
                 Invoke(form, "buttonImportAll_Click");
-            else if (form is GUIs.Main.DuplicateData)
-            {
-                ((RadioButton)form.Controls.Find("optIgnore", true)[0]).Checked = true;
-                Invoke(form, "buttonProceed_Click");
-            }
             else base.Answer(form);
         }
 
@@ -198,17 +226,9 @@ namespace eXport.Tests
             SiteFile(Path.Combine(device, "ResidentFlash2/Data/North.wsd"), "C7");
             Run("connectToDeviceToolStripMenuItem_Click");
             OpenEmptyProject();
-            Settings.Default.CheckDuplicate = true;
 
-            Run("toolStripButtonUSBCable_Click");
+            ImportTwiceAskingOnTheRepeat("toolStripButtonUSBCable_Click", "C7");
             CollectionAssert.Contains(shown, typeof(GUIs.Main.BackupView));
-            WaitFor(() => Grid.Rows.Count == 1);
-            Assert.AreEqual("C7", Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
-
-            shown.Clear();
-            Run("toolStripButtonUSBCable_Click");
-            CollectionAssert.Contains(shown, typeof(GUIs.Main.DuplicateData));
-            Assert.AreEqual(1, Grid.Rows.Count);
         }
     }
 }

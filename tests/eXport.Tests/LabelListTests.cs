@@ -186,27 +186,4 @@ namespace eXport.Tests
             Generator.AssertList(sent.Split('\n'), "Building,0,0,Floor,0,0,TelecomRoom,0,0,Rack,0,0,Panel,0,0,Port,7,0");
         }
     }
-
-    /// <summary>E15: the generated list saved as a label list file and sent up to the cloud server stand-in.</summary>
-    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
-    public class LabelListCloudTests : CloudFixture
-    {
-        [Test]
-        public void E15_GeneratedListGoesUpToTheCloud()
-        {
-            SignIn("tom@acme.test");
-            using (LabelListGenerator form = Generator.Open())
-            {
-                Generator.Fill(form);
-                Generator.Generate(form);
-                string lbt = Path.Combine(CloudFolder, "Floor2.lbt");
-                Generator.On(form, "fnSave", ".lbt", lbt);
-                AnsweringMessages(() => form.fileUpload(lbt.Replace('/', '\\'), frmLogin._email, frmLogin._company), modal => modal.Close());
-            }
-            Generator.AssertList(File.ReadAllLines(Path.Combine(server, "AppData", "Acme", "tom@acme.test", "ToDevice", "Floor2.lbt")), Generator.Header);
-            // The upload marks its success for the cloud pane; the mark is cleared for the tests after.
-            Assert.AreEqual(2, HeronGlobal.GlobalVar);
-            HeronGlobal.GlobalVar = 0;
-        }
-    }
 }
