@@ -34,7 +34,10 @@ namespace CodeVendor.Controls
 
         public Grouper()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
+            // Its controls take this back colour and so show the group's own background, not the
+            // form's (the dialogs' form colour is their transparency key, Fuchsia).
+            BackColor = Color.Transparent;
             Padding = new Padding(6, 20, 6, 6);
         }
 
