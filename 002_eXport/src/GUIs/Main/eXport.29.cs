@@ -113,6 +113,9 @@ namespace eXport.GUIs.Main
             toolStripComboBoxSearch.SelectedIndexChanged += toolStripComboBoxSearch_SelectedIndexChanged;
             toolStripComboBoxTestType.KeyDown += toolStripComboBoxTestType_KeyDown;
             toolStripTextBoxSearch.KeyDown += toolStripTextBoxSearch_KeyDown;
+            // Mono sizes the search text box to its text (one pixel wide while empty, which no
+            // click can reach), not to the width the designer gives it (with AutoSize off).
+            toolStripTextBoxSearch.TextBox.MinimumSize = new System.Drawing.Size(toolStripTextBoxSearch.Width, 0);
 
             FormClosing += eXport_FormClosing;
             FormClosed += eXport_FormClosed;
