@@ -365,6 +365,8 @@ namespace Resco.UIElements
     public class UITabPage : UIPanel
     {
         string mText = "";
+        /// <summary>A page fills the body of its tab panel under the header strip.</summary>
+        public UITabPage() { Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 0, 0); }
         public string Text { get => mText; set { mText = value ?? ""; Invalidate(); } }
     }
 
