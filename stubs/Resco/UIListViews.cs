@@ -273,6 +273,9 @@ namespace Resco.UIElements
 
         public UIOptionView() { Sections = new OptionSectionCollection(this); }
 
+        /// <summary>A section header is as high as its font needs, at most a row.</summary>
+        int HeaderHeight => Math.Min(RowHeight, (HeaderFont ?? Font).Height + 6);
+
         public OptionLabel SelectedItem
         {
             get => mSelected;
@@ -288,14 +291,14 @@ namespace Resco.UIElements
             int y = 0;
             foreach (var s in Sections)
             {
-                if (s.Text.Length > 0) { yield return new KeyValuePair<int, object>(y, s); y += RowHeight; }
+                if (s.Text.Length > 0) { yield return new KeyValuePair<int, object>(y, s); y += HeaderHeight; }
                 foreach (var i in s.Items)
                     if (i.Visible) { yield return new KeyValuePair<int, object>(y, i); y += RowHeight; }
                 y += s.Spacing;
             }
         }
 
-        protected override int ContentHeight { get { int h = 0; foreach (var s in Sections) { h += s.Spacing + (s.Text.Length > 0 ? RowHeight : 0); foreach (var i in s.Items) if (i.Visible) h += RowHeight; } return h; } }
+        protected override int ContentHeight { get { int h = 0; foreach (var s in Sections) { h += s.Spacing + (s.Text.Length > 0 ? HeaderHeight : 0); foreach (var i in s.Items) if (i.Visible) h += RowHeight; } return h; } }
 
         protected override void PaintRows(System.Drawing.Graphics g, Rectangle area)
         {
@@ -306,6 +309,7 @@ namespace Resco.UIElements
                 if (r.Y > area.Bottom) break;
                 if (row.Value is OptionSection s)
                 {
+                    r.Height = HeaderHeight;
                     Resco.Drawing.Paint.Text(g, s.Text, HeaderFont ?? Font, HeaderForeColor.IsEmpty ? ForeColor : HeaderForeColor, Rectangle.Inflate(r, -4, 0), DAlign.MiddleLeft, false, true);
                     continue;
                 }
@@ -320,7 +324,7 @@ namespace Resco.UIElements
         protected override void RowClicked(int y)
         {
             foreach (var row in Rows())
-                if (y >= row.Key && y < row.Key + RowHeight) { (row.Value as OptionItem)?.Tapped(this); return; }
+                if (y >= row.Key && y < row.Key + (row.Value is OptionSection ? HeaderHeight : RowHeight)) { (row.Value as OptionItem)?.Tapped(this); return; }
         }
     }
 }
