@@ -184,7 +184,9 @@ namespace Sigma.View.Base
             bool ret = false;
             mManualResetEvent.Reset();
             DelegateVoidReturnVoidParam del = () => { ret = this.Visible; mManualResetEvent.Set(); };
-            ViewUtility.ViewMethodAutoInvokeIfNeeded(this, del);
+            // Read on the parent's (UI) thread: a box whose dialog has ended has no window of its
+            // own to marshal through.
+            ViewUtility.ViewMethodAutoInvokeIfNeeded(mParentForm, del);
             mManualResetEvent.WaitOne();
             return ret;
         }
