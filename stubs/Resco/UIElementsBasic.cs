@@ -40,10 +40,11 @@ namespace Resco.UIElements
             Bounds = r;
         }
 
+        /// <summary>The text wraps in the label; with AutoEllipsis what does not fit ends in "...".</summary>
         protected override void OnPaint(System.Drawing.Graphics g)
         {
             if (mImage != null) g.DrawImage(mImage, Resco.Drawing.Paint.Fit(ContentBounds, mImage.Size, false));
-            Resco.Drawing.Paint.Text(g, mText, Font, Enabled ? ForeColor : Color.Gray, TextPadding.Deflate(ContentBounds), TextAlignment, !AutoEllipsis, AutoEllipsis);
+            Resco.Drawing.Paint.Text(g, mText, Font, Enabled ? ForeColor : Color.Gray, TextPadding.Deflate(ContentBounds), TextAlignment, true, AutoEllipsis);
         }
     }
 
