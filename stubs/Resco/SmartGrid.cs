@@ -34,7 +34,9 @@ namespace Resco.Controls.SmartGrid
         internal SmartGrid Grid;
         public string Name { get; set; }
         public string HeaderText { get; set; } = "";
-        public int Width { get; set; } = 60;
+        int mWidth = 60;
+        /// <summary>A new width shows at once.</summary>
+        public int Width { get => mWidth; set { mWidth = value; Grid?.Changed(); } }
         public bool Visible { get; set; } = true;
         public Alignment Alignment { get; set; }
         public string Style { get; set; }
@@ -292,8 +294,14 @@ namespace Resco.Controls.SmartGrid
             if (!back.IsEmpty && back.A != 0) using (var b = new SolidBrush(back)) g.FillRectangle(b, r);
             if (string.IsNullOrEmpty(text)) return;
             using (var b = new SolidBrush(fore))
-            using (var sf = new StringFormat { Alignment = (StringAlignment)a, LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap })
+            // The text wraps in its cell (a tall row shows a date over its time) and stays inside it.
+            using (var sf = new StringFormat { Alignment = (StringAlignment)a, LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter })
+            {
+                var clip = g.Clip;
+                g.SetClip(r, System.Drawing.Drawing2D.CombineMode.Intersect);
                 g.DrawString(text, f, b, Rectangle.Inflate(r, -2, 0), sf);
+                g.Clip = clip;
+            }
         }
 
         int ColumnAt(int px)
