@@ -476,6 +476,8 @@ namespace Resco.UIElements.Controls
             var el = mPressed;
             mPressed = null;
             if (el == null) return;
+            // The mouse is let go first: a dialog the tap opens then takes the next tap itself.
+            Capture = false;
             var args = new UIMouseEventArgs(e.Button, e.X, e.Y);
             el.OnMouseUp(args);
             if (!mDragging && el.Bounds.Contains(e.Location) && el.Enabled) el.OnClick(args);
