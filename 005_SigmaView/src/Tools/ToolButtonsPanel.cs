@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.Drawing;
 using Resco.UIElements;
 using Resco.UIElements.Controls;
 using Sigma.Controller;
+using Sigma.Model;
+using Sigma.Model.DataStorage.GUIDParameters;
 using Sigma.View.Skins;
 
 namespace Sigma.View.Tools
@@ -26,8 +29,11 @@ namespace Sigma.View.Tools
             grid.Columns.Add(new GridLinePosition(100D, GridLineValueType.Percent, true));
             grid.Columns.Add(new GridLinePosition(100D, GridLineValueType.Percent, true));
             int i = 0;
-            foreach (ABaseToolButton b in Factory.ToolButtons.Values)
+            foreach (KeyValuePair<ToolButtonE, ABaseToolButton> kv in Factory.ToolButtons)
             {
+                // Factory calibration opens the developer page, which only developer builds have.
+                if (kv.Key == ToolButtonE.Copper_Factory_Calibration && !GlobalConstants.BOOL_DEVELOPER_VERSION) { continue; }
+                ABaseToolButton b = kv.Value;
                 if (i % 2 == 0) { grid.Rows.Add(new GridLinePosition(ROW_HEIGHT, GridLineValueType.Pixel, true)); }
                 b.Button.TextAlignment = Resco.Drawing.Alignment.BottomCenter;
                 b.Button.BorderThickness = 1;
