@@ -45,10 +45,12 @@ namespace Sigma.View.AutoTest
             l_host.Children.Add(l_header);
             screen.VisibleChanged += (s, e) =>
             {
-                SigmaTestResult r = screen.Visible ? heldResult(c) : null;
+                if (!screen.Visible) { return; }
+                SigmaTestResult r = heldResult(c);
+                // Without a result the header is blank rather than showing its designer texts.
+                l_header.SetCurrentLabelText(r == null ? string.Empty : r.autotestInfoCommonManaged.cableLabel);
+                l_header.SetLimitLabel(r == null ? string.Empty : r.autotestInfoCommonManaged.limitDbData.LimitName);
                 if (r == null) { return; }
-                l_header.SetCurrentLabelText(r.autotestInfoCommonManaged.cableLabel);
-                l_header.SetLimitLabel(r.autotestInfoCommonManaged.limitDbData.LimitName);
                 l_header.UiImagePassFail.Image = AutoTestUiStaticUtility.GetSmallImageBasedFromResultsType(r.autotestInfoCommonManaged.overallResult, theme);
             };
             return l_header;
