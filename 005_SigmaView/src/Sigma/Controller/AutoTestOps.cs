@@ -80,6 +80,9 @@ namespace Sigma.Controller
                     mController.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Client, result, true);
                     AutoTestOpsStatus.ResultSaved = false;
                     AutoTestOpsStatus.TimedOut = false;
+                    // The progress screen is not kept to go back to: Back from the result leads
+                    // to the screen the test started from.
+                    Model.StateMachineController.UpdateCurrentLevel(UIStates.UNDEFINED_VALUE);
                     Model.StateMachineController.SetCurrentState(resultState());
                 }
                 else
