@@ -25,6 +25,9 @@ namespace Sigma.View.Autotest
                 mAbstractActionController.AutotestCommonSaving.PerformSaveResult();
                 SetupBeforeShow();
             };
+            // The autotest menu leads on to the unit type's other result screens (charts, locator,
+            // network limit); nothing else opens it.
+            AddStateButton("Results Menu", UIStates.AutoTestMenu);
             Sigma.View.AutoTest.AutoTestResultSections.AttachHeader(this, uiPanelBody, mAbstractActionController, ThemeManager);
         }
 
