@@ -17,6 +17,8 @@ namespace Sigma.View.Setup.SystemSettings
         public DeviceInfoMenu()
             : base("Device Info")
         {
+            // The licence agreement is read again from here (with a way back).
+            AddStateButton("End User License Agreement", UIStates.EulaShowAgain);
         }
 
         public void AutoRefreshDisplay()
