@@ -12,7 +12,10 @@ namespace Sigma.Model.UIStateMachine
 
         public event DelegateUIStateChanged UIStateChanged;
 
-        public MainUIStates MainUiStates { get; set; }
+        /// <summary>
+        /// The section the front keys last led to; the unit starts in the setup section.
+        /// </summary>
+        public MainUIStates MainUiStates { get; set; } = MainUIStates.Setup;
 
         public UIStates CurrentState { get { lock (mLock) { return mCurrentState; } } }
 

@@ -1475,14 +1475,19 @@ namespace Sigma.Controller
                     }
                     else if (l_Setup)
                     {
+                        // The section a key leads to is kept: the autotest key reloads the label
+                        // list when it comes from another section.
+                        mAbstractActionController.ModelMediatorFacade.StateMachineController.MainUiStates = MainUIStates.Setup;
                         this.protProcessSetupKey(l_touchLenData);
                     }
                     else if (l_Data)
                     {
+                        mAbstractActionController.ModelMediatorFacade.StateMachineController.MainUiStates = MainUIStates.Data;
                         this.protProcessDataKey(l_touchLenData);
                     }
                     else if (l_Tools)
                     {
+                        mAbstractActionController.ModelMediatorFacade.StateMachineController.MainUiStates = MainUIStates.Tools;
                         this.protProcessToolsKey(l_touchLenData);
                     }
                     else if (l_Credits)
