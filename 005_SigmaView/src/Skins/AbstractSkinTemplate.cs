@@ -367,8 +367,9 @@ namespace Sigma.View.Skins
 
         public void applySmartGridTheme(Resco.Controls.SmartGrid.SmartGrid g)
         {
+            // The grid keeps its own text colour: its row styles are black whatever the skin, and
+            // the skin's text colour (black on the light skin) left those rows unreadable.
             g.BackColor = getListViewBackgroundColor();
-            g.ForeColor = getTextColor();
             g.Font = GetFont(FontTypeSizeE.Pt9);
         }
 
