@@ -38,6 +38,7 @@ namespace Sigma.View.Base
             this.mIViewKeyboard = iViewKeyb;
             // Places the form flush with the bottom of a 480-pixel-high screen. With the 420-pixel
             // borderless size set in InitializeComponent, y is 480 - 420 = 60.
+            this.StartPosition = FormStartPosition.Manual;
             this.Location = new System.Drawing.Point(0, 480 - this.Size.Height);
 
             multiline = true;

@@ -106,6 +106,7 @@ namespace Sigma.View.Base
             this.ControlBox = false;
             this.Controls.Add(this.uiElementPanelControlWXMessageBox);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Location = new System.Drawing.Point(0, 150);
             this.Name = "WXMessageBox";
             this.Text = "WXMessageBox";

@@ -90,6 +90,7 @@ namespace Sigma.View.Base
       this.Controls.Add(this.imageButton1);
       this.Controls.Add(this.uiLabelText);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+      this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
       this.Location = new System.Drawing.Point(0, 150);
       this.Name = "WXMessageBoxV2";
       this.Text = "WXMessageBox";

@@ -148,6 +148,9 @@ namespace Sigma.Controller
             // 272 x 480 is the full panel size; the header takes the top 30 pixels and every
             // screen is placed at y = 30.
             ClientSize = new System.Drawing.Size(272, 480);
+            // At the screen's corner as on the unit, not where the desktop would cascade it; the
+            // message boxes and keyboards are placed against it.
+            StartPosition = FormStartPosition.Manual;
             ControlBox = false;
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             TopMost = false;
