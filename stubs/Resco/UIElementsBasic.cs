@@ -40,10 +40,11 @@ namespace Resco.UIElements
             Bounds = r;
         }
 
+        /// <summary>The text wraps in the label; with AutoEllipsis what does not fit ends in "...".</summary>
         protected override void OnPaint(System.Drawing.Graphics g)
         {
             if (mImage != null) g.DrawImage(mImage, Resco.Drawing.Paint.Fit(ContentBounds, mImage.Size, false));
-            Resco.Drawing.Paint.Text(g, mText, Font, Enabled ? ForeColor : Color.Gray, TextPadding.Deflate(ContentBounds), TextAlignment, !AutoEllipsis, AutoEllipsis);
+            Resco.Drawing.Paint.Text(g, mText, Font, Enabled ? ForeColor : Color.Gray, TextPadding.Deflate(ContentBounds), TextAlignment, true, AutoEllipsis);
         }
     }
 
@@ -365,6 +366,8 @@ namespace Resco.UIElements
     public class UITabPage : UIPanel
     {
         string mText = "";
+        /// <summary>A page fills the body of its tab panel under the header strip.</summary>
+        public UITabPage() { Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 0, 0); }
         public string Text { get => mText; set { mText = value ?? ""; Invalidate(); } }
     }
 
