@@ -6,6 +6,7 @@
 // Local|Remote,Dalrovo|Evtara") and ProbeConfig.dat (the probe: Copper, FemtoMM, FemtoSM,
 // FemtoMMEF or MPO). The fixture is read from CableFixture.dat there when present, the Wi-Fi
 // networks in reach from WifiNetworks.dat (one "ssid,passkey" a line; no passkey: open network).
+// A USB stick is inserted while the folder \Hard Disk exists (checked once a second).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +33,7 @@ namespace DalrovoPcKit
         public const string PROBE_CONFIG_FILE = DEVICE_INFO_FOLDER + "ProbeConfig.dat";
         public const string CABLE_FIXTURE_FILE = DEVICE_INFO_FOLDER + "CableFixture.dat";
         public const string WIFI_NETWORKS_FILE = DEVICE_INFO_FOLDER + "WifiNetworks.dat";
+        public const string USB_STICK_FOLDER = @"\Hard Disk";
 
         private static readonly object mInstanceLock = new object();
         private static SimulatedUnit mInstance;
@@ -216,19 +218,28 @@ namespace DalrovoPcKit
             mEventSignal.Set();
         }
 
+        private volatile Action<UnitEvent> mEventHandler;
+
         /// <summary>
-        /// Starts the thread that hands the unit's events to handler, in order.
+        /// Starts the thread that hands the unit's events to handler, in order; started again, the
+        /// events go to the newest handler.
         /// </summary>
         public void StartEventThread(Action<UnitEvent> handler)
         {
             lock (mLock)
             {
+                mEventHandler = handler;
                 if (mEventThread != null) { return; }
                 mEventThread = new Thread(() =>
                 {
                     while (true)
                     {
-                        mEventSignal.WaitOne();
+                        if (!mEventSignal.WaitOne(1000))
+                        {
+                            bool l_inserted = Directory.Exists(USB_STICK_FOLDER);
+                            if (l_inserted != UsbInserted) { SetUsb(l_inserted); }
+                            continue;
+                        }
                         while (true)
                         {
                             UnitEvent l_e;
@@ -237,7 +248,7 @@ namespace DalrovoPcKit
                                 if (mEvents.Count == 0) { break; }
                                 l_e = mEvents.Dequeue();
                             }
-                            handler(l_e);
+                            mEventHandler(l_e);
                         }
                     }
                 });

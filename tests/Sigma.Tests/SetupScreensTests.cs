@@ -123,7 +123,7 @@ namespace Sigma.Tests
             Assert.AreEqual(LengthUnit.Meter, Saved().LengthMetricUnit);
         }
 
-        // S8: a folder plays the USB stick: its label list is imported into the unit's label
+        // S8: a folder plays the USB stick, reached from the status bar's icon: its label list is imported into the unit's label
         // lists, the results are exported onto it, and a licence on it is refused by
         // the licence check and not copied.
         [Test]
@@ -135,7 +135,14 @@ namespace Sigma.Tests
             File.WriteAllText(UsbStorage.LICENSE_FOLDER + "Fiber.lic", "FIBER," + DalrovoPcKit.SimulatedUnit.Instance.SerialNumber + ",2099-12-31,0000");
 
             Show<MainSetupMenu>(UIStates.SetupMenu);
-            USBMenu usb = Show<USBMenu>(UIStates.UsbConnected);
+            // The unit reports the stick: the status bar shows its USB icon, which opens the menu.
+            DalrovoPcKit.SimulatedUnit.Instance.SetUsb(true);
+            HeaderStatusBar bar = mForm.Controls.OfType<HeaderStatusBar>().Single();
+            UIImage icon = (UIImage)Field(bar, "uiImgUsb");
+            for (int i = 0; i < 50 && !icon.Visible; i++) { Pump(100); }
+            Assert.IsTrue(icon.Visible);
+            Tap(bar, "uiImgUsb_Click");
+            USBMenu usb = (USBMenu)VisibleScreen();
             Assert.IsTrue(((OptionLabel)Field(usb, "optionBasePageLabelList")).Enabled);
             Assert.IsTrue(((OptionLabel)Field(usb, "optionBasePageLicensing")).Enabled);
             Assert.IsFalse(((OptionLabel)Field(usb, "optionBasePageCustomLimit")).Enabled, "no limits on the stick");
