@@ -123,6 +123,7 @@ namespace eXport.Tests
                 Assert.AreEqual("1310 nm", cell(window, "dataGridViewResult", 0, 1));
                 Assert.AreEqual("1.23", cell(window, "dataGridViewResult", 0, 3));
                 Assert.AreEqual("-0.45", cell(window, "dataGridViewResult", 0, 4));
+                Assert.AreEqual("1.23", text(main, "labelFiberF1W1L2RLoss"));
             }
         }
 

@@ -14,6 +14,7 @@ using eXport.Properties;
 using eXport.Structure;
 using static eXport.Structure.CommonStructure;
 using static eXport.Structure.CopperStructure;
+using static eXport.Structure.FiberStructure;
 
 namespace eXport.GUIs.Main
 {
@@ -156,6 +157,33 @@ namespace eXport.GUIs.Main
                 case TestType.FIBER_SM:
                 case TestType.FIBER_MM:
                 case TestType.POWER_METER:
+                    FiberTier1TestResult fiber = (FiberTier1TestResult)test_result;
+                    pictureBoxFiberOverallPassFail.Image = getPassFailImage(fiber.overallResult);
+                    labelFiberOperator.Text = fiber.autotest_info_common.operator_name;
+                    labelFiberSplices.Text = fiber.autotest_info_fiber.splice.ToString();
+                    labelFiberConnections.Text = fiber.autotest_info_fiber.connectors.ToString();
+                    labelFiberCableType.Text = fiber.autotest_info_common.cableType;
+                    labelFiberCableName.Text = fiber.autotest_info_common.cablename;
+                    labelFiberReferenceScheme.Text = fiber.autotest_info_fiber.calibMethod;
+                    labelFiberMeasurement.Text = fiber.autotest_info_fiber.testMethod;
+                    labelFiberRefractiveIndex.Text = string.Format("{0:0.000}", fiber.fRefractiveIndex);
+                    labelFiberPropagationalDelay.Text = string.Format("{0:0.0}", fiber.propDelay * 0.1);
+                    labelFiberLength.Text = string.Format("{0:0.0} m", fiber.fiberLength * 0.1);
+                    labelFiberRemoteSN.Text = fiber.autotest_info_common.remotesn;
+                    labelFiberLocalSN.Text = fiber.autotest_info_common.localsn;
+                    // Readings as the PDF report prints them (stored in tenths); the direction captions
+                    // follow the test method.
+                    undo_hypen(fiber.autotest_info_fiber.testMethod, fiber.autotest_info_fiber.rxConfig);
+                    labelFiberSummaryW1.Text = fiber.autotest_info_fiber.wavelength1 + " nm";
+                    labelFiberSummaryW2.Text = fiber.autotest_info_fiber.wavelength2 + " nm";
+                    showFiberLoss(fiber.fiber1.Wavelength1_LocalToRemote, labelFiberF1W1L2RLoss, labelFiberF1W1L2RLimit, labelFiberF1W1L2RMargin);
+                    showFiberLoss(fiber.fiber1.Wavelength1_RemoteToLocal, labelFiberF1W1R2LLoss, labelFiberF1W1R2LLimit, labelFiberF1W1R2LMargin);
+                    showFiberLoss(fiber.fiber1.Wavelength2_LocalToRemote, labelFiberF1W2L2RLoss, labelFiberF1W2L2RLimit, labelFiberF1W2L2RMargin);
+                    showFiberLoss(fiber.fiber1.Wavelength2_RemoteToLocal, labelFiberF1W2R2LLoss, labelFiberF1W2R2LLimit, labelFiberF1W2R2LMargin);
+                    showFiberLoss(fiber.fiber2.Wavelength1_LocalToRemote, labelFiberF2W1L2RLoss, labelFiberF2W1L2RLimit, labelFiberF2W1L2RMargin);
+                    showFiberLoss(fiber.fiber2.Wavelength1_RemoteToLocal, labelFiberF2W1R2LLoss, labelFiberF2W1R2LLimit, labelFiberF2W1R2LMargin);
+                    showFiberLoss(fiber.fiber2.Wavelength2_LocalToRemote, labelFiberF2W2L2RLoss, labelFiberF2W2L2RLimit, labelFiberF2W2L2RMargin);
+                    showFiberLoss(fiber.fiber2.Wavelength2_RemoteToLocal, labelFiberF2W2R2LLoss, labelFiberF2W2R2LLimit, labelFiberF2W2R2LMargin);
                     grouperFiberOverallResult.Visible = true;
                     grouperFiberSummaryResults.Visible = true;
                     break;
@@ -170,6 +198,17 @@ namespace eXport.GUIs.Main
         private static string worstMarginText(TestResultWorstMargin margin)
         {
             return string.Format("{0:0.0} dB", margin.f_worst_margin);
+        }
+
+        /// <summary>
+        /// One fiber, wavelength and direction: loss and margin as the fiber detail window shows
+        /// them (hundredths of a dB), and the limit as the PDF report takes it, loss plus margin.
+        /// </summary>
+        private static void showFiberLoss(FiberResultData data, Label loss, Label limit, Label margin)
+        {
+            loss.Text = (data.resultData / 100.0).ToString("0.00");
+            limit.Text = ((data.resultData + data.margin) / 100.0).ToString("0.00");
+            margin.Text = (data.margin / 100.0).ToString("0.00");
         }
 
         private static System.Drawing.Image getPassFailImage(CommonStructure.ResultType result)
