@@ -188,7 +188,19 @@ namespace eXport.GUIs.Main
                     grouperFiberSummaryResults.Visible = true;
                     break;
                 case TestType.MPO:
+                    MPOStructure.MpoTestResult mpo = (MPOStructure.MpoTestResult)test_result;
+                    // The PDF report prints every MPO result at 850 nm; it has one wavelength.
+                    showMPOOverall(mpo.MpoTestInfo, mpo.overallResult, "850 nm");
+                    showWorstChannel(mpo.loss, mpo.MpoTestInfo.LossLimit, labelMPOSummaryLossW1, labelMPOSummaryLimitW1, labelMPOSummaryMarginW1);
+                    showWorstChannel(null, 0, labelMPOSummaryLossW2, labelMPOSummaryLimitW2, labelMPOSummaryMarginW2);
+                    grouperMPOOverallResult.Visible = true;
+                    grouperMPOSummaryResults.Visible = true;
+                    break;
                 case TestType.MPOLP:
+                    MPOLPStructure.MpolpTestResult mpolp = (MPOLPStructure.MpolpTestResult)test_result;
+                    showMPOOverall(mpolp.MpoTestInfo, mpolp.overallResult, mpolp.wavelength_W1.Wavelength + " / " + mpolp.wavelength_W2.Wavelength + " nm");
+                    showWorstChannel(mpolp.wavelength_W1.loss, mpolp.wavelength_W1.LossLimit, labelMPOSummaryLossW1, labelMPOSummaryLimitW1, labelMPOSummaryMarginW1);
+                    showWorstChannel(mpolp.wavelength_W2.loss, mpolp.wavelength_W2.LossLimit, labelMPOSummaryLossW2, labelMPOSummaryLimitW2, labelMPOSummaryMarginW2);
                     grouperMPOOverallResult.Visible = true;
                     grouperMPOSummaryResults.Visible = true;
                     break;
@@ -209,6 +221,36 @@ namespace eXport.GUIs.Main
             loss.Text = (data.resultData / 100.0).ToString("0.00");
             limit.Text = ((data.resultData + data.margin) / 100.0).ToString("0.00");
             margin.Text = (data.margin / 100.0).ToString("0.00");
+        }
+
+        private void showMPOOverall(MPOStructure.MpoTestSettings info, CommonStructure.ResultType overall, string wavelength)
+        {
+            pictureBoxMPOPassFail.Image = getPassFailImage(overall);
+            shortenOperator(info.commonMPOInfo.operator_name ?? string.Empty);
+            labelMPOSelectedChannels.Text = info.ChannelsUnderTest.ToString();
+            labelMPOWavelength.Text = wavelength;
+            labelMPOCableType.Text = info.commonMPOInfo.cableType;
+            labelMPOCableName.Text = info.commonMPOInfo.cablename;
+            labelMPOLocalSN.Text = info.commonMPOInfo.localsn;
+        }
+
+        /// <summary>
+        /// The channel with the highest loss: its loss, the limit and the margin (limit - loss) as
+        /// the PDF report prints them (hundredths of a dB); "-" where the wavelength holds none.
+        /// </summary>
+        private static void showWorstChannel(short[] losses, short limit, Label loss, Label limit_label, Label margin)
+        {
+            if (losses == null || losses.Length == 0)
+            {
+                loss.Text = limit_label.Text = margin.Text = "-";
+                return;
+            }
+            short worst = losses[0];
+            foreach (short channel_loss in losses)
+                worst = Math.Max(worst, channel_loss);
+            loss.Text = string.Format("{0:0.00}", worst * 0.01);
+            limit_label.Text = string.Format("{0:0.00}", limit * 0.01);
+            margin.Text = string.Format("{0:0.00}", (limit - worst) * 0.01);
         }
 
         private static System.Drawing.Image getPassFailImage(CommonStructure.ResultType result)
