@@ -190,7 +190,7 @@ namespace eXport.GUIs.Main
                 case TestType.MPO:
                     MPOStructure.MpoTestResult mpo = (MPOStructure.MpoTestResult)test_result;
                     // The PDF report prints every MPO result at 850 nm; it has one wavelength.
-                    showMPOOverall(mpo.MpoTestInfo, mpo.overallResult, "850 nm");
+                    showMPOOverall(mpo.MpoTestInfo, mpo.overallResult, "850 nm", mpo.ConnectionMethod, mpo.ReferenceMethod);
                     showWorstChannel(mpo.loss, mpo.MpoTestInfo.LossLimit, labelMPOSummaryLossW1, labelMPOSummaryLimitW1, labelMPOSummaryMarginW1);
                     showWorstChannel(null, 0, labelMPOSummaryLossW2, labelMPOSummaryLimitW2, labelMPOSummaryMarginW2);
                     grouperMPOOverallResult.Visible = true;
@@ -198,7 +198,8 @@ namespace eXport.GUIs.Main
                     break;
                 case TestType.MPOLP:
                     MPOLPStructure.MpolpTestResult mpolp = (MPOLPStructure.MpolpTestResult)test_result;
-                    showMPOOverall(mpolp.MpoTestInfo, mpolp.overallResult, mpolp.wavelength_W1.Wavelength + " / " + mpolp.wavelength_W2.Wavelength + " nm");
+                    showMPOOverall(mpolp.MpoTestInfo, mpolp.overallResult, mpolp.wavelength_W1.Wavelength + " / " + mpolp.wavelength_W2.Wavelength + " nm",
+                        mpolp.ConnectionMethod, mpolp.ReferenceMethod);
                     showWorstChannel(mpolp.wavelength_W1.loss, mpolp.wavelength_W1.LossLimit, labelMPOSummaryLossW1, labelMPOSummaryLimitW1, labelMPOSummaryMarginW1);
                     showWorstChannel(mpolp.wavelength_W2.loss, mpolp.wavelength_W2.LossLimit, labelMPOSummaryLossW2, labelMPOSummaryLimitW2, labelMPOSummaryMarginW2);
                     grouperMPOOverallResult.Visible = true;
@@ -223,8 +224,14 @@ namespace eXport.GUIs.Main
             margin.Text = (data.margin / 100.0).ToString("0.00");
         }
 
-        private void showMPOOverall(MPOStructure.MpoTestSettings info, CommonStructure.ResultType overall, string wavelength)
+        /// <summary>
+        /// The MPO overall group; the polarities are the connection and reference methods, as the
+        /// PDF report prints them under Measured and Referenced polarity.
+        /// </summary>
+        private void showMPOOverall(MPOStructure.MpoTestSettings info, CommonStructure.ResultType overall, string wavelength, string measured_polarity, string referenced_polarity)
         {
+            labelMPOSummaryMeasuredPolarity.Text = measured_polarity;
+            labelMPOSummaryRefPolarity.Text = referenced_polarity;
             pictureBoxMPOPassFail.Image = getPassFailImage(overall);
             shortenOperator(info.commonMPOInfo.operator_name ?? string.Empty);
             labelMPOSelectedChannels.Text = info.ChannelsUnderTest.ToString();
