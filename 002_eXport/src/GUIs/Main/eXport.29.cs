@@ -151,6 +151,33 @@ namespace eXport.GUIs.Main
                     labelCopperInsertionLoss.Text = worstMarginText(copper.copper_summary.IL);
                     labelCopperReturnLoss.Text = worstMarginText(copper.copper_summary.RL);
                     labelCopperCableNVP.Text = copper.autotest_info_copper.cableNVP.ToString();
+                    // Length as the PDF detail report rounds it, in the unit of the length caption;
+                    // delay is the worst pair delay as the CSV report takes it; resistance and the
+                    // unbalances are the highest pair value.
+                    float length = copper.copper_summary.length.f_overall_length * (Settings.Default.LengthUnit == 0 ? 1f : 3.28f);
+                    labelCopperOverallCableLength.Text = Math.Round(length, 1, MidpointRounding.AwayFromZero).ToString();
+                    MisCopperTestResults mis = copper.copper_measurement_data.mis_meas_data;
+                    labelCopperDelay.Text = APIs.PostProcessingModule.CopperPostProcessing.getWorstPropDelay(mis.round_trip_delay.u_pair_12,
+                        mis.round_trip_delay.u_pair_36, mis.round_trip_delay.u_pair_45, mis.round_trip_delay.u_pair_78).ToString();
+                    labelCopperResistance.Text = string.Format("{0:0.0}", Math.Max(Math.Max(mis.DC_resistance.f_pair_12, mis.DC_resistance.f_pair_36),
+                        Math.Max(mis.DC_resistance.f_pair_45, mis.DC_resistance.f_pair_78)));
+                    lblDCRUIP_Value.Text = string.Format("{0:0.00}", Math.Max(Math.Max(mis.PAIR_Unbalance.f_pair_12, mis.PAIR_Unbalance.f_pair_36),
+                        Math.Max(mis.PAIR_Unbalance.f_pair_45, mis.PAIR_Unbalance.f_pair_78)));
+                    lblDCRUP2P_Value.Text = string.Format("{0:0.00}", Math.Max(Math.Max(Math.Max(mis.P2P_Unbalance.fPair12_36, mis.P2P_Unbalance.fPair12_45),
+                        Math.Max(mis.P2P_Unbalance.fPair12_78, mis.P2P_Unbalance.fPair36_45)), Math.Max(mis.P2P_Unbalance.fPair36_78, mis.P2P_Unbalance.fPair45_78)));
+                    labelCopperMeasurement.Text = copper.autotest_info_common.testtimestamp;
+                    // The summary group: the rows of the PDF detail report's heading.
+                    AutoTestInfoCommon copper_info = copper.autotest_info_common;
+                    labelCopperCableLabel.Text = copper_info.cablelabel;
+                    labelCopperLimit.Text = copper_info.limitname;
+                    labelCopperSummaryCableType.Text = copper_info.cableType;
+                    labelCopperSummaryCableName.Text = copper_info.cablename;
+                    labelCopperSummaryCableManufacturer.Text = copper_info.cableManufacturer;
+                    labelCopperSummaryConnectorType.Text = copper_info.connectorType;
+                    labelCopperSummaryConnectorName.Text = copper_info.connectorName;
+                    labelCopperSummaryConnectorManufacturer.Text = copper_info.connectorManufacturer;
+                    labelCopperSummaryLocalSN.Text = copper_info.localsn;
+                    labelCopperSummaryRemoteSN.Text = copper_info.remotesn;
                     grouperCopperOverallResult.Visible = true;
                     grouperCopperSummaryResults.Visible = true;
                     break;
