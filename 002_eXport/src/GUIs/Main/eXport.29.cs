@@ -198,6 +198,7 @@ namespace eXport.GUIs.Main
                     labelFiberLength.Text = string.Format("{0:0.0} m", fiber.fiberLength * 0.1);
                     labelFiberRemoteSN.Text = fiber.autotest_info_common.remotesn;
                     labelFiberLocalSN.Text = fiber.autotest_info_common.localsn;
+                    labelFiberCableLabel.Text = fiber.autotest_info_common.cablelabel;
                     // Readings as the PDF report prints them (stored in tenths); the direction captions
                     // follow the test method.
                     undo_hypen(fiber.autotest_info_fiber.testMethod, fiber.autotest_info_fiber.rxConfig);
@@ -266,6 +267,7 @@ namespace eXport.GUIs.Main
             labelMPOCableType.Text = info.commonMPOInfo.cableType;
             labelMPOCableName.Text = info.commonMPOInfo.cablename;
             labelMPOLocalSN.Text = info.commonMPOInfo.localsn;
+            labelMPOCableLabel.Text = info.commonMPOInfo.cablelabel;
         }
 
         /// <summary>
