@@ -22,12 +22,11 @@ namespace Sigma.View.Common
         private CheckBoxListOpE mCheckBoxListOp;
 
         /// <summary>
-        /// Sets what the checked items are copied or sent to.
+        /// Sets what the checked items are copied or sent to (the title stays "Copy").
         /// </summary>
         public void SetCheckBoxOp(CheckBoxListOpE op)
         {
             mCheckBoxListOp = op;
-            uiLabelTitle.Text = op.ToString();
         }
     }
 }

@@ -122,7 +122,8 @@ namespace Sigma.Model.Localization
         {
             { LanguageKey.CABLE_DATA_DELETED, "Cable data deleted" },
             { LanguageKey.DUPLICATE_CABLE_ID, "Duplicate cable ID" },
-            { LanguageKey.EXPORT_PASS, "Export done" },
+            { LanguageKey.EXPORT_PASS, "Test results" },
+            { LanguageKey.TEST_LABEL, "Label list" },
             { LanguageKey.FIRMWARE_UPGRADE_ARE_YOU_SURE_DOWNGRADE, "This firmware is older. Are you sure you want to downgrade?" },
             { LanguageKey.FIRMWARE_UPGRADE_DOWNGRADE_OPERATION_PERFORM, "Downgrading the firmware" },
             { LanguageKey.FailureToLoad, "Failed to load" },
