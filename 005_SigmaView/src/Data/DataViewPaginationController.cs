@@ -180,7 +180,7 @@ namespace Sigma.View.Data
                 rows.Add(new string[] {
                     string.Empty,
                     GlobalDictionaries.DataMenuDisplayStringFromResultType((ResultType)(byte)r[TestResultDatabase.COL_RESULT]),
-                    ((TestLimitGrade)(int)r[TestResultDatabase.COL_GRADE]).ToString(),
+                    CopperDictionary.GetStringFromTestLimitGradeForDataAndLbtView((TestLimitGrade)(int)r[TestResultDatabase.COL_GRADE]),
                     (string)r[TestResultDatabase.COL_LABEL],
                     ((DateTime)r[TestResultDatabase.COL_TIME]).ToString(timeFormat, CultureInfo.InvariantCulture),
                     ((int)type).ToString(),
