@@ -191,7 +191,7 @@ namespace Resco.Controls.KeyboardPro
         public void Show(bool show)
         {
             mPanel.Visible = show;
-            if (show) mPanel.BringToFront();
+            if (show) { mPanel.Renew(); mPanel.BringToFront(); }
         }
 
         protected override void Dispose(bool disposing)
@@ -205,6 +205,9 @@ namespace Resco.Controls.KeyboardPro
             bool mShift;
             string mLang;
             public ProPanel() { Dock = DockStyle.Bottom; Height = 200; BackColor = Color.DimGray; Visible = false; Build("English"); }
+
+            // A window moved to another form gets a new one there: on Mono the old one no longer shows.
+            public void Renew() { if (IsHandleCreated) RecreateHandle(); }
 
             public void Build(string lang)
             {
