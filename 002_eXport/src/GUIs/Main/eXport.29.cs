@@ -219,8 +219,8 @@ namespace eXport.GUIs.Main
                     MPOStructure.MpoTestResult mpo = (MPOStructure.MpoTestResult)test_result;
                     // The PDF report prints every MPO result at 850 nm; it has one wavelength.
                     showMPOOverall(mpo.MpoTestInfo, mpo.overallResult, "850 nm", mpo.ConnectionMethod, mpo.ReferenceMethod);
-                    showWorstChannel(mpo.loss, mpo.MpoTestInfo.LossLimit, labelMPOSummaryLossW1, labelMPOSummaryLimitW1, labelMPOSummaryMarginW1);
-                    showWorstChannel(null, 0, labelMPOSummaryLossW2, labelMPOSummaryLimitW2, labelMPOSummaryMarginW2);
+                    showWorstChannel(mpo.loss, mpo.MpoTestInfo.LossLimit, mpo.MpoTestInfo.ChannelsUnderTest, mpo.ConnectionMap, labelMPOSummaryLossW1, labelMPOSummaryLimitW1, labelMPOSummaryMarginW1);
+                    showWorstChannel(null, 0, 0, null, labelMPOSummaryLossW2, labelMPOSummaryLimitW2, labelMPOSummaryMarginW2);
                     grouperMPOOverallResult.Visible = true;
                     grouperMPOSummaryResults.Visible = true;
                     break;
@@ -228,8 +228,8 @@ namespace eXport.GUIs.Main
                     MPOLPStructure.MpolpTestResult mpolp = (MPOLPStructure.MpolpTestResult)test_result;
                     showMPOOverall(mpolp.MpoTestInfo, mpolp.overallResult, mpolp.wavelength_W1.Wavelength + " / " + mpolp.wavelength_W2.Wavelength + " nm",
                         mpolp.ConnectionMethod, mpolp.ReferenceMethod);
-                    showWorstChannel(mpolp.wavelength_W1.loss, mpolp.wavelength_W1.LossLimit, labelMPOSummaryLossW1, labelMPOSummaryLimitW1, labelMPOSummaryMarginW1);
-                    showWorstChannel(mpolp.wavelength_W2.loss, mpolp.wavelength_W2.LossLimit, labelMPOSummaryLossW2, labelMPOSummaryLimitW2, labelMPOSummaryMarginW2);
+                    showWorstChannel(mpolp.wavelength_W1.loss, mpolp.wavelength_W1.LossLimit, mpolp.MpoTestInfo.ChannelsUnderTest, mpolp.ConnectionMap, labelMPOSummaryLossW1, labelMPOSummaryLimitW1, labelMPOSummaryMarginW1);
+                    showWorstChannel(mpolp.wavelength_W2.loss, mpolp.wavelength_W2.LossLimit, mpolp.MpoTestInfo.ChannelsUnderTest, mpolp.ConnectionMap, labelMPOSummaryLossW2, labelMPOSummaryLimitW2, labelMPOSummaryMarginW2);
                     grouperMPOOverallResult.Visible = true;
                     grouperMPOSummaryResults.Visible = true;
                     break;
@@ -271,19 +271,18 @@ namespace eXport.GUIs.Main
         }
 
         /// <summary>
-        /// The channel with the highest loss: its loss, the limit and the margin (limit - loss) as
-        /// the PDF report prints them (hundredths of a dB); "-" where the wavelength holds none.
+        /// The channel under test with the highest loss, as the CSV summary report finds it: its
+        /// loss, the limit and the margin (limit - loss) as the PDF report prints them (hundredths
+        /// of a dB); "-" where the wavelength holds none.
         /// </summary>
-        private static void showWorstChannel(short[] losses, short limit, Label loss, Label limit_label, Label margin)
+        private static void showWorstChannel(short[] losses, short limit, short channels_under_test, short[] connection_map, Label loss, Label limit_label, Label margin)
         {
             if (losses == null || losses.Length == 0)
             {
                 loss.Text = limit_label.Text = margin.Text = "-";
                 return;
             }
-            short worst = losses[0];
-            foreach (short channel_loss in losses)
-                worst = Math.Max(worst, channel_loss);
+            short worst = losses[APIs.PostProcessingModule.MPOPostProcessing.getWorstLossIndex(losses, channels_under_test, connection_map)];
             loss.Text = string.Format("{0:0.00}", worst * 0.01);
             limit_label.Text = string.Format("{0:0.00}", limit * 0.01);
             margin.Text = string.Format("{0:0.00}", (limit - worst) * 0.01);

@@ -9,7 +9,8 @@ namespace Sigma.Controller
         /// <summary>
         /// Builds the model facade and the controller for the unit, takes the state machine from
         /// it and joins its state changes to OnUIStateChangedWithBeginInvoke, builds the event
-        /// controller (handing USB events to the status bar), and hands the device object to SigmaViewProgram for the crash path's reboot.
+        /// controller (handing USB events to the status bar), and hands the device object to
+        /// SigmaViewProgram for the crash path's reboot.
         /// </summary>
         private void InterfacesSetup(UnitInfoData unitinfodata)
         {
