@@ -7,7 +7,7 @@ using Sigma.Model.State;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// Shared body of the screens the first commit names but does not hold: a title, a column of
+    /// Shared body of the plain screens: a title, a column of
     /// buttons that switch to the states they lead to, lines of text showing what the screen is
     /// handed, and a Back button that returns to the previous state.
     /// </summary>
@@ -40,7 +40,7 @@ namespace Sigma.View.Common
             uiButtonBack.Dock = DockStyle.Bottom;
             uiButtonBack.Height = 40;
             uiButtonBack.Text = "Back";
-            uiButtonBack.Click += (s, e) => mIStateMachineController.BackPrevUIState();
+            uiButtonBack.Click += new System.EventHandler(this.uiButtonBack_Click);
 
             Controls.Add(uiPanelBody);
             Controls.Add(uiLabelTitle);
@@ -53,8 +53,19 @@ namespace Sigma.View.Common
         protected Button AddStateButton(string text, UIStates state)
         {
             Button b = AddButton(text);
-            b.Click += (s, e) => mIStateMachineController.SetCurrentState(state);
+            b.Tag = state;
+            b.Click += new System.EventHandler(this.stateButton_Click);
             return b;
+        }
+
+        private void uiButtonBack_Click(object sender, EventArgs e)
+        {
+            mIStateMachineController.BackPrevUIState();
+        }
+
+        private void stateButton_Click(object sender, EventArgs e)
+        {
+            mIStateMachineController.SetCurrentState((UIStates)((Button)sender).Tag);
         }
 
         protected Button AddButton(string text)
