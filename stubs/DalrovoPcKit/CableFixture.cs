@@ -22,7 +22,8 @@ namespace DalrovoPcKit
 
     /// <summary>
     /// The fixture as "key=value" lines: LengthMeters, Nvp, Wiremap (eight far-end pins, 0 open),
-    /// OhmPerMeter (one conductor), Connectors, Splices.
+    /// OhmPerMeter (one conductor), Connectors, Splices, EndFaceDefects and EndFaceScratches (on each
+    /// connector end face the inspection probe sees), MpoPolarity (A, B or C).
     /// </summary>
     public class CableFixture
     {
@@ -32,6 +33,9 @@ namespace DalrovoPcKit
         public float OhmPerMeter = 0.094f;
         public int Connectors = 2;
         public int Splices;
+        public int EndFaceDefects;
+        public int EndFaceScratches;
+        public string MpoPolarity = "A";
 
         // Twist rates differ per pair, so each pair is a little longer than the cable.
         private static readonly float[] PAIR_TWIST = { 1.010f, 1.025f, 1.015f, 1.030f };
@@ -54,6 +58,9 @@ namespace DalrovoPcKit
                     case "OhmPerMeter": l_f.OhmPerMeter = float.Parse(l_val, CultureInfo.InvariantCulture); break;
                     case "Connectors": l_f.Connectors = int.Parse(l_val, CultureInfo.InvariantCulture); break;
                     case "Splices": l_f.Splices = int.Parse(l_val, CultureInfo.InvariantCulture); break;
+                    case "EndFaceDefects": l_f.EndFaceDefects = int.Parse(l_val, CultureInfo.InvariantCulture); break;
+                    case "EndFaceScratches": l_f.EndFaceScratches = int.Parse(l_val, CultureInfo.InvariantCulture); break;
+                    case "MpoPolarity": l_f.MpoPolarity = l_val; break;
                     case "Wiremap":
                         string[] l_pins = l_val.Split(' ');
                         for (int i = 0; i < 8 && i < l_pins.Length; i++) { l_f.Wiremap[i] = int.Parse(l_pins[i], CultureInfo.InvariantCulture); }

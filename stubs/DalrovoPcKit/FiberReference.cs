@@ -18,10 +18,10 @@ namespace DalrovoPcKit
     public static class FiberReference
     {
         // Laser sources for single mode, LED sources for multimode.
-        private const float SINGLE_MODE_SOURCE_DBM = -7f;
-        private const float MULTIMODE_SOURCE_DBM = -20f;
+        internal const float SINGLE_MODE_SOURCE_DBM = -7f;
+        internal const float MULTIMODE_SOURCE_DBM = -20f;
         // One mated connector of the reference cord.
-        private const float REFERENCE_CORD_LOSS_DB = 0.3f;
+        internal const float REFERENCE_CORD_LOSS_DB = 0.3f;
 
         public static FiberReferenceMeasurement MeasureReference(this SimulatedUnit unit)
         {

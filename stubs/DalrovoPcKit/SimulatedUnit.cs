@@ -22,11 +22,13 @@ namespace DalrovoPcKit
         FarEndConnected,
         FarEndDisconnected,
         BatteryChanged,
+        TdrMeasured,
+        PowerMeterReading,
     }
 
     public enum ToneResult { Success = 0, InProgress = 1 }
 
-    public class SimulatedUnit
+    public partial class SimulatedUnit
     {
         public const string DEVICE_INFO_FOLDER = @"\ResidentFlash3\DeviceInfo\";
         public const string DEVICE_CONFIG_FILE = DEVICE_INFO_FOLDER + "DeviceConfig.dat";
@@ -238,6 +240,7 @@ namespace DalrovoPcKit
                         {
                             bool l_inserted = Directory.Exists(USB_STICK_FOLDER);
                             if (l_inserted != UsbInserted) { SetUsb(l_inserted); }
+                            if (PowerMeterOn) { RaiseEvent(UnitEvent.PowerMeterReading); }
                             continue;
                         }
                         while (true)
@@ -263,6 +266,7 @@ namespace DalrovoPcKit
         public int SendCommand(byte cmd, byte arg1, byte arg2, int arg3)
         {
             lock (mLock) { CommandLog.Add(cmd + "," + arg1 + "," + arg2 + "," + arg3); }
+            if (cmd == DalrovoCommandsUtilities.PSIB_CMD_MEASURE_PERFORM_TDR) { MeasureTdr(); }
             return 0;
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
+using Sigma.Model.DataStorage;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
@@ -10,13 +11,29 @@ using Sigma.View.Common;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// About screen, in its plainest working form (see PlainScreen).
+    /// About screen, in its plainest working form (see PlainScreen): the unit's model, serial
+    /// number and software version.
     /// </summary>
-    public class AboutUsUi : PlainScreen
+    public class AboutUsUi : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private Label mLabelModel;
+        private Label mLabelSerial;
+        private Label mLabelVersion;
+
         public AboutUsUi()
             : base("About")
         {
+            mLabelModel = AddLine("");
+            mLabelSerial = AddLine("");
+            mLabelVersion = AddLine("");
+        }
+
+        public void SetupBeforeShow()
+        {
+            UnitInfoData l_info = mAbstractActionController.ModelMediatorFacade.UnitInfo.GetUnitInfoData();
+            mLabelModel.Text = "Model: " + l_info.Model;
+            mLabelSerial.Text = "Serial number: " + l_info.SerialNumber;
+            mLabelVersion.Text = "Software version: " + UsbStorage.GetInstalledVersion();
         }
     }
 }

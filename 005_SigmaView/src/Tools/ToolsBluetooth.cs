@@ -10,13 +10,42 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Bluetooth screen, in its plainest working form (see PlainScreen).
+    /// Bluetooth screen, in its plainest working form (see PlainScreen): the unit's Bluetooth on or
+    /// off; the status bar shows it while it is on.
     /// </summary>
-    public class ToolsBluetooth : PlainScreen
+    public class ToolsBluetooth : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private Label mLabelState;
+
         public ToolsBluetooth()
             : base("Bluetooth")
         {
+            mLabelState = AddLine("");
+            Button l_on = AddButton("On");
+            l_on.Tag = true;
+            l_on.Click += new System.EventHandler(this.switchButton_Click);
+            Button l_off = AddButton("Off");
+            l_off.Tag = false;
+            l_off.Click += new System.EventHandler(this.switchButton_Click);
+        }
+
+        public void SetupBeforeShow()
+        {
+            showState();
+        }
+
+        private void switchButton_Click(object sender, EventArgs e)
+        {
+            bool l_on = (bool)((Button)sender).Tag;
+            mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.SetBluetooth(l_on);
+            IViewTopBar l_topbar = mAbstractActionController.StrategyChanger.TopBarView;
+            if (l_topbar != null) { l_topbar.SetBluetoothVisibility(l_on); }
+            showState();
+        }
+
+        private void showState()
+        {
+            mLabelState.Text = mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.IsBluetoothOn() ? "Bluetooth is on" : "Bluetooth is off";
         }
     }
 }

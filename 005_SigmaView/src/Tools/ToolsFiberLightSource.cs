@@ -10,13 +10,43 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Light Source screen, in its plainest working form (see PlainScreen).
+    /// Light Source screen, in its plainest working form (see PlainScreen): the probe's source
+    /// sends at one of its wavelengths, or is off.
     /// </summary>
-    public class ToolsFiberLightSource : PlainScreen
+    public class ToolsFiberLightSource : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private Label mLabelSource;
+
         public ToolsFiberLightSource()
             : base("Light Source")
         {
+            mLabelSource = AddLine("");
+            foreach (int l_nm in mAbstractActionController.ModelMediatorFacade.PowerMeterOps.Wavelengths)
+            {
+                Button l_button = AddButton(l_nm + " nm");
+                l_button.Tag = l_nm;
+                l_button.Click += new System.EventHandler(this.wavelengthButton_Click);
+            }
+            Button l_off = AddButton("Off");
+            l_off.Tag = 0;
+            l_off.Click += new System.EventHandler(this.wavelengthButton_Click);
+        }
+
+        public void SetupBeforeShow()
+        {
+            showSource();
+        }
+
+        private void wavelengthButton_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.ModelMediatorFacade.PowerMeterOps.SetLightSource((int)((Button)sender).Tag);
+            showSource();
+        }
+
+        private void showSource()
+        {
+            int l_nm = mAbstractActionController.ModelMediatorFacade.PowerMeterOps.LightSourceNm;
+            mLabelSource.Text = l_nm == 0 ? "Source off" : "Source on at " + l_nm + " nm";
         }
     }
 }

@@ -10,13 +10,25 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Power Meter Reading screen, in its plainest working form (see PlainScreen).
+    /// Power Meter Reading screen, in its plainest working form: the power meter screen with the
+    /// loss against the reference held (the power the reference cords passed from the far end,
+    /// per wavelength).
     /// </summary>
-    public class ToolsFiberPowerMeterReading : PlainScreen
+    public class ToolsFiberPowerMeterReading : ToolsFiberPowerMeter
     {
         public ToolsFiberPowerMeterReading()
             : base("Power Meter Reading")
         {
+        }
+
+        protected override string FormatReading(int index, float dbm)
+        {
+            string l_power = base.FormatReading(index, dbm);
+            SigmaTestResult l_r = mAbstractActionController.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult();
+            CalibrationDataManaged l_cal = (l_r != null && l_r.fxTestResultFullManaged != null) ? l_r.fxTestResultFullManaged.fiber_test_result_configuration.caliData : null;
+            int l_reference = l_cal == null ? 0 : (index == 0 ? l_cal.dbm_Wavelength1_RemoteToLocal : index == 1 ? l_cal.dbm_Wavelength2_RemoteToLocal : 0);
+            if (l_reference == 0) { return l_power + ", no reference"; }
+            return l_power + string.Format(", loss {0:0.00} dB", l_reference / 100f - dbm);
         }
     }
 }

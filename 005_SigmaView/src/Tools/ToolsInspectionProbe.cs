@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DalrovoPcKit;
 using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
@@ -10,15 +11,36 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Inspection Probe screen, in its plainest working form (see PlainScreen).
+    /// Inspection Probe screen, in its plainest working form (see PlainScreen): the main page
+    /// leads to the mode choice (one end face or an MPO connector's twelve) and to the run, where
+    /// the unit's probe inspects the end faces and each is shown with its grade.
     /// </summary>
-    public class ToolsInspectionProbe : PlainScreen, IViewAutoRefreshValueDisplay
+    public class ToolsInspectionProbe : PlainScreen, IViewAutoRefreshValueDisplay, IViewInspectionProbe
     {
+        private Label mLabelMode;
+        private Button mButtonSelectMode;
+        private Button mButtonRun;
+        private Button mButtonSingle;
+        private Button mButtonMpo;
+        private Button mButtonInspect;
+        private Label mLabelResult;
+
         public ToolsInspectionProbe()
             : base("Inspection Probe")
         {
-            AddStateButton("Select Mode", UIStates.ToolsInspectionProbeSelectMode);
-            AddStateButton("Run", UIStates.ToolsInspectionProbeRun);
+            mLabelMode = AddLine("");
+            mButtonSelectMode = AddStateButton("Select Mode", UIStates.ToolsInspectionProbeSelectMode);
+            mButtonRun = AddStateButton("Run", UIStates.ToolsInspectionProbeRun);
+            mButtonSingle = AddButton("Single fiber");
+            mButtonSingle.Tag = InspectionProbeModeE.SingleFiber;
+            mButtonSingle.Click += new System.EventHandler(this.modeButton_Click);
+            mButtonMpo = AddButton("MPO (12 fibers)");
+            mButtonMpo.Tag = InspectionProbeModeE.Mpo;
+            mButtonMpo.Click += new System.EventHandler(this.modeButton_Click);
+            mButtonInspect = AddButton("Inspect");
+            mButtonInspect.Click += new System.EventHandler(this.mButtonInspect_Click);
+            mLabelResult = AddLine("");
+            mLabelResult.Height = 240;
         }
 
         private InspectionProbeStateE mState;
@@ -26,11 +48,47 @@ namespace Sigma.View.Tools
         public void setState(InspectionProbeStateE state)
         {
             mState = state;
-            uiLabelTitle.Text = "Inspection Probe " + state;
+            uiLabelTitle.Text = state == InspectionProbeStateE.SelectMode ? "Inspection Probe Mode" : state == InspectionProbeStateE.RunProbe ? "Inspection Probe Run" : "Inspection Probe";
+            mButtonSelectMode.Visible = mButtonRun.Visible = state == InspectionProbeStateE.MainMenu;
+            mButtonSingle.Visible = mButtonMpo.Visible = state == InspectionProbeStateE.SelectMode;
+            mButtonInspect.Visible = mLabelResult.Visible = state == InspectionProbeStateE.RunProbe;
+            AutoRefreshDisplay();
         }
 
         public void AutoRefreshDisplay()
         {
+            mLabelMode.Text = "Mode: " + (mAbstractActionController.ModelMediatorFacade.InspectionProbeOps.Mode == InspectionProbeModeE.Mpo ? "MPO (12 fibers)" : "Single fiber");
+        }
+
+        /// <summary>
+        /// The mode picked is kept and the screen goes back to where it came from.
+        /// </summary>
+        private void modeButton_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.ModelMediatorFacade.InspectionProbeOps.Mode = (InspectionProbeModeE)((Button)sender).Tag;
+            AutoRefreshDisplay();
+            mIStateMachineController.BackPrevUIState();
+        }
+
+        private void mButtonInspect_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.ViewOps.SetViewInspectionProbeReading();
+        }
+
+        /// <summary>
+        /// Each end face with its defects and scratches; the connector passes when every end face
+        /// does.
+        /// </summary>
+        public void UpdateInspection(EndFaceInspection inspection)
+        {
+            bool l_pass = true;
+            string l_text = "";
+            for (int i = 0; i < inspection.Pass.Length; i++)
+            {
+                l_pass &= inspection.Pass[i];
+                l_text += string.Format("Fiber {0}: {1} defects, {2} scratches, {3}", i + 1, inspection.Defects[i], inspection.Scratches[i], inspection.Pass[i] ? "PASS" : "FAIL") + Environment.NewLine;
+            }
+            mLabelResult.Text = (l_pass ? "PASS" : "FAIL") + Environment.NewLine + l_text;
         }
     }
 }

@@ -1,22 +1,86 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
+using DalrovoPcKit;
 using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.View.Base;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Learn NVP screen, in its plainest working form (see PlainScreen).
+    /// Learn NVP screen, in its plainest working form (see PlainScreen): the unit's TDR times the
+    /// cable; from the cable's known length follows its NVP, which becomes the NVP setting.
     /// </summary>
-    public class ToolsLearnNVP : PlainScreen
+    public class ToolsLearnNVP : PlainScreen, IViewLearnNvp
     {
+        private Label mLabelDelay;
+        private TextBox mTextBoxLength;
+        private Button mButtonMeasure;
+        private Button mButtonLearn;
+        private Label mLabelNvp;
+        private float mDelayNs;
+
         public ToolsLearnNVP()
             : base("Learn NVP")
         {
+            mLabelDelay = AddLine("Delay: not measured");
+            AddLine("Known cable length (m):");
+            mTextBoxLength = new TextBox();
+            mTextBoxLength.Width = 250;
+            uiPanelBody.Controls.Add(mTextBoxLength);
+            mTextBoxLength.Click += new System.EventHandler(this.mTextBoxLength_Click);
+            mButtonMeasure = AddButton("Measure");
+            mButtonMeasure.Click += new System.EventHandler(this.mButtonMeasure_Click);
+            mButtonLearn = AddButton("Set NVP");
+            mButtonLearn.Enabled = false;
+            mButtonLearn.Click += new System.EventHandler(this.mButtonLearn_Click);
+            mLabelNvp = AddLine("");
+        }
+
+        public void UpdateTdrDelay(float delayNs)
+        {
+            mDelayNs = delayNs;
+            mLabelDelay.Text = string.Format("Delay: {0:0.0} ns", delayNs);
+            mLabelNvp.Text = "";
+            mButtonLearn.Enabled = delayNs > 0;
+        }
+
+        private void mTextBoxLength_Click(object sender, EventArgs e)
+        {
+            KeyboardInputOutputData kidata = mAbstractActionController.ViewKeyboardInputBox.ShowMultilineKeyboard("Known cable length (m)", mTextBoxLength.Text, false, KeyboardMode.Numeric);
+            if (kidata.IsDataAccepted)
+            {
+                mTextBoxLength.Text = kidata.DataStringTrimmed;
+            }
+        }
+
+        private void mButtonMeasure_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.ModelMediatorFacade.DalrovoFacade.CmdSender.SendDalrovoCommand(DalrovoCommandsUtilities.PSIB_CMD_MEASURE_PERFORM_TDR, (byte)0, (byte)0, 0);
+        }
+
+        /// <summary>
+        /// NVP = length / (delay x speed of light); a length that is not a positive number is
+        /// refused.
+        /// </summary>
+        private void mButtonLearn_Click(object sender, EventArgs e)
+        {
+            double l_length;
+            if (!double.TryParse(mTextBoxLength.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out l_length) || l_length <= 0 || mDelayNs <= 0)
+            {
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Enter the cable's length in metres.");
+                return;
+            }
+            double l_nvp = l_length / (mDelayNs * SimulatedUnit.SPEED_OF_LIGHT_M_PER_NS);
+            ConsolidatedSettings l_settings = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();
+            l_settings.TestSettingsCu.Nvp = Math.Round(l_nvp, 3);
+            mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(l_settings);
+            mLabelNvp.Text = string.Format("NVP set to {0:0.0} %", l_settings.TestSettingsCu.Nvp * 100);
         }
     }
 }

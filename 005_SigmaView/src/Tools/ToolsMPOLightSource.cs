@@ -10,13 +10,33 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// MPO Light Source screen, in its plainest working form (see PlainScreen).
+    /// MPO Light Source screen, in its plainest working form (see PlainScreen): the MPO source on
+    /// or off, or the channel (1 to 12) it sends on.
     /// </summary>
-    public class ToolsMPOLightSource : PlainScreen
+    public class ToolsMPOLightSource : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private const int MPO_CHANNELS = 12;
+        private Label mLabelSource;
+        private Button mButtonOn;
+        private Button mButtonOff;
+        private Button mButtonChannel;
+        private Button[] mButtonChannels = new Button[MPO_CHANNELS];
+
         public ToolsMPOLightSource()
             : base("MPO Light Source")
         {
+            mLabelSource = AddLine("");
+            mButtonOn = AddButton("Source On");
+            mButtonOn.Click += new System.EventHandler(this.mButtonOn_Click);
+            mButtonOff = AddButton("Source Off");
+            mButtonOff.Click += new System.EventHandler(this.mButtonOff_Click);
+            mButtonChannel = AddStateButton("Channel", UIStates.ToolsMpoLigthSourceChannelSelector);
+            for (int i = 0; i < MPO_CHANNELS; i++)
+            {
+                mButtonChannels[i] = AddButton("Channel " + (i + 1));
+                mButtonChannels[i].Tag = i + 1;
+                mButtonChannels[i].Click += new System.EventHandler(this.channelButton_Click);
+            }
         }
 
         /// <summary>
@@ -40,6 +60,38 @@ namespace Sigma.View.Tools
         public void setStrategy(ABaseStrategy s)
         {
             uiLabelTitle.Text = s.Title;
+            bool l_channels = s is ChannelSelector;
+            mButtonOn.Visible = mButtonOff.Visible = mButtonChannel.Visible = !l_channels;
+            foreach (Button b in mButtonChannels) { b.Visible = l_channels; }
+        }
+
+        public void SetupBeforeShow()
+        {
+            showSource();
+        }
+
+        private void mButtonOn_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.ModelMediatorFacade.PowerMeterOps.SetMpoLightSource(true);
+            showSource();
+        }
+
+        private void mButtonOff_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.ModelMediatorFacade.PowerMeterOps.SetMpoLightSource(false);
+            showSource();
+        }
+
+        private void channelButton_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.ModelMediatorFacade.PowerMeterOps.SelectMpoChannel((int)((Button)sender).Tag);
+            showSource();
+        }
+
+        private void showSource()
+        {
+            Sigma.Model.Mediator.PowerMeterOps l_ops = mAbstractActionController.ModelMediatorFacade.PowerMeterOps;
+            mLabelSource.Text = (l_ops.MpoLightSourceOn ? "Source on" : "Source off") + (l_ops.MpoChannel == 0 ? "" : ", channel " + l_ops.MpoChannel);
         }
     }
 }

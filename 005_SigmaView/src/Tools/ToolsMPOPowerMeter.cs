@@ -10,9 +10,10 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// MPO Power Meter screen, in its plainest working form (see PlainScreen).
+    /// MPO Power Meter screen, in its plainest working form: the power meter screen, per channel
+    /// of the MPO probe.
     /// </summary>
-    public class ToolsMPOPowerMeter : PlainScreen
+    public class ToolsMPOPowerMeter : ToolsFiberPowerMeter
     {
         public ToolsMPOPowerMeter()
             : base("MPO Power Meter")

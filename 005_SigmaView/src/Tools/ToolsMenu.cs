@@ -28,11 +28,11 @@ namespace Sigma.View.Tools
                 // offered where the factory has none. On a fiber unit the page also shows the
                 // reference configuration.
                 if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Copper_Set_Reference)) { AddStateButton("Set Reference", UIStates.ToolsSetRefMenu); }
-                AddStateButton("Learn NVP", UIStates.ToolsLearnNvp);
+                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Copper_LearnNVP)) { AddStateButton("Learn NVP", UIStates.ToolsLearnNvp); }
             }
             else if (IsUnit(UnitInfoOnBootUp.FiberBootup))
             {
-                AddStateButton("Set Reference", UIStates.ToolsSetRefMenu);
+                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Fiber_Set_Reference)) { AddStateButton("Set Reference", UIStates.ToolsSetRefMenu); }
                 AddStateButton("Power Meter Reading", UIStates.ToolsFiberPowerMeterReading);
                 AddStateButton("MPO Power Meter", UIStates.MpoPowermeterMainMenu);
             }
@@ -40,8 +40,8 @@ namespace Sigma.View.Tools
             {
                 AddStateButton("MPO Light Source", UIStates.MpoSetRefMainMenu);
                 AddStateButton("MPO Channel", UIStates.ToolsMpoLigthSourceChannelSelector);
-                AddStateButton("MPO Set Reference", UIStates.MpoSetRefMenu);
-                AddStateButton("MPO Fiber Map", UIStates.MpoMapMainMenu);
+                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.MPO_Set_Reference)) { AddStateButton("MPO Set Reference", UIStates.MpoSetRefMenu); }
+                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.MPO_Fiber_Map)) { AddStateButton("MPO Fiber Map", UIStates.MpoMapMainMenu); }
             }
             if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.ToneGenerator)) { AddStateButton("Tone Generator", UIStates.ToolsToneGenerator); }
             if (local)

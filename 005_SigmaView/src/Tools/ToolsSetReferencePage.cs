@@ -10,20 +10,29 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Set Reference screen, in its plainest working form (see PlainScreen).
+    /// Set Reference screen, in its plainest working form (see PlainScreen): runs the set
+    /// reference, shows the reference the controller hands back (per pair on copper) and saves it.
     /// </summary>
-    public class ToolsSetReferencePage : PlainScreen
+    public class ToolsSetReferencePage : PlainScreen, IViewSetReferenceUpdate
     {
         private Button mButtonCu;
         private Button mButtonFx;
         private Button mButtonRun;
+        private Button mButtonSave;
+        private Label mLabelReference;
+        private SigmaTestResult mReference;
         public ToolsSetReferencePage()
             : base("Set Reference")
         {
             mButtonCu = AddStateButton("Copper", UIStates.ToolsSetRefCuMenu);
             mButtonFx = AddStateButton("Fiber", UIStates.ToolsSetRefFxMenu);
             mButtonRun = AddButton("Set Reference");
-            mButtonRun.Click += (s, e) => mAbstractActionController.AutoTestOps.performSetReference(true);
+            mButtonRun.Click += new System.EventHandler(this.mButtonRun_Click);
+            mLabelReference = AddLine("No reference taken");
+            mLabelReference.Height = 100;
+            mButtonSave = AddButton("Save Reference");
+            mButtonSave.Enabled = false;
+            mButtonSave.Click += new System.EventHandler(this.mButtonSave_Click);
             setStrategy(SetRefState.RefSelect);
             ToolsReferenceSections.AttachFiberTop(this, uiPanelBody, mAbstractActionController, ThemeManager);
         }
@@ -39,6 +48,36 @@ namespace Sigma.View.Tools
             uiLabelTitle.Text = state == SetRefState.RefSelect ? "Set Reference" : "Set Reference " + state;
             mButtonCu.Visible = mButtonFx.Visible = state == SetRefState.RefSelect;
             mButtonRun.Visible = state != SetRefState.RefSelect;
+            mLabelReference.Visible = mButtonSave.Visible = state == SetRefState.Cu;
+        }
+
+        private void mButtonRun_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.AutoTestOps.performSetReference(true);
+        }
+
+        /// <summary>
+        /// The reference taken: the length and loop resistance of each pair of the reference cords.
+        /// </summary>
+        public void UpdateReference(SigmaTestResult reference)
+        {
+            mReference = reference;
+            string l_text = "Reference taken " + reference.autotestInfoCommonManaged.timeStamp.ToString("g");
+            CuTestResultFullManaged l_cu = reference.cuTestResultFullManaged;
+            for (int p = 0; l_cu != null && l_cu.pairLengthMeters != null && p < l_cu.pairLengthMeters.Length; p++)
+            {
+                l_text += Environment.NewLine + string.Format("Pair {0}: {1:0.0} m, {2:0.0} Ohm", p + 1, l_cu.pairLengthMeters[p], l_cu.loopResistanceOhm[p]);
+            }
+            mLabelReference.Text = l_text;
+            mButtonSave.Enabled = true;
+        }
+
+        private void mButtonSave_Click(object sender, EventArgs e)
+        {
+            if (mReference == null) { return; }
+            mAbstractActionController.ModelMediatorFacade.Db.SaveTestResult(mReference);
+            mAbstractActionController.ModelMediatorFacade.DataViewDataManager.Invalidate();
+            mButtonSave.Enabled = false;
         }
     }
 }

@@ -339,7 +339,10 @@ namespace Sigma.View.Tools
                 else
                 {
                     // The credential setting is written only after a successful connect. A failed
-                    // attempt leaves the stored choice as it was.
+                    // attempt leaves the stored choice as it was. The network joined is stored
+                    // with it.
+                    networkCredentialData.Ssid = selectedNetwServiceName;
+                    networkCredentialData.Passkey = uiTextBoxWifiKey.Text;
                     mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkCredentialStorage.PushDataToMemoryAndFile(networkCredentialData);
                 }
             }

@@ -35,6 +35,7 @@ namespace Sigma.Model.Data
     }
 
     public enum InspectionProbeStateE { Disabled, MainMenu, SelectMode, RunProbe }
+    public enum InspectionProbeModeE { SingleFiber, Mpo }
     public enum wificonnstatus { CONN_IDLE, CONN_IN_PROGRESS, CONN_CONNECTED, CONN_FAILED }
     public enum DeviceState { IDLE, I_am_Master, I_am_Slave, DISPLAYING_DATA }
     public enum WireXpertLedEnum { AllOff, Led1RightTopYellow, Led2LeftTopRed, Led3RightTopBlue, Led4RightTopGreen }

@@ -91,6 +91,38 @@ namespace Sigma.Model.Interfaces
     }
 
     /// <summary>
+    /// The Learn NVP screen, given the delay the unit's TDR measured.
+    /// </summary>
+    public interface IViewLearnNvp
+    {
+        void UpdateTdrDelay(float delayNs);
+    }
+
+    /// <summary>
+    /// The power meter screen showing, given the unit's reading.
+    /// </summary>
+    public interface IViewPowerMeter
+    {
+        void UpdatePowerMeter(DalrovoPcKit.PowerMeterReading reading);
+    }
+
+    /// <summary>
+    /// The inspection probe screen, given the end faces the probe saw.
+    /// </summary>
+    public interface IViewInspectionProbe
+    {
+        void UpdateInspection(DalrovoPcKit.EndFaceInspection inspection);
+    }
+
+    /// <summary>
+    /// The reference screens, given the reference the unit took; they save it.
+    /// </summary>
+    public interface IViewSetReferenceUpdate
+    {
+        void UpdateReference(SigmaTestResult reference);
+    }
+
+    /// <summary>
     /// The header status bar.
     /// </summary>
     public interface IViewTopBar

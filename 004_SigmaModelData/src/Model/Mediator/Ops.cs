@@ -87,6 +87,19 @@ namespace Sigma.Model.Mediator
     {
         public SigmaTestResult TestResult { get; private set; }
 
+        /// <summary>
+        /// What the probe inspects: one end face, or the twelve of an MPO connector.
+        /// </summary>
+        public InspectionProbeModeE Mode { get; set; }
+
+        /// <summary>
+        /// The end faces in front of the unit's probe, in the mode chosen.
+        /// </summary>
+        public EndFaceInspection RunProbe()
+        {
+            return SimulatedUnit.Instance.InspectEndFaces(Mode == InspectionProbeModeE.Mpo);
+        }
+
         public InspectionProbeStateE setTestResult(SigmaTestResult result)
         {
             TestResult = result;
@@ -95,11 +108,59 @@ namespace Sigma.Model.Mediator
     }
 
     /// <summary>
-    /// The visual fault locator of the fiber probe, on or off.
+    /// The visual fault locator of the fiber probe, on or off; the probe's light source (per
+    /// wavelength, or per channel on MPO) and its power meter.
     /// </summary>
     public class PowerMeterOps
     {
         public bool VFL { get; set; }
+
+        public int[] Wavelengths { get { return SimulatedUnit.Instance.ProbeWavelengths(); } }
+
+        /// <summary>
+        /// The wavelength the light source sends, 0 while it is off.
+        /// </summary>
+        public int LightSourceNm { get { return SimulatedUnit.Instance.LightSourceNm; } }
+
+        public bool SetLightSource(int wavelengthNm)
+        {
+            return SimulatedUnit.Instance.SetLightSource(wavelengthNm);
+        }
+
+        public bool MpoLightSourceOn { get { return SimulatedUnit.Instance.MpoSourceOn; } }
+
+        public int MpoChannel { get { return SimulatedUnit.Instance.MpoSourceChannel; } }
+
+        public void SetMpoLightSource(bool on)
+        {
+            SimulatedUnit.Instance.SetMpoSource(on);
+        }
+
+        public bool SelectMpoChannel(int channel)
+        {
+            return SimulatedUnit.Instance.SelectMpoChannel(channel);
+        }
+
+        /// <summary>
+        /// While on, the unit sends a reading each second.
+        /// </summary>
+        public void SetPowerMeter(bool on)
+        {
+            SimulatedUnit.Instance.SetPowerMeter(on);
+        }
+
+        public PowerMeterReading ReadPowerMeter()
+        {
+            return SimulatedUnit.Instance.ReadPowerMeter();
+        }
+
+        /// <summary>
+        /// The far-end channel each MPO channel arrives at.
+        /// </summary>
+        public int[] MapMpoFibers()
+        {
+            return SimulatedUnit.Instance.MapMpoFibers();
+        }
     }
 
     /// <summary>

@@ -16,6 +16,7 @@ namespace Sigma.Model.Network
         {
             NetworkCredentialStorage = credentialStorage;
             NetworkSetup = new NetworkSetup(credentialStorage);
+            NetworkSetup.JoinRememberedNetwork();
         }
     }
 
@@ -64,6 +65,19 @@ namespace Sigma.Model.Network
                 l_data.Passkey = passkey;
                 mCredentials.PushDataToMemoryAndFile(l_data);
             }
+            return l_ok;
+        }
+
+        /// <summary>
+        /// Joins the stored network again when it is to be remembered (RemAssocNetw); false when
+        /// none is stored or it cannot be joined.
+        /// </summary>
+        public bool JoinRememberedNetwork()
+        {
+            NetworkCredentialData l_data = mCredentials.FetchData();
+            if (!l_data.RemAssocNetw || string.IsNullOrEmpty(l_data.Ssid)) { return false; }
+            bool l_ok = SimulatedUnit.Instance.JoinNetwork(l_data.Ssid, l_data.Passkey);
+            ConnectProgress = l_ok ? wificonnstatus.CONN_CONNECTED : wificonnstatus.CONN_FAILED;
             return l_ok;
         }
 

@@ -28,6 +28,8 @@ namespace Sigma.Model.Unmanaged
         public abstract void TouchScreenCalibration();
         public abstract void StopAutotest();
         public abstract void StartUpgrade();
+        public abstract void SetBluetooth(bool on);
+        public abstract bool IsBluetoothOn();
         public abstract void RebootDevice();
         public abstract void InformOtherEndResultIsAlreadySaved();
         public abstract void RemoteRequestDataFromLocal();
@@ -83,6 +85,8 @@ namespace Sigma.Model.Unmanaged
         public override void TouchScreenCalibration() { Unit.CalibrateTouch(); }
         public override void StopAutotest() { Unit.StopAutotest(); }
         public override void RebootDevice() { Unit.Reboot(); }
+        public override void SetBluetooth(bool on) { Unit.SetBluetooth(on); }
+        public override bool IsBluetoothOn() { return Unit.BluetoothOn; }
         public override void InformOtherEndResultIsAlreadySaved() { Unit.SendCommand(CMD_RESULT_ALREADY_SAVED, 0, 0, 0); }
         public override void RemoteRequestDataFromLocal() { Unit.SendCommand(CMD_REQUEST_DATA_FROM_LOCAL, 0, 0, 0); }
 

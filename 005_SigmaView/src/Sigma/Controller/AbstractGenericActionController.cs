@@ -188,5 +188,43 @@ namespace Sigma.Controller
             PowerStatusManaged p = mController.ModelMediatorFacade.DalrovoFacade.Common.GetPowerStatus();
             mController.ViewUtilityController.ViewMethodAutoInvokeIfNeeded(() => topbar.SetBatteryLevel(p));
         }
+
+        /// <summary>
+        /// The delay the unit's TDR measured goes to the Learn NVP screen, which is shown.
+        /// </summary>
+        public void SetViewLearnNvpReading()
+        {
+            IViewLearnNvp view = mController.StrategyChanger.ViewLearnNvp;
+            if (view == null) { return; }
+            float delay = DalrovoPcKit.SimulatedUnit.Instance.TdrDelayNs;
+            mController.ViewUtilityController.ViewMethodAutoInvokeIfNeeded(() => view.UpdateTdrDelay(delay));
+            if (mController.ModelMediatorFacade.StateMachineController.CurrentState != UIStates.ToolsLearnNvp)
+            {
+                mController.ModelMediatorFacade.StateMachineController.SetCurrentState(UIStates.ToolsLearnNvp);
+            }
+        }
+
+        /// <summary>
+        /// The unit's power meter reading goes to the power meter screen showing.
+        /// </summary>
+        public void SetViewPowerMeterReading()
+        {
+            IViewPowerMeter view = mController.StrategyChanger.ViewPowerMeter;
+            if (view == null) { return; }
+            DalrovoPcKit.PowerMeterReading reading = mController.ModelMediatorFacade.PowerMeterOps.ReadPowerMeter();
+            mController.ViewUtilityController.ViewMethodAutoInvokeIfNeeded(() => view.UpdatePowerMeter(reading));
+        }
+
+        /// <summary>
+        /// The inspection probe looks at the end faces in the mode chosen; the inspection screen
+        /// shows what it saw.
+        /// </summary>
+        public void SetViewInspectionProbeReading()
+        {
+            IViewInspectionProbe view = mController.StrategyChanger.ViewInspectionProbe;
+            if (view == null) { return; }
+            DalrovoPcKit.EndFaceInspection inspection = mController.ModelMediatorFacade.InspectionProbeOps.RunProbe();
+            mController.ViewUtilityController.ViewMethodAutoInvokeIfNeeded(() => view.UpdateInspection(inspection));
+        }
     }
 }

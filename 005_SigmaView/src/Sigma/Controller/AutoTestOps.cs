@@ -1,6 +1,7 @@
 using System;
 using Sigma.Model;
 using Sigma.Model.Data;
+using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 
@@ -127,7 +128,8 @@ namespace Sigma.Controller
 
         /// <summary>
         /// Measures the reference cords on the unit and keeps the measurement as the reference
-        /// the reference screens show; isManual tells a key press from a device event.
+        /// the reference screens show; isManual tells a key press from a device event (on an MPO
+        /// unit, false runs the fiber map).
         /// </summary>
         public void performSetReference(bool isManual)
         {
@@ -150,6 +152,7 @@ namespace Sigma.Controller
                     else if (result != null)
                     {
                         mController.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Server, result, false);
+                        showReference(result, isManual);
                     }
                 }
                 finally
@@ -159,6 +162,30 @@ namespace Sigma.Controller
                 }
             };
             ThreadPoolHelper.StaticStart(run);
+        }
+
+        /// <summary>
+        /// The reference goes to the screen that shows and saves it: the copper set-reference
+        /// page, or on an MPO unit the MPO reference screen (the fiber map when isManual is false).
+        /// </summary>
+        private void showReference(SigmaTestResult result, bool isManual)
+        {
+            IViewSetReferenceUpdate view;
+            UIStates state;
+            if (Model.UnitInfo.UnitTypeOnBootUp == UnitInfoOnBootUp.CopperBootUp)
+            {
+                view = mController.StrategyChanger.ViewSetReferenceUpdate;
+                state = UIStates.ToolsSetRefCuMenu;
+            }
+            else
+            {
+                FiberReferenceOps.TakeReference(result);
+                view = mController.StrategyChanger.ViewMPOReference;
+                state = isManual ? UIStates.MpoSetRefMenu : UIStates.MpoMapMainMenu;
+            }
+            if (view == null) { return; }
+            mController.ViewUtilityController.ViewMethodAutoInvokeIfNeeded(() => view.UpdateReference(result));
+            Model.StateMachineController.SetCurrentState(state);
         }
 
         /// <summary>

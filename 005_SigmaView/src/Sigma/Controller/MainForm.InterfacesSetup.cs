@@ -21,18 +21,30 @@ namespace Sigma.Controller
             mIStateMachineController.UIStateChanged += OnUIStateChangedWithBeginInvoke;
 
             mEventController = new EventController(lmodel.DalrovoFacade.Common, this);
-            // A stick put in or taken out shows or hides the status bar's USB icon, which opens
-            // the USB menu.
-            mEventController.UnitEventArrived += e =>
-            {
-                IViewTopBar l_topbar = mAbstractActionController.StrategyChanger.TopBarView;
-                if (l_topbar != null && (e == DalrovoPcKit.UnitEvent.UsbInserted || e == DalrovoPcKit.UnitEvent.UsbRemoved))
-                {
-                    l_topbar.ToggleUsb(e == DalrovoPcKit.UnitEvent.UsbInserted);
-                }
-            };
+            mEventController.UnitEventArrived += new Sigma.Model.Unmanaged.DelegateUnitEvent(this.mEventController_UnitEventArrived);
 
             SigmaViewProgram.SetDalrovoDllCommon(lmodel.DalrovoFacade.Common);
+        }
+
+        /// <summary>
+        /// A stick put in or taken out shows or hides the status bar's USB icon, which opens the
+        /// USB menu; the TDR's and the power meter's readings go to their tool screens.
+        /// </summary>
+        private void mEventController_UnitEventArrived(DalrovoPcKit.UnitEvent e)
+        {
+            IViewTopBar l_topbar = mAbstractActionController.StrategyChanger.TopBarView;
+            if (l_topbar != null && (e == DalrovoPcKit.UnitEvent.UsbInserted || e == DalrovoPcKit.UnitEvent.UsbRemoved))
+            {
+                l_topbar.ToggleUsb(e == DalrovoPcKit.UnitEvent.UsbInserted);
+            }
+            else if (e == DalrovoPcKit.UnitEvent.TdrMeasured)
+            {
+                mAbstractActionController.ViewOps.SetViewLearnNvpReading();
+            }
+            else if (e == DalrovoPcKit.UnitEvent.PowerMeterReading)
+            {
+                mAbstractActionController.ViewOps.SetViewPowerMeterReading();
+            }
         }
     }
 }

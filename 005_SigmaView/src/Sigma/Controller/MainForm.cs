@@ -1133,6 +1133,9 @@ namespace Sigma.Controller
                 delegateInitControls(mMainForm.uiToolsInspectionProbe);
                 mMainForm.uiToolsMPOPowermeter = new ToolsMPOPowerMeter();
                 delegateInitControls(mMainForm.uiToolsMPOPowermeter);
+                // The MPO/MTP adapters tool sends through an MPO fan-out.
+                mMainForm.uiToolsMPOLightSource = new ToolsMPOLightSource();
+                delegateInitControls(mMainForm.uiToolsMPOLightSource);
             }
         }
 

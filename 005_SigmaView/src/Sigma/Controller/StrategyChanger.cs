@@ -19,11 +19,11 @@ namespace Sigma.Controller
         public IViewToneOps ToneOps { get; private set; }
         public IViewAutoRefreshValueDisplay AutoRefreshViewData { get; private set; }
         public object AutotestEventFinishNotification { get; private set; }
-        public object ViewLearnNvp { get; private set; }
-        public object ViewInspectionProbe { get; private set; }
-        public object ViewPowerMeter { get; private set; }
-        public object ViewMPOReference { get; private set; }
-        public object ViewSetReferenceUpdate { get; private set; }
+        public IViewLearnNvp ViewLearnNvp { get; private set; }
+        public IViewInspectionProbe ViewInspectionProbe { get; private set; }
+        public IViewPowerMeter ViewPowerMeter { get; private set; }
+        public IViewSetReferenceUpdate ViewMPOReference { get; private set; }
+        public IViewSetReferenceUpdate ViewSetReferenceUpdate { get; private set; }
 
         public void ChangeMasterView(IViewMasterView v) { MasterView = v; }
         public void ChangeTopBarView(IViewTopBar v) { TopBarView = v; }
@@ -43,11 +43,11 @@ namespace Sigma.Controller
         public void AddIViewTestButton(object v) { mTestButtonViews.Add(v); }
         public void ChangeAutotestEventFinishNotification(object v) { AutotestEventFinishNotification = v; }
         public void AddAutotestUpdateHeaders(object v) { mAutotestUpdateHeaders.Add(v); }
-        public void ChangeViewLearnNvp(object v) { ViewLearnNvp = v; }
-        public void ChangeViewInspectionProbe(object v) { ViewInspectionProbe = v; }
-        public void ChangeViewPowerMeter(object v) { ViewPowerMeter = v; }
-        public void ChangeViewMPOReference(object v) { ViewMPOReference = v; }
-        public void ChangeViewSetReferenceUpdate(object v) { ViewSetReferenceUpdate = v; }
+        public void ChangeViewLearnNvp(IViewLearnNvp v) { ViewLearnNvp = v; }
+        public void ChangeViewInspectionProbe(IViewInspectionProbe v) { ViewInspectionProbe = v; }
+        public void ChangeViewPowerMeter(IViewPowerMeter v) { ViewPowerMeter = v; }
+        public void ChangeViewMPOReference(IViewSetReferenceUpdate v) { ViewMPOReference = v; }
+        public void ChangeViewSetReferenceUpdate(IViewSetReferenceUpdate v) { ViewSetReferenceUpdate = v; }
 
         /// <summary>
         /// Refreshes every registered view, the data view included.
