@@ -1,0 +1,445 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DalrovoPcKit;
+using NUnit.Framework;
+using Resco.UIElements;
+using Sigma.Model.Data;
+using Sigma.Model.DataStorage;
+using Sigma.Model.DataStorage.GUIDParameters;
+using Sigma.Model.Network;
+using Sigma.View.Base;
+using Sigma.View.Common;
+using Sigma.View.Tools;
+
+namespace Sigma.Tests
+{
+    /// <summary>
+    /// What the tool screen tests share: the tools menu's buttons, taps on the plain screens'
+    /// buttons, and answers to the question boxes a tool asks.
+    /// </summary>
+    public abstract class ToolScreensFixture : AutoTestFormFixture
+    {
+        protected ToolScreensFixture(string deviceFiles) : base(deviceFiles) { }
+
+        protected ToolsMenu ToolsMenuShown()
+        {
+            Controller.AutoTestOps.AutoTestOpsStatus.ResultSaved = true;
+            Press(Keys.F4);
+            return (ToolsMenu)VisibleScreen();
+        }
+
+        protected ToolButtonsPanel Panel(ToolsMenu menu)
+        {
+            return menu.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<ToolButtonsPanel>()).Single();
+        }
+
+        protected void TapTool(ToolButtonE key)
+        {
+            Tap(Panel(ToolsMenuShown()).Factory.ToolButtons[key].Button);
+        }
+
+        /// <summary>
+        /// The states the tools menu's own buttons lead to.
+        /// </summary>
+        protected List<UIStates> MenuStates(ToolsMenu menu)
+        {
+            return menu.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Button>()).Where(b => b.Tag is UIStates).Select(b => (UIStates)b.Tag).ToList();
+        }
+
+        protected static void Click(Control screen, string text)
+        {
+            Button b = screen.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Button>()).First(x => x.Text == text && x.Visible);
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { EventArgs.Empty });
+            Pump(200);
+        }
+
+        protected static string Lines(Control screen)
+        {
+            return string.Join("\n", screen.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Label>()).Where(l => l.Visible).Select(l => l.Text));
+        }
+
+        /// <summary>
+        /// Every question box shown until the timer is stopped is answered with the given button.
+        /// </summary>
+        protected static System.Windows.Forms.Timer AnswerQuestions(DialogResult answer)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 200;
+            t.Tag = answer;
+            t.Tick += new EventHandler(answerTimer_Tick);
+            t.Start();
+            return t;
+        }
+
+        private static void answerTimer_Tick(object sender, EventArgs e)
+        {
+            Form box = Application.OpenForms.OfType<WXMessageBox>().FirstOrDefault(f => f.Visible && f.Modal);
+            if (box != null) { box.DialogResult = (DialogResult)((System.Windows.Forms.Timer)sender).Tag; }
+        }
+
+        /// <summary>
+        /// Each button of the tools menu opens a screen and leaves the program running; no tool
+        /// shows twice (a menu button leads nowhere a factory button leads).
+        /// </summary>
+        protected void EveryToolOpensAScreen()
+        {
+            ToolsMenu menu = ToolsMenuShown();
+            ToolButtonsPanel panel = Panel(menu);
+            List<UIStates> states = MenuStates(menu);
+            CollectionAssert.AllItemsAreUnique(states);
+            System.Windows.Forms.Timer answers = AnswerQuestions(DialogResult.OK);
+            try
+            {
+                foreach (ToolButtonE key in panel.Factory.ToolButtons.Keys.Where(k => k != ToolButtonE.Copper_Factory_Calibration).ToList())
+                {
+                    TapTool(key);
+                    Pump(800);
+                    Controller.SigmaMessageBox.CloseAsync();
+                    Assert.IsFalse(mForm.IsDisposed, key.ToString());
+                    Assert.IsNotNull(VisibleScreen(), key.ToString());
+                }
+                foreach (UIStates state in states)
+                {
+                    ToolsMenuShown();
+                    Controller.ModelMediatorFacade.StateMachineController.SetCurrentState(state);
+                    Assert.IsFalse(VisibleScreen() is ToolsMenu, state.ToString());
+                }
+            }
+            finally
+            {
+                answers.Stop();
+                Controller.AutoTestOps.AutoTestOpsStatus.ResultSaved = true;
+            }
+        }
+    }
+
+    [TestFixture]
+    public class ToolScreensCopperTests : ToolScreensFixture
+    {
+        public ToolScreensCopperTests() : base("copper-local") { }
+
+        // S18: every copper tool opens its screen; Learn NVP and Set Reference show once.
+        [Test]
+        public void S18_EveryCopperToolOpensAScreen()
+        {
+            ToolsMenu menu = ToolsMenuShown();
+            CollectionAssert.DoesNotContain(MenuStates(menu), UIStates.ToolsLearnNvp);
+            CollectionAssert.DoesNotContain(MenuStates(menu), UIStates.ToolsSetRefMenu);
+            EveryToolOpensAScreen();
+        }
+
+        // Learn NVP: the TDR times the fixture's cable; its known length gives the fixture's NVP,
+        // which becomes the NVP setting; a length that is no number is refused.
+        [Test]
+        public void LearnNvpFromTheTdrAndAKnownLength()
+        {
+            TapTool(ToolButtonE.Copper_LearnNVP);
+            ToolsLearnNVP learn = WaitFor<ToolsLearnNVP>(3000);
+            TextBox length = (TextBox)Field(learn, "mTextBoxLength");
+            length.Text = "abc";
+            Click(learn, "Set NVP");
+            Controller.SigmaMessageBox.CloseAsync();
+            Pump(200);
+            length.Text = (SimulatedUnit.Instance.Fixture.LengthMeters * 1.1f).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            Click(learn, "Set NVP");
+            Assert.AreEqual(SimulatedUnit.Instance.Fixture.Nvp * 1.1, Controller.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsCu.Nvp, 0.002);
+            StringAssert.Contains("NVP set to 75.9 %", Lines(learn));
+        }
+
+        // Copper set reference: the reference the unit took shows per pair, and is saved.
+        [Test]
+        public void CopperReferenceShownAndSaved()
+        {
+            int before = Controller.ModelMediatorFacade.Db.GetRows(DataViewFilteringE.ShowAllTestResults, DataViewSortingE.Nothing).Length;
+            TapTool(ToolButtonE.Copper_Set_Reference);
+            ToolsSetReferencePage page = WaitFor<ToolsSetReferencePage>(3000);
+            Pump(300);
+            StringAssert.Contains(string.Format("Pair 1: {0:0.0} m", SimulatedUnit.Instance.Fixture.MeasureCopper().PairLengthMeters[0]), Lines(page));
+            Click(page, "Save Reference");
+            Assert.AreEqual(before + 1, Controller.ModelMediatorFacade.Db.GetRows(DataViewFilteringE.ShowAllTestResults, DataViewSortingE.Nothing).Length);
+            Assert.IsFalse(((Button)Field(page, "mButtonSave")).Enabled);
+        }
+
+        // Bluetooth switches the unit's Bluetooth; the status bar shows it while on.
+        [Test]
+        public void BluetoothOnAndOff()
+        {
+            ToolsBluetooth bt = Show<ToolsBluetooth>(UIStates.ToolsBluetooth);
+            UIElement icon = (UIElement)Field(Field(mForm, "uiHeaderStatusBar"), "uiImageWifi");
+            Click(bt, "On");
+            Assert.IsTrue(SimulatedUnit.Instance.BluetoothOn);
+            Assert.IsTrue(icon.Visible);
+            StringAssert.Contains("Bluetooth is on", Lines(bt));
+            Click(bt, "Off");
+            Assert.IsFalse(SimulatedUnit.Instance.BluetoothOn);
+            Assert.IsFalse(icon.Visible);
+        }
+
+        // S2: F6 shows the unit's model, serial number and software version.
+        [Test]
+        public void S2_AboutShowsTheUnit()
+        {
+            Press(Keys.F6);
+            AboutUsUi about = (AboutUsUi)VisibleScreen();
+            StringAssert.Contains("Model: " + SimulatedUnit.Instance.Model, Lines(about));
+            StringAssert.Contains("Serial number: " + SimulatedUnit.Instance.SerialNumber, Lines(about));
+            StringAssert.Contains("Software version: " + UsbStorage.GetInstalledVersion(), Lines(about));
+        }
+
+        // Upgrade installs the newer firmware of the USB stick after its question.
+        [Test]
+        public void UpgradeInstallsTheUsbFirmware()
+        {
+            string installed = UsbStorage.GetInstalledVersion();
+            bool hadStick = Directory.Exists(UsbStorage.USB_ROOT);
+            string firmware = UsbStorage.FIRMWARE_FOLDER + UsbStorage.FIRMWARE_PREFIX + "99.0.0.bin";
+            Directory.CreateDirectory(UsbStorage.FIRMWARE_FOLDER);
+            File.WriteAllText(firmware, "firmware");
+            System.Windows.Forms.Timer answers = AnswerQuestions(DialogResult.Yes);
+            try
+            {
+                ToolsUpgrade upgrade = Show<ToolsUpgrade>(UIStates.ToolsUpgrade);
+                StringAssert.Contains("On the USB stick: 99.0.0", Lines(upgrade));
+                Click(upgrade, "Upgrade Firmware");
+                Assert.AreEqual("99.0.0", UsbStorage.GetInstalledVersion());
+                Assert.IsTrue(SimulatedUnit.Instance.RebootRequested);
+            }
+            finally
+            {
+                answers.Stop();
+                Controller.SigmaMessageBox.CloseAsync();
+                Pump(300);
+                File.WriteAllText(UsbStorage.INSTALLED_VERSION_FILE, installed);
+                File.Delete(firmware);
+                if (!hadStick) { Directory.Delete(UsbStorage.USB_ROOT, true); }
+            }
+        }
+
+        // S17: the network joined stays stored with its passkey, and a restart joins it again.
+        [Test]
+        public void S17_WifiRemembersTheConnectedNetwork()
+        {
+            ToolsWirelessNetwork wifi = Show<ToolsWirelessNetwork>(UIStates.ToolsWirelessNetwork);
+            Pump(500);
+            UIListView list = (UIListView)Field(wifi, "uiListViewNetworks");
+            list.SelectedIndex = Array.IndexOf(list.StringData, "OfficeNet");
+            ((UITextBox)Field(wifi, "uiTextBoxWifiKey")).Text = "secret123";
+            ((UICheckBox)Field(wifi, "uiCheckBoxRmbrnetwork")).Checked = false;
+            Tap(wifi, "uiButtonConfirm");
+            try
+            {
+                ManagedSetting<NetworkCredentialData> file = new ManagedSetting<NetworkCredentialData>(SettingsFiles.NETWORK_CREDENTIALS);
+                Assert.AreEqual("OfficeNet", file.FetchData().Ssid);
+                Assert.AreEqual("secret123", file.FetchData().Passkey);
+                SimulatedUnit.Instance.LeaveNetwork();
+                new NetworkViewMind(file);
+                Assert.AreEqual("OfficeNet", SimulatedUnit.Instance.ConnectedSsid);
+            }
+            finally
+            {
+                Controller.ModelMediatorFacade.NetworkViewMind.NetworkSetup.removeNetworks();
+            }
+        }
+    }
+
+    [TestFixture]
+    public class ToolScreensFiberTests : ToolScreensFixture
+    {
+        public ToolScreensFiberTests() : base("fiber-local") { }
+
+        private static float ExpectedDbm(int index)
+        {
+            return -20f - 0.3f - SimulatedUnit.Instance.Fixture.MeasureFiber(false).LossDb[index];
+        }
+
+        // S18: every fiber tool opens its screen (MPO/MTP adapters too); Set Reference shows once.
+        [Test]
+        public void S18_EveryFiberToolOpensAScreen()
+        {
+            CollectionAssert.DoesNotContain(MenuStates(ToolsMenuShown()), UIStates.ToolsSetRefMenu);
+            EveryToolOpensAScreen();
+        }
+
+        // The light source sends at the wavelength picked, and is switched off.
+        [Test]
+        public void LightSourcePerWavelength()
+        {
+            TapTool(ToolButtonE.Fiber_Light_Source);
+            ToolsFiberLightSource source = (ToolsFiberLightSource)VisibleScreen();
+            Click(source, "1300 nm");
+            Assert.AreEqual(1300, SimulatedUnit.Instance.LightSourceNm);
+            StringAssert.Contains("Source on at 1300 nm", Lines(source));
+            Click(source, "Off");
+            Assert.AreEqual(0, SimulatedUnit.Instance.LightSourceNm);
+        }
+
+        // MPO/MTP adapters: the MPO source goes on, and sends on the channel picked.
+        [Test]
+        public void MpoAdaptersSourcePerChannel()
+        {
+            TapTool(ToolButtonE.Fiber_MPOMTP);
+            ToolsMPOLightSource source = (ToolsMPOLightSource)VisibleScreen();
+            Click(source, "Source On");
+            Assert.IsTrue(SimulatedUnit.Instance.MpoSourceOn);
+            Click(source, "Channel");
+            Click(VisibleScreen(), "Channel 3");
+            Assert.AreEqual(3, SimulatedUnit.Instance.MpoSourceChannel);
+            Controller.ModelMediatorFacade.StateMachineController.BackPrevUIState();
+            Click(VisibleScreen(), "Source Off");
+            Assert.IsFalse(SimulatedUnit.Instance.MpoSourceOn);
+        }
+
+        // The power meter shows the far end's light through the fixture per wavelength, and
+        // follows the fixture while shown; leaving it turns the meter off.
+        [Test]
+        public void PowerMeterFollowsTheFixture()
+        {
+            float length = SimulatedUnit.Instance.Fixture.LengthMeters;
+            try
+            {
+                TapTool(ToolButtonE.Fiber_Power_Meter);
+                ToolsFiberPowerMeter meter = (ToolsFiberPowerMeter)VisibleScreen();
+                StringAssert.Contains(string.Format("850 nm: {0:0.00} dBm", ExpectedDbm(0)), Lines(meter));
+                StringAssert.Contains(string.Format("1300 nm: {0:0.00} dBm", ExpectedDbm(1)), Lines(meter));
+                SimulatedUnit.Instance.Fixture.LengthMeters = 1000f;
+                Pump(2500);
+                StringAssert.Contains(string.Format("850 nm: {0:0.00} dBm", ExpectedDbm(0)), Lines(meter));
+                ToolsMenuShown();
+                Assert.IsFalse(SimulatedUnit.Instance.PowerMeterOn);
+            }
+            finally
+            {
+                SimulatedUnit.Instance.Fixture.LengthMeters = length;
+            }
+        }
+
+        // The power meter reading gives the loss against the reference the set reference took.
+        [Test]
+        public void PowerMeterReadingAgainstTheReference()
+        {
+            TapTool(ToolButtonE.Fiber_Set_Reference);
+            Pump(1500);
+            ToolsFiberPowerMeterReading reading = Show<ToolsFiberPowerMeterReading>(UIStates.ToolsFiberPowerMeterReading);
+            StringAssert.Contains(string.Format("loss {0:0.00} dB", -20.3f - ExpectedDbm(0)), Lines(reading));
+            Controller.AutoTestOps.AutoTestOpsStatus.ResultSaved = true;
+        }
+
+        // The inspection probe: the mode picked sets what it inspects; a defect on the fixture's
+        // end faces fails them.
+        [Test]
+        public void InspectionProbeModeAndRun()
+        {
+            int defects = SimulatedUnit.Instance.Fixture.EndFaceDefects;
+            try
+            {
+                TapTool(ToolButtonE.Fiber_Inspection_Probe);
+                Click(VisibleScreen(), "Select Mode");
+                Click(VisibleScreen(), "MPO (12 fibers)");
+                StringAssert.Contains("Mode: MPO (12 fibers)", Lines(VisibleScreen()));
+                Click(VisibleScreen(), "Run");
+                ToolsInspectionProbe probe = (ToolsInspectionProbe)VisibleScreen();
+                Click(probe, "Inspect");
+                StringAssert.StartsWith("PASS", ((Label)Field(probe, "mLabelResult")).Text);
+                StringAssert.Contains("Fiber 12: 0 defects", Lines(probe));
+                SimulatedUnit.Instance.Fixture.EndFaceDefects = 2;
+                Click(probe, "Inspect");
+                StringAssert.Contains("Fiber 1: 2 defects, 0 scratches, FAIL", Lines(probe));
+            }
+            finally
+            {
+                SimulatedUnit.Instance.Fixture.EndFaceDefects = defects;
+            }
+        }
+    }
+
+    [TestFixture]
+    public class ToolScreensFiberRemoteTests : ToolScreensFixture
+    {
+        public ToolScreensFiberRemoteTests() : base("fiber-remote") { }
+
+        // S18: every tool of the remote fiber unit opens its screen.
+        [Test]
+        public void S18_EveryRemoteFiberToolOpensAScreen()
+        {
+            EveryToolOpensAScreen();
+        }
+    }
+
+    [TestFixture]
+    public class ToolScreensMpoRemoteTests : ToolScreensFixture
+    {
+        public ToolScreensMpoRemoteTests() : base("mpo-remote") { }
+
+        // S18: F4 on the remote MPO unit opens its tool, the MPO light source, which goes on and
+        // sends on the channel picked.
+        [Test]
+        public void S18_MpoRemoteLightSourcePerChannel()
+        {
+            Press(Keys.F4);
+            ToolsMPOLightSource source = (ToolsMPOLightSource)VisibleScreen();
+            Click(source, "Source On");
+            Click(source, "Channel");
+            Click(VisibleScreen(), "Channel 12");
+            Assert.IsTrue(SimulatedUnit.Instance.MpoSourceOn);
+            Assert.AreEqual(12, SimulatedUnit.Instance.MpoSourceChannel);
+            Controller.ModelMediatorFacade.StateMachineController.BackPrevUIState();
+            StringAssert.Contains("Source on, channel 12", Lines(VisibleScreen()));
+        }
+
+    }
+
+    [TestFixture]
+    public class ToolScreensMpoTests : ToolScreensFixture
+    {
+        public ToolScreensMpoTests() : base("mpo-local") { }
+
+        // S18: every tool of the MPO unit opens its screen.
+        [Test]
+        public void S18_EveryMpoToolOpensAScreen()
+        {
+            EveryToolOpensAScreen();
+        }
+
+        // The MPO power meter shows the far end's light per channel.
+        [Test]
+        public void MpoPowerMeterPerChannel()
+        {
+            TapTool(ToolButtonE.MPO_Power_Meter);
+            ToolsMPOPowerMeter meter = (ToolsMPOPowerMeter)VisibleScreen();
+            float dbm = -20f - 0.3f - SimulatedUnit.Instance.Fixture.MeasureFiber(false).LossDb[0];
+            StringAssert.Contains(string.Format("Channel 12: {0:0.00} dBm", dbm), Lines(meter));
+        }
+
+        // The MPO set reference shows the reference per wavelength and saves it; the fiber map
+        // follows the fixture's polarity.
+        [Test]
+        public void MpoReferenceAndFiberMap()
+        {
+            string polarity = SimulatedUnit.Instance.Fixture.MpoPolarity;
+            try
+            {
+                int before = Controller.ModelMediatorFacade.Db.GetRows(DataViewFilteringE.ShowAllTestResults, DataViewSortingE.Nothing).Length;
+                TapTool(ToolButtonE.MPO_Set_Reference);
+                ToolsMPOReference reference = WaitFor<ToolsMPOReference>(3000);
+                Pump(300);
+                StringAssert.Contains("850 nm: -20.30 dBm out", Lines(reference));
+                Click(reference, "Save");
+                Assert.AreEqual(before + 1, Controller.ModelMediatorFacade.Db.GetRows(DataViewFilteringE.ShowAllTestResults, DataViewSortingE.Nothing).Length);
+
+                SimulatedUnit.Instance.Fixture.MpoPolarity = "B";
+                TapTool(ToolButtonE.MPO_Fiber_Map);
+                Pump(1500);
+                reference = WaitFor<ToolsMPOReference>(3000);
+                StringAssert.Contains("Channel 1 -> 12", Lines(reference));
+            }
+            finally
+            {
+                SimulatedUnit.Instance.Fixture.MpoPolarity = polarity;
+            }
+        }
+    }
+}
