@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using Sigma.Model.Data;
 
 namespace Sigma.Model.Localization
 {
     /// <summary>
-    /// Display strings of the current language. The unit ships only English strings, made from
-    /// the keys; every language reads them, each with its own font face.
+    /// Display strings of the current language, each language with its own font face.
     /// </summary>
     public abstract class ABaseLanguageManager
     {
@@ -130,15 +130,50 @@ namespace Sigma.Model.Localization
     }
 
     /// <summary>
-    /// The language manager the unit runs with: the English text of each key, for every language.
+    /// The language manager the unit runs with: a language's text of each key comes from its text
+    /// table (Texts/DE.txt and so on, embedded in SigmaModel: UTF-8 lines of KEY=text, named by
+    /// LanguageID); a key its table lacks, and every key in English, reads in English.
     /// </summary>
     public class LanguageManager : ABaseLanguageManager
     {
+        private readonly Dictionary<LanguageID, Dictionary<LanguageKey, String>> mTables = new Dictionary<LanguageID, Dictionary<LanguageKey, String>>();
+
         protected override String LoadString(LanguageID lang, LanguageKey key)
         {
             String l_text;
+            if (lang != LanguageID.English && GetTable(lang).TryGetValue(key, out l_text)) { return l_text; }
             if (LanguageKeyEnglish.Texts.TryGetValue(key, out l_text)) { return l_text; }
             return TextFromKeyName(key);
+        }
+
+        /// <summary>
+        /// The language's text table, read once; lines that are not KEY=text of a known key
+        /// (comments, blank lines) are skipped.
+        /// </summary>
+        private Dictionary<LanguageKey, String> GetTable(LanguageID lang)
+        {
+            Dictionary<LanguageKey, String> l_table;
+            if (mTables.TryGetValue(lang, out l_table)) { return l_table; }
+            l_table = new Dictionary<LanguageKey, String>();
+            Stream l_stream = typeof(LanguageManager).Assembly.GetManifestResourceStream("Sigma.Model.Localization.Texts." + lang + ".txt");
+            if (l_stream != null)
+            {
+                using (StreamReader l_reader = new StreamReader(l_stream, Encoding.UTF8))
+                {
+                    String l_line;
+                    while ((l_line = l_reader.ReadLine()) != null)
+                    {
+                        int l_eq = l_line.IndexOf('=');
+                        LanguageKey l_key;
+                        if (l_eq > 0 && Enum.TryParse(l_line.Substring(0, l_eq).Trim(), out l_key))
+                        {
+                            l_table[l_key] = l_line.Substring(l_eq + 1).Trim();
+                        }
+                    }
+                }
+            }
+            mTables[lang] = l_table;
+            return l_table;
         }
     }
 

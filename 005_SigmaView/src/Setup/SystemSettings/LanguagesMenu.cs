@@ -17,19 +17,25 @@ namespace Sigma.View.Setup.SystemSettings
         public LanguagesMenu()
             : base("Languages")
         {
-            // A tap on a language keeps it in the system settings and switches the screens to it.
             foreach (LanguageID l_lang in Enum.GetValues(typeof(LanguageID)))
             {
-                LanguageID lang = l_lang;
-                AddButton(Sigma.Model.Localization.LanguageDictionary.GetCurrentStringLanguageFromLanguageIdEnum(lang)).Click += (s, e) =>
-                {
-                    SystemSettingsData l_data = mAbstractActionController.ModelMediatorFacade.ManagedSystemSetting.FetchData();
-                    l_data.currentLanguage = lang;
-                    mAbstractActionController.ModelMediatorFacade.ManagedSystemSetting.PushDataToMemoryAndFile(l_data);
-                    mAbstractActionController.ControllerFacade.LanguageChange.ChangeLanguage(lang, true, true);
-                    mIStateMachineController.BackPrevUIState();
-                };
+                Button b = AddButton(Sigma.Model.Localization.LanguageDictionary.GetCurrentStringLanguageFromLanguageIdEnum(l_lang));
+                b.Tag = l_lang;
+                b.Click += new System.EventHandler(this.languageButton_Click);
             }
+        }
+
+        /// <summary>
+        /// A tap on a language keeps it in the system settings and switches the screens to it.
+        /// </summary>
+        private void languageButton_Click(object sender, EventArgs e)
+        {
+            LanguageID lang = (LanguageID)((Button)sender).Tag;
+            SystemSettingsData l_data = mAbstractActionController.ModelMediatorFacade.ManagedSystemSetting.FetchData();
+            l_data.currentLanguage = lang;
+            mAbstractActionController.ModelMediatorFacade.ManagedSystemSetting.PushDataToMemoryAndFile(l_data);
+            mAbstractActionController.ControllerFacade.LanguageChange.ChangeLanguage(lang, true, true);
+            mIStateMachineController.BackPrevUIState();
         }
     }
 }

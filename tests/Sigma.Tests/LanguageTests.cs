@@ -1,0 +1,76 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using NUnit.Framework;
+using Resco.UIElements;
+using Sigma.Model.Data;
+using Sigma.Model.DataStorage;
+using Sigma.View.Base;
+using Sigma.View.Common;
+using Sigma.View.Setup;
+using Sigma.View.Setup.SystemSettings;
+
+namespace Sigma.Tests
+{
+    /// <summary>
+    /// The language chosen on the Languages screen, as the screens and messages show it.
+    /// </summary>
+    [TestFixture]
+    public class LanguageTests : SetupScreenFixture
+    {
+        private string mQuestion;
+
+        [TearDown]
+        public void BackToEnglish()
+        {
+            SystemSettingsData l_data = Controller.ModelMediatorFacade.ManagedSystemSetting.FetchData();
+            l_data.currentLanguage = LanguageID.English;
+            Controller.ModelMediatorFacade.ManagedSystemSetting.PushDataToMemoryAndFile(l_data);
+            Controller.ControllerFacade.LanguageChange.ChangeLanguage(LanguageID.English, true, true);
+        }
+
+        // S21: Deutsch, chosen under System settings > Language, is kept; the setup menu and the
+        // factory reset's question then read in German.
+        [Test]
+        public void S21_GermanChosenSetupMenuAndMessageReadInGerman()
+        {
+            Show<MainSetupMenu>(UIStates.SetupMenu);
+            SystemSettingMenu settings = Show<SystemSettingMenu>(UIStates.eSystemSettingsMenu);
+            UIOptionView page2 = (UIOptionView)Field(settings, "uiOptionViewSystemSetting2");
+            page2.SelectedItem = (OptionLabel)Field(settings, "optionBasePageLanguages");
+            LanguagesMenu languages = (LanguagesMenu)VisibleScreen();
+            Button deutsch = ((Control)Field(languages, "uiPanelBody")).Controls.OfType<Button>().Single(b => b.Text == "Deutsch");
+            typeof(LanguagesMenu).GetMethod("languageButton_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(languages, new object[] { deutsch, EventArgs.Empty });
+
+            Assert.AreEqual(LanguageID.DE, new ManagedSetting<SystemSettingsData>(SettingsFiles.SYSTEM_SETTINGS).FetchData().currentLanguage);
+            Assert.AreSame(settings, VisibleScreen());
+            Assert.AreEqual("Sprache", ((OptionLabel)Field(settings, "optionBasePageLanguages")).Text);
+
+            MainSetupMenu setup = Show<MainSetupMenu>(UIStates.SetupMenu);
+            Assert.AreEqual("Einrichtung", ((Label)Field(setup, "uiLabelTitle")).Text);
+            string[] buttons = ((Control)Field(setup, "uiPanelBody")).Controls.OfType<Button>().Select(b => b.Text).ToArray();
+            Assert.That(buttons, Is.SupersetOf(new[] { "Testeinstellungen", "Bediener", "Standorte", "Systemeinstellungen" }));
+
+            RestoreFactoryMenu restore = Show<RestoreFactoryMenu>(UIStates.FactorySetting);
+            Timer t = new Timer();
+            t.Interval = 200;
+            t.Tick += new EventHandler(this.answerQuestionNo_Tick);
+            t.Start();
+            Tap(restore, "uiButtonConfirm_Click");
+            Assert.AreEqual("Alle Einstellungen werden auf die Werkseinstellungen zurückgesetzt. Fortfahren?", mQuestion);
+        }
+
+        /// <summary>
+        /// Reads the question box that is up and answers it with No.
+        /// </summary>
+        private void answerQuestionNo_Tick(object sender, EventArgs e)
+        {
+            WXMessageBox box = Application.OpenForms.OfType<WXMessageBox>().FirstOrDefault(f => f.Visible && f.Modal);
+            if (box == null) { return; }
+            ((Timer)sender).Stop();
+            mQuestion = ((UILabel)Field(box, "uiLabelDescription")).Text;
+            box.DialogResult = DialogResult.No;
+        }
+    }
+}
