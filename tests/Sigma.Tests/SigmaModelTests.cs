@@ -77,8 +77,8 @@ namespace Sigma.Tests
             CollectionAssert.AreEqual(new[] { UIStates.SetupMenu, UIStates.SystemSettingsList, UIStates.Timing, UIStates.SystemSettingsList, UIStates.SetupMenu }, l_shown);
         }
 
-        // S21: strings are looked up by key; a language change keeps English text with the
-        // language's font.
+        // S21: strings are looked up by key; a language change gives the language's text and
+        // font.
         [Test]
         public void StringLookedUp()
         {
@@ -88,7 +88,7 @@ namespace Sigma.Tests
             Assert.AreEqual("Remember this network", l_mgr.GetString(LanguageKey.LANGUAGEMGT_VIEW_STRING_659));
             l_mgr.ChangeLanguage(LanguageID.JA);
             Assert.AreEqual("MS Gothic", l_mgr.GetCurrentFontString());
-            Assert.AreEqual("Section timing settings", l_mgr.GetString(LanguageKey.headerSectionTimingSettings, 32));
+            Assert.AreEqual("時間の設定", l_mgr.GetString(LanguageKey.headerSectionTimingSettings, 32));
         }
 
         // S1: a crash is logged under Logs by SigmaViewProgram, with three logs of the last nine
