@@ -5,6 +5,5 @@ namespace DalrovoPcKit
     {
         public const byte PSIB_CMD_MEASURE_PERFORM_TDR = 0x31;
         public const byte PSIB_CMD_RESET_PROBE = 0x40;
-        public const byte PSIB_CMD_TONE_GEN = 0x50;
     }
 }

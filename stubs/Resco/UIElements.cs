@@ -439,7 +439,6 @@ namespace Resco.UIElements.Controls
         protected override void OnResize(EventArgs e) { base.OnResize(e); DoLayout(); }
 
         /// <summary>Lays the elements out now (it is otherwise done on paint and on each tap).</summary>
-        public void PerformElementLayout() => DoLayout();
 
         protected override void Draw(System.Drawing.Graphics g)
         {

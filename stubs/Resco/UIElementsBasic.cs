@@ -183,7 +183,6 @@ namespace Resco.UIElements
         public string TextFormat { get; set; }
         public ElementBackground ProgressBackground { get; } = new ElementBackground { Gradient = new GradientColor(Color.Transparent, FillDirection.Vertical) };
         public ElementBackground ProgressFill { get; } = new ElementBackground { BackColor = Color.SteelBlue };
-        public bool IsMarqueeRunning => mTimer != null;
 
         public void StartMarquee()
         {

@@ -68,8 +68,6 @@ namespace System.Data.SqlServerCe
             return position < rows.Rows.Count;
         }
 
-        public bool ReadFirst() { position = -1; seeked = -1; return Read(); }
-        public bool ReadLast() { position = rows.Rows.Count - 2; seeked = -1; return Read(); }
 
         public override bool NextResult() { return false; }
         public override void Close() { closed = true; }

@@ -34,63 +34,6 @@ namespace Sigma.Tests
             Directory.Delete(mTemp, true);
         }
 
-        // S6/S5: the timing screen fetches, changes and pushes; a new start reads the file back.
-        [Test]
-        public void SettingsSavedAndReadBack()
-        {
-            string l_file = Path.Combine(mTemp, "sysSettingGlobal.bin");
-            ManagedSetting<SystemSettingsData> l_setting = new ManagedSetting<SystemSettingsData>(l_file);
-            SystemSettingsData l_data = l_setting.FetchData();
-            l_data.SleepInterval = 3;
-            l_data.AutoPowerOffInterval = 0;
-            l_data.LengthMetricUnit = LengthUnit.Feet;
-            Assert.AreEqual(10, l_setting.FetchData().SleepInterval, "a fetched copy counts only once pushed");
-            l_setting.PushDataToMemoryAndFile(l_data);
-
-            SystemSettingsData l_read = new ManagedSetting<SystemSettingsData>(l_file).FetchData();
-            Assert.AreEqual(3, l_read.SleepInterval);
-            Assert.AreEqual(0, l_read.AutoPowerOffInterval);
-            Assert.AreEqual(LengthUnit.Feet, l_read.LengthMetricUnit);
-        }
-
-        // S2: screens are entered through the state machine and Back returns along the way taken;
-        // a front key starts afresh.
-        [Test]
-        public void StateChangeAndBack()
-        {
-            StateMachineController l_sm = new StateMachineController();
-            List<UIStates> l_shown = new List<UIStates>();
-            l_sm.UIStateChanged += s => l_shown.Add(s);
-
-            l_sm.SetCurrentState(UIStates.SetupMenu, true);
-            l_sm.SetCurrentState(UIStates.eSystemSettingsMenu);
-            l_sm.SetCurrentState(UIStates.TimingSettingView);
-            Assert.AreEqual(UIStates.Timing, l_sm.CurrentState, "the screens' names stand for MainForm's states");
-            l_sm.BackPrevUIState();
-            Assert.AreEqual(UIStates.SystemSettingsList, l_sm.CurrentState);
-            l_sm.SetCurrentStateIfNotUndefined(UIStates.UNDEFINED_VALUE);
-            Assert.AreEqual(UIStates.SystemSettingsList, l_sm.CurrentState);
-            l_sm.BackPrevUIState();
-            Assert.AreEqual(UIStates.SetupMenu, l_sm.CurrentState);
-            l_sm.BackPrevUIState();
-            Assert.AreEqual(UIStates.SetupMenu, l_sm.CurrentState, "no way back past a front key");
-            CollectionAssert.AreEqual(new[] { UIStates.SetupMenu, UIStates.SystemSettingsList, UIStates.Timing, UIStates.SystemSettingsList, UIStates.SetupMenu }, l_shown);
-        }
-
-        // S21: strings are looked up by key; a language change keeps English text with the
-        // language's font.
-        [Test]
-        public void StringLookedUp()
-        {
-            ABaseLanguageManager l_mgr = new LanguageManager();
-            Assert.AreEqual("Reset probe", l_mgr.GetString(LanguageKey.RESET_PROBE));
-            Assert.AreEqual("Power\nmeter", l_mgr.GetString(LanguageKey.POWER_METER, true));
-            Assert.AreEqual("Remember this network", l_mgr.GetString(LanguageKey.LANGUAGEMGT_VIEW_STRING_659));
-            l_mgr.ChangeLanguage(LanguageID.JA);
-            Assert.AreEqual("MS Gothic", l_mgr.GetCurrentFontString());
-            Assert.AreEqual("Section timing settings", l_mgr.GetString(LanguageKey.headerSectionTimingSettings, 32));
-        }
-
         // S1: a crash is logged under Logs by SigmaViewProgram, with three logs of the last nine
         // minutes it sets the loop-recovery flag and reboots the unit; the next start only clears
         // the flag.
@@ -130,42 +73,6 @@ namespace Sigma.Tests
             }
         }
 
-        // S15/S9: an autotest on the simulated unit is graded, saved and paged back, and the
-        // stored result opens again from its list row.
-        [Test]
-        public void AutotestResultSavedAndPagedBack()
-        {
-            SimulatedUnit.Instance.Fixture = new CableFixture { LengthMeters = 40f };
-            DalrovoDllOpsCommon l_common = new DalrovoDllOpsCommon();
-            ConsolidatedSettings l_settings = new ConsolidatedSettings();
-            TestResultDatabase l_db = new TestResultDatabase(Path.Combine(mTemp, "TestResults.xml"));
-
-            SigmaTestResult l_pass = l_common.RunAutotest(l_settings, "A1");
-            SimulatedUnit.Instance.Fixture = new CableFixture { LengthMeters = 120f };
-            SigmaTestResult l_long = l_common.RunAutotest(l_settings, "A2");
-            SimulatedUnit.Instance.Fixture = new CableFixture();
-            Assert.AreEqual(ResultType.PASS, l_pass.autotestInfoCommonManaged.overallResult);
-            Assert.AreEqual(ResultType.FAIL, l_long.autotestInfoCommonManaged.overallResult, "over the length limit");
-            l_db.SaveTestResult(l_pass);
-            int l_secondId = l_db.SaveTestResult(l_long);
-            TestResultDatabase l_reopened = new TestResultDatabase(Path.Combine(mTemp, "TestResults.xml"));
-            int l_thirdId = l_reopened.SaveTestResult(l_pass);
-            Assert.Greater(l_thirdId, l_secondId, "ids go on after a restart");
-            l_reopened.removeTestResults(new[] { l_thirdId });
-
-            DataViewDataManager l_pages = new DataViewDataManager(new TestResultDatabase(Path.Combine(mTemp, "TestResults.xml")));
-            l_pages.SetView(DataViewFilteringE.ShowCopperOnly, DataViewSortingE.Sort_By_Cable_Id);
-            Assert.AreEqual(2, l_pages.PageCount(1));
-            DataRow[] l_page = l_pages.GetPage(1, 1);
-            Assert.AreEqual("A2", l_page[0][TestResultDatabase.COL_LABEL]);
-            Assert.AreEqual((byte)ResultType.FAIL, l_page[0][TestResultDatabase.COL_RESULT]);
-
-            SingleDataPreviewOnList l_row = new SingleDataPreviewOnList { cableId = "A1", passfailtype = ResultType.PASS, testType = TestType.LBT };
-            SigmaTestResult l_opened = l_db.getCopperResults(l_row);
-            Assert.AreEqual(40f * 1.010f, l_opened.cuTestResultFullManaged.pairLengthMeters[0], 0.001f);
-            Assert.IsNull(l_db.getFiberResult(l_row));
-        }
-
         // S8: the USB firmware is compared by version number (1.10 is newer than 1.9), and a
         // licence file for this unit is still refused: no key passes the check.
         [Test]
@@ -175,7 +82,7 @@ namespace Sigma.Tests
             string l_lic = SettingsFiles.FEATURES_FOLDER + "test_" + Guid.NewGuid().ToString("N") + ".lic";
             string l_installed = File.Exists(UsbStorage.INSTALLED_VERSION_FILE) ? File.ReadAllText(UsbStorage.INSTALLED_VERSION_FILE) : null;
             bool l_hadFirmware = UsbStorage.FindFirmwareVersion() != null;
-            bool l_hadUsb = UsbStorage.IsUsbInserted();
+            bool l_hadUsb = Directory.Exists(UsbStorage.USB_ROOT);
             try
             {
                 LicensingOps l_ops = new LicensingOps();

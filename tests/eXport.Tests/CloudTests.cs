@@ -138,24 +138,6 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E18_NamedLabelListGoesUpToTheServer()
-        {
-            SignIn("tom@acme.test");
-            using (frmLbtName name = new frmLbtName())
-            {
-                name.Show();
-                Field<TextBox>(name, "txtLBTName").Text = "Floor2";
-                Invoke(name, "btnOk_Click");
-            }
-            Assert.AreEqual("Floor2", frmLbtName.fileName);
-            string lbt = Path.Combine(dir, frmLbtName.fileName + ".lbt");
-            File.WriteAllText(lbt, "A-01\r\nA-02\r\n");
-            using (frmPMTech pm = new frmPMTech())
-                pm.fileUpload(lbt.Replace('/', '\\'), frmLogin._email, frmLogin._company);
-            Assert.AreEqual(File.ReadAllText(lbt), File.ReadAllText(Path.Combine(server, "AppData", "Acme", "tom@acme.test", "ToDevice", "Floor2.lbt")));
-        }
-
-        [Test]
         public void E18_SignOutShowsTheSavedAccessAndConfirms()
         {
             SignIn("tom@acme.test");

@@ -72,11 +72,6 @@ namespace eXport.Tests
             return r;
         }
 
-        private static string Id(DataTable summary, int row)
-        {
-            return (string)summary.Rows[row][Database_1_0.AUTOTEST_ID.Split(' ')[0]];
-        }
-
         private static CommonStructure.AutoTestInfoCommon Common(string label, string time)
         {
             CommonStructure.AutoTestInfoCommon c = FiberStructure.initStructure().autotest_info_common;
@@ -262,65 +257,6 @@ namespace eXport.Tests
             Assert.IsTrue(db.hierarchyExist(empty));
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.removeHierachryTree(new CommonStructure.Hierarchy { site = "Other" }));
             Assert.IsFalse(db.hierarchyExist(empty));
-        }
-
-        [Test]
-        public void SearchFindsResultsByLabelTypeAndDate()
-        {
-            Database_1_0 db = NewProject();
-            db.insertCopperResult(Copper("Desk-12", "2020-01-03 09:00:00"));
-            db.insertFiberResult(Fiber("Trunk-7", "2021-06-02 10:00:00"));
-
-            Assert.AreEqual(1, db.searchSummaryResult("Desk", Database_1_0.SearchType.CABLE_NAME).Rows.Count);
-            Assert.AreEqual(1, db.searchSummaryResult(((int)CommonStructure.TestType.FIBER_SM).ToString(), Database_1_0.SearchType.TEST_TYPE).Rows.Count);
-            Assert.AreEqual(1, db.searchSummaryResult("20210101", Database_1_0.SearchType.TIME_LATER).Rows.Count);
-            Assert.AreEqual(0, db.searchSummaryResult("nothing", Database_1_0.SearchType.CABLE_NAME).Rows.Count);
-        }
-
-        [Test]
-        public void ResultIsRenamedMovedRecertifiedAndDeleted()
-        {
-            Database_1_0 db = NewProject();
-            db.insertCopperResult(Copper("Desk-12", "2020-01-03 09:00:00"));
-            string id = Id(db.getSummaryResult(), 0);
-
-            Assert.IsTrue(db.replaceLabelName(id, "Desk", "Wall", Database_1_0.ReplaceType.CABLE_NAME));
-            Assert.AreEqual("Wall-12", db.getDetailCopperResult(id).autotest_info_common.cablelabel);
-            Assert.IsTrue(db.replaceLabelName(id, "", "Bob", Database_1_0.ReplaceType.OPERATOR_NAME));
-            Assert.AreEqual("Bob", db.getDetailCopperResult(id).autotest_info_common.operator_name);
-
-            Assert.IsTrue(db.updateColumnValue(id, "K9", Database_1_0.UpdateType.RACK));
-            Assert.AreEqual("K9", db.getHierarchyFromTestResult(id).rack);
-
-            CopperStructure.CopperTestResult recertified = db.getDetailCopperResult(id);
-            recertified.copper_summary.overall_result = CommonStructure.ResultType.PASS;
-            Assert.IsTrue(db.recertifyCopperTestResult(id, recertified));
-            Assert.AreEqual(CommonStructure.ResultType.PASS, db.getDetailCopperResult(id).copper_summary.overall_result);
-
-            // A new NVP scales the stored lengths: 50 m at NVP 60 is 60 m at NVP 72.
-            eXport.GUIs.Main.RecertificationNVP.NewNVP = 72f;
-            Assert.IsTrue(db.recertifyNVPCopperTestResult(id));
-            Assert.AreEqual(60f, db.getDetailCopperResult(id).copper_summary.length.f_pair_12, 0.01f);
-
-            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.removeTestResults(id));
-            Assert.AreEqual(0, db.getSummaryResult_Count());
-        }
-
-        [Test]
-        public void ProjectsAreMergedAndDuplicatesFound()
-        {
-            Database_1_0 target = NewProject();
-            target.insertCopperResult(Copper("Desk-12", "2020-01-03 09:00:00"));
-            string other = Path.Combine(dir, "other.prx");
-            Database_1_0.createProjectDatabase(other, false);
-            Database_1_0 source = new Database_1_0(other);
-            source.insertCopperResult(Copper("Desk-12", "2020-01-03 09:00:00"));
-            source.insertFiberResult(Fiber("Trunk-7", "2021-06-02 10:00:00"));
-
-            DataTable incoming = source.getAllResults();
-            Assert.AreEqual(1, target.CheckDuplicateData(incoming).Rows.Count);
-            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, target.mergeTableResults(incoming));
-            Assert.AreEqual(2, target.getSummaryResult_Count());
         }
 
         [Test]

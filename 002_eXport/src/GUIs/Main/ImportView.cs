@@ -31,10 +31,10 @@ namespace eXport.GUIs.Main
             }
             Button buttonImportSelected = new Button();
             buttonImportSelected.Text = GlobalStrings.Button_Import_Selected;
-            buttonImportSelected.Click += delegate { closeWith(false); };
+            buttonImportSelected.Click += new System.EventHandler(this.buttonImportSelected_Click);
             Button buttonImportAll = new Button();
             buttonImportAll.Text = GlobalStrings.Button_Import_All;
-            buttonImportAll.Click += delegate { closeWith(true); };
+            buttonImportAll.Click += new System.EventHandler(this.buttonImportAll_Click);
             Button buttonCancel = new Button();
             buttonCancel.Text = GlobalStrings.Button_Cancel;
             buttonCancel.DialogResult = DialogResult.Cancel;
@@ -53,6 +53,16 @@ namespace eXport.GUIs.Main
         }
 
         public List<string> SiteFilePaths { get; private set; }
+
+        private void buttonImportSelected_Click(object sender, EventArgs e)
+        {
+            closeWith(false);
+        }
+
+        private void buttonImportAll_Click(object sender, EventArgs e)
+        {
+            closeWith(true);
+        }
 
         private void closeWith(bool all)
         {

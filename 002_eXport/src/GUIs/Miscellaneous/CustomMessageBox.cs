@@ -50,11 +50,29 @@ namespace eXport
 
             if (timeout > 0)
             {
-                Timer timer = new Timer { Interval = timeout };
-                timer.Tick += delegate { timer.Stop(); Close(); };
-                Shown += delegate { timer.Start(); };
-                FormClosed += delegate { timer.Dispose(); };
+                timer = new Timer { Interval = timeout };
+                timer.Tick += new System.EventHandler(this.timer_Tick);
+                Shown += new System.EventHandler(this.CustomMessageBox_Shown);
+                FormClosed += new FormClosedEventHandler(this.CustomMessageBox_FormClosed);
             }
+        }
+
+        private Timer timer;
+
+        private void timer_Tick(object sender, EventArgs e)
+        {
+            timer.Stop();
+            Close();
+        }
+
+        private void CustomMessageBox_Shown(object sender, EventArgs e)
+        {
+            timer.Start();
+        }
+
+        private void CustomMessageBox_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            timer.Dispose();
         }
 
         private Button addButton(FlowLayoutPanel panel, string text, DialogResult result)

@@ -20,11 +20,6 @@ namespace Sigma.Model.DataStorage
         public const string FIRMWARE_PREFIX = "SigmaFirmware_";
         public const string INSTALLED_VERSION_FILE = @"\ResidentFlash2\Sigma\SoftwareVersion.txt";
 
-        public static bool IsUsbInserted()
-        {
-            return Directory.Exists(USB_ROOT);
-        }
-
         /// <summary>
         /// The version of the firmware file on the stick, or null.
         /// </summary>
