@@ -21,9 +21,6 @@ namespace eXport.GUIs.DataPresentation
             inputTestResult(mpo_test_result);
         }
 
-        /// <summary>
-        /// Power, loss and margin are held in hundredths (of a dBm, a dB): 125 shows as 1.25.
-        /// </summary>
         public void inputTestResult(MpoTestResult mpo_test_result)
         {
             this.mpo_test_result = mpo_test_result;
@@ -33,12 +30,8 @@ namespace eXport.GUIs.DataPresentation
                 GlobalStrings.TestResult_Loss + " (dB)", GlobalStrings.TestResult_Margin + " (dB)", GlobalStrings.TestResult_Result);
             int channels = mpo_test_result.loss == null ? 0 : mpo_test_result.loss.Length;
             for (int i = 0; i < channels; i++)
-                dataGridViewResult.Rows.Add(i + 1,
-                    mpo_test_result.ConnectionMap == null ? "" : mpo_test_result.ConnectionMap[i].ToString(),
-                    mpo_test_result.power == null ? "" : (mpo_test_result.power[i] / 100.0).ToString("0.00"),
-                    (mpo_test_result.loss[i] / 100.0).ToString("0.00"),
-                    mpo_test_result.margin == null ? "" : (mpo_test_result.margin[i] / 100.0).ToString("0.00"),
-                    mpo_test_result.result == null ? "" : mpo_test_result.result[i].ToString());
+                addChannelRow(i + 1, mpo_test_result.ConnectionMap == null ? "" : mpo_test_result.ConnectionMap[i].ToString(),
+                    mpo_test_result.power, mpo_test_result.loss, mpo_test_result.margin, mpo_test_result.result, i);
         }
 
         internal override void createPDFReport(PDFReport pdf_report)

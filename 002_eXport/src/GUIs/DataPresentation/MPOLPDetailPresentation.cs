@@ -35,18 +35,11 @@ namespace eXport.GUIs.DataPresentation
             dataGridViewResult.Rows.Add(GlobalStrings.TestResult_Length, mpolp_test_result.length + " m", "", "", "", mpolp_test_result.Length_Result);
         }
 
-        /// <summary>
-        /// Power, loss and margin are held in hundredths: 125 shows as 1.25.
-        /// </summary>
         private void addWavelengthRows(MpolpWavelengthResult w)
         {
             int channels = w.loss == null ? 0 : w.loss.Length;
             for (int i = 0; i < channels; i++)
-                dataGridViewResult.Rows.Add(w.Wavelength + " nm", i + 1,
-                    w.power == null ? "" : (w.power[i] / 100.0).ToString("0.00"),
-                    (w.loss[i] / 100.0).ToString("0.00"),
-                    w.margin == null ? "" : (w.margin[i] / 100.0).ToString("0.00"),
-                    w.result == null ? "" : w.result[i].ToString());
+                addChannelRow(w.Wavelength + " nm", i + 1, w.power, w.loss, w.margin, w.result, i);
         }
 
         internal override void createPDFReport(PDFReport pdf_report)

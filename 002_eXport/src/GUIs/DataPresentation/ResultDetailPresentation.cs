@@ -79,6 +79,19 @@ namespace eXport.GUIs.DataPresentation
         }
 
         /// <summary>
+        /// Adds a channel's row: its two leading cells, then power, loss and margin, held in
+        /// hundredths (of a dBm, a dB: 125 shows as 1.25), and its verdict.
+        /// </summary>
+        protected void addChannelRow(object first, object second, short[] power, short[] loss, short[] margin, ResultType[] result, int i)
+        {
+            dataGridViewResult.Rows.Add(first, second,
+                power == null ? "" : (power[i] / 100.0).ToString("0.00"),
+                (loss[i] / 100.0).ToString("0.00"),
+                margin == null ? "" : (margin[i] / 100.0).ToString("0.00"),
+                result == null ? "" : result[i].ToString());
+        }
+
+        /// <summary>
         /// Adds this window's result to the report; each window overrides it with its own type.
         /// </summary>
         internal virtual void createPDFReport(PDFReport pdf_report)
