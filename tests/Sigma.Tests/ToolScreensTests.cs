@@ -219,6 +219,49 @@ namespace Sigma.Tests
             }
         }
 
+        // Network file transfer: over the joined Wi-Fi a known user signs in to the cloud server
+        // (the stand-in on this machine) and goes on to the choice of files; a wrong password
+        // is refused; signing out ends it.
+        [Test]
+        public void NetworkFileTransferSignsIn()
+        {
+            string dir = TestContext.CurrentContext.TestDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs"))) { dir = Path.GetDirectoryName(dir); }
+            string folder = Path.Combine(Path.GetTempPath(), "i19-cloud-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "AppData", "Acme", "tom@acme.test"));
+            File.WriteAllText(Path.Combine(folder, "users.txt"), "tom@acme.test,secret,Acme,Technician,Tom,Ray\n");
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            object cloud = Activator.CreateInstance(Assembly.LoadFrom(Path.Combine(dir, "stubs", "CloudServer", "bin", "Debug", "CloudServer.exe")).GetType("CloudServer.Server"), folder);
+            cloud.GetType().GetMethod("Start").Invoke(cloud, new object[] { port });
+            SimulatedUnit.Instance.JoinNetwork("OfficeNet", "secret123");
+            try
+            {
+                TapTool(ToolButtonE.Cloud);
+                ToolsNetworkFileTransfer signIn = (ToolsNetworkFileTransfer)VisibleScreen();
+                ((TextBox)Field(signIn, "mTextBoxServer")).Text = "127.0.0.1:" + port;
+                ((TextBox)Field(signIn, "mTextBoxUser")).Text = "tom@acme.test";
+                ((TextBox)Field(signIn, "mTextBoxPassword")).Text = "wrong";
+                Click(signIn, "Sign In");
+                Controller.SigmaMessageBox.CloseAsync();
+                Assert.AreSame(signIn, VisibleScreen());
+                ((TextBox)Field(signIn, "mTextBoxPassword")).Text = "secret";
+                Click(signIn, "Sign In");
+                ToolsNtwFileTransferSelect select = (ToolsNtwFileTransferSelect)VisibleScreen();
+                StringAssert.Contains("Signed in as tom@acme.test", Lines(select));
+                Click(select, "Sign Out");
+                Assert.IsFalse(Controller.ModelMediatorFacade.NetworkViewMind.NetworkCredentialStorage.FetchData().loggedin);
+            }
+            finally
+            {
+                cloud.GetType().GetMethod("Stop").Invoke(cloud, null);
+                SimulatedUnit.Instance.LeaveNetwork();
+                Directory.Delete(folder, true);
+            }
+        }
+
         // S17: the network joined stays stored with its passkey, and a restart joins it again.
         [Test]
         public void S17_WifiRemembersTheConnectedNetwork()

@@ -5,19 +5,78 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.View.Base;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Network File Transfer screen, in its plainest working form (see PlainScreen).
+    /// Network File Transfer screen, in its plainest working form (see PlainScreen): signs in to
+    /// the cloud server over the Wi-Fi network joined, then leads to the choice of files.
     /// </summary>
-    public class ToolsNetworkFileTransfer : PlainScreen
+    public class ToolsNetworkFileTransfer : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private TextBox mTextBoxServer;
+        private TextBox mTextBoxUser;
+        private TextBox mTextBoxPassword;
+
         public ToolsNetworkFileTransfer()
             : base("Network File Transfer")
         {
-            AddStateButton("Select Files", UIStates.ToolsNtwFileTransferSelection);
+            AddLine("Server:");
+            mTextBoxServer = addTextBox();
+            AddLine("User:");
+            mTextBoxUser = addTextBox();
+            AddLine("Password:");
+            mTextBoxPassword = addTextBox();
+            mTextBoxPassword.PasswordChar = '*';
+            Button l_signIn = AddButton("Sign In");
+            l_signIn.Click += new System.EventHandler(this.signInButton_Click);
+        }
+
+        private TextBox addTextBox()
+        {
+            TextBox l_box = new TextBox();
+            l_box.Width = 250;
+            l_box.Click += new System.EventHandler(this.textBox_Click);
+            uiPanelBody.Controls.Add(l_box);
+            return l_box;
+        }
+
+        public void SetupBeforeShow()
+        {
+            NetworkCredentialData l_data = mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkCredentialStorage.FetchData();
+            mTextBoxUser.Text = l_data.CloudUser;
+            mTextBoxPassword.Text = "";
+        }
+
+        private void textBox_Click(object sender, EventArgs e)
+        {
+            TextBox l_box = (TextBox)sender;
+            KeyboardInputOutputData kidata = mAbstractActionController.ViewKeyboardInputBox.ShowMultilineKeyboard("", l_box.Text, false, l_box == mTextBoxPassword ? KeyboardMode.Password : KeyboardMode.Full);
+            if (kidata.IsDataAccepted)
+            {
+                l_box.Text = kidata.DataStringTrimmed;
+            }
+        }
+
+        /// <summary>
+        /// Signed in, the unit goes on to the choice of files; otherwise it says why not.
+        /// </summary>
+        private void signInButton_Click(object sender, EventArgs e)
+        {
+            if (!mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.IsAlreadyConnectedToNetwork())
+            {
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Join a Wi-Fi network first.");
+            }
+            else if (mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.SignInToCloud(mTextBoxServer.Text.Trim(), mTextBoxUser.Text.Trim(), mTextBoxPassword.Text))
+            {
+                mIStateMachineController.SetCurrentState(UIStates.ToolsNtwFileTransferSelection);
+            }
+            else
+            {
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("The server did not accept the user and password.");
+            }
         }
     }
 }

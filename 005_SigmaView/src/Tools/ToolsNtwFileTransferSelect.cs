@@ -10,13 +10,33 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Select Files screen, in its plainest working form (see PlainScreen).
+    /// Select Files screen, in its plainest working form (see PlainScreen): the user signed in to
+    /// the cloud picks what goes up (results or label lists), or signs out.
     /// </summary>
-    public class ToolsNtwFileTransferSelect : PlainScreen
+    public class ToolsNtwFileTransferSelect : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private Label mLabelUser;
+
         public ToolsNtwFileTransferSelect()
             : base("Select Files")
         {
+            mLabelUser = AddLine("");
+            AddStateButton("Results to Cloud", UIStates.GetData_SendResultToHttpNetwork);
+            AddStateButton("Label Lists to Cloud", UIStates.GetData_CopyLbtToHttpNetwork);
+            Button l_signOut = AddButton("Sign Out");
+            l_signOut.Click += new System.EventHandler(this.signOutButton_Click);
+        }
+
+        public void SetupBeforeShow()
+        {
+            NetworkCredentialData l_data = mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkCredentialStorage.FetchData();
+            mLabelUser.Text = l_data.loggedin ? "Signed in as " + l_data.CloudUser : "Not signed in";
+        }
+
+        private void signOutButton_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.SignOutOfCloud();
+            mIStateMachineController.SetCurrentState(UIStates.ToolsMainMenu);
         }
     }
 }

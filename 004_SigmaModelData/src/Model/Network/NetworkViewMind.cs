@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Net;
 using DalrovoPcKit;
 using Sigma.Model.Data;
 
@@ -79,6 +81,49 @@ namespace Sigma.Model.Network
             bool l_ok = SimulatedUnit.Instance.JoinNetwork(l_data.Ssid, l_data.Passkey);
             ConnectProgress = l_ok ? wificonnstatus.CONN_CONNECTED : wificonnstatus.CONN_FAILED;
             return l_ok;
+        }
+
+        /// <summary>
+        /// The cloud server the user signed in to (host or host:port), for the transfers.
+        /// </summary>
+        public string CloudServer { get; private set; }
+
+        /// <summary>
+        /// Signs in to the cloud server over the joined network (its Authentication.aspx answers
+        /// a known user with the user's details, anyone else with nothing); the user is kept as
+        /// signed in.
+        /// </summary>
+        public bool SignInToCloud(string server, string user, string password)
+        {
+            if (!IsAlreadyConnectedToNetwork()) { return false; }
+            string l_reply;
+            try
+            {
+                using (WebClient l_client = new WebClient())
+                {
+                    l_client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                    l_reply = l_client.UploadString("http://" + server + "/Authentication.aspx", "userid=" + Uri.EscapeDataString(user) + "&pw=" + Uri.EscapeDataString(password));
+                }
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+            string[] l_fields = l_reply.Trim().Split(',');
+            if (l_fields.Length < 2 || l_fields[1] != user) { return false; }
+            CloudServer = server;
+            NetworkCredentialData l_data = mCredentials.FetchData();
+            l_data.loggedin = true;
+            l_data.CloudUser = user;
+            mCredentials.PushDataToMemoryAndFile(l_data);
+            return true;
+        }
+
+        public void SignOutOfCloud()
+        {
+            NetworkCredentialData l_data = mCredentials.FetchData();
+            l_data.loggedin = false;
+            mCredentials.PushDataToMemoryAndFile(l_data);
         }
 
         /// <summary>
