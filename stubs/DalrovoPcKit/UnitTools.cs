@@ -1,6 +1,6 @@
 // Stand-in for the tester's device kit (DalrovoPcKit): the unit's tools. The TDR that Learn NVP
 // runs, the light sources (fiber: per wavelength; MPO: per channel), the power meter, the end-face
-// inspection probe, the MPO fiber map and Bluetooth. The readings are computed from the cable
+// inspection probe, the MPO fiber map, Bluetooth and the ad hoc Wi-Fi network the unit hosts. The readings are computed from the cable
 // fixture: the far end's light arrives through its reference cord and the fixture's loss.
 using System;
 
@@ -46,6 +46,10 @@ namespace DalrovoPcKit
         public int MpoSourceChannel { get; private set; }
         public bool PowerMeterOn { get; private set; }
         public bool BluetoothOn { get; private set; }
+        /// <summary>
+        /// The name of the ad hoc network the unit hosts, null while it hosts none.
+        /// </summary>
+        public string AdhocSsid { get; private set; }
 
         private bool IsSingleMode
         {
@@ -174,6 +178,19 @@ namespace DalrovoPcKit
         public void SetBluetooth(bool on)
         {
             lock (mLock) { BluetoothOn = on; }
+        }
+
+        /// <summary>
+        /// Hosts an ad hoc network for a PC to join (null stops it); the unit leaves the network it
+        /// had joined.
+        /// </summary>
+        public void HostAdhocNetwork(string ssid)
+        {
+            lock (mLock)
+            {
+                AdhocSsid = string.IsNullOrEmpty(ssid) ? null : ssid;
+                if (AdhocSsid != null) { ConnectedSsid = null; }
+            }
         }
     }
 }

@@ -413,6 +413,26 @@ namespace Sigma.Tests
     }
 
     [TestFixture]
+    public class ToolScreensEvtaraTests : ToolScreensFixture
+    {
+        public ToolScreensEvtaraTests() : base("evtara-local") { }
+
+        // Wi-Fi ad hoc (units other than Dalrovo): the unit hosts a network named after its
+        // serial number, and stops it.
+        [Test]
+        public void WifiAdhocHostsANetwork()
+        {
+            Click(ToolsMenuShown(), "Wi-Fi Ad Hoc");
+            ToolsWirelessNetworkAdhoc adhoc = (ToolsWirelessNetworkAdhoc)VisibleScreen();
+            Click(adhoc, "Start");
+            Assert.AreEqual(SimulatedUnit.Instance.SerialNumber, SimulatedUnit.Instance.AdhocSsid);
+            StringAssert.Contains("Hosting " + SimulatedUnit.Instance.SerialNumber, Lines(adhoc));
+            Click(adhoc, "Stop");
+            Assert.IsNull(SimulatedUnit.Instance.AdhocSsid);
+        }
+    }
+
+    [TestFixture]
     public class ToolScreensMpoRemoteTests : ToolScreensFixture
     {
         public ToolScreensMpoRemoteTests() : base("mpo-remote") { }

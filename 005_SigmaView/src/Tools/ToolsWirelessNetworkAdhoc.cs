@@ -5,18 +5,69 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.View.Base;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Wi-Fi Ad Hoc screen, in its plainest working form (see PlainScreen).
+    /// Wi-Fi Ad Hoc screen, in its plainest working form (see PlainScreen): the unit hosts a
+    /// network of its own (named after its serial number unless another name is typed) for a PC
+    /// to join, or stops it.
     /// </summary>
-    public class ToolsWirelessNetworkAdhoc : PlainScreen
+    public class ToolsWirelessNetworkAdhoc : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private TextBox mTextBoxName;
+        private Label mLabelState;
+
         public ToolsWirelessNetworkAdhoc()
             : base("Wi-Fi Ad Hoc")
         {
+            AddLine("Network name:");
+            mTextBoxName = new TextBox();
+            mTextBoxName.Width = 250;
+            mTextBoxName.Click += new System.EventHandler(this.mTextBoxName_Click);
+            uiPanelBody.Controls.Add(mTextBoxName);
+            Button l_start = AddButton("Start");
+            l_start.Click += new System.EventHandler(this.startButton_Click);
+            Button l_stop = AddButton("Stop");
+            l_stop.Click += new System.EventHandler(this.stopButton_Click);
+            mLabelState = AddLine("");
+        }
+
+        public void SetupBeforeShow()
+        {
+            string l_ssid = mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.AdhocNetwork;
+            mTextBoxName.Text = l_ssid ?? mAbstractActionController.ModelMediatorFacade.UnitInfo.GetUnitInfoData().SerialNumber;
+            showState();
+        }
+
+        private void mTextBoxName_Click(object sender, EventArgs e)
+        {
+            KeyboardInputOutputData kidata = mAbstractActionController.ViewKeyboardInputBox.ShowMultilineKeyboard("", mTextBoxName.Text, false, KeyboardMode.Full);
+            if (kidata.IsDataAccepted)
+            {
+                mTextBoxName.Text = kidata.DataStringTrimmed;
+            }
+        }
+
+        private void startButton_Click(object sender, EventArgs e)
+        {
+            if (mTextBoxName.Text.Trim().Length == 0) { return; }
+            mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.StartAdhocNetwork(mTextBoxName.Text.Trim());
+            showState();
+        }
+
+        private void stopButton_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.StopAdhocNetwork();
+            showState();
+        }
+
+        private void showState()
+        {
+            string l_ssid = mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.AdhocNetwork;
+            mLabelState.Text = l_ssid == null ? "No ad hoc network" : "Hosting " + l_ssid;
         }
     }
 }

@@ -127,6 +127,21 @@ namespace Sigma.Model.Network
         }
 
         /// <summary>
+        /// The ad hoc network the unit hosts for a PC to join, null while it hosts none.
+        /// </summary>
+        public string AdhocNetwork { get { return SimulatedUnit.Instance.AdhocSsid; } }
+
+        public void StartAdhocNetwork(string ssid)
+        {
+            SimulatedUnit.Instance.HostAdhocNetwork(ssid);
+        }
+
+        public void StopAdhocNetwork()
+        {
+            SimulatedUnit.Instance.HostAdhocNetwork(null);
+        }
+
+        /// <summary>
         /// Leaves the network and forgets it.
         /// </summary>
         public void removeNetworks()
