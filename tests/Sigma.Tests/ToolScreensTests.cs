@@ -101,6 +101,7 @@ namespace Sigma.Tests
                     Controller.SigmaMessageBox.CloseAsync();
                     Assert.IsFalse(mForm.IsDisposed, key.ToString());
                     Assert.IsNotNull(VisibleScreen(), key.ToString());
+                    CollectionAssert.DoesNotContain(states, Controller.ModelMediatorFacade.StateMachineController.CurrentState, key.ToString());
                 }
                 foreach (UIStates state in states)
                 {

@@ -49,7 +49,7 @@ namespace Sigma.View.Tools
                 AddStateButton("Wi-Fi", UIStates.ToolsWirelessNetwork);
                 if (mAbstractActionController.ModelMediatorFacade.UnitInfo.GetUnitInfoData().IsDalrovo())
                 {
-                    AddStateButton("Network File Transfer", UIStates.ToolsFileTransferNetwork);
+                    if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Cloud)) { AddStateButton("Network File Transfer", UIStates.ToolsFileTransferNetwork); }
                 }
                 else
                 {
