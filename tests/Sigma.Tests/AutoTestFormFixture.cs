@@ -51,8 +51,7 @@ namespace Sigma.Tests
         [OneTimeTearDown]
         public void Stop()
         {
-            mForm.Close();
-            mForm.Dispose();
+            SigmaFormFixture.CloseForm(mForm);
             ClearViewStatics();
             CopyDeviceFiles("copper-local", true);
         }

@@ -50,8 +50,7 @@ namespace Sigma.Tests
         [OneTimeTearDown]
         public void Close()
         {
-            mForm.Close();
-            mForm.Dispose();
+            SigmaFormFixture.CloseForm(mForm);
         }
 
         private static void Pump(int ms)

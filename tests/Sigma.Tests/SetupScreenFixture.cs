@@ -45,8 +45,7 @@ namespace Sigma.Tests
         {
             if (mForm != null)
             {
-                mForm.Close();
-                mForm.Dispose();
+                SigmaFormFixture.CloseForm(mForm);
             }
             ClearViewStatics();
         }

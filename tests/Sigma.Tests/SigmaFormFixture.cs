@@ -21,6 +21,18 @@ namespace Sigma.Tests
     {
         protected MainForm mForm;
 
+        /// <summary>
+        /// Closes a form. Its status bar clock is a timer outside the form's components, which
+        /// would tick on after the form is gone and read the statics the next fixture clears.
+        /// </summary>
+        internal static void CloseForm(MainForm form)
+        {
+            object header = typeof(MainForm).GetField("uiHeaderStatusBar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            ((System.Windows.Forms.Timer)header.GetType().GetField("timerDateTimeUpdate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(header)).Stop();
+            form.Close();
+            form.Dispose();
+        }
+
         protected static void ClearViewStatics()
         {
             foreach (string name in new[] { "theme_manager", "mAbstractActionController", "mIStateMachineController" })
