@@ -71,22 +71,15 @@ namespace Sigma.Model.Network
         }
 
         /// <summary>
-        /// Joins the stored network again when it is to be remembered (RemAssocNetw); false when
-        /// none is stored or it cannot be joined.
+        /// Joins the stored network again when it is to be remembered (RemAssocNetw).
         /// </summary>
-        public bool JoinRememberedNetwork()
+        public void JoinRememberedNetwork()
         {
             NetworkCredentialData l_data = mCredentials.FetchData();
-            if (!l_data.RemAssocNetw || string.IsNullOrEmpty(l_data.Ssid)) { return false; }
+            if (!l_data.RemAssocNetw || string.IsNullOrEmpty(l_data.Ssid)) { return; }
             bool l_ok = SimulatedUnit.Instance.JoinNetwork(l_data.Ssid, l_data.Passkey);
             ConnectProgress = l_ok ? wificonnstatus.CONN_CONNECTED : wificonnstatus.CONN_FAILED;
-            return l_ok;
         }
-
-        /// <summary>
-        /// The cloud server the user signed in to (host or host:port), for the transfers.
-        /// </summary>
-        public string CloudServer { get; private set; }
 
         /// <summary>
         /// Signs in to the cloud server over the joined network (its Authentication.aspx answers
@@ -105,13 +98,12 @@ namespace Sigma.Model.Network
                     l_reply = l_client.UploadString("http://" + server + "/Authentication.aspx", "userid=" + Uri.EscapeDataString(user) + "&pw=" + Uri.EscapeDataString(password));
                 }
             }
-            catch (WebException)
+            catch (Exception ex) when (ex is WebException || ex is UriFormatException)
             {
                 return false;
             }
             string[] l_fields = l_reply.Trim().Split(',');
             if (l_fields.Length < 2 || l_fields[1] != user) { return false; }
-            CloudServer = server;
             NetworkCredentialData l_data = mCredentials.FetchData();
             l_data.loggedin = true;
             l_data.CloudUser = user;
