@@ -133,22 +133,36 @@ namespace Sigma.Tests
             EveryToolOpensAScreen();
         }
 
-        // Learn NVP: the TDR times the fixture's cable; its known length gives the fixture's NVP,
-        // which becomes the NVP setting; a length that is no number is refused.
+        // Learn NVP: the TDR times the fixture's cable; its known length gives the NVP, which
+        // becomes the NVP setting the autotest measures lengths with; a length that is no number
+        // is refused.
         [Test]
         public void LearnNvpFromTheTdrAndAKnownLength()
         {
-            TapTool(ToolButtonE.Copper_LearnNVP);
-            ToolsLearnNVP learn = WaitFor<ToolsLearnNVP>(3000);
-            TextBox length = (TextBox)Field(learn, "mTextBoxLength");
-            length.Text = "abc";
-            Click(learn, "Set NVP");
-            Controller.SigmaMessageBox.CloseAsync();
-            Pump(200);
-            length.Text = (SimulatedUnit.Instance.Fixture.LengthMeters * 1.1f).ToString(System.Globalization.CultureInfo.InvariantCulture);
-            Click(learn, "Set NVP");
-            Assert.AreEqual(SimulatedUnit.Instance.Fixture.Nvp * 1.1, Controller.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsCu.Nvp, 0.002);
-            StringAssert.Contains("NVP set to 75.9 %", Lines(learn));
+            ConsolidatedSettings settings = Controller.ModelMediatorFacade.ManagedTestSetting.FetchData();
+            double nvp = settings.TestSettingsCu.Nvp;
+            try
+            {
+                TapTool(ToolButtonE.Copper_LearnNVP);
+                ToolsLearnNVP learn = WaitFor<ToolsLearnNVP>(3000);
+                TextBox length = (TextBox)Field(learn, "mTextBoxLength");
+                length.Text = "abc";
+                Click(learn, "Set NVP");
+                Controller.SigmaMessageBox.CloseAsync();
+                Pump(200);
+                Assert.AreEqual(nvp, Controller.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsCu.Nvp);
+                float known = SimulatedUnit.Instance.Fixture.LengthMeters * 1.1f;
+                length.Text = known.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                Click(learn, "Set NVP");
+                Assert.AreEqual(SimulatedUnit.Instance.Fixture.Nvp * 1.1, Controller.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsCu.Nvp, 0.002);
+                StringAssert.Contains("NVP set to 75.9 %", Lines(learn));
+                SigmaTestResult result = Controller.ModelMediatorFacade.DalrovoFacade.Common.RunAutotest(Controller.ModelMediatorFacade.ManagedTestSetting.FetchData(), "NVP");
+                Assert.AreEqual(known * 1.010f, result.cuTestResultFullManaged.pairLengthMeters[0], 0.1f);
+            }
+            finally
+            {
+                Controller.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(settings);
+            }
         }
 
         // Copper set reference: the reference the unit took shows per pair, and is saved.

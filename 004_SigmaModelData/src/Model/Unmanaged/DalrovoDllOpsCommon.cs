@@ -155,10 +155,13 @@ namespace Sigma.Model.Unmanaged
                 l_result.testType = TestType.LBT;
                 l_result.autotestInfoCommonManaged.limitDbData.LimitName = settings.TestSettingsCu.LimitName;
                 CuTestResultFullManaged l_cu = new CuTestResultFullManaged();
+                // The TDR times each pair; the length follows from the NVP setting (the cable's
+                // own NVP gives its true length).
+                for (int p = 0; p < 4; p++) { l_m.PairLengthMeters[p] *= (float)settings.TestSettingsCu.Nvp / l_m.Nvp; }
                 l_cu.wiremap = l_m.Wiremap;
                 l_cu.pairLengthMeters = l_m.PairLengthMeters;
                 l_cu.loopResistanceOhm = l_m.LoopResistanceOhm;
-                l_cu.nvp = l_m.Nvp;
+                l_cu.nvp = (float)settings.TestSettingsCu.Nvp;
                 l_cu.lengthLimitMeters = COPPER_LENGTH_LIMIT_METERS;
                 l_cu.loopResistanceLimitOhm = COPPER_LOOP_RESISTANCE_LIMIT_OHM;
                 l_cu.wiremapPass = true;
