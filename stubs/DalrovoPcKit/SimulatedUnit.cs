@@ -6,11 +6,14 @@
 // Local|Remote,Dalrovo|Evtara") and ProbeConfig.dat (the probe: Copper, FemtoMM, FemtoSM,
 // FemtoMMEF or MPO). The fixture is read from CableFixture.dat there when present, the Wi-Fi
 // networks in reach from WifiNetworks.dat (one "ssid,passkey" a line; no passkey: open network).
-// A USB stick is inserted while the folder \Hard Disk exists (checked once a second).
+// A USB stick is inserted while the folder \Hard Disk exists (checked once a second). The unit's
+// clock is the PC's moved by ClockOffset.dat there (seconds), so setting it leaves the PC's clock.
+// A reboot ends the program, as the unit's restart would.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace DalrovoPcKit
 {
@@ -22,6 +25,9 @@ namespace DalrovoPcKit
         FarEndConnected,
         FarEndDisconnected,
         BatteryChanged,
+        WifiChanged,
+        BluetoothChanged,
+        TalkSetChanged,
     }
 
     public enum ToneResult { Success = 0, InProgress = 1 }
@@ -33,6 +39,7 @@ namespace DalrovoPcKit
         public const string PROBE_CONFIG_FILE = DEVICE_INFO_FOLDER + "ProbeConfig.dat";
         public const string CABLE_FIXTURE_FILE = DEVICE_INFO_FOLDER + "CableFixture.dat";
         public const string WIFI_NETWORKS_FILE = DEVICE_INFO_FOLDER + "WifiNetworks.dat";
+        public const string CLOCK_OFFSET_FILE = DEVICE_INFO_FOLDER + "ClockOffset.dat";
         public const string USB_STICK_FOLDER = @"\Hard Disk";
 
         private static readonly object mInstanceLock = new object();
@@ -71,8 +78,26 @@ namespace DalrovoPcKit
         public const int MAX_BRIGHTNESS = 10;
         public bool ToneOn { get; private set; }
         public int TalkSetState { get; private set; }
-        public int BatteryPercent { get; set; }
-        public bool AcConnected { get; set; }
+        private int mBatteryPercent;
+        private bool mAcConnected;
+        private TimeSpan mClockOffset;
+
+        /// <summary>
+        /// A change of the battery's level or of the mains raises BatteryChanged.
+        /// </summary>
+        public int BatteryPercent
+        {
+            get { return mBatteryPercent; }
+            set { mBatteryPercent = value; RaiseEvent(UnitEvent.BatteryChanged); }
+        }
+
+        public bool AcConnected
+        {
+            get { return mAcConnected; }
+            set { mAcConnected = value; RaiseEvent(UnitEvent.BatteryChanged); }
+        }
+
+        public bool BluetoothOn { get; private set; }
         public bool FarEndConnected { get; set; }
         public bool UsbInserted { get; private set; }
         public int LanguageCode { get; private set; }
@@ -80,6 +105,7 @@ namespace DalrovoPcKit
         public bool RebootRequested { get; private set; }
         public bool AutotestRunning { get; private set; }
         public int TouchCalibrations { get; private set; }
+        public int Beeps { get; private set; }
         public List<string> CommandLog { get; private set; }
         public string ConnectedSsid { get; private set; }
         private readonly Dictionary<string, string> mNetworks = new Dictionary<string, string>();
@@ -96,7 +122,12 @@ namespace DalrovoPcKit
             ProbeName = Field(l_probe, 0, IsFiberUnit ? "FemtoMM" : "Copper");
             Fixture = File.Exists(CABLE_FIXTURE_FILE) ? CableFixture.Parse(File.ReadAllText(CABLE_FIXTURE_FILE)) : new CableFixture();
             Brightness = 5;
-            BatteryPercent = 80;
+            mBatteryPercent = 80;
+            double l_seconds;
+            if (File.Exists(CLOCK_OFFSET_FILE) && double.TryParse(File.ReadAllText(CLOCK_OFFSET_FILE).Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out l_seconds))
+            {
+                mClockOffset = TimeSpan.FromSeconds(l_seconds);
+            }
             LcdOn = true;
             FarEndConnected = true;
             CommandLog = new List<string>();
@@ -129,18 +160,47 @@ namespace DalrovoPcKit
         /// </summary>
         public bool JoinNetwork(string ssid, string passkey)
         {
+            bool l_ok;
             lock (mLock)
             {
                 string l_key;
-                bool l_ok = mNetworks.TryGetValue(ssid ?? string.Empty, out l_key) && (l_key.Length == 0 || l_key == passkey);
+                l_ok = mNetworks.TryGetValue(ssid ?? string.Empty, out l_key) && (l_key.Length == 0 || l_key == passkey);
                 ConnectedSsid = l_ok ? ssid : null;
-                return l_ok;
             }
+            RaiseEvent(UnitEvent.WifiChanged);
+            return l_ok;
         }
 
         public void LeaveNetwork()
         {
             lock (mLock) { ConnectedSsid = null; }
+            RaiseEvent(UnitEvent.WifiChanged);
+        }
+
+        public void SetBluetooth(bool on)
+        {
+            lock (mLock) { BluetoothOn = on; }
+            RaiseEvent(UnitEvent.BluetoothChanged);
+        }
+
+        /// <summary>
+        /// The unit's clock.
+        /// </summary>
+        public DateTime Now
+        {
+            get { return DateTime.Now + mClockOffset; }
+        }
+
+        /// <summary>
+        /// Sets the unit's clock; it keeps running from there, also after a restart.
+        /// </summary>
+        public void SetClock(DateTime now)
+        {
+            lock (mLock)
+            {
+                mClockOffset = now - DateTime.Now;
+                File.WriteAllText(CLOCK_OFFSET_FILE, mClockOffset.TotalSeconds.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            }
         }
 
         public static string[] ReadFields(string path)
@@ -160,8 +220,23 @@ namespace DalrovoPcKit
         public void SetLed(int led) { lock (mLock) { LitLed = led; } }
         public void SetLanguage(int code) { lock (mLock) { LanguageCode = code; } }
         public void SetAppReady() { lock (mLock) { AppReady = true; } }
-        public void Reboot() { lock (mLock) { RebootRequested = true; } }
+        /// <summary>
+        /// The unit restarts: the program on it ends (its windows close on their own thread).
+        /// </summary>
+        public void Reboot()
+        {
+            lock (mLock) { RebootRequested = true; }
+            foreach (Form l_form in Application.OpenForms)
+            {
+                if (l_form.IsHandleCreated && !l_form.IsDisposed)
+                {
+                    l_form.BeginInvoke(new MethodInvoker(Application.Exit));
+                    return;
+                }
+            }
+        }
         public void CalibrateTouch() { lock (mLock) { TouchCalibrations++; } }
+        public void Beep() { lock (mLock) { Beeps++; } }
 
         /// <summary>
         /// Brightness steps up and wraps from the brightest back to 1.
@@ -194,11 +269,14 @@ namespace DalrovoPcKit
         /// </summary>
         public int ToggleTalkSet()
         {
+            int l_state;
             lock (mLock)
             {
                 TalkSetState = FarEndConnected ? (TalkSetState + 1) % 3 : 0;
-                return TalkSetState;
+                l_state = TalkSetState;
             }
+            RaiseEvent(UnitEvent.TalkSetChanged);
+            return l_state;
         }
 
         public void SetUsb(bool inserted)

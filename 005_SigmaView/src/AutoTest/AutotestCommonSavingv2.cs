@@ -67,6 +67,7 @@ namespace Sigma.View.Autotest
             if (result == null) { return; }
             mAbstractActionController.ModelMediatorFacade.Db.SaveTestResult(result);
             mAbstractActionController.ModelMediatorFacade.DataViewDataManager.Invalidate();
+            mAbstractActionController.StrategyChanger.AutoRefreshAll();
             mAbstractActionController.AutoTestOps.AutoTestOpsStatus.ResultSaved = true;
             SetupBeforeShow(mCurrentOrigin);
         }

@@ -209,6 +209,7 @@ namespace Sigma.View.Common
             DelegateVoidReturnVoidParam del = delegate
             {
                 uilblTotalRecordCount.Text = count.ToString();
+                uilblTotalRecordCount.Visible = true;
             };
 
             mAbstractActionController.ViewUtilityController.ViewMethodAutoInvokeIfNeeded(this, del);
@@ -358,9 +359,20 @@ namespace Sigma.View.Common
 
         #region IViewAutoRefreshValueDisplay Members
 
+        /// <summary>
+        /// The clock and the count of saved results.
+        /// </summary>
         public void AutoRefreshDisplay()
         {
             RefreshDateTime();
+
+            // The saved results are counted on the UI thread, where the data views read them.
+            DelegateVoidReturnVoidParam del = delegate
+            {
+                SetSiteRecordCount(mAbstractActionController.ModelMediatorFacade.DataViewDataManager.Count);
+            };
+
+            mAbstractActionController.ViewUtilityController.ViewMethodAutoInvokeIfNeeded(this, del);
         }
 
         #endregion

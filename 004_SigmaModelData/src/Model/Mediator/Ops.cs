@@ -118,19 +118,29 @@ namespace Sigma.Model.Mediator
         }
     }
 
+    public enum IdleAction { None, Sleep, PowerOff }
+
     /// <summary>
-    /// Applies the stored sleep interval and auto power-off to the unit.
+    /// Applies the stored sleep interval and auto power-off to the unit: after SleepMinutes without
+    /// a tap or key the unit sleeps, after PowerOffMinutes it powers off (a sleep interval of 100
+    /// and a power-off of 0 mean never).
     /// </summary>
     public class SystemSettingsOps
     {
+        public const int NEVER_SLEEP = 100;
+        public const int NEVER_POWER_OFF = 0;
+
         private readonly ManagedSetting<SystemSettingsData> mSystemSetting;
+        private DateTime mLastActivity = DateTime.Now;
 
         public int SleepMinutes { get; private set; }
         public int PowerOffMinutes { get; private set; }
+        public bool Sleeping { get; private set; }
 
         public SystemSettingsOps(ManagedSetting<SystemSettingsData> systemSetting)
         {
             mSystemSetting = systemSetting;
+            SetSleepAndAutoPowerOff();
         }
 
         public void SetSleepAndAutoPowerOff()
@@ -138,6 +148,32 @@ namespace Sigma.Model.Mediator
             SystemSettingsData l_data = mSystemSetting.FetchData();
             SleepMinutes = l_data.SleepInterval;
             PowerOffMinutes = l_data.AutoPowerOffInterval;
+        }
+
+        /// <summary>
+        /// A tap or key: the idle time starts again; true when it woke the unit.
+        /// </summary>
+        public bool NoteActivity()
+        {
+            mLastActivity = DateTime.Now;
+            bool l_woke = Sleeping;
+            Sleeping = false;
+            return l_woke;
+        }
+
+        /// <summary>
+        /// What the idle time now calls for; Sleep is answered once a sleep.
+        /// </summary>
+        public IdleAction CheckIdle()
+        {
+            double l_idle = (DateTime.Now - mLastActivity).TotalMinutes;
+            if (PowerOffMinutes != NEVER_POWER_OFF && l_idle >= PowerOffMinutes) { return IdleAction.PowerOff; }
+            if (!Sleeping && SleepMinutes != NEVER_SLEEP && SleepMinutes > 0 && l_idle >= SleepMinutes)
+            {
+                Sleeping = true;
+                return IdleAction.Sleep;
+            }
+            return IdleAction.None;
         }
     }
 

@@ -6,6 +6,7 @@ namespace Sigma.Model.SigmaDateTime
     public interface ISigmaDateTime
     {
         DateTime GetLocalTime();
+        void SetLocalTime(DateTime now);
         string GetDateTimeStringFormat(DateTimeFormatE format, bool withSeconds);
     }
 
@@ -16,7 +17,12 @@ namespace Sigma.Model.SigmaDateTime
     {
         public DateTime GetLocalTime()
         {
-            return DateTime.Now;
+            return DalrovoPcKit.SimulatedUnit.Instance.Now;
+        }
+
+        public void SetLocalTime(DateTime now)
+        {
+            DalrovoPcKit.SimulatedUnit.Instance.SetClock(now);
         }
 
         public string GetDateTimeStringFormat(DateTimeFormatE format, bool withSeconds)

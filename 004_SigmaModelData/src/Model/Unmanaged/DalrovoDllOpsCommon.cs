@@ -29,6 +29,7 @@ namespace Sigma.Model.Unmanaged
         public abstract void StopAutotest();
         public abstract void StartUpgrade();
         public abstract void RebootDevice();
+        public abstract void Beep();
         public abstract void InformOtherEndResultIsAlreadySaved();
         public abstract void RemoteRequestDataFromLocal();
         public abstract DualDeviceInfoManaged GetManagedDualDeviceInfo();
@@ -83,6 +84,7 @@ namespace Sigma.Model.Unmanaged
         public override void TouchScreenCalibration() { Unit.CalibrateTouch(); }
         public override void StopAutotest() { Unit.StopAutotest(); }
         public override void RebootDevice() { Unit.Reboot(); }
+        public override void Beep() { Unit.Beep(); }
         public override void InformOtherEndResultIsAlreadySaved() { Unit.SendCommand(CMD_RESULT_ALREADY_SAVED, 0, 0, 0); }
         public override void RemoteRequestDataFromLocal() { Unit.SendCommand(CMD_REQUEST_DATA_FROM_LOCAL, 0, 0, 0); }
 
@@ -119,7 +121,7 @@ namespace Sigma.Model.Unmanaged
         {
             SigmaTestResult l_result = new SigmaTestResult();
             l_result.autotestInfoCommonManaged.cableLabel = cableLabel;
-            l_result.autotestInfoCommonManaged.timeStamp = DateTime.Now;
+            l_result.autotestInfoCommonManaged.timeStamp = Unit.Now;
             l_result.autotestInfoCommonManaged.dualDeviceInfoManaged = GetManagedDualDeviceInfo();
             bool l_pass;
             if (Unit.IsFiberUnit)

@@ -10,13 +10,32 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.SystemSettings
 {
     /// <summary>
-    /// Audio screen, in its plainest working form (see PlainScreen).
+    /// Audio screen, in its plainest working form (see PlainScreen): switches the unit's sound on
+    /// and off (kept in the system settings; the unit sounds the end of a test while it is on).
     /// </summary>
-    public class AudioSetupMenu : PlainScreen
+    public class AudioSetupMenu : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private Button uiButtonSound;
+
         public AudioSetupMenu()
             : base("Audio")
         {
+            uiButtonSound = AddButton(string.Empty);
+            uiButtonSound.Click += new System.EventHandler(this.uiButtonSound_Click);
+        }
+
+        public void SetupBeforeShow()
+        {
+            bool l_on = mAbstractActionController.ModelMediatorFacade.ManagedSystemSetting.FetchData().AudioEnabled;
+            uiButtonSound.Text = l_on ? "Sound: On" : "Sound: Off";
+        }
+
+        private void uiButtonSound_Click(object sender, EventArgs e)
+        {
+            SystemSettingsData l_data = mAbstractActionController.ModelMediatorFacade.ManagedSystemSetting.FetchData();
+            l_data.AudioEnabled = !l_data.AudioEnabled;
+            mAbstractActionController.ModelMediatorFacade.ManagedSystemSetting.PushDataToMemoryAndFile(l_data);
+            SetupBeforeShow();
         }
     }
 }

@@ -6,21 +6,38 @@ using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.View.Common;
+using Sigma.View.Base;
 
 namespace Sigma.View.Setup.SystemSettings
 {
     /// <summary>
-    /// Battery screen, in its plainest working form (see PlainScreen).
+    /// Battery screen, in its plainest working form (see PlainScreen): the battery's level and
+    /// whether it is charging, as the unit reports them.
     /// </summary>
-    public class BatteryMenu : PlainScreen, IViewAutoRefreshValueDisplay
+    public class BatteryMenu : PlainScreen, IViewAutoRefreshValueDisplay, IViewCommonSetupBeforeShow
     {
+        private Label uiLabelLevel;
+        private Label uiLabelCharging;
+
         public BatteryMenu()
             : base("Battery")
         {
+            uiLabelLevel = AddLine(string.Empty);
+            uiLabelCharging = AddLine(string.Empty);
+        }
+
+        public void SetupBeforeShow()
+        {
+            PowerStatusManaged l_power = mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.GetPowerStatus();
+            uiLabelLevel.Text = "Battery level: " + l_power.BatteryCapacity + "%";
+            if (l_power.IsCharging) { uiLabelCharging.Text = "Charging"; }
+            else if (l_power.IsAC_Connected) { uiLabelCharging.Text = "On mains, not charging"; }
+            else { uiLabelCharging.Text = "On battery, not charging"; }
         }
 
         public void AutoRefreshDisplay()
         {
+            ViewUtility.AutoRefreshDisplayIfVisible(SetupBeforeShow, this);
         }
     }
 }

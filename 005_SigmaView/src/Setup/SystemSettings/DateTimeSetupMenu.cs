@@ -10,13 +10,40 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.SystemSettings
 {
     /// <summary>
-    /// Date and Time screen, in its plainest working form (see PlainScreen).
+    /// Date and Time screen, in its plainest working form (see PlainScreen): the unit's clock is
+    /// shown in the date format of the system settings and set with Set; the status bar's clock
+    /// follows.
     /// </summary>
-    public class DateTimeSetupMenu : PlainScreen
+    public class DateTimeSetupMenu : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private DateTimePicker uiDateTimePicker;
+        private Button uiButtonSet;
+
         public DateTimeSetupMenu()
             : base("Date and Time")
         {
+            uiDateTimePicker = new DateTimePicker();
+            uiDateTimePicker.Size = new System.Drawing.Size(250, 30);
+            uiDateTimePicker.Format = DateTimePickerFormat.Custom;
+            uiDateTimePicker.ShowUpDown = true;
+            uiPanelBody.Controls.Add(uiDateTimePicker);
+            uiButtonSet = AddButton("Set");
+            uiButtonSet.Click += new System.EventHandler(this.uiButtonSet_Click);
+        }
+
+        public void SetupBeforeShow()
+        {
+            SystemSettingsData l_data = mAbstractActionController.ModelMediatorFacade.ManagedSystemSetting.FetchData();
+            uiDateTimePicker.CustomFormat = mAbstractActionController.ModelMediatorFacade.SigmaDateTime.GetDateTimeStringFormat(l_data.DateTimeFormat, false);
+            uiDateTimePicker.Value = mAbstractActionController.ModelMediatorFacade.SigmaDateTime.GetLocalTime();
+        }
+
+        private void uiButtonSet_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.ModelMediatorFacade.SigmaDateTime.SetLocalTime(uiDateTimePicker.Value);
+            IViewTopBar l_topbar = mAbstractActionController.StrategyChanger.TopBarView;
+            if (l_topbar != null) { l_topbar.RefreshDateTime(); }
+            mIStateMachineController.BackPrevUIState();
         }
     }
 }

@@ -6,23 +6,47 @@ using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.View.Common;
+using Sigma.View.Base;
+using Sigma.Model.DataStorage;
 
 namespace Sigma.View.Setup.SystemSettings
 {
     /// <summary>
-    /// Device Info screen, in its plainest working form (see PlainScreen).
+    /// Device Info screen, in its plainest working form (see PlainScreen): the unit's model,
+    /// serial number, software version and calibration date as the unit reports them.
     /// </summary>
-    public class DeviceInfoMenu : PlainScreen, IViewAutoRefreshValueDisplay
+    public class DeviceInfoMenu : PlainScreen, IViewAutoRefreshValueDisplay, IViewCommonSetupBeforeShow
     {
+        private Label uiLabelModel;
+        private Label uiLabelSerial;
+        private Label uiLabelVersion;
+        private Label uiLabelCalibration;
+
         public DeviceInfoMenu()
             : base("Device Info")
         {
+            uiLabelModel = AddLine(string.Empty);
+            uiLabelSerial = AddLine(string.Empty);
+            uiLabelVersion = AddLine(string.Empty);
+            uiLabelCalibration = AddLine(string.Empty);
             // The licence agreement is read again from here (with a way back).
             AddStateButton("End User License Agreement", UIStates.EulaShowAgain);
         }
 
+        public void SetupBeforeShow()
+        {
+            UnitInfoData l_unit = mAbstractActionController.ModelMediatorFacade.UnitInfo.GetUnitInfoFromFile();
+            DualDeviceInfoManaged l_info = mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.GetManagedDualDeviceInfo();
+            string l_calibration = System.IO.File.Exists(SettingsFiles.CALIBRATION_FILE) ? System.IO.File.ReadAllText(SettingsFiles.CALIBRATION_FILE).Trim() : "Unknown";
+            uiLabelModel.Text = "Model: " + l_unit.Model;
+            uiLabelSerial.Text = "Serial number: " + l_info.NearDeviceInfo.serialNumber;
+            uiLabelVersion.Text = "Software version: " + UsbStorage.GetInstalledVersion();
+            uiLabelCalibration.Text = "Calibration date: " + l_calibration;
+        }
+
         public void AutoRefreshDisplay()
         {
+            ViewUtility.AutoRefreshDisplayIfVisible(SetupBeforeShow, this);
         }
     }
 }

@@ -77,6 +77,8 @@ namespace Sigma.Controller
                 }
                 if (result != null)
                 {
+                    // The unit sounds the end of the test unless its audio is switched off.
+                    if (Model.ManagedSystemSetting.FetchData().AudioEnabled) { Model.DalrovoFacade.Common.Beep(); }
                     mController.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Client, result, true);
                     AutoTestOpsStatus.ResultSaved = false;
                     AutoTestOpsStatus.TimedOut = false;

@@ -5,7 +5,7 @@ namespace Sigma.Controller
 {
     /// <summary>
     /// What an autotest narrows while it runs: the front keys, the device events that would start
-    /// another test, and the status bar's icons.
+    /// another test, and the status bar's icons; the bar shows its busy cursor meanwhile.
     /// </summary>
     public class AutotestRestrictionsV1
     {
@@ -27,6 +27,7 @@ namespace Sigma.Controller
             mTouchlensRestriction.SetTouchlensEnableFlag(!restrict);
             mEventRestriction.SetEventEnableFlag(!restrict);
             mHeaderStatusBar.SetEnabledProperty(!restrict);
+            mHeaderStatusBar.showLoadingCursor(restrict);
         }
     }
 }

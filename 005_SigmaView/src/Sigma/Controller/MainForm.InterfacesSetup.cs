@@ -9,7 +9,7 @@ namespace Sigma.Controller
         /// <summary>
         /// Builds the model facade and the controller for the unit, takes the state machine from
         /// it and joins its state changes to OnUIStateChangedWithBeginInvoke, builds the event
-        /// controller (handing USB events to the status bar), and hands the device object to
+        /// controller (handing the unit's events to the status bar), and hands the device object to
         /// SigmaViewProgram for the crash path's reboot.
         /// </summary>
         private void InterfacesSetup(UnitInfoData unitinfodata)
@@ -21,18 +21,48 @@ namespace Sigma.Controller
             mIStateMachineController.UIStateChanged += OnUIStateChangedWithBeginInvoke;
 
             mEventController = new EventController(lmodel.DalrovoFacade.Common, this);
-            // A stick put in or taken out shows or hides the status bar's USB icon, which opens
-            // the USB menu.
-            mEventController.UnitEventArrived += e =>
-            {
-                IViewTopBar l_topbar = mAbstractActionController.StrategyChanger.TopBarView;
-                if (l_topbar != null && (e == DalrovoPcKit.UnitEvent.UsbInserted || e == DalrovoPcKit.UnitEvent.UsbRemoved))
-                {
-                    l_topbar.ToggleUsb(e == DalrovoPcKit.UnitEvent.UsbInserted);
-                }
-            };
+            mEventController.UnitEventArrived += new Sigma.Model.Unmanaged.DelegateUnitEvent(mEventController_UnitEventArrived);
 
             SigmaViewProgram.SetDalrovoDllCommon(lmodel.DalrovoFacade.Common);
+        }
+
+        /// <summary>
+        /// The unit's events reach the status bar: a stick put in or taken out shows or hides the
+        /// USB icon (it opens the USB menu), the battery reading, the Wi-Fi and Bluetooth icons and
+        /// the talk set follow the unit; then the views registered for refreshing show the new
+        /// values.
+        /// </summary>
+        private void mEventController_UnitEventArrived(DalrovoPcKit.UnitEvent e)
+        {
+            IViewTopBar l_topbar = mAbstractActionController.StrategyChanger.TopBarView;
+            if (l_topbar == null) { return; }
+            DalrovoPcKit.SimulatedUnit l_unit = DalrovoPcKit.SimulatedUnit.Instance;
+            switch (e)
+            {
+                case DalrovoPcKit.UnitEvent.UsbInserted:
+                case DalrovoPcKit.UnitEvent.UsbRemoved:
+                    l_topbar.ToggleUsb(e == DalrovoPcKit.UnitEvent.UsbInserted);
+                    break;
+                case DalrovoPcKit.UnitEvent.BatteryChanged:
+                    mAbstractActionController.ViewOps.SetViewBatteryReading();
+                    break;
+                case DalrovoPcKit.UnitEvent.WifiChanged:
+                    l_topbar.SetWifiVisibility(mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.IsAlreadyConnectedToNetwork());
+                    break;
+                case DalrovoPcKit.UnitEvent.BluetoothChanged:
+                    l_topbar.SetBluetoothVisibility(l_unit.BluetoothOn);
+                    break;
+                case DalrovoPcKit.UnitEvent.TalkSetChanged:
+                case DalrovoPcKit.UnitEvent.FarEndConnected:
+                case DalrovoPcKit.UnitEvent.FarEndDisconnected:
+                    // Stopped (0) and calling (1) show the talk set ready, on call (2) in use; with
+                    // no far end it cannot be used.
+                    if (!l_unit.FarEndConnected) { l_topbar.SetIconTalksetDisabled(); }
+                    else if (l_unit.TalkSetState == 2) { l_topbar.SetIconTalksetOnCall(); }
+                    else { l_topbar.SetIconTalksetStopped(); }
+                    break;
+            }
+            mAbstractActionController.StrategyChanger.AutoRefreshAll();
         }
     }
 }

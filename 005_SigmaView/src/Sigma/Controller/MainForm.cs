@@ -242,6 +242,7 @@ namespace Sigma.Controller
                 false);
 
             mAbstractActionController.ViewOps.SetViewBatteryReading();
+            mAbstractActionController.StrategyChanger.AutoRefreshAll();
 
             // The touch-lens handlers read these statics; they must be set before any key or event
             // can reach mAbstractTouchLensInput.
@@ -290,6 +291,7 @@ namespace Sigma.Controller
             DebuggerFactory.DefaultDebugger.WriteLine("Now App Is Ready!");
 
             mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.AppIsReady();
+            StartSleepAndPowerOffTiming();
 
             // Calibration check runs on a pool thread after a half-second pause so it comes after
             // the first screen; StaticStartJoin is named to wait for it, so start-up would not
@@ -1904,6 +1906,7 @@ namespace Sigma.Controller
             if (isLocal)
             {
                 mAbstractActionController.StrategyChanger.AddAutoRefreshViews(uiStorageMenu);
+                mAbstractActionController.StrategyChanger.AddAutoRefreshViews(uiHeaderStatusBar);
             }
             else
             {
