@@ -221,18 +221,16 @@ namespace DalrovoPcKit
         public void SetLanguage(int code) { lock (mLock) { LanguageCode = code; } }
         public void SetAppReady() { lock (mLock) { AppReady = true; } }
         /// <summary>
-        /// The unit restarts: the program on it ends (its windows close on their own thread).
+        /// The unit restarts: the program on it ends. Its main window, the first one opened, is
+        /// closed on its own thread.
         /// </summary>
         public void Reboot()
         {
             lock (mLock) { RebootRequested = true; }
-            foreach (Form l_form in Application.OpenForms)
+            Form l_main = Application.OpenForms.Count != 0 ? Application.OpenForms[0] : null;
+            if (l_main != null && l_main.IsHandleCreated && !l_main.IsDisposed)
             {
-                if (l_form.IsHandleCreated && !l_form.IsDisposed)
-                {
-                    l_form.BeginInvoke(new MethodInvoker(Application.Exit));
-                    return;
-                }
+                l_main.BeginInvoke(new MethodInvoker(l_main.Close));
             }
         }
         public void CalibrateTouch() { lock (mLock) { TouchCalibrations++; } }
