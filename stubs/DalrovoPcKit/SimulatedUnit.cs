@@ -1,6 +1,6 @@
 // Stand-in for the tester's device kit (DalrovoPcKit): a simulated handheld unit. It is not the
 // device; it keeps the state the program drives (LCD, LEDs, brightness, tone, talk set, battery,
-// probe, far end, events) and measures a cable fixture that can be set, so that the program runs
+// probe, far end, events, clock, beeper, Bluetooth) and measures a cable fixture that can be set, so that the program runs
 // on a PC. Its kind (copper, fiber or MPO probe; local or remote) comes from the device files the
 // program reads: \ResidentFlash3\DeviceInfo\DeviceConfig.dat ("model,serial,splash,Copper|Fiber,
 // Local|Remote,Dalrovo|Evtara") and ProbeConfig.dat (the probe: Copper, FemtoMM, FemtoSM,
