@@ -162,7 +162,7 @@ namespace Sigma.Model.Mediator
         }
 
         /// <summary>
-        /// What the idle time now calls for; Sleep is answered once a sleep.
+        /// What the idle time now calls for; Sleep is answered once for each sleep.
         /// </summary>
         public IdleAction CheckIdle()
         {
