@@ -29,6 +29,9 @@ namespace Sigma.Tests
         {
             File.Delete(SettingsFiles.SYSTEM_SETTINGS);
             File.Delete(FileInitializerv1.EULA_FILE);
+            // The unit reads the copper local unit's files again (its networks, its serial).
+            CopyDeviceFiles("copper-local");
+            typeof(SimulatedUnit).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         private static string Lines(PlainScreen screen)
@@ -191,8 +194,8 @@ namespace Sigma.Tests
             UIImage wifi = (UIImage)Field(bar, "uiImageWifi");
             Show<MainSetupMenu>(UIStates.SetupMenu);
             int saved = Controller.ModelMediatorFacade.DataViewDataManager.Count;
-            Assert.AreEqual(saved.ToString(), count.Text);
-            Assert.IsTrue(count.Visible);
+            Assert.AreEqual(saved.ToString(), count.Text, "count");
+            Assert.IsTrue(count.Visible, "count shown");
 
             RunAutotest();
             Controller.AutotestCommonSaving.PerformSaveResult();
@@ -270,7 +273,7 @@ namespace Sigma.Tests
             lastActivity.SetValue(ops, DateTime.Now.AddMinutes(-ops.PowerOffMinutes));
             Pump(1500);
             Assert.IsTrue(mForm.IsDisposed || !mForm.Visible, "powered off");
-            mForm.Dispose();
+            CloseForm(mForm);
             mForm = null;
         }
     }
