@@ -45,7 +45,6 @@ namespace DalrovoPcKit
         public bool MpoSourceOn { get; private set; }
         public int MpoSourceChannel { get; private set; }
         public bool PowerMeterOn { get; private set; }
-        public bool BluetoothOn { get; private set; }
         /// <summary>
         /// The name of the ad hoc network the unit hosts, null while it hosts none.
         /// </summary>
@@ -173,11 +172,6 @@ namespace DalrovoPcKit
                 }
             }
             return l_map;
-        }
-
-        public void SetBluetooth(bool on)
-        {
-            lock (mLock) { BluetoothOn = on; }
         }
 
         /// <summary>

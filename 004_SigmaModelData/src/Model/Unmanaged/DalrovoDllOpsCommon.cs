@@ -31,6 +31,7 @@ namespace Sigma.Model.Unmanaged
         public abstract void SetBluetooth(bool on);
         public abstract bool IsBluetoothOn();
         public abstract void RebootDevice();
+        public abstract void Beep();
         public abstract void InformOtherEndResultIsAlreadySaved();
         public abstract void RemoteRequestDataFromLocal();
         public abstract DualDeviceInfoManaged GetManagedDualDeviceInfo();
@@ -87,6 +88,7 @@ namespace Sigma.Model.Unmanaged
         public override void RebootDevice() { Unit.Reboot(); }
         public override void SetBluetooth(bool on) { Unit.SetBluetooth(on); }
         public override bool IsBluetoothOn() { return Unit.BluetoothOn; }
+        public override void Beep() { Unit.Beep(); }
         public override void InformOtherEndResultIsAlreadySaved() { Unit.SendCommand(CMD_RESULT_ALREADY_SAVED, 0, 0, 0); }
         public override void RemoteRequestDataFromLocal() { Unit.SendCommand(CMD_REQUEST_DATA_FROM_LOCAL, 0, 0, 0); }
 
@@ -123,7 +125,7 @@ namespace Sigma.Model.Unmanaged
         {
             SigmaTestResult l_result = new SigmaTestResult();
             l_result.autotestInfoCommonManaged.cableLabel = cableLabel;
-            l_result.autotestInfoCommonManaged.timeStamp = DateTime.Now;
+            l_result.autotestInfoCommonManaged.timeStamp = Unit.Now;
             l_result.autotestInfoCommonManaged.dualDeviceInfoManaged = GetManagedDualDeviceInfo();
             bool l_pass;
             if (Unit.IsFiberUnit)
