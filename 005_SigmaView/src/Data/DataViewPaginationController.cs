@@ -217,7 +217,7 @@ namespace Sigma.View.Data
             List<string[]> rows = new List<string[]>();
             for (int i = pageIndex * pageSize; i < Math.Min(done.LabelNameList.Count, (pageIndex + 1) * pageSize); i++)
             {
-                string grade = i < done.TestLimitGrades.Count ? done.TestLimitGrades[i].ToString() : string.Empty;
+                string grade = i < done.TestLimitGrades.Count ? CopperDictionary.GetStringFromTestLimitGradeForDataAndLbtView(done.TestLimitGrades[i]) : string.Empty;
                 string type = i < done.TestTypes.Count ? ((int)done.TestTypes[i]).ToString() : string.Empty;
                 string result = i < done.AttribFlag.Count ? LbtStatusText.Of(done.AttribFlag[i]) : string.Empty;
                 rows.Add(new string[] { string.Empty, result, grade, done.LabelNameList[i], string.Empty, type });

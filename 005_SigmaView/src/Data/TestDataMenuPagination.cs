@@ -1024,14 +1024,16 @@ namespace Sigma.View.Data
         public class DataListOps : AbstractDataListOps
         {
             /// <summary>
-            /// Matches each row to a database row by overall result byte and then by cable label.
-            /// Only the first match for each row is taken, so when several rows share a label and
-            /// result, only one id is found for each row. Rows with no match are skipped.
+            /// Matches each row to a database row by overall result byte, cable label and the time
+            /// as the row shows it. Only the first match not yet taken is used for each row, so rows
+            /// that share all three get one id each. Rows with no match are skipped.
             /// </summary>
             public override int[] GetIndexFromRows(Row[] rows, DataRow[] cachedDataRow)
             {
                 // create the list to compare against
                 List<int> indexList = new List<int>();
+                string timeFormat = mAbstractActionController.ModelMediatorFacade.SigmaDateTime.GetDateTimeStringFormat(
+                    mAbstractActionController.ModelMediatorFacade.ManagedSystemSetting.FetchData().DateTimeFormat, true);
                 // iterate through the rows and get the index from the filtered database.
 
                 // iterate through each of the rows with a fetched datarow
@@ -1054,10 +1056,11 @@ namespace Sigma.View.Data
                             // grab the label from this row
                             String labelfromdb = (String)dataRow["Cable_Label"];
 
+                            String dateTimeToString = ((DateTime)dataRow["Time_Stamp"]).ToString(timeFormat, CultureInfo.InvariantCulture);
                             // if match
-                            if (labelfromdb == labelID)
+                            if (labelfromdb == labelID && dateTimeToString == currentRow.StringData[4] &&
+                                !indexList.Contains((int)dataRow["Autotest_ID_AutoInc"]))
                             {
-                                String dateTimeToString = dataRow["Time_Stamp"].ToString();
                                 //add the autotest id of the row selected/clicked on the file that it was inside the list
                                 indexList.Add((int)dataRow["Autotest_ID_AutoInc"]);
                                 break;
@@ -1261,7 +1264,9 @@ namespace Sigma.View.Data
                         }
                         if (dorename)
                         {
-                            mAbstractActionController.ModelMediatorFacade.Db.renameTestResult(currentLabel, newLabel);
+                            int[] ids = mTestDataMenuPagination.mIDataListOps.GetIndexFromRows(new Row[] { currentCell.Row },
+                                mTestDataMenuPagination.iDataViewPaginationCtrl.GetCachedDataRows());
+                            mAbstractActionController.ModelMediatorFacade.Db.renameTestResult(ids, newLabel);
                             // reload the screen.
                             mTestDataMenuPagination.ForceReloadListAndShowAgain();
                         }

@@ -185,15 +185,16 @@ namespace Sigma.Model.DataStorage
         }
 
         /// <summary>
-        /// Gives every result of the cable label the new label.
+        /// Gives the results of the given ids the new label.
         /// </summary>
-        public void renameTestResult(string currentLabel, string newLabel)
+        public void renameTestResult(int[] ids, string newLabel)
         {
             lock (mLock)
             {
-                foreach (DataRow l_row in Table.Rows)
+                foreach (int l_id in ids)
                 {
-                    if ((string)l_row[COL_LABEL] != currentLabel) { continue; }
+                    DataRow l_row = Table.Rows.Find(l_id);
+                    if (l_row == null) { continue; }
                     SigmaTestResult l_result = Load(l_row);
                     l_result.autotestInfoCommonManaged.cableLabel = newLabel;
                     l_row[COL_LABEL] = newLabel;
