@@ -21,6 +21,10 @@ namespace Sigma.View.Common
         public const string CUSTOM_LIMIT_FOLDER = SettingsFiles.SIGMA_FOLDER + @"CustomLimits\";
 
         private CheckedListBox uiCheckedListBox;
+        /// <summary>
+        /// The reasons of the licences refused by the copy under way, shown with its count.
+        /// </summary>
+        private string mRefusals = string.Empty;
 
         public void SetupBeforeShow()
         {
@@ -33,7 +37,12 @@ namespace Sigma.View.Common
             {
                 uiCheckedListBox.Items.Add(name);
             }
-            AddButton("Copy").Click += (s, e) => CopyChecked();
+            AddButton("Copy").Click += new System.EventHandler(this.uiButtonCopy_Click);
+        }
+
+        private void uiButtonCopy_Click(object sender, EventArgs e)
+        {
+            CopyChecked();
         }
 
         private string SourceFolder()
@@ -74,7 +83,8 @@ namespace Sigma.View.Common
                     copied++;
                 }
             }
-            mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(copied + " copied");
+            mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(mRefusals + copied + " copied");
+            mRefusals = string.Empty;
             return copied;
         }
 
@@ -91,11 +101,11 @@ namespace Sigma.View.Common
                     return true;
                 case CheckBoxListOpE.CopyLicense:
                     // Activation keeps the licence check: a licence that does not pass it is
-                    // refused with the reason and not copied.
+                    // refused and not copied; its reason is shown with the count.
                     if (!mAbstractActionController.ModelMediatorFacade.LicensingOps.GetValidLicfiles(UsbStorage.LICENSE_FOLDER).Contains(name))
                     {
-                        mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(name + ": " +
-                            mAbstractActionController.ModelMediatorFacade.LicensingOps.GetLicFileDetails(name, UsbStorage.LICENSE_FOLDER));
+                        mRefusals += name + ": " +
+                            mAbstractActionController.ModelMediatorFacade.LicensingOps.GetLicFileDetails(name, UsbStorage.LICENSE_FOLDER) + "\n";
                         return false;
                     }
                     CopyFile(UsbStorage.LICENSE_FOLDER + name, SettingsFiles.FEATURES_FOLDER + name);

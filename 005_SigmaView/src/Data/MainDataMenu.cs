@@ -17,7 +17,7 @@ namespace Sigma.View.Data
         public MainDataMenu()
             : base("Data")
         {
-            AddButton("Results").Click += (s, e) => { mAbstractActionController.DataViewList.ForceReloadOfList(); mIStateMachineController.SetCurrentState(UIStates.DataMenuSub1); };
+            AddButton("Results").Click += new System.EventHandler(this.uiButtonResults_Click);
             AddStateButton("Sites", UIStates.SiteOpList_Sub);
             AddStateButton("Results to USB", UIStates.GetData_SendResultToUsb);
             AddStateButton("Results to Network", UIStates.GetData_SendResultToNetwork);
@@ -30,12 +30,18 @@ namespace Sigma.View.Data
             AddStateButton("Copy Custom Limits", UIStates.CopyLimitScreen_Sub);
             AddStateButton("Licenses", UIStates.DeleteLicScreenCopy);
             AddStateButton("Copy Licenses", UIStates.CopyLicScreen_Sub);
-            AddStateButton("Workflow", UIStates.GetData_ZalronexTasks_Screen);
+            AddStateButton("Workflow", UIStates.GetData_ZalronexTasks);
             if (IsLocal())
             {
                 AddStateButton("New Site", UIStates.Add_New_Copy_SubSite);
                 AddStateButton("Edit Site", UIStates.Data_SubEditPick);
             }
+        }
+
+        private void uiButtonResults_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.DataViewList.ForceReloadOfList();
+            mIStateMachineController.SetCurrentState(UIStates.DataMenuSub1);
         }
 
         public void AutoRefreshDisplay()

@@ -24,8 +24,8 @@ namespace Sigma.View.Setup
             AddStateButton("Cable", UIStates.CableMenu);
             AddStateButton("Test Options", UIStates.TestOptionMenu);
             if (local) { AddStateButton("Label Source", UIStates.LabelSourceMainMenu); }
-            AddStateButton("Operators", UIStates.OperatorList);
-            AddStateButton("Sites", UIStates.SiteList);
+            AddStateButton("Operators", UIStates.OperatorList_Sub);
+            AddStateButton("Sites", UIStates.SiteOpList_Sub);
             AddStateButton("System Settings", UIStates.SystemSettingsList);
             uiButtonBack.Visible = false;
         }
