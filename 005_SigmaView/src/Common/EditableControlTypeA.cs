@@ -10,13 +10,24 @@ using Sigma.View.Common;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// Edit screen, in its plainest working form (see PlainScreen).
+    /// Edit screen, in its plainest working form (see PlainScreen): the name of a new site, or of
+    /// the site in use, typed in and saved to the sites list; the saved site becomes the one in
+    /// use.
     /// </summary>
     public class EditableControlTypeA : PlainScreen
     {
+        private TextBox uiTextBoxName;
+        private Button uiButtonSave;
+
         public EditableControlTypeA()
             : base("Edit")
         {
+            AddLine("Site name");
+            uiTextBoxName = new TextBox();
+            uiTextBoxName.Size = new System.Drawing.Size(250, 24);
+            uiPanelBody.Controls.Add(uiTextBoxName);
+            uiButtonSave = AddButton("Save");
+            uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 
         private EditableControlTypeEnum mEditableControlType;
@@ -25,6 +36,23 @@ namespace Sigma.View.Common
         {
             mEditableControlType = type;
             uiLabelTitle.Text = type == EditableControlTypeEnum.SiteCreate ? "New Site" : "Edit Site";
+            uiTextBoxName.Text = type == EditableControlTypeEnum.SiteCreate ? string.Empty : new SiteListHandler().CurrentEntry;
+        }
+
+        private void uiButtonSave_Click(object sender, EventArgs e)
+        {
+            SiteListHandler sites = new SiteListHandler();
+            string name = StringHelper.SafeTrimmer(uiTextBoxName.Text);
+            bool saved = mEditableControlType == EditableControlTypeEnum.SiteCreate || sites.CurrentEntry.Length == 0
+                ? sites.AddEntry(name)
+                : sites.RenameEntry(sites.CurrentEntry, name);
+            if (!saved)
+            {
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type a site name that is not in the list yet.");
+                return;
+            }
+            sites.MakeCurrent(name);
+            mIStateMachineController.BackPrevUIState();
         }
     }
 }

@@ -1,3 +1,8 @@
+using System;
+using System.Linq;
+using Sigma.Controller;
+using Sigma.Model.Data;
+
 namespace Sigma.View.Common
 {
     /// <summary>
@@ -25,32 +30,260 @@ namespace Sigma.View.Common
     }
 
     /// <summary>
-    /// The list ListControlTypeB shows.
+    /// The list ListControlTypeB (and ListControlTypeC) shows: its rows, which of them are on
+    /// (checked, or the one in use), and what a tap on a row sets in the test settings.
     /// </summary>
     public abstract class ListControlTypeBStrategy
     {
         public abstract string Title { get; }
+        public abstract string[] Items(ModelMediatorFacade m);
+        public abstract bool IsOn(ModelMediatorFacade m, string item);
+        public abstract void Tap(ModelMediatorFacade m, string item);
     }
 
-    public class FiberLimitList : ListControlTypeBStrategy { public override string Title { get { return "Fiber Limits"; } } }
-    public class FiberStandardLimitParent : ListControlTypeBStrategy { public override string Title { get { return "Fiber Standard Limits"; } } }
-    public class ModalBandwidthList : ListControlTypeBStrategy { public override string Title { get { return "Modal Bandwidth"; } } }
-    public class InspectionProbeProfileList : ListControlTypeBStrategy { public override string Title { get { return "Inspection Probe Profile"; } } }
-    public class InspectionProbeTipList : ListControlTypeBStrategy { public override string Title { get { return "Inspection Probe Tip"; } } }
-    public class MPONetworkLimitList : ListControlTypeBStrategy { public override string Title { get { return "MPO Network Limits"; } } }
+    /// <summary>
+    /// A list of fiber limits of which a tap makes one the limit of the next autotest.
+    /// </summary>
+    public abstract class FiberLimitPickList : ListControlTypeBStrategy
+    {
+        protected abstract FiberLimitData[] Limits(ModelMediatorFacade m);
+
+        public override string[] Items(ModelMediatorFacade m)
+        {
+            return Limits(m).Select(l => l.LimitName).ToArray();
+        }
+
+        public override bool IsOn(ModelMediatorFacade m, string item)
+        {
+            return m.ManagedTestSetting.FetchData().TestSettingsFx.fiber_limit_data.LimitName == item;
+        }
+
+        public override void Tap(ModelMediatorFacade m, string item)
+        {
+            FiberLimitTable.Use(m, Limits(m).First(l => l.LimitName == item));
+        }
+    }
+
+    /// <summary>
+    /// The fiber limits the unit knows, each with the fiber it is written for and its loss budget.
+    /// The saved limits (fiberLimitSaved) are those the user keeps; the fiber autotest needs one
+    /// of them active.
+    /// </summary>
+    public static class FiberLimitTable
+    {
+        public static readonly FiberLimitData[] Standard =
+        {
+            Limit("TIA-568 Multimode", FiberCableType.MM50, 2.6),
+            Limit("TIA-568 Singlemode", FiberCableType.SM, 2.6),
+            Limit("ISO 11801 Multimode", FiberCableType.MM50, 2.6),
+            Limit("ISO 11801 Singlemode", FiberCableType.SM, 2.6),
+        };
+
+        public static readonly FiberLimitData[] Ethernet =
+        {
+            Limit("1000BASE-SX", FiberCableType.MM50, 3.56),
+            Limit("1000BASE-LX", FiberCableType.SM, 4.57),
+            Limit("10GBASE-SR", FiberCableType.MM50, 2.6),
+            Limit("10GBASE-LR", FiberCableType.SM, 6.2),
+        };
+
+        public static readonly FiberLimitData[] FibreChannel =
+        {
+            Limit("8GFC Multimode", FiberCableType.MM50, 2.19),
+            Limit("16GFC Multimode", FiberCableType.MM50, 1.95),
+            Limit("8GFC Singlemode", FiberCableType.SM, 6.4),
+            Limit("16GFC Singlemode", FiberCableType.SM, 6.4),
+        };
+
+        public static readonly FiberLimitData[] Mpo =
+        {
+            Limit("40GBASE-SR4", FiberCableType.MM50, 1.9),
+            Limit("100GBASE-SR4", FiberCableType.MM50, 1.9),
+            Limit("100GBASE-SR10", FiberCableType.MM50, 1.9),
+        };
+
+        private static FiberLimitData Limit(string name, FiberCableType type, double maxLossDb)
+        {
+            FiberLimitData l = new FiberLimitData();
+            l.LimitName = name;
+            l.CableType = type;
+            l.maxLossDb = maxLossDb;
+            return l;
+        }
+
+        /// <summary>
+        /// A custom limit (from the custom limits list) keeps the fiber and loss budget of the
+        /// limit in use.
+        /// </summary>
+        public static FiberLimitData[] Custom(ModelMediatorFacade m)
+        {
+            FiberLimitData current = m.ManagedTestSetting.FetchData().TestSettingsFx.fiber_limit_data;
+            return new CustomLimitListHandler().ReadEntries().Select(n => Limit(n, current.CableType, current.maxLossDb)).ToArray();
+        }
+
+        public static FiberLimitData[] All(ModelMediatorFacade m)
+        {
+            return Standard.Concat(Ethernet).Concat(FibreChannel).Concat(Mpo).Concat(Custom(m)).ToArray();
+        }
+
+        /// <summary>
+        /// Makes the limit the one of the next autotest (keeping the link validation choice), and
+        /// one of the saved limits, active.
+        /// </summary>
+        public static void Use(ModelMediatorFacade m, FiberLimitData limit)
+        {
+            ConsolidatedSettings s = m.ManagedTestSetting.FetchData();
+            limit.linkValidationActive = s.TestSettingsFx.fiber_limit_data.linkValidationActive;
+            s.TestSettingsFx.fiber_limit_data = limit;
+            FiberLimitSaved saved = s.TestSettingsFx.fiberLimitSaved;
+            int idx = saved.lstLimitName.IndexOf(limit.LimitName);
+            if (idx < 0)
+            {
+                saved.lstLimitName.Add(limit.LimitName);
+                saved.lstIsLimitActive.Add(true);
+            }
+            else
+            {
+                saved.lstIsLimitActive[idx] = true;
+            }
+            m.ManagedTestSetting.PushDataToMemoryAndFile(s);
+        }
+    }
+
+    /// <summary>
+    /// The saved fiber limits; a tap makes one active or inactive.
+    /// </summary>
+    public class FiberLimitList : ListControlTypeBStrategy
+    {
+        public override string Title { get { return "Fiber Limits"; } }
+
+        public override string[] Items(ModelMediatorFacade m)
+        {
+            return m.ManagedTestSetting.FetchData().TestSettingsFx.fiberLimitSaved.lstLimitName.ToArray();
+        }
+
+        public override bool IsOn(ModelMediatorFacade m, string item)
+        {
+            FiberLimitSaved saved = m.ManagedTestSetting.FetchData().TestSettingsFx.fiberLimitSaved;
+            int idx = saved.lstLimitName.IndexOf(item);
+            return idx >= 0 && saved.lstIsLimitActive[idx];
+        }
+
+        public override void Tap(ModelMediatorFacade m, string item)
+        {
+            ConsolidatedSettings s = m.ManagedTestSetting.FetchData();
+            FiberLimitSaved saved = s.TestSettingsFx.fiberLimitSaved;
+            int idx = saved.lstLimitName.IndexOf(item);
+            saved.lstIsLimitActive[idx] = !saved.lstIsLimitActive[idx];
+            m.ManagedTestSetting.PushDataToMemoryAndFile(s);
+        }
+    }
+
+    /// <summary>
+    /// The standard fiber limits; a tap puts one among the saved limits, or takes it out.
+    /// </summary>
+    public class FiberStandardLimitParent : ListControlTypeBStrategy
+    {
+        public override string Title { get { return "Fiber Standard Limits"; } }
+
+        public override string[] Items(ModelMediatorFacade m)
+        {
+            return FiberLimitTable.Standard.Select(l => l.LimitName).ToArray();
+        }
+
+        public override bool IsOn(ModelMediatorFacade m, string item)
+        {
+            return m.ManagedTestSetting.FetchData().TestSettingsFx.fiberLimitSaved.lstLimitName.Contains(item);
+        }
+
+        public override void Tap(ModelMediatorFacade m, string item)
+        {
+            ConsolidatedSettings s = m.ManagedTestSetting.FetchData();
+            FiberLimitSaved saved = s.TestSettingsFx.fiberLimitSaved;
+            int idx = saved.lstLimitName.IndexOf(item);
+            if (idx < 0)
+            {
+                saved.lstLimitName.Add(item);
+                saved.lstIsLimitActive.Add(true);
+            }
+            else
+            {
+                saved.lstLimitName.RemoveAt(idx);
+                saved.lstIsLimitActive.RemoveAt(idx);
+            }
+            m.ManagedTestSetting.PushDataToMemoryAndFile(s);
+        }
+    }
+
+    /// <summary>
+    /// The modal bandwidth (grade) of the multimode fiber in use.
+    /// </summary>
+    public class ModalBandwidthList : ListControlTypeBStrategy
+    {
+        public override string Title { get { return "Modal Bandwidth"; } }
+
+        public override string[] Items(ModelMediatorFacade m)
+        {
+            return new[] { "OM1", "OM2", "OM3", "OM4", "OM5" };
+        }
+
+        public override bool IsOn(ModelMediatorFacade m, string item)
+        {
+            return m.ManagedTestSetting.FetchData().TestSettingsFx.fiber_cable.PerformanceGrade.ToString() == item;
+        }
+
+        public override void Tap(ModelMediatorFacade m, string item)
+        {
+            FiberCableDbData cable = m.ManagedTestSetting.FetchData().TestSettingsFx.fiber_cable;
+            cable.PerformanceGrade = (FiberCableGradeType)Enum.Parse(typeof(FiberCableGradeType), item);
+            m.TestSettingOps.PushManagedTestSettings(cable, TestSettingParameterUpdate.FiberCable);
+        }
+    }
+
+    /// <summary>
+    /// The inspection probe's profile and tip lists: the probe tool holds no such setting yet, so
+    /// they list nothing.
+    /// </summary>
+    public class InspectionProbeProfileList : ListControlTypeBStrategy
+    {
+        public override string Title { get { return "Inspection Probe Profile"; } }
+        public override string[] Items(ModelMediatorFacade m) { return new string[0]; }
+        public override bool IsOn(ModelMediatorFacade m, string item) { return false; }
+        public override void Tap(ModelMediatorFacade m, string item) { }
+    }
+
+    public class InspectionProbeTipList : ListControlTypeBStrategy
+    {
+        public override string Title { get { return "Inspection Probe Tip"; } }
+        public override string[] Items(ModelMediatorFacade m) { return new string[0]; }
+        public override bool IsOn(ModelMediatorFacade m, string item) { return false; }
+        public override void Tap(ModelMediatorFacade m, string item) { }
+    }
+
+    public class MPONetworkLimitList : FiberLimitPickList
+    {
+        public override string Title { get { return "MPO Network Limits"; } }
+        protected override FiberLimitData[] Limits(ModelMediatorFacade m) { return FiberLimitTable.Mpo; }
+    }
 
     /// <summary>
     /// The network limit lists ListControlTypeC shows.
     /// </summary>
-    public class FiberEthernetStandard
+    public class FiberEthernetStandard : FiberLimitPickList
     {
+        public override string Title { get { return "Ethernet"; } }
+        protected override FiberLimitData[] Limits(ModelMediatorFacade m) { return FiberLimitTable.Ethernet; }
     }
 
-    public class FiberChannelStandard
+    public class FiberChannelStandard : FiberLimitPickList
     {
+        public override string Title { get { return "Fibre Channel"; } }
+        protected override FiberLimitData[] Limits(ModelMediatorFacade m) { return FiberLimitTable.FibreChannel; }
     }
 
-    public class FiberCustomLimit
+    public class FiberCustomLimit : FiberLimitPickList
     {
+        public override string Title { get { return "Custom Limit"; } }
+        protected override FiberLimitData[] Limits(ModelMediatorFacade m) { return FiberLimitTable.Custom(m); }
     }
 }

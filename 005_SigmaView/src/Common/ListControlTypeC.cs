@@ -10,7 +10,8 @@ using Sigma.View.Common;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// List screen, in its plainest working form (see PlainScreen).
+    /// List screen of the network limits, in its plainest working form (see PlainScreen): the
+    /// limits of the family, the one in use marked; a tap makes one the limit of the next autotest.
     /// </summary>
     public class ListControlTypeC : PlainScreen
     {
@@ -19,19 +20,45 @@ namespace Sigma.View.Common
         {
         }
 
+        private ListControlTypeBStrategy mStrategy;
+
         public void setStrategy(FiberEthernetStandard s)
         {
-            uiLabelTitle.Text = "Ethernet";
+            show(s);
         }
 
         public void setStrategy(FiberChannelStandard s)
         {
-            uiLabelTitle.Text = "Fibre Channel";
+            show(s);
         }
 
         public void setStrategy(FiberCustomLimit s)
         {
-            uiLabelTitle.Text = "Custom Limit";
+            show(s);
+        }
+
+        private void show(ListControlTypeBStrategy s)
+        {
+            mStrategy = s;
+            uiLabelTitle.Text = s.Title;
+            fillList();
+        }
+
+        private void fillList()
+        {
+            uiPanelBody.Controls.Clear();
+            foreach (string item in mStrategy.Items(mAbstractActionController.ModelMediatorFacade))
+            {
+                Button b = AddButton((mStrategy.IsOn(mAbstractActionController.ModelMediatorFacade, item) ? ListControlTypeB.ON_MARK : ListControlTypeB.OFF_MARK) + item);
+                b.Tag = item;
+                b.Click += new System.EventHandler(this.uiButtonItem_Click);
+            }
+        }
+
+        private void uiButtonItem_Click(object sender, EventArgs e)
+        {
+            mStrategy.Tap(mAbstractActionController.ModelMediatorFacade, (string)((Button)sender).Tag);
+            fillList();
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Sigma.View.Common
             mFile = LIST_FOLDER + name + ".txt";
         }
 
-        protected List<string> ReadEntries()
+        public List<string> ReadEntries()
         {
             if (!File.Exists(mFile)) { return new List<string>(); }
             return File.ReadAllLines(mFile).Select(l => l.Trim()).Where(l => l.Length != 0).ToList();
@@ -51,13 +51,44 @@ namespace Sigma.View.Common
         /// </summary>
         public override bool SetFileListThenUpdateViewHandler(string data)
         {
+            if (!AddEntry(data)) { return false; }
+            FillListViewWithDataHandler();
+            return true;
+        }
+
+        /// <summary>
+        /// Adds an entry to the file; false when it is empty or there already.
+        /// </summary>
+        public bool AddEntry(string data)
+        {
             string entry = (data ?? string.Empty).Trim();
             List<string> entries = ReadEntries();
             if (entry.Length == 0 || entries.Contains(entry)) { return false; }
             entries.Add(entry);
             WriteEntries(entries);
-            FillListViewWithDataHandler();
             return true;
+        }
+
+        /// <summary>
+        /// Puts the new text in place of the entry, also as the current one; false when the new
+        /// text is empty or another entry has it.
+        /// </summary>
+        public bool RenameEntry(string entry, string data)
+        {
+            string newEntry = (data ?? string.Empty).Trim();
+            List<string> entries = ReadEntries();
+            int idx = entries.IndexOf(entry);
+            if (idx < 0 || newEntry.Length == 0 || (newEntry != entry && entries.Contains(newEntry))) { return false; }
+            entries[idx] = newEntry;
+            WriteEntries(entries);
+            if (CurrentEntry == entry) { MakeCurrent(newEntry); }
+            return true;
+        }
+
+        public void MakeCurrent(string entry)
+        {
+            Directory.CreateDirectory(LIST_FOLDER);
+            File.WriteAllText(mFile + ".current", entry);
         }
 
         public override int ReturnSelectedItemCount()
@@ -77,8 +108,7 @@ namespace Sigma.View.Common
         public override bool SelectItemFromListViewHandlerPassATrimmedString(string datatrimmed)
         {
             if (mListControlTypeBehavior == ListControlTypeBehavior.InsideManage) { return false; }
-            Directory.CreateDirectory(LIST_FOLDER);
-            File.WriteAllText(mFile + ".current", datatrimmed);
+            MakeCurrent(datatrimmed);
             mAbstractGenericController.ModelMediatorFacade.StateMachineController.BackPrevUIState();
             return true;
         }

@@ -39,6 +39,18 @@ namespace Sigma.Model.Data
             return null;
         }
 
+        /// <summary>
+        /// Adds the cable to the list; false when a cable of that name is there already.
+        /// </summary>
+        public bool AddElementAndPushToFile(FiberCableDbData cable)
+        {
+            if (GetElementFromList(cable.Name) != null) { return false; }
+            CustomFiberCableDbData l_d = GetDataList();
+            l_d.CustomCables.Add(cable);
+            mStore.PushDataToMemoryAndFile(l_d);
+            return true;
+        }
+
         public void DeleteElementsAndPushToFile(string[] names)
         {
             CustomFiberCableDbData l_d = GetDataList();

@@ -52,6 +52,11 @@ namespace Sigma.Model.Data
         public float[] pairLengthMeters = new float[4];
         public float[] loopResistanceOhm = new float[4];
         public float nvp;
+        /// <summary>
+        /// The cable and connector of the test settings the result was measured with.
+        /// </summary>
+        public string cableName = string.Empty;
+        public string connectorName = string.Empty;
         public float lengthLimitMeters;
         public float loopResistanceLimitOhm;
         public Type3dBruleManaged type3dbRuleManaged = new Type3dBruleManaged();

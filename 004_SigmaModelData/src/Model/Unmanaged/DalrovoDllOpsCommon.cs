@@ -154,7 +154,11 @@ namespace Sigma.Model.Unmanaged
                 l_cu.wiremap = l_m.Wiremap;
                 l_cu.pairLengthMeters = l_m.PairLengthMeters;
                 l_cu.loopResistanceOhm = l_m.LoopResistanceOhm;
-                l_cu.nvp = l_m.Nvp;
+                // The unit times the reflection; the length it gives comes from the NVP set.
+                l_cu.nvp = (float)settings.TestSettingsCu.Nvp;
+                for (int p = 0; p < 4; p++) { l_cu.pairLengthMeters[p] *= l_cu.nvp / l_m.Nvp; }
+                l_cu.cableName = settings.TestSettingsCu.CableName;
+                l_cu.connectorName = settings.TestSettingsCu.ConnectorName;
                 l_cu.lengthLimitMeters = COPPER_LENGTH_LIMIT_METERS;
                 l_cu.loopResistanceLimitOhm = COPPER_LOOP_RESISTANCE_LIMIT_OHM;
                 l_cu.wiremapPass = true;

@@ -10,13 +10,39 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Custom Cable screen, in its plainest working form (see PlainScreen).
+    /// Custom Copper Cable screen, in its plainest working form (see PlainScreen): the name of a
+    /// new custom copper cable, typed in and saved to the custom cables list, from which it is
+    /// picked.
     /// </summary>
-    public class CustomCopperCableUi : PlainScreen
+    public class CustomCopperCableUi : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private TextBox uiTextBoxName;
+        private Button uiButtonSave;
+
         public CustomCopperCableUi()
             : base("Custom Cable")
         {
+            AddLine("Cable name");
+            uiTextBoxName = new TextBox();
+            uiTextBoxName.Size = new System.Drawing.Size(250, 24);
+            uiPanelBody.Controls.Add(uiTextBoxName);
+            uiButtonSave = AddButton("Save");
+            uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
+        }
+
+        public void SetupBeforeShow()
+        {
+            uiTextBoxName.Text = string.Empty;
+        }
+
+        private void uiButtonSave_Click(object sender, EventArgs e)
+        {
+            if (!new CustomCableListHandler().AddEntry(uiTextBoxName.Text))
+            {
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type a cable name that is not in the list yet.");
+                return;
+            }
+            mIStateMachineController.BackPrevUIState();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
@@ -10,13 +11,83 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Custom Fiber Cable screen, in its plainest working form (see PlainScreen).
+    /// Custom Fiber Cable screen, in its plainest working form (see PlainScreen): a new fiber cable
+    /// (name, manufacturer, fiber type, grade, refractive index) saved to the custom fiber cables,
+    /// from which it is picked.
     /// </summary>
-    public class CustomFiberCableUi : PlainScreen
+    public class CustomFiberCableUi : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private TextBox uiTextBoxName;
+        private TextBox uiTextBoxManufacturer;
+        private ComboBox uiComboBoxType;
+        private ComboBox uiComboBoxGrade;
+        private TextBox uiTextBoxIndex;
+        private Button uiButtonSave;
+
         public CustomFiberCableUi()
             : base("Custom Fiber Cable")
         {
+            AddLine("Cable name");
+            uiTextBoxName = addTextBox();
+            AddLine("Manufacturer");
+            uiTextBoxManufacturer = addTextBox();
+            AddLine("Fiber type");
+            uiComboBoxType = addComboBox(Enum.GetNames(typeof(FiberCableType)));
+            AddLine("Grade");
+            uiComboBoxGrade = addComboBox(Enum.GetNames(typeof(FiberCableGradeType)));
+            AddLine("Refractive index");
+            uiTextBoxIndex = addTextBox();
+            uiButtonSave = AddButton("Save");
+            uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
+        }
+
+        private TextBox addTextBox()
+        {
+            TextBox t = new TextBox();
+            t.Size = new System.Drawing.Size(250, 24);
+            uiPanelBody.Controls.Add(t);
+            return t;
+        }
+
+        private ComboBox addComboBox(string[] items)
+        {
+            ComboBox c = new ComboBox();
+            c.DropDownStyle = ComboBoxStyle.DropDownList;
+            c.Size = new System.Drawing.Size(250, 24);
+            c.Items.AddRange(items);
+            uiPanelBody.Controls.Add(c);
+            return c;
+        }
+
+        public void SetupBeforeShow()
+        {
+            FiberCableDbData d = FiberCableDbData.Default();
+            uiTextBoxName.Text = string.Empty;
+            uiTextBoxManufacturer.Text = string.Empty;
+            uiComboBoxType.SelectedItem = d.CableType.ToString();
+            uiComboBoxGrade.SelectedItem = d.PerformanceGrade.ToString();
+            uiTextBoxIndex.Text = d.RefractiveIndex.ToString("0.0000", CultureInfo.InvariantCulture);
+        }
+
+        private void uiButtonSave_Click(object sender, EventArgs e)
+        {
+            FiberCableDbData cable = new FiberCableDbData();
+            cable.Name = StringHelper.SafeTrimmer(uiTextBoxName.Text);
+            cable.Manufacturer = StringHelper.SafeTrimmer(uiTextBoxManufacturer.Text);
+            cable.CableType = (FiberCableType)Enum.Parse(typeof(FiberCableType), (string)uiComboBoxType.SelectedItem);
+            cable.PerformanceGrade = (FiberCableGradeType)Enum.Parse(typeof(FiberCableGradeType), (string)uiComboBoxGrade.SelectedItem);
+            if (cable.Name.Length == 0 || !float.TryParse(uiTextBoxIndex.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out cable.RefractiveIndex)
+                || cable.RefractiveIndex < 1f || cable.RefractiveIndex > 2f)
+            {
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type a cable name and a refractive index from 1 to 2.");
+                return;
+            }
+            if (!((CustomFiberCableManager)mAbstractActionController.ModelMediatorFacade.CustomFiberCableManager).AddElementAndPushToFile(cable))
+            {
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("A cable of that name is in the list already.");
+                return;
+            }
+            mIStateMachineController.BackPrevUIState();
         }
     }
 }
