@@ -128,13 +128,14 @@ namespace Sigma.View.Common
 
         /// <summary>
         /// Makes the limit the one of the next autotest (keeping the link validation choice), and
-        /// one of the saved limits, active.
+        /// one of the saved limits, active; the fiber test then tests against the saved limits.
         /// </summary>
         public static void Use(ModelMediatorFacade m, FiberLimitData limit)
         {
             ConsolidatedSettings s = m.ManagedTestSetting.FetchData();
             limit.linkValidationActive = s.TestSettingsFx.fiber_limit_data.linkValidationActive;
             s.TestSettingsFx.fiber_limit_data = limit;
+            s.TestSettingsFx.fiberTestParameters = FiberTestParameters.Standard;
             FiberLimitSaved saved = s.TestSettingsFx.fiberLimitSaved;
             int idx = saved.lstLimitName.IndexOf(limit.LimitName);
             if (idx < 0)

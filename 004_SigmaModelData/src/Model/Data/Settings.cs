@@ -121,6 +121,21 @@ namespace Sigma.Model.Data
         public string CableName = "Cat 6 UTP";
         public string ConnectorName = "RJ45";
         public double Nvp = 0.69;
+        /// <summary>
+        /// The far-end pin each near-end pin 1-8 is wired to in a good cable: straight through,
+        /// unless a crossover is set.
+        /// </summary>
+        [System.Runtime.Serialization.OptionalField]
+        public int[] ExpectedWiremap = { 1, 2, 3, 4, 5, 6, 7, 8 };
+
+        /// <summary>
+        /// Settings stored without a wiremap expect a straight-through cable.
+        /// </summary>
+        [System.Runtime.Serialization.OnDeserializing]
+        private void SetDefaults(System.Runtime.Serialization.StreamingContext c)
+        {
+            ExpectedWiremap = new int[] { 1, 2, 3, 4, 5, 6, 7, 8 };
+        }
     }
 
     [Serializable]

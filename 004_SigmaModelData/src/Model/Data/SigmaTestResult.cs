@@ -55,7 +55,9 @@ namespace Sigma.Model.Data
         /// <summary>
         /// The cable and connector of the test settings the result was measured with.
         /// </summary>
+        [System.Runtime.Serialization.OptionalField]
         public string cableName = string.Empty;
+        [System.Runtime.Serialization.OptionalField]
         public string connectorName = string.Empty;
         public float lengthLimitMeters;
         public float loopResistanceLimitOhm;

@@ -162,7 +162,7 @@ namespace Sigma.Model.Unmanaged
                 l_cu.lengthLimitMeters = COPPER_LENGTH_LIMIT_METERS;
                 l_cu.loopResistanceLimitOhm = COPPER_LOOP_RESISTANCE_LIMIT_OHM;
                 l_cu.wiremapPass = true;
-                for (int i = 0; i < 8; i++) { l_cu.wiremapPass &= l_m.Wiremap[i] == i + 1; }
+                for (int i = 0; i < 8; i++) { l_cu.wiremapPass &= l_m.Wiremap[i] == settings.TestSettingsCu.ExpectedWiremap[i]; }
                 l_pass = l_cu.wiremapPass;
                 for (int p = 0; p < 4; p++)
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
@@ -10,13 +11,47 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// MPO Custom Limit screen, in its plainest working form (see PlainScreen).
+    /// MPO Custom Limit screen, in its plainest working form (see PlainScreen): the loss budget of a
+    /// custom limit, typed in; saved, it is the limit of the next autotest, and the test settings
+    /// test against custom parameters.
     /// </summary>
-    public class MPOCustomLimitMenu : PlainScreen
+    public class MPOCustomLimitMenu : PlainScreen, IViewCommonSetupBeforeShow
     {
+        public const string CUSTOM_LIMIT_NAME = "MPO Custom";
+
+        private TextBox uiTextBoxMaxLoss;
+        private Button uiButtonSave;
+
         public MPOCustomLimitMenu()
             : base("MPO Custom Limit")
         {
+            AddLine("Maximum loss (dB)");
+            uiTextBoxMaxLoss = new TextBox();
+            uiTextBoxMaxLoss.Size = new System.Drawing.Size(250, 24);
+            uiPanelBody.Controls.Add(uiTextBoxMaxLoss);
+            uiButtonSave = AddButton("Save");
+            uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
+        }
+
+        public void SetupBeforeShow()
+        {
+            uiTextBoxMaxLoss.Text = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsFx.fiber_limit_data.maxLossDb.ToString("0.00", CultureInfo.InvariantCulture);
+        }
+
+        private void uiButtonSave_Click(object sender, EventArgs e)
+        {
+            double maxLoss;
+            if (!double.TryParse(uiTextBoxMaxLoss.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out maxLoss) || maxLoss <= 0)
+            {
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type a maximum loss above 0 dB.");
+                return;
+            }
+            ConsolidatedSettings s = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();
+            s.TestSettingsFx.fiberTestParameters = FiberTestParameters.Custom;
+            s.TestSettingsFx.fiber_limit_data.LimitName = CUSTOM_LIMIT_NAME;
+            s.TestSettingsFx.fiber_limit_data.maxLossDb = maxLoss;
+            mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(s);
+            mIStateMachineController.BackPrevUIState();
         }
     }
 }

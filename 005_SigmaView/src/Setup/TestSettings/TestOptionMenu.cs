@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
@@ -10,17 +11,85 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Test Options screen, in its plainest working form (see PlainScreen).
+    /// Test Options screen, in its plainest working form (see PlainScreen): on a copper unit the
+    /// single-ended test on or off; on a fiber unit the mated connectors and splices of the link,
+    /// which the fiber result keeps.
     /// </summary>
-    public class TestOptionMenu : PlainScreen, IViewAutoRefreshValueDisplay
+    public class TestOptionMenu : PlainScreen, IViewAutoRefreshValueDisplay, IViewCommonSetupBeforeShow
     {
+        private Button uiButtonSingleEnded;
+        private TextBox uiTextBoxConnectors;
+        private TextBox uiTextBoxSplices;
+        private Button uiButtonSave;
+
         public TestOptionMenu()
             : base("Test Options")
         {
+            if (IsUnit(UnitInfoOnBootUp.CopperBootUp))
+            {
+                uiButtonSingleEnded = AddButton(string.Empty);
+                uiButtonSingleEnded.Click += new System.EventHandler(this.uiButtonSingleEnded_Click);
+            }
+            else
+            {
+                AddLine("Connectors");
+                uiTextBoxConnectors = addTextBox();
+                AddLine("Splices");
+                uiTextBoxSplices = addTextBox();
+                uiButtonSave = AddButton("Save");
+                uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
+            }
+        }
+
+        private TextBox addTextBox()
+        {
+            TextBox t = new TextBox();
+            t.Size = new System.Drawing.Size(250, 24);
+            uiPanelBody.Controls.Add(t);
+            return t;
+        }
+
+        public void SetupBeforeShow()
+        {
+            AutoRefreshDisplay();
         }
 
         public void AutoRefreshDisplay()
         {
+            ConsolidatedSettings s = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();
+            if (uiButtonSingleEnded != null)
+            {
+                uiButtonSingleEnded.Text = (s.TestSettingsCu.SingleEndedTestEnabled ? ListControlTypeB.ON_MARK : ListControlTypeB.OFF_MARK) + "Single-ended test";
+            }
+            else
+            {
+                uiTextBoxConnectors.Text = s.TestSettingsFx.connectors.ToString(CultureInfo.InvariantCulture);
+                uiTextBoxSplices.Text = s.TestSettingsFx.splices.ToString(CultureInfo.InvariantCulture);
+            }
+        }
+
+        private void uiButtonSingleEnded_Click(object sender, EventArgs e)
+        {
+            ConsolidatedSettings s = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();
+            s.TestSettingsCu.SingleEndedTestEnabled = !s.TestSettingsCu.SingleEndedTestEnabled;
+            mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(s);
+            AutoRefreshDisplay();
+        }
+
+        private void uiButtonSave_Click(object sender, EventArgs e)
+        {
+            short connectors, splices;
+            if (!short.TryParse(uiTextBoxConnectors.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out connectors) || connectors < 0 ||
+                !short.TryParse(uiTextBoxSplices.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out splices) || splices < 0)
+            {
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type the numbers of connectors and splices (0 or more).");
+                return;
+            }
+            ConsolidatedSettings s = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();
+            s.TestSettingsFx.connectors = connectors;
+            s.TestSettingsFx.splices = splices;
+            mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(s);
+            mIStateMachineController.BackPrevUIState();
         }
     }
 }
