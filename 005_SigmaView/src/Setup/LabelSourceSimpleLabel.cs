@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
@@ -10,13 +11,71 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup
 {
     /// <summary>
-    /// Simple Label screen, in its plainest working form (see PlainScreen).
+    /// Simple Label screen, in its plainest working form (see PlainScreen): a text and a first
+    /// number; the next results are labelled with the text and a number counting on from it.
     /// </summary>
-    public class LabelSourceSimpleLabel : PlainScreen
+    public class LabelSourceSimpleLabel : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private TextBox uiTextBoxPrefix;
+        private TextBox uiTextBoxFirst;
+        private Button uiButtonSave;
+
         public LabelSourceSimpleLabel()
             : base("Simple Label")
         {
+            AddLine("Label text");
+            uiTextBoxPrefix = AddTextBox();
+            AddLine("First number");
+            uiTextBoxFirst = AddTextBox();
+            uiButtonSave = AddButton("Save");
+            uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
+        }
+
+        public TextBox AddTextBox()
+        {
+            TextBox t = new TextBox();
+            t.Size = new System.Drawing.Size(250, 24);
+            uiPanelBody.Controls.Add(t);
+            return t;
+        }
+
+        public void SetupBeforeShow()
+        {
+            MemoryBasedLabelListDataSettings mem = mAbstractActionController.ModelMediatorFacade.LabelSettingData.FetchData().memBasedData;
+            uiTextBoxPrefix.Text = mem.StartingString;
+            uiTextBoxFirst.Text = mem.Current.ToString(CultureInfo.InvariantCulture);
+        }
+
+        private void uiButtonSave_Click(object sender, EventArgs e)
+        {
+            int first;
+            if (!int.TryParse(uiTextBoxFirst.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out first))
+            {
+                first = -1;
+            }
+            UseMemoryLabel(StringHelper.SafeTrimmer(uiTextBoxPrefix.Text), first);
+        }
+
+        /// <summary>
+        /// Labels the next results with the text and a number counting on from the first (up to
+        /// 9999) and goes back; a first number out of that range is refused.
+        /// </summary>
+        public static void UseMemoryLabel(string prefix, int first)
+        {
+            MemoryBasedLabelListDataSettings mem = MemoryBasedLabelListDataSettings.GetContainer();
+            if (first < 0 || first > mem.Max || DbUtilities.TrimCableLabel(prefix + first) != prefix + first)
+            {
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type a label of at most " + DbUtilities.MAX_CABLE_LABEL_LENGTH + " characters ending in a number from 0 to " + mem.Max + ".");
+                return;
+            }
+            mem.StartingString = prefix;
+            mem.Min = first;
+            mem.Current = first;
+            LabelUiCommonData data = LabelUiCommonData.GetContainer();
+            data.LabelType = LabelingTypeE.MemoryBasedLabeling;
+            data.memBasedData = mem;
+            mAbstractActionController.ModelMediatorFacade.LabelUiOps.SetLabelingParameter(data);
+            mIStateMachineController.BackPrevUIState();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
@@ -10,13 +11,59 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup
 {
     /// <summary>
-    /// Template Label screen, in its plainest working form (see PlainScreen).
+    /// Template Label screen, in its plainest working form (see PlainScreen): the building, floor
+    /// and room of the cables and a first number; the next results are labelled
+    /// building-floor-room-number, the number counting on.
     /// </summary>
-    public class LabelSourceTemplateLabelUi : PlainScreen
+    public class LabelSourceTemplateLabelUi : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private TextBox[] uiTextBoxParts = new TextBox[3];
+        private TextBox uiTextBoxFirst;
+        private Button uiButtonSave;
+
         public LabelSourceTemplateLabelUi()
             : base("Template Label")
         {
+            string[] names = { "Building", "Floor", "Room" };
+            for (int i = 0; i < names.Length; i++)
+            {
+                AddLine(names[i]);
+                uiTextBoxParts[i] = addTextBox();
+            }
+            AddLine("First number");
+            uiTextBoxFirst = addTextBox();
+            uiButtonSave = AddButton("Save");
+            uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
+        }
+
+        private TextBox addTextBox()
+        {
+            TextBox t = new TextBox();
+            t.Size = new System.Drawing.Size(250, 24);
+            uiPanelBody.Controls.Add(t);
+            return t;
+        }
+
+        public void SetupBeforeShow()
+        {
+            foreach (TextBox t in uiTextBoxParts) { t.Text = string.Empty; }
+            uiTextBoxFirst.Text = "1";
+        }
+
+        private void uiButtonSave_Click(object sender, EventArgs e)
+        {
+            string prefix = string.Empty;
+            foreach (TextBox t in uiTextBoxParts)
+            {
+                string part = StringHelper.SafeTrimmer(t.Text);
+                if (part.Length != 0) { prefix += part + "-"; }
+            }
+            int first;
+            if (!int.TryParse(uiTextBoxFirst.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out first))
+            {
+                first = -1;
+            }
+            LabelSourceSimpleLabel.UseMemoryLabel(prefix, first);
         }
     }
 }
