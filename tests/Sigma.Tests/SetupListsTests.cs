@@ -407,4 +407,51 @@ namespace Sigma.Tests
             }
         }
     }
+    /// <summary>
+    /// The fiber test setup on the simulated fiber local unit.
+    /// </summary>
+    [TestFixture]
+    public class SetupListsFiberTests : AutoTestFormFixture
+    {
+        public SetupListsFiberTests() : base("fiber-local") { }
+
+        [OneTimeTearDown]
+        public void FactorySettings()
+        {
+            Controller.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(new ConsolidatedSettings());
+        }
+
+        private void Click(string text)
+        {
+            FlowLayoutPanel body = (FlowLayoutPanel)Field(VisibleScreen(), "uiPanelBody");
+            body.Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
+            Pump(100);
+        }
+
+        // S22: a network limit picked from the configuration's Ethernet list, with link
+        // validation on, is the limit the next fiber autotest judges its loss by and keeps.
+        [Test]
+        public void S22_PickedFiberLimitUsedByNextAutotest()
+        {
+            Show<MainSetupMenu>(UIStates.SetupMenu);
+            Click("Configuration");
+            Click("Network Limits");
+            Click("Ethernet");
+            Click(ListControlTypeB.OFF_MARK + "1000BASE-SX");
+            Assert.IsInstanceOf<ListControlTypeC>(VisibleScreen());
+            Click(ListControlTypeB.ON_MARK + "1000BASE-SX"); // marked as the one in use
+            Show<LinkValidationMenu>(UIStates.FxLinkValidationMenu);
+            Click(ListControlTypeB.OFF_MARK + "Link validation");
+            Click(ListControlTypeB.ON_MARK + "Link validation");
+            Click(ListControlTypeB.OFF_MARK + "Link validation");
+
+            Press(Keys.F1);
+            Press(Keys.F2);
+            WaitFor<AutotestFiberLossResult>(5000);
+            SigmaTestResult result = Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult();
+            Assert.AreEqual("1000BASE-SX", result.autotestInfoCommonManaged.limitDbData.LimitName);
+            Assert.AreEqual(3.56f, result.fxTestResultFullManaged.lossLimitDb[0], 0.001f);
+            Assert.AreEqual(1, result.fxTestResultFullManaged.fiber_test_result_configuration.updatedFiberLimit.linkValidationActive);
+        }
+    }
 }

@@ -77,12 +77,14 @@ namespace Sigma.View.Autotest
         }
 
         /// <summary>
-        /// Memory-based labels count on (back to Min past Max); in a label list the saved label is
-        /// marked with its result and the next untested label after it becomes the current one.
+        /// A result saved under the current label moves the labeling on: memory-based labels count
+        /// on (back to Min past Max); in a label list the saved label is marked with its result and
+        /// the next untested label after it becomes the current one. A reference keeps the label.
         /// </summary>
         private void advanceLabel(SigmaTestResult result)
         {
             ModelMediatorFacade model = mAbstractActionController.ModelMediatorFacade;
+            if (DbUtilities.TrimCableLabel(result.autotestInfoCommonManaged.cableLabel) != model.LabelManagerController.GetCurrentTrimmedLabel()) { return; }
             LabelSettingsData labels = model.LabelSettingData.FetchData();
             if (labels.labelingType == LabelingTypeE.MemoryBasedLabeling)
             {
