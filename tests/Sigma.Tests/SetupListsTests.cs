@@ -361,7 +361,7 @@ namespace Sigma.Tests
         [Test]
         public void S08_UsbTextsReadAsTheirSituation()
         {
-            bool hadUsb = UsbStorage.IsUsbInserted();
+            bool hadUsb = Directory.Exists(UsbStorage.USB_ROOT);
             string installed = File.Exists(UsbStorage.INSTALLED_VERSION_FILE) ? File.ReadAllText(UsbStorage.INSTALLED_VERSION_FILE) : null;
             string firmware = UsbStorage.FIRMWARE_FOLDER + UsbStorage.FIRMWARE_PREFIX + "5.0.0.bin";
             string licence = UsbStorage.LICENSE_FOLDER + "Refused.lic";
