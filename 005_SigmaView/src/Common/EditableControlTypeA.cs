@@ -11,8 +11,8 @@ namespace Sigma.View.Common
 {
     /// <summary>
     /// Edit screen, in its plainest working form (see PlainScreen): the name of a new site, or of
-    /// the site in use, typed in and saved to the sites list; the saved site becomes the one in
-    /// use.
+    /// the site in use (added anew when it is no longer listed), typed in and saved to the sites
+    /// list; the saved site becomes the one in use.
     /// </summary>
     public class EditableControlTypeA : PlainScreen
     {
@@ -43,7 +43,7 @@ namespace Sigma.View.Common
         {
             SiteListHandler sites = new SiteListHandler();
             string name = StringHelper.SafeTrimmer(uiTextBoxName.Text);
-            bool saved = mEditableControlType == EditableControlTypeEnum.SiteCreate || sites.CurrentEntry.Length == 0
+            bool saved = mEditableControlType == EditableControlTypeEnum.SiteCreate || !sites.ReadEntries().Contains(sites.CurrentEntry)
                 ? sites.AddEntry(name)
                 : sites.RenameEntry(sites.CurrentEntry, name);
             if (!saved)
