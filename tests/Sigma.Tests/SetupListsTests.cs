@@ -401,7 +401,7 @@ namespace Sigma.Tests
             {
                 FileHelper.DeleteUnconditional(firmware);
                 FileHelper.DeleteUnconditional(licence);
-                if (!hadUsb) { Directory.Delete(UsbStorage.USB_ROOT, true); }
+                if (!hadUsb && Directory.Exists(UsbStorage.USB_ROOT)) { Directory.Delete(UsbStorage.USB_ROOT, true); }
                 if (installed != null) { File.WriteAllText(UsbStorage.INSTALLED_VERSION_FILE, installed); }
                 else { FileHelper.DeleteUnconditional(UsbStorage.INSTALLED_VERSION_FILE); }
             }
