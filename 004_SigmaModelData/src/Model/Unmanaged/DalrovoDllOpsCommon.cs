@@ -28,6 +28,8 @@ namespace Sigma.Model.Unmanaged
         public abstract void TouchScreenCalibration();
         public abstract void StopAutotest();
         public abstract void StartUpgrade();
+        public abstract void SetBluetooth(bool on);
+        public abstract bool IsBluetoothOn();
         public abstract void RebootDevice();
         public abstract void InformOtherEndResultIsAlreadySaved();
         public abstract void RemoteRequestDataFromLocal();
@@ -83,6 +85,8 @@ namespace Sigma.Model.Unmanaged
         public override void TouchScreenCalibration() { Unit.CalibrateTouch(); }
         public override void StopAutotest() { Unit.StopAutotest(); }
         public override void RebootDevice() { Unit.Reboot(); }
+        public override void SetBluetooth(bool on) { Unit.SetBluetooth(on); }
+        public override bool IsBluetoothOn() { return Unit.BluetoothOn; }
         public override void InformOtherEndResultIsAlreadySaved() { Unit.SendCommand(CMD_RESULT_ALREADY_SAVED, 0, 0, 0); }
         public override void RemoteRequestDataFromLocal() { Unit.SendCommand(CMD_REQUEST_DATA_FROM_LOCAL, 0, 0, 0); }
 
@@ -151,12 +155,13 @@ namespace Sigma.Model.Unmanaged
                 l_result.testType = TestType.LBT;
                 l_result.autotestInfoCommonManaged.limitDbData.LimitName = settings.TestSettingsCu.LimitName;
                 CuTestResultFullManaged l_cu = new CuTestResultFullManaged();
+                // The TDR times each pair; the length follows from the NVP setting (the cable's
+                // own NVP gives its true length).
+                for (int p = 0; p < 4; p++) { l_m.PairLengthMeters[p] *= (float)settings.TestSettingsCu.Nvp / l_m.Nvp; }
                 l_cu.wiremap = l_m.Wiremap;
                 l_cu.pairLengthMeters = l_m.PairLengthMeters;
                 l_cu.loopResistanceOhm = l_m.LoopResistanceOhm;
-                // The unit times the reflection; the length it gives comes from the NVP set.
                 l_cu.nvp = (float)settings.TestSettingsCu.Nvp;
-                for (int p = 0; p < 4; p++) { l_cu.pairLengthMeters[p] *= l_cu.nvp / l_m.Nvp; }
                 l_cu.cableName = settings.TestSettingsCu.CableName;
                 l_cu.connectorName = settings.TestSettingsCu.ConnectorName;
                 l_cu.lengthLimitMeters = COPPER_LENGTH_LIMIT_METERS;
