@@ -30,8 +30,8 @@ namespace Sigma.View.Setup
             AddStateButton(LanguageKey.CABLE, UIStates.CableMenu);
             AddStateButton(LanguageKey.TEST_OPTIONS, UIStates.TestOptionMenu);
             if (local) { AddStateButton(LanguageKey.LABEL_SOURCE, UIStates.LabelSourceMainMenu); }
-            AddStateButton(LanguageKey.OPERATORS, UIStates.OperatorList);
-            AddStateButton(LanguageKey.HATV_List_Title_Site, UIStates.SiteList);
+            AddStateButton(LanguageKey.OPERATORS, UIStates.OperatorList_Sub);
+            AddStateButton(LanguageKey.HATV_List_Title_Site, UIStates.SiteOpList_Sub);
             AddStateButton(LanguageKey.SYSTEM_SETTINGS, UIStates.SystemSettingsList);
             uiButtonBack.Visible = false;
         }

@@ -164,10 +164,12 @@ namespace Sigma.Model.Unmanaged
                 l_cu.pairLengthMeters = l_m.PairLengthMeters;
                 l_cu.loopResistanceOhm = l_m.LoopResistanceOhm;
                 l_cu.nvp = (float)settings.TestSettingsCu.Nvp;
+                l_cu.cableName = settings.TestSettingsCu.CableName;
+                l_cu.connectorName = settings.TestSettingsCu.ConnectorName;
                 l_cu.lengthLimitMeters = COPPER_LENGTH_LIMIT_METERS;
                 l_cu.loopResistanceLimitOhm = COPPER_LOOP_RESISTANCE_LIMIT_OHM;
                 l_cu.wiremapPass = true;
-                for (int i = 0; i < 8; i++) { l_cu.wiremapPass &= l_m.Wiremap[i] == i + 1; }
+                for (int i = 0; i < 8; i++) { l_cu.wiremapPass &= l_m.Wiremap[i] == settings.TestSettingsCu.ExpectedWiremap[i]; }
                 l_pass = l_cu.wiremapPass;
                 for (int p = 0; p < 4; p++)
                 {
