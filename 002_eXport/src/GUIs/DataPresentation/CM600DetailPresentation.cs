@@ -229,6 +229,8 @@ namespace eXport.GUIs.DataPresentation
             exitToolStripMenuItem.Text = eXport.Localization.GlobalStrings.Menustrip_Exit;
             reportToolStripMenuItem.Text = eXport.Localization.GlobalStrings.Menustrip_Export;
             tabSummary.Text = eXport.Localization.GlobalStrings.TestResult_Summary;
+            Column1.HeaderText = eXport.Localization.GlobalStrings.TestResult_Measurement;
+            Column2.HeaderText = eXport.Localization.GlobalStrings.TestResult_Value;
             labelSummaryPassFail.Text = eXport.Localization.GlobalStrings.TestResult_Pass;
         }
 

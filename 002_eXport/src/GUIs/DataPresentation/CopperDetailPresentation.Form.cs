@@ -90,10 +90,11 @@ namespace eXport.GUIs.DataPresentation
             labelSummaryLocalCableName.Text = info.localprobename;
             labelSummaryRemoteCableName.Text = info.remoteprobename;
             labelSummaryLocalCableManufacturer.Text = string.Format("{0}: {1}", GlobalStrings.TestResult_Cable_Pairing, copper_test_result.autotest_info_copper.cablepairing);
-            labelSummaryRemoteCableManufacturer.Text = string.Format("{0}: {1}", GlobalStrings.TestResult_Cable_NVP, copper_test_result.autotest_info_copper.cableNVP);
+            labelSummaryRemoteCableManufacturer.Text = string.Format("{0}: {1}", GlobalStrings.TestResult_Cable_Manufacturer, info.cableManufacturer);
             labelSummaryCableLength.Text = string.Format("{0}: {1}", GlobalStrings.TestResult_Length, summary.length.f_overall_length);
+            MisCopperTestResults mis = copper_test_result.copper_measurement_data.mis_meas_data;
             labelSummaryCableDelay.Text = string.Format("{0}: {1} / {2} / {3} / {4}", GlobalStrings.TestResult_Delay,
-                summary.length.f_pair_12, summary.length.f_pair_36, summary.length.f_pair_45, summary.length.f_pair_78);
+                mis.round_trip_delay.u_pair_12, mis.round_trip_delay.u_pair_36, mis.round_trip_delay.u_pair_45, mis.round_trip_delay.u_pair_78);
 
             dataGridViewOverviewTable.Rows.Clear();
             addOverviewRow(summary.IL, INSERTION_LOSS, GlobalStrings.TestResult_Insertion_Loss, tabPageInsertionLoss);
@@ -110,7 +111,7 @@ namespace eXport.GUIs.DataPresentation
             dataGridViewTestSettings.Rows.Add(GlobalStrings.TestResult_Operator, info.operator_name);
             dataGridViewTestSettings.Rows.Add(GlobalStrings.TestResult_Cable_Pairing, copper_test_result.autotest_info_copper.cablepairing);
             dataGridViewTestSettings.Rows.Add(GlobalStrings.TestResult_No_Of_Pairing, copper_test_result.autotest_info_copper.cableNoOfPairs);
-            dataGridViewTestSettings.Rows.Add(GlobalStrings.TestResult_Cable_NVP, copper_test_result.autotest_info_copper.cableNVP);
+            dataGridViewTestSettings.Rows.Add(GlobalStrings.TestResult_Cable_NVP, (copper_test_result.autotest_info_copper.cableNVP / 10.0).ToString("0.0"));
             dataGridViewTestSettings.Rows.Add(GlobalStrings.TestResult_Impedance, copper_test_result.autotest_info_copper.cableImpedance);
             dataGridViewLocalTestProbe.Rows.Clear();
             dataGridViewLocalTestProbe.Rows.Add(GlobalStrings.TestResult_Probe_Name, info.localprobename);

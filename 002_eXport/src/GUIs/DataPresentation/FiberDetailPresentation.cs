@@ -33,7 +33,7 @@ namespace eXport.GUIs.DataPresentation
                 GlobalStrings.TestResult_Loss + " (dB)", GlobalStrings.TestResult_Margin + " (dB)", GlobalStrings.TestResult_Result);
             addFiberRows("1", fiber_test_result.fiber1, info);
             addFiberRows("2", fiber_test_result.fiber2, info);
-            dataGridViewResult.Rows.Add(GlobalStrings.TestResult_Length, "", "", fiber_test_result.fiberLength + " m", "", fiber_test_result.resultPassFail_fiberLength);
+            dataGridViewResult.Rows.Add(GlobalStrings.TestResult_Length, "", "", string.Format("{0:0.0} m", fiber_test_result.fiberLength * 0.1), "", fiber_test_result.resultPassFail_fiberLength);
             dataGridViewResult.Rows.Add(GlobalStrings.TestResult_Refractive_Index, "", "", fiber_test_result.fRefractiveIndex, "", "");
             if (fiber_test_result.Results != null)
                 foreach (FiberNetworkResults network_result in fiber_test_result.Results)

@@ -32,10 +32,35 @@ namespace eXport.GUIs.Main
             initLocalization(true);
             initDebugHiddenFeatures();
             initRecentOpen();
+            initMenuChecks();
 
             // The project is opened once the window exists: the status updates it makes look the
             // window up among the open forms.
             Load += openStartupProject;
+        }
+
+        /// <summary>
+        /// Ticks the settings menus' items as the saved settings stand.
+        /// </summary>
+        private void initMenuChecks()
+        {
+            metermToolStripMenuItem.Checked = Settings.Default.LengthUnit == 0;
+            feetftToolStripMenuItem.Checked = Settings.Default.LengthUnit != 0;
+            calibrationDateToolStripMenuItem.Checked = Settings.Default.IncludeCalibrationDate;
+            yAxisInvertedToolStripMenuItem.Checked = Settings.Default.IsYAxisInverted;
+            highResolutionToolStripMenuItem.Checked = Settings.Default.CopperSettingResolutionPoint == 4;
+            lowResolutionToolStripMenuItem.Checked = Settings.Default.CopperSettingResolutionPoint == 8;
+            layoutAToolStripMenuItem.Checked = Settings.Default.csvLayout == 0;
+            layoutBToolStripMenuItem.Checked = Settings.Default.csvLayout == 1;
+            WITHDCRUToolStripMenuItem.Checked = Settings.Default.csvLayout == 2;
+            tool400StripMenuItem.Checked = Settings.Default.MaxCountPerPDF == 400;
+            tool500StripMenuItem.Checked = Settings.Default.MaxCountPerPDF == 500;
+            yesToolStripMenuItem.Checked = Settings.Default.CheckDuplicate;
+            noToolStripMenuItem.Checked = !Settings.Default.CheckDuplicate;
+            yesToolStripMenuItem1.Checked = Settings.Default.QuickView_2000;
+            noToolStripMenuItem1.Checked = !Settings.Default.QuickView_2000;
+            yesToolStripMenuItem2.Checked = Settings.Default.OpenLastProject_on_Startup;
+            noToolStripMenuItem2.Checked = !Settings.Default.OpenLastProject_on_Startup;
         }
 
         /// <summary>
@@ -150,7 +175,7 @@ namespace eXport.GUIs.Main
                     labelCopperPSACRN.Text = worstMarginText(copper.copper_summary.PSACRN);
                     labelCopperInsertionLoss.Text = worstMarginText(copper.copper_summary.IL);
                     labelCopperReturnLoss.Text = worstMarginText(copper.copper_summary.RL);
-                    labelCopperCableNVP.Text = copper.autotest_info_copper.cableNVP.ToString();
+                    labelCopperCableNVP.Text = (copper.autotest_info_copper.cableNVP / 10.0).ToString("0.0");
                     // Length as the PDF detail report rounds it, in the unit of the length caption;
                     // delay is the worst pair delay as the CSV report takes it; resistance and the
                     // unbalances are the highest pair value.
@@ -234,6 +259,21 @@ namespace eXport.GUIs.Main
                     grouperMPOSummaryResults.Visible = true;
                     break;
             }
+        }
+
+        /// <summary>
+        /// The summary rows the grid shows: with the QuickView_2000 setting on, only the first
+        /// 2000 rows of a larger table, and the status bar says so.
+        /// </summary>
+        private DataTable quickView(DataTable summary)
+        {
+            if (Settings.Default.QuickView_2000 && summary.Rows.Count > 2000)
+            {
+                for (int i = summary.Rows.Count - 1; i >= 2000; i--)
+                    summary.Rows.RemoveAt(i);
+                toolStripStatusLabelFlashMsg.Text = Localization.GlobalStrings.QuickView_2000_FlashMsg;
+            }
+            return summary;
         }
 
         private static string worstMarginText(TestResultWorstMargin margin)
