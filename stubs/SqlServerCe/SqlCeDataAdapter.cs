@@ -109,7 +109,8 @@ namespace ErikEJ.SqlCe
 
     /// <summary>
     /// Stands in for ErikEJ's SqlCeBulkCopy: writes all rows of a table into DestinationTableName
-    /// in one transaction, column by column name (columns the destination lacks are left out).
+    /// in one transaction, column by column name (columns the destination lacks are left out); a
+    /// row that breaks a unique index ends the copy with SQL CE's SqlCeException.
     /// </summary>
     public sealed class SqlCeBulkCopy : IDisposable
     {
@@ -159,11 +160,47 @@ namespace ErikEJ.SqlCe
                         cmd.Parameters.Clear();
                         for (int i = 0; i < columns.Count; i++)
                             cmd.Parameters.AddWithValue("@p" + i, row[columns[i]]);
-                        cmd.ExecuteNonQuery();
+                        try
+                        {
+                            cmd.ExecuteNonQuery();
+                        }
+                        catch (SQLiteException e)
+                        {
+                            // The rows before the one that fails stay written, row by row as
+                            // SQL CE inserts them.
+                            tx.Commit();
+                            throw new SqlCeException(duplicateMessage(c, e), e);
+                        }
                     }
                     tx.Commit();
                 }
             }
+        }
+
+        /// <summary>
+        /// SQL CE's text for a row that breaks a unique index of the destination ("A duplicate
+        /// value cannot be inserted into a unique index. [ Table name = T,Constraint name = I ]"),
+        /// else SQLite's own text.
+        /// </summary>
+        private string duplicateMessage(SQLiteConnection c, SQLiteException e)
+        {
+            string failed = "UNIQUE constraint failed: " + DestinationTableName + ".";
+            int at = e.Message.IndexOf(failed, StringComparison.OrdinalIgnoreCase);
+            if (at < 0)
+                return e.Message;
+            string column = e.Message.Substring(at + failed.Length).Trim();
+            var indexes = new System.Collections.Generic.List<string>();
+            using (SQLiteCommand list = new SQLiteCommand(String.Format("PRAGMA index_list([{0}])", DestinationTableName), c))
+            using (SQLiteDataReader r = list.ExecuteReader())
+                while (r.Read())
+                    if (Convert.ToInt32(r["unique"]) == 1)
+                        indexes.Add(Convert.ToString(r["name"]));
+            foreach (string index in indexes)
+                using (SQLiteCommand info = new SQLiteCommand(String.Format("PRAGMA index_info([{0}])", index), c))
+                using (SQLiteDataReader r = info.ExecuteReader())
+                    if (r.Read() && String.Equals(Convert.ToString(r["name"]), column, StringComparison.OrdinalIgnoreCase) && !r.Read())
+                        return String.Format("A duplicate value cannot be inserted into a unique index. [ Table name = {0},Constraint name = {1} ]", DestinationTableName, index);
+            return e.Message;
         }
 
         public void Close() { }

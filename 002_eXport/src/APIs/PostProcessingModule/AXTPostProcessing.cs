@@ -71,7 +71,8 @@ namespace eXport.APIs.PostProcessingModule
         /// <summary>
         /// The worst (smallest) margin of each of the four pairs at each end against the limit
         /// line, over the first max_no_freq_point points (margin = value - limit, both in dB; the
-        /// frequency index is 1-based). The overall worst margin decides PASS (0 or more) or FAIL.
+        /// frequency index is the point's index in the plot, from 0). The overall worst margin
+        /// decides PASS (0 or more) or FAIL.
         /// </summary>
         public static void getWorstCaseMargin(PointPair[] local_12, PointPair[] local_36, PointPair[] local_45, PointPair[] local_78,
             PointPair[] remote_12, PointPair[] remote_36, PointPair[] remote_45, PointPair[] remote_78,
@@ -105,7 +106,7 @@ namespace eXport.APIs.PostProcessingModule
                     if (margin < result.f_worst_margin_per_plot[p])
                     {
                         result.f_worst_margin_per_plot[p] = margin;
-                        result.i_worst_margin_freq_per_plot[p] = i + 1;
+                        result.i_worst_margin_freq_per_plot[p] = i;
                     }
                 }
             }
@@ -124,7 +125,7 @@ namespace eXport.APIs.PostProcessingModule
                     worst = p;
             worst_pair = ((CopperStructure.PairwiseRF)worst).ToString().Replace("PAIR_", "");
             margin = worst_margin.f_worst_margin_per_plot[worst];
-            worst_freq_index = worst_margin.i_worst_margin_freq_per_plot[worst];
+            worst_freq_index = worst_margin.i_worst_margin_freq_per_plot[worst] + 1;
         }
 
         /// <summary>The victim list shows the copper results by their cable label only.</summary>

@@ -127,9 +127,9 @@ namespace eXport.APIs.PostProcessingModule
                     {
                         length_value = length_value.Replace(" m", string.Empty);
                     }
-                    // If parsing fails, TryParse leaves length at 0. Dividing by 3.28 turns feet
-                    // into metres, for example 328 ft becomes 100.
-                    if (float.TryParse(length_value, out summary_unit.length))
+                    // If parsing fails, TryParse leaves length at 0. A length in feet is divided
+                    // by 3.28 into metres, for example 328 ft becomes 100; metres stay as they are.
+                    if (float.TryParse(length_value, out summary_unit.length) && node.SelectSingleNode(LENGTH).InnerText.Contains("ft"))
                     {
                         summary_unit.length = summary_unit.length / 3.28f;
                 }
@@ -158,7 +158,7 @@ namespace eXport.APIs.PostProcessingModule
                     {
                         length_value = length_value.Replace(" m", string.Empty);
                     }
-                    if (float.TryParse(length_value, out summary_unit.length))
+                    if (float.TryParse(length_value, out summary_unit.length) && node.SelectSingleNode(LENGTH).InnerText.Contains("ft"))
                     {
                         summary_unit.length = summary_unit.length / 3.28f;
                 }

@@ -330,9 +330,12 @@ namespace eXport.APIs.ReportModule
 
         public void appendCopperResult(eXport.Structure.CopperStructure.CopperTestResult copper_test_result)
         {
-            // Only the two copper export options use layout B. Every other option, including fiber
-            // options reaching this method, falls through to layout A.
-            if (format == ExportOptionSumCsv.ExportOptions.ALLCOPPER || format == ExportOptionSumCsv.ExportOptions.SELECTEDCOPPER)
+            // The two copper export options use layout B, except under layout A (csvLayout 0),
+            // whose header is the detailed one that the layout A row follows column for column.
+            // Every other option, including fiber options reaching this method, falls through to
+            // layout A.
+            if ((format == ExportOptionSumCsv.ExportOptions.ALLCOPPER || format == ExportOptionSumCsv.ExportOptions.SELECTEDCOPPER)
+                && Settings.Default.csvLayout != 0)
             {
                 appendCopperResultLayoutB(copper_test_result);
             }

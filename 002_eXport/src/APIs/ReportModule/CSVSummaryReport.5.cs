@@ -622,7 +622,7 @@ namespace eXport.APIs.ReportModule
                             copper_test_result.autotest_info_common.pathway + "", "",
                             "", copper_test_result.autotest_info_common.operator_name+"", 
 
-                            copper_test_result.autotest_info_copper.cableNVP + "", TwistedPairCabling + localTwistedPairCabling + "",
+                            (copper_test_result.autotest_info_copper.cableNVP / 10.0).ToString("0.0") + "", TwistedPairCabling + localTwistedPairCabling + "",
                             PairTo + remoteShield_ifPresent + "", copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew + "",
                             copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay_result.delay_skew + "", copper_test_result.copper_measurement_data.mis_meas_data.DC_resistance.f_delta+"",
 
@@ -750,7 +750,7 @@ namespace eXport.APIs.ReportModule
                             copper_test_result.autotest_info_common.pathway + "", "",
                             "", copper_test_result.autotest_info_common.operator_name+"",
 
-                            copper_test_result.autotest_info_copper.cableNVP + "", TwistedPairCabling + localTwistedPairCabling + "",
+                            (copper_test_result.autotest_info_copper.cableNVP / 10.0).ToString("0.0") + "", TwistedPairCabling + localTwistedPairCabling + "",
                             PairTo + remoteShield_ifPresent + "", copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew + "",
                             copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay_result.delay_skew + "", copper_test_result.copper_measurement_data.mis_meas_data.DC_resistance.f_delta+"",
 

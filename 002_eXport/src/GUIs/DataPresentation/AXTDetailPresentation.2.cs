@@ -37,6 +37,7 @@ namespace eXport.GUIs.DataPresentation {
 			}
 			// Disturbers are listed in the same order as XT_data. The loaders rely on this, since
 			// checklist item i is read as disturber XT_data[i].
+			checkedListBoxDisturberList.Items.Clear();
 			foreach (Structure.AXTStructure.IndPSData XT_data in axt_test_result.XT_data) {
 				// Every disturber starts checked, so the first plots sum the crosstalk of all of
 				// them.
