@@ -280,6 +280,8 @@ namespace eXport.Tests
                 StringAssert.Contains("A1", window.Text);
                 Assert.AreEqual(8, ((DataGridView)window.Controls.Find("dataGridViewPSANEXT", true)[0]).Rows.Count);
                 Assert.AreEqual(1, ((CheckedListBox)window.Controls.Find("checkedListBoxDisturberList", true)[0]).Items.Count);
+                // Each pair's worst margin is at the last of the two frequency points.
+                Assert.AreEqual("2", cell(window, "dataGridViewPSANEXT", 0, 5));
             }
         }
 
@@ -312,11 +314,14 @@ namespace eXport.Tests
             Assert.AreEqual(1, rows);
         }
 
-        /// <summary>An AXT result: one victim, one disturber, two frequency points.</summary>
+        /// <summary>
+        /// An AXT result as the import writes it: one victim, one disturber, two frequency points,
+        /// the crosstalk nearest its limit at the last point.
+        /// </summary>
         private static AXTStructure.OverallAXTFullTestResult axt()
         {
             System.Collections.Generic.List<short> il = new System.Collections.Generic.List<short> { 100, 120 };
-            System.Collections.Generic.List<short> xt = new System.Collections.Generic.List<short> { 6500, 6400 };
+            System.Collections.Generic.List<short> xt = new System.Collections.Generic.List<short> { 6500, 5950 };
             AXTStructure.OverallAXTFullTestResult r = new AXTStructure.OverallAXTFullTestResult();
             r.autotest_info_common = common("A1");
             r.victim_label = "A1";

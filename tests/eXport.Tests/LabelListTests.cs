@@ -128,9 +128,10 @@ namespace eXport.Tests
             Generator.Generate(form);
             string csv = Path.Combine(dir, "Floors.csv");
             // Saving ends by opening the file with the desktop's handler for .csv, which a test
-            // machine lacks.
-            TargetInvocationException opened = Assert.Throws<TargetInvocationException>(() => Generator.On(form, "fnSave", ".csv", csv));
-            Assert.IsInstanceOf<Win32Exception>(opened.InnerException);
+            // machine lacks: the generator says the file is not accessible and stays open.
+            Run(() => Generator.On(form, "fnSave", ".csv", csv));
+            CollectionAssert.Contains(shown, typeof(CustomMessageBox));
+            Assert.IsTrue(form.Visible);
 
             Generator.On(form, "clearCtrl");
             Generator.On(form, "fnImport", ".csv", csv);

@@ -98,6 +98,8 @@ namespace eXport.Tests
             Run("flukeLinkWareflwToolStripMenuItem_Click");
             WaitFor(() => Grid.Rows.Count == 2);
             CollectionAssert.AreEquivalent(new[] { "L1", "L2" }, Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[GlobalStringsText("Database_Cable_Label")].Value));
+            // 328 ft comes in as 100 m, 50 m as it is.
+            CollectionAssert.AreEquivalent(new[] { "100", "50" }, Grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDouble(r.Cells[GlobalStringsText("Database_Overall_Length") + " (m)"].Value).ToString("0")));
         }
 
         private static string Summary(string cable, string media, string result, string length)

@@ -10,6 +10,16 @@ namespace eXport.Tests
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
     public class TesterTests : DeviceWindowFixture
     {
+        /// <summary>What the device information window shows.</summary>
+        private string info;
+
+        protected override void Answer(Form form)
+        {
+            if (form is GUIs.Main.DeviceInfomation)
+                info = form.Controls[0].Text;
+            base.Answer(form);
+        }
+
         [Test]
         public void E17_ConnectReadDeviceInfoAndFollowTheTesterAcrossACableChange()
         {
@@ -24,6 +34,8 @@ namespace eXport.Tests
             Assert.AreEqual("3.1.7", DeviceInfoStatus.device_softver);
             Assert.AreEqual("6/2020/14", DeviceInfoStatus.device_caldate);
             Assert.AreEqual(CommonStructure.DeviceType.LOCAL.ToString(), DeviceInfoStatus.device_type);
+            StringAssert.Contains(": Local", info);
+            StringAssert.Contains(": 6/2020/14", info);
 
             // Remote display copies procterm.exe, then cerdisp.exe, from the program's folder to the
             // tester. That folder is Application.ExecutablePath's, which Mono takes from the command

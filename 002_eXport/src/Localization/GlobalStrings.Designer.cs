@@ -748,6 +748,12 @@ namespace eXport.Localization {
             }
         }
         
+        internal static string EULA_Title {
+            get {
+                return ResourceManager.GetString("EULA_Title", resourceCulture);
+            }
+        }
+        
         internal static string ExportCSV_SelectionError {
             get {
                 return ResourceManager.GetString("ExportCSV_SelectionError", resourceCulture);

@@ -431,6 +431,14 @@ namespace eXport.APIs.PostProcessingModule
 
                     colorLast = colorCurrent;
                     repeat = 1;
+
+                    // A last pixel that starts a run closes it at once, as a run of one.
+                    if (i == size - 1)
+                    {
+                        compfeaturemap[compDatasize] = colorCurrent;
+                        compfeaturemap[compDatasize + 1] = repeat;
+                        compDatasize += 2;
+                    }
                 }
             }
 

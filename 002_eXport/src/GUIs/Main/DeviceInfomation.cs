@@ -1,16 +1,16 @@
 using System;
 using System.Devices;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using eXport.Localization;
-using eXport.Properties;
+using eXport.Structure;
 
 namespace eXport.GUIs.Main
 {
     /// <summary>
-    /// Tools > Device information: the tester's software version and unit configuration, read
-    /// from its files over the device connection.
+    /// Tools > Device information: the tester's serial number, software version, unit type
+    /// (local or remote) and calibration date, as its caller reads them from the tester's files
+    /// into DeviceInfoStatus.
     /// </summary>
     public class DeviceInfomation : Form
     {
@@ -20,9 +20,11 @@ namespace eXport.GUIs.Main
             textInfo.Multiline = true;
             textInfo.ReadOnly = true;
             textInfo.Dock = DockStyle.Fill;
-            textInfo.Text = string.Format("{0}:\r\n{1}\r\n\r\n{2}:\r\n{3}",
-                GlobalStrings.DevInfo_Software_Ver, readDeviceFile(device, Resources.SOFTVER_FILEPATH),
-                GlobalStrings.DevInfo_Unit_Type, readDeviceFile(device, Resources.DEVICE_CONFIG_FILEPATH));
+            textInfo.Text = string.Format("{0}: {1}\r\n{2}: {3}\r\n{4}: {5}\r\n{6}: {7}",
+                GlobalStrings.DevInfo_Serial_No, DeviceInfoStatus.device_serial,
+                GlobalStrings.DevInfo_Software_Ver, DeviceInfoStatus.device_softver,
+                GlobalStrings.DevInfo_Unit_Type, DeviceInfoStatus.device_type == CommonStructure.DeviceType.LOCAL.ToString() ? GlobalStrings.TestResult_Local : GlobalStrings.TestResult_Remote,
+                GlobalStrings.DevInfo_Calibrated_Date, DeviceInfoStatus.device_caldate);
             Button buttonOK = new Button();
             buttonOK.Text = GlobalStrings.Button_OK;
             buttonOK.DialogResult = DialogResult.OK;
@@ -33,24 +35,6 @@ namespace eXport.GUIs.Main
             Text = GlobalStrings.Statusbar_Device_Information;
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(400, 220);
-        }
-
-        private static string readDeviceFile(RemoteDevice device, string device_path)
-        {
-            string temp_file_path = Path.GetTempFileName();
-            try
-            {
-                RemoteFile.CopyFileFromDevice(device, device_path, temp_file_path, true);
-                return File.ReadAllText(temp_file_path).Trim();
-            }
-            catch (Exception)
-            {
-                return "-";
-            }
-            finally
-            {
-                File.Delete(temp_file_path);
-            }
         }
     }
 }

@@ -1087,10 +1087,27 @@ namespace eXport.GUIs.Main
                             _file.Flush();
                         }
 
-                        System.Diagnostics.Process.Start(_saveFile.FileName);
+                        openSavedFile(_saveFile.FileName);
 
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Opens the written file with its associated program; where none opens it, says the file
+        /// is not accessible, as the detail windows do for their reports.
+        /// </summary>
+        private void openSavedFile(string file_path)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(file_path);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                CustomMessageBox.Show(GlobalStrings.MessageBox_File_Not_Accessible, GlobalStrings.MessageBox_Error,
+                    CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
             }
         }
 
@@ -2859,7 +2876,7 @@ namespace eXport.GUIs.Main
                                 _file.Flush();
                             }
 
-                            System.Diagnostics.Process.Start(sFilePath);
+                            openSavedFile(sFilePath);
 
                         }
                     }

@@ -25,7 +25,7 @@ namespace eXport.GUIs.Main
             Controls.Add(textEULA);
             Controls.Add(buttonOK);
             AcceptButton = buttonOK;
-            Text = GlobalStrings.EULA_Info;
+            Text = GlobalStrings.EULA_Title;
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(520, 400);
         }

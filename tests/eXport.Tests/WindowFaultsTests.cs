@@ -1,0 +1,404 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using NUnit.Framework;
+using eXport.APIs.DatabaseModule;
+using eXport.APIs.PostProcessingModule;
+using eXport.GUIs.Main;
+using eXport.Localization;
+using eXport.Properties;
+using eXport.Structure;
+using MainWindow = eXport.GUIs.Main.eXport;
+
+namespace eXport.Tests
+{
+    /// <summary>
+    /// Values and crashes seen in the running eXport window, each tried from the window on
+    /// results of one's own: the main window opens the project, its handlers run as a click
+    /// runs them, and dialogs they show are answered by <see cref="answer"/>.
+    /// </summary>
+    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
+    public class WindowFaultsTests
+    {
+        private string dir;
+        private string project;
+        private Database_1_0 db;
+        private MainWindow main;
+        /// <summary>The modal dialogs shown while <see cref="run"/> ran, with their texts.</summary>
+        private readonly List<Form> shown = new List<Form>();
+        private readonly List<string> texts = new List<string>();
+        /// <summary>The limit picked in the recertification dialog.</summary>
+        private string limit_to_pick;
+
+        [SetUp]
+        public void SetUp()
+        {
+            dir = Path.Combine(Path.GetTempPath(), "eXportFaults" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            project = Path.Combine(dir, "project" + Resources.EXPORT_PROJECT_DATABASE_EXT);
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, Database_1_0.createProjectDatabase(project, false));
+            db = new Database_1_0(project);
+            Settings.Default.OpenLastProject_on_Startup = false;
+            Settings.Default.CurrentLanguage = 0;
+            Settings.Default.LengthUnit = 0;
+            Settings.Default.csvLayout = 0;
+            Settings.Default.dateFormat = "MM/dd/yyyy";
+            Settings.Default.timeFomat = "HH:mm:ss";
+            main = null;
+            shown.Clear();
+            texts.Clear();
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            if (main != null) main.Dispose();
+            Settings.Default.Reset();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        private static object call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        private static T field<T>(object target, string name)
+        {
+            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+            FieldInfo f = target.GetType().GetField(name, all);
+            return (T)(f != null ? f.GetValue(target) : target.GetType().GetProperty(name, all).GetValue(target, null));
+        }
+
+        private static string text(Form window, string control)
+        {
+            return window.Controls.Find(control, true)[0].Text;
+        }
+
+        /// <summary>Opens the project in the main window; returns its results grid.</summary>
+        private DataGridView openTheProject()
+        {
+            db.closeDatabase();
+            main = new MainWindow();
+            main.Show();
+            call(main, "createProjectNode", main.Controls.Find("treeViewProject", true)[0], project);
+            call(main, "loadCurrentProject");
+            call(main, "loadSummaryView");
+            return field<DataGridView>(main, "dataGridViewTestResults");
+        }
+
+        /// <summary>
+        /// Opens the project and double-clicks its one result; returns the detail window the
+        /// main window keeps in form_field.
+        /// </summary>
+        private Form doubleClickTheResult(string form_field)
+        {
+            DataGridView grid = openTheProject();
+            Assert.AreEqual(1, grid.Rows.Count);
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(1, 0, false);
+            call(main, "dataGridViewTestResults_MouseDown", grid, new MouseEventArgs(MouseButtons.Left, 2, cell.X + 2, cell.Y + 2, 0));
+            call(main, "dataGridViewTestResults_DoubleClick", grid, EventArgs.Empty);
+            Form window = field<Form>(main, form_field);
+            Assert.IsTrue(window.Visible);
+            return window;
+        }
+
+        /// <summary>Runs a handler of the main window, answering each modal dialog it shows.</summary>
+        private void run(string handler)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 150;
+            timer.Tick += new EventHandler(this.timer_Tick);
+            timer.Start();
+            try { call(main, handler, main, EventArgs.Empty); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        private void timer_Tick(object sender, EventArgs e)
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f != main && f.Modal && f.Visible)
+                {
+                    shown.Add(f);
+                    answer(f);
+                    return;
+                }
+        }
+
+        /// <summary>What a user does in each dialog: reads it, picks the limit asked for, accepts.</summary>
+        private void answer(Form form)
+        {
+            StringBuilder all = new StringBuilder(form.Text);
+            foreach (Control c in form.Controls)
+                all.Append("\n").Append(c.Text);
+            texts.Add(all.ToString());
+            if (form is Recertification)
+            {
+                ((ComboBox)form.Controls.Find("comboBoxCopperLimits", true)[0]).SelectedItem = limit_to_pick;
+                call(form, "buttonRecertify_Click", form, EventArgs.Empty);
+            }
+            else if (form.AcceptButton != null) ((Button)form.AcceptButton).PerformClick();
+            else form.Close();
+        }
+
+        private static CommonStructure.AutoTestInfoCommon common(string label)
+        {
+            CommonStructure.AutoTestInfoCommon c = FiberStructure.initStructure().autotest_info_common;
+            c.cablelabel = label; c.testtimestamp = "2020-01-02 10:00:00"; c.localsn = "SN1"; c.operator_name = "Ann";
+            c.sitename = "Site"; c.building = "B1"; c.floor = "F1"; c.room = "R1"; c.rack = "K1"; c.panel = "P1";
+            c.limitname = "TIA Cat 6 Channel";
+            return c;
+        }
+
+        /// <summary>A copper result of NVP 68 %, which the project keeps as 680.</summary>
+        private static CopperStructure.CopperTestResult copper(string label)
+        {
+            CopperStructure.CopperTestResult r = CopperStructure.initStructure();
+            r.autotest_info_common = common(label);
+            r.autotest_info_common.cableManufacturer = "Acme";
+            r.autotest_info_copper.cableNVP = 68;
+            r.autotest_info_copper.cableNoOfPairs = "P12P36P45P78";
+            r.copper_summary.overall_result = CommonStructure.ResultType.PASS;
+            r.copper_summary.length.f_overall_length = 42.5f;
+            r.copper_summary.length.f_pair_12 = 42.5f;
+            r.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_12 = 201;
+            r.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_36 = 202;
+            r.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_45 = 203;
+            r.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_78 = 204;
+            return r;
+        }
+
+        // E1 / E19: the settings menus at start.
+
+        [Test]
+        public void E1_MenusAreTickedAsTheSettingsWereSaved()
+        {
+            Settings.Default.LengthUnit = 1;
+            Settings.Default.CheckDuplicate = false;
+            Settings.Default.QuickView_2000 = true;
+            db.insertCopperResult(copper("C-1"));
+            openTheProject();
+
+            Assert.IsTrue(field<ToolStripMenuItem>(main, "feetftToolStripMenuItem").Checked);
+            Assert.IsFalse(field<ToolStripMenuItem>(main, "metermToolStripMenuItem").Checked);
+            Assert.IsTrue(field<ToolStripMenuItem>(main, "noToolStripMenuItem").Checked);
+            Assert.IsFalse(field<ToolStripMenuItem>(main, "yesToolStripMenuItem").Checked);
+            Assert.IsTrue(field<ToolStripMenuItem>(main, "yesToolStripMenuItem1").Checked);
+            Assert.IsTrue(field<ToolStripMenuItem>(main, "noToolStripMenuItem2").Checked);
+            // The status bar labels the total length in the unit the menu shows.
+            call(main, "updateTotalRecordsIndicator", 1);
+            StringAssert.EndsWith("(ft)", field<ToolStripStatusLabel>(main, "toolStripStatusLabelLength").Text);
+        }
+
+        // E3: browse, summary panel and quick view.
+
+        [Test]
+        public void E3_SummaryPanelShowsTheNVPAsStored()
+        {
+            db.insertCopperResult(copper("C-1"));
+            doubleClickTheResult("copper_detail_form");
+            Assert.AreEqual("68.0", text(main, "labelCopperCableNVP"));
+        }
+
+        /// <summary>A project of 2,005 copper results: one stored, the rest copied from it.</summary>
+        private void twoThousandAndFiveResults()
+        {
+            db.insertCopperResult(copper("C-1"));
+            DataTable all = db.getAllResults();
+            DataRow first = all.Rows[0];
+            string id_column = Database_1_0.AUTOTEST_ID.Split(' ')[0];
+            for (int i = 2; i <= 2005; i++)
+            {
+                DataRow row = all.NewRow();
+                row.ItemArray = first.ItemArray;
+                row[id_column] = first[id_column] + "-" + i;
+                all.Rows.Add(row);
+            }
+            all.Rows.RemoveAt(0);
+            db.mergeTableResults(all);
+        }
+
+        [Test]
+        public void E3_QuickViewShowsTheFirst2000AndOffShowsAll([Values(true, false)] bool quick_view)
+        {
+            twoThousandAndFiveResults();
+            Settings.Default.QuickView_2000 = quick_view;
+            DataGridView grid = openTheProject();
+            Assert.AreEqual(quick_view ? 2000 : 2005, grid.Rows.Count);
+            Assert.AreEqual(quick_view ? GlobalStrings.QuickView_2000_FlashMsg : "", field<ToolStripStatusLabel>(main, "toolStripStatusLabelFlashMsg").Text);
+        }
+
+        // E6: recertify against another limit of the firmware folder.
+
+        [Test]
+        public void E6_ResultIsRecertifiedAgainstAnotherLimitOfTheFirmwareFolder()
+        {
+            // The firmware folder sits beside the executable, here the test host; the build copies
+            // the project's own RXPERT beside eXport.exe.
+            string firmware = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Resources.RXPERT_FOLDER);
+            string shipped = Path.GetFullPath(Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "002_eXport", Resources.RXPERT_FOLDER));
+            Assert.IsFalse(Directory.Exists(firmware), "firmware folder beside the test host");
+            try
+            {
+                foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+                {
+                    string copy = Path.Combine(firmware, file.Substring(shipped.Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                    File.Copy(file, copy);
+                }
+                db.insertCopperResult(copper("C-1"));
+                DataGridView grid = openTheProject();
+                grid.Rows[0].Selected = true;
+                limit_to_pick = "TIA Cat 5e Channel";
+
+                run("reCertificationToolStripMenuItem_Click");
+                Assert.IsInstanceOf<Recertification>(shown[0]);
+                CollectionAssert.AreEquivalent(new[] { "TIA Cat 5e Channel", "TIA Cat 6 Channel", "TIA Cat 6A Channel" },
+                    (string[])((ComboBox)shown[0].Controls.Find("comboBoxCopperLimits", true)[0]).DataSource);
+                Assert.AreEqual("TIA Cat 5e Channel", grid.Rows[0].Cells[GlobalStrings.Database_Limit].Value);
+            }
+            finally
+            {
+                if (Directory.Exists(firmware)) Directory.Delete(firmware, true);
+            }
+        }
+
+        // E7: the detail windows.
+
+        [Test]
+        public void E7_CopperWindowShowsNVPDelaysAndManufacturer()
+        {
+            db.insertCopperResult(copper("C-1"));
+            Form window = doubleClickTheResult("copper_detail_form");
+            Assert.AreEqual(GlobalStrings.TestResult_Cable_Manufacturer + ": Acme", text(window, "labelSummaryRemoteCableManufacturer"));
+            Assert.AreEqual(GlobalStrings.TestResult_Delay + ": 201 / 202 / 203 / 204", text(window, "labelSummaryCableDelay"));
+            DataGridView settings = (DataGridView)window.Controls.Find("dataGridViewTestSettings", true)[0];
+            foreach (DataGridViewRow row in settings.Rows)
+                if ((string)row.Cells[0].Value == GlobalStrings.TestResult_Cable_NVP)
+                    Assert.AreEqual("68.0", row.Cells[1].Value);
+        }
+
+        [Test]
+        public void E7_FiberWindowShowsTheLengthInMetres()
+        {
+            FiberStructure.FiberTier1TestResult r = FiberStructure.initStructure();
+            r.autotest_info_common = common("F-1");
+            r.autotest_info_common.localprobename = "OLTS SM";
+            r.autotest_info_fiber.wavelength1 = 1310;
+            r.fiberLength = 2500;
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertFiberResult(r));
+            Form window = doubleClickTheResult("fiber_detail_form");
+            Assert.AreEqual("250.0 m", text(main, "labelFiberLength"));
+            DataGridView grid = (DataGridView)window.Controls.Find("dataGridViewResult", true)[0];
+            foreach (DataGridViewRow row in grid.Rows)
+                if ((string)row.Cells[0].Value == GlobalStrings.TestResult_Length)
+                    Assert.AreEqual("250.0 m", row.Cells[3].Value);
+        }
+
+        [Test]
+        public void E7_CM600WindowHeadsItsColumns()
+        {
+            CM600Structure.CM600TestResult r = new CM600Structure.CM600TestResult();
+            r.autotest_info_common = common("M1");
+            r.CM600_file_type.valid = 0x5555AAAEu;
+            r.CM600_file_type.File_Name = "M1";
+            r.CM600_file_type.x_val = new ushort[9];
+            r.CM600_file_type.Split_wire = new byte[9];
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertCM600Result(r, "M1"));
+            Form window = doubleClickTheResult("cm600_detail_form");
+            DataGridView grid = (DataGridView)window.Controls.Find("dataGridViewCM600Summary", true)[0];
+            Assert.AreEqual(GlobalStrings.TestResult_Measurement, grid.Columns[0].HeaderText);
+            Assert.AreEqual(GlobalStrings.TestResult_Value, grid.Columns[1].HeaderText);
+        }
+
+        // E10: summary CSV.
+
+        [Test]
+        public void E10_CopperSummaryCsvInLayoutAHasARowUnderEachHeader()
+        {
+            db.insertCopperResult(copper("C-1"));
+            DataGridView grid = openTheProject();
+            grid.SelectAll();
+            string csv = Path.Combine(dir, "summary.csv");
+            // The worker ends by opening the file it wrote with the desktop's handler for .csv,
+            // which a test machine lacks.
+            Assert.Throws<TargetInvocationException>(() => call(main, "backgroundWorkerSummaryCSV_DoWork", main,
+                new DoWorkEventArgs(new ExportOptionSumCsv { ExportOptionResult = ExportOptionSumCsv.ExportOptions.ALLCOPPER, Tag = csv })));
+            string[] rows = File.ReadAllLines(csv, Encoding.Unicode);
+            string[] header = rows[0].Split('\t'), row = rows[1].Split('\t');
+            // The copper columns line up; the fiber and MPO columns at the end stay empty.
+            Assert.AreEqual("C-1", row[Array.IndexOf(header, "Cable ID")]);
+            Assert.AreEqual("Site", row[Array.IndexOf(header, "Site")]);
+            Assert.AreEqual("Ann", row[Array.IndexOf(header, "Operator")]);
+            Assert.AreEqual("68.0", row[Array.IndexOf(header, "NVP")]);
+            Assert.AreEqual("204", row[Array.IndexOf(header, "Prop. Delay 78")]);
+        }
+
+        // E20: help.
+
+        [Test]
+        public void E20_EulaShowsTheAgreement()
+        {
+            openTheProject();
+            run("endUserLicenseAgreementToolStripMenuItem_Click");
+            Assert.IsInstanceOf<frmEULA>(shown[0]);
+            Assert.AreEqual(GlobalStrings.EULA_Title, shown[0].Text);
+            StringAssert.Contains("agree to be bound by its terms", texts[0]);
+        }
+
+        // E21: the inspection probe's feature map, as the MPO-LP import stores it.
+
+        [Test]
+        public void E21_FeatureMapKeepsAFinalRunOfOnePixel()
+        {
+            ushort[] map = { 9, 9, 9, 4, 4, 6 };
+            int size = 0;
+            ushort[] compressed = IPPostProcessing.compressFeatureMap(map, 3, 2, ref size);
+            byte[] bytes = new byte[size * 2];
+            Buffer.BlockCopy(compressed, 0, bytes, 0, bytes.Length);
+            CollectionAssert.AreEqual(map, IPPostProcessing.decompressFeatureMap(bytes, 3, 2, bytes.Length));
+        }
+    }
+
+    /// <summary>
+    /// E12: a repeated import from the tester whose site files hold the same result twice.
+    /// </summary>
+    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
+    public class WindowFaultsImportTests : DeviceWindowFixture
+    {
+        protected override void Answer(Form form)
+        {
+            if (form is BackupView)
+                Invoke(form, "buttonImportAll_Click");
+            else base.Answer(form);
+        }
+
+        [Test]
+        public void E12_IgnoringNoneOfARepeatHeldTwiceSaysDuplicatesWereFound()
+        {
+            MakeTester("1");
+            SiteFile(Path.Combine(device, "ResidentFlash2/Data/North.wsd"), "C7");
+            Run("connectToDeviceToolStripMenuItem_Click");
+            OpenEmptyProject();
+            Settings.Default.CheckDuplicate = true;
+            Run("toolStripButtonUSBCable_Click");
+            WaitFor(() => Grid.Rows.Count == 1);
+
+            // The tester now holds C7 in a second site file too; Ignore with no row ticked
+            // passes both copies on.
+            SiteFile(Path.Combine(device, "ResidentFlash2/Data/South.wsd"), "C7");
+            shown.Clear();
+            Run("toolStripButtonUSBCable_Click");
+            CollectionAssert.Contains(shown, typeof(DuplicateData));
+            Assert.AreEqual(typeof(CustomMessageBox), shown[shown.Count - 1]);
+            Assert.IsTrue(window.Visible);
+            Assert.AreEqual(1, Grid.Rows.Count);
+        }
+    }
+}
