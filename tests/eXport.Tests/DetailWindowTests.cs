@@ -282,6 +282,8 @@ namespace eXport.Tests
                 Assert.AreEqual(1, ((CheckedListBox)window.Controls.Find("checkedListBoxDisturberList", true)[0]).Items.Count);
                 // Each pair's worst margin is at the last of the two frequency points.
                 Assert.AreEqual("2", cell(window, "dataGridViewPSANEXT", 0, 5));
+                // The overview shows the worst margin the pages work out: 59.5 dB against 59 dB.
+                Assert.AreEqual(0.5, Convert.ToDouble(cell(window, "dataGridViewOverviewTable", 0, 3)), 1e-6);
             }
         }
 

@@ -54,21 +54,21 @@ namespace eXport.GUIs.DataPresentation {
 			// duplicate rows.
 			dataGridViewOverviewTable.Rows.Clear();
             //Overview table for overall worst margins
-			dataGridViewOverviewTable.Rows.Add(getPassFailImg(axt_test_result.PSANEXT_worst_margin.testResultType), GlobalStrings.TestResult_PSANEXT, GlobalStrings.TestResult_PSANEXT, axt_test_result.PSANEXT_worst_margin.f_worst_margin);
+			dataGridViewOverviewTable.Rows.Add(getPassFailImg(this.axt_test_result.PSANEXT_worst_margin.testResultType), GlobalStrings.TestResult_PSANEXT, GlobalStrings.TestResult_PSANEXT, this.axt_test_result.PSANEXT_worst_margin.f_worst_margin);
 			// Only non-PASS rows get a colour from the margin value; PASS rows keep the grid's
 			// default colour.
-			if (axt_test_result.PSANEXT_worst_margin.testResultType != ResultType.PASS) {
-				dataGridViewOverviewTable.Rows[dataGridViewOverviewTable.Rows.Count - 1].DefaultCellStyle.ForeColor = Main.eXport.getPassFailColorFromMargin(axt_test_result.PSANEXT_worst_margin.f_worst_margin);
+			if (this.axt_test_result.PSANEXT_worst_margin.testResultType != ResultType.PASS) {
+				dataGridViewOverviewTable.Rows[dataGridViewOverviewTable.Rows.Count - 1].DefaultCellStyle.ForeColor = Main.eXport.getPassFailColorFromMargin(this.axt_test_result.PSANEXT_worst_margin.f_worst_margin);
 			}
-			dataGridViewOverviewTable.Rows.Add(getPassFailImg(axt_test_result.PSAACRF_worst_margin.testResultType), GlobalStrings.TestResult_PSAACRF, GlobalStrings.TestResult_PSAACRF, axt_test_result.PSAACRF_worst_margin.f_worst_margin);
-			if (axt_test_result.PSAACRF_worst_margin.testResultType != ResultType.PASS)
+			dataGridViewOverviewTable.Rows.Add(getPassFailImg(this.axt_test_result.PSAACRF_worst_margin.testResultType), GlobalStrings.TestResult_PSAACRF, GlobalStrings.TestResult_PSAACRF, this.axt_test_result.PSAACRF_worst_margin.f_worst_margin);
+			if (this.axt_test_result.PSAACRF_worst_margin.testResultType != ResultType.PASS)
 			{
-				dataGridViewOverviewTable.Rows[dataGridViewOverviewTable.Rows.Count - 1].DefaultCellStyle.ForeColor = Main.eXport.getPassFailColorFromMargin(axt_test_result.PSAACRF_worst_margin.f_worst_margin);
+				dataGridViewOverviewTable.Rows[dataGridViewOverviewTable.Rows.Count - 1].DefaultCellStyle.ForeColor = Main.eXport.getPassFailColorFromMargin(this.axt_test_result.PSAACRF_worst_margin.f_worst_margin);
 			}
 			
             // Insert pass/fail image to tabHeader
-			tabPagePSANEXT.ImageIndex = (int)axt_test_result.PSANEXT_worst_margin.testResultType;
-			tabPagePSAACRF.ImageIndex = (int)axt_test_result.PSAACRF_worst_margin.testResultType;
+			tabPagePSANEXT.ImageIndex = (int)this.axt_test_result.PSANEXT_worst_margin.testResultType;
+			tabPagePSAACRF.ImageIndex = (int)this.axt_test_result.PSAACRF_worst_margin.testResultType;
 			
 			//Solving the problem of graph messed up (zoom wrongly) at overview plot
 			if (tabControlCableParameters.Created) {
