@@ -25,6 +25,7 @@ namespace eXport.GUIs.Main
             Controls.Add(textEULA);
             Controls.Add(buttonOK);
             AcceptButton = buttonOK;
+            ActiveControl = buttonOK;
             Text = GlobalStrings.EULA_Title;
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(520, 400);
