@@ -348,7 +348,7 @@ namespace eXport.Tests
             openTheProject();
             run("endUserLicenseAgreementToolStripMenuItem_Click");
             Assert.IsInstanceOf<frmEULA>(shown[0]);
-            Assert.AreEqual(GlobalStrings.EULA_Title, shown[0].Text);
+            Assert.AreEqual(GlobalStrings.EULA_Info, shown[0].Text);
             StringAssert.Contains("agree to be bound by its terms", texts[0]);
         }
 

@@ -748,9 +748,9 @@ namespace eXport.Localization {
             }
         }
         
-        internal static string EULA_Title {
+        internal static string EULA_Text {
             get {
-                return ResourceManager.GetString("EULA_Title", resourceCulture);
+                return ResourceManager.GetString("EULA_Text", resourceCulture);
             }
         }
         

@@ -17,7 +17,7 @@ namespace eXport.GUIs.Main
             textEULA.ReadOnly = true;
             textEULA.ScrollBars = ScrollBars.Vertical;
             textEULA.Dock = DockStyle.Fill;
-            textEULA.Text = GlobalStrings.EULA_Info;
+            textEULA.Text = GlobalStrings.EULA_Text;
             Button buttonOK = new Button();
             buttonOK.Text = GlobalStrings.Button_OK;
             buttonOK.DialogResult = DialogResult.OK;
@@ -26,7 +26,7 @@ namespace eXport.GUIs.Main
             Controls.Add(buttonOK);
             AcceptButton = buttonOK;
             ActiveControl = buttonOK;
-            Text = GlobalStrings.EULA_Title;
+            Text = GlobalStrings.EULA_Info;
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(520, 400);
         }
