@@ -165,6 +165,7 @@ namespace eXport.Tests
             r.autotest_info_copper.cableNVP = 68;
             r.autotest_info_copper.cableNoOfPairs = "P12P36P45P78";
             r.copper_summary.overall_result = CommonStructure.ResultType.PASS;
+            r.copper_summary.copper_parameters = CopperStructure.CopperTestParameter.bDealy;
             r.copper_summary.length.f_overall_length = 42.5f;
             r.copper_summary.length.f_pair_12 = 42.5f;
             r.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_12 = 201;
@@ -319,9 +320,11 @@ namespace eXport.Tests
 
         // E10: summary CSV.
 
+        /// <summary>Layout A (csvLayout 0) and layout B (1) of the copper summary.</summary>
         [Test]
-        public void E10_CopperSummaryCsvInLayoutAHasARowUnderEachHeader()
+        public void E10_CopperSummaryCsvHasEachValueUnderItsHeader([Values(0, 1)] int layout)
         {
+            Settings.Default.csvLayout = layout;
             db.insertCopperResult(copper("C-1"));
             DataGridView grid = openTheProject();
             grid.SelectAll();
@@ -332,12 +335,23 @@ namespace eXport.Tests
                 new DoWorkEventArgs(new ExportOptionSumCsv { ExportOptionResult = ExportOptionSumCsv.ExportOptions.ALLCOPPER, Tag = csv })));
             string[] rows = File.ReadAllLines(csv, Encoding.Unicode);
             string[] header = rows[0].Split('\t'), row = rows[1].Split('\t');
-            // The copper columns line up; the fiber and MPO columns at the end stay empty.
+            // Layout A leaves the fiber and MPO columns at its end empty.
+            Assert.LessOrEqual(row.Length, header.Length);
             Assert.AreEqual("C-1", row[Array.IndexOf(header, "Cable ID")]);
-            Assert.AreEqual("Site", row[Array.IndexOf(header, "Site")]);
             Assert.AreEqual("Ann", row[Array.IndexOf(header, "Operator")]);
-            Assert.AreEqual("68.0", row[Array.IndexOf(header, "NVP")]);
-            Assert.AreEqual("204", row[Array.IndexOf(header, "Prop. Delay 78")]);
+            if (layout == 0)
+            {
+                Assert.AreEqual("Site", row[Array.IndexOf(header, "Site")]);
+                Assert.AreEqual("68.0", row[Array.IndexOf(header, "NVP")]);
+                Assert.AreEqual("204", row[Array.IndexOf(header, "Prop. Delay 78")]);
+            }
+            else
+            {
+                Assert.AreEqual(header.Length, row.Length);
+                Assert.AreEqual("Site", row[Array.IndexOf(header, "Site Name")]);
+                Assert.AreEqual("TIA Cat 6 Channel", row[Array.IndexOf(header, "Test Standard")]);
+                Assert.AreEqual("204", row[Array.IndexOf(header, "Propagation Delay (Value)")]);
+            }
         }
 
         // E20: help.

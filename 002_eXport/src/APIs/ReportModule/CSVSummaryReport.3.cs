@@ -585,10 +585,32 @@ namespace eXport.APIs.ReportModule
                     }
                 }
             }
+            // Layout B: the short copper row that appendCopperResultLayoutB writes outside layout
+            // 2, one worst propagation delay and the worst pair of each measurement.
+            else if (eXport.Properties.Settings.Default.csvLayout == 1)
+            {
+                output = new string[][]{ new string[] {"No",
+                    "Site Name", "Local Serial Number", "Remote Serial Number", "Local Adapter Serial Number", "Remote Adapter Serial Number",
+                    "Local Calibration Date", "Remote Calibration Date", "Cable ID", "Cable Type", "Test Standard", "Test Summary", "Length(m)", "Operator",
+                    "Propagation Delay (Value)", "Propagation Delay (Limit)", "Delay Skew (Value)", "Delay Skew (Limit)",
+                    "Insertion Loss Worst Value Pair", "Insertion Loss Margin(dB)", "Insertion Loss Limit(dB)", "Insertion Loss Frequency (MHz)",
+                    "Return Loss Worst Value Pair", "Return Loss Margin(dB)", "Return Loss Limit(dB)", "Return Loss Frequency (MHz)",
+                    "NEXT Worst Value Pair", "NEXT Margin(dB)", "NEXT Limit(dB)", "NEXT Frequency(MHz)",
+                    "ACR-N Worst Value Pair", "ACR-N Margin(dB)", "ACR-N Limit(dB)", "ACR-N Frequency(MHz)",
+                    "ACR-F Worst Value Pair", "ACR-F Margin(dB)", "ACR-F Limit(dB)", "ACR-F Frequency(MHz)",
+                    "PS-NEXT Worst Value Pair", "PS-NEXT Margin(dB)", "PS-NEXT Limit(dB)", "PS-NEXT Frequency(MHz)",
+                    "PS-ACRN Worst Value Pair", "PS-ACRN Margin(dB)", "PS-ACRN Limit(dB)", "PS-ACRN Frequency(MHz)",
+                    "PS-ACRF Worst Value Pair", "PS-ACRF Margin(dB)", "PS-ACRF Limit(dB)", "PS-ACRF Frequency(MHz)",
+                } };
+                foreach (string[] line in output)
+                {
+                    sb.AppendLine(string.Join(delimiter, line));
+                }
+            }
             // The Long Format CSV File.
             else
             {
-                // Any csvLayout value other than 2 lands here, including unexpected values. The
+                // Any other csvLayout value lands here, including unexpected values. The
                 // list is the same full copper-and-fiber header used by layout 2 for non-copper
                 // options. Blank lines and the trailing comma inside the initializer add no
                 // columns.
