@@ -126,8 +126,6 @@ namespace eXport.GUIs.Main
                         // as if they belonged to this project.
                         dgv_summary_table.Rows.Clear();
                     }
-
-                    toolStripStatusLabelFlashMsg.Text = GlobalStrings.QuickView_2000_FlashMsg;
                 }
 
                 // The test type of the first selected row decides which columns are visible. The
