@@ -748,6 +748,12 @@ namespace eXport.Localization {
             }
         }
         
+        internal static string EULA_Text {
+            get {
+                return ResourceManager.GetString("EULA_Text", resourceCulture);
+            }
+        }
+        
         internal static string ExportCSV_SelectionError {
             get {
                 return ResourceManager.GetString("ExportCSV_SelectionError", resourceCulture);
