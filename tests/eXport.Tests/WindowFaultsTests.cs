@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -34,6 +35,8 @@ namespace eXport.Tests
         private readonly List<string> texts = new List<string>();
         /// <summary>The limit picked in the recertification dialog.</summary>
         private string limit_to_pick;
+        /// <summary>The file name typed into the next file dialog.</summary>
+        private string file_to_pick;
 
         [SetUp]
         public void SetUp()
@@ -112,11 +115,16 @@ namespace eXport.Tests
         /// <summary>Runs a handler of the main window, answering each modal dialog it shows.</summary>
         private void run(string handler)
         {
+            run(main, handler);
+        }
+
+        private void run(Form form, string handler)
+        {
             Timer timer = new Timer();
             timer.Interval = 150;
             timer.Tick += new EventHandler(this.timer_Tick);
             timer.Start();
-            try { call(main, handler, main, EventArgs.Empty); }
+            try { call(form, handler, form, EventArgs.Empty); }
             finally { timer.Stop(); timer.Dispose(); }
         }
 
@@ -138,7 +146,12 @@ namespace eXport.Tests
             foreach (Control c in form.Controls)
                 all.Append("\n").Append(c.Text);
             texts.Add(all.ToString());
-            if (form is Recertification)
+            if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+            {
+                form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file_to_pick;
+                ((Button)form.AcceptButton).PerformClick();
+            }
+            else if (form is Recertification)
             {
                 ((ComboBox)form.Controls.Find("comboBoxCopperLimits", true)[0]).SelectedItem = limit_to_pick;
                 call(form, "buttonRecertify_Click", form, EventArgs.Empty);
@@ -192,6 +205,7 @@ namespace eXport.Tests
             Assert.IsFalse(field<ToolStripMenuItem>(main, "yesToolStripMenuItem").Checked);
             Assert.IsTrue(field<ToolStripMenuItem>(main, "yesToolStripMenuItem1").Checked);
             Assert.IsTrue(field<ToolStripMenuItem>(main, "noToolStripMenuItem2").Checked);
+            Assert.IsTrue(field<ToolStripMenuItem>(main, "englishToolStripMenuItem1").Checked);
             // The status bar labels the total length in the unit the menu shows.
             call(main, "updateTotalRecordsIndicator", 1);
             StringAssert.EndsWith("(ft)", field<ToolStripStatusLabel>(main, "toolStripStatusLabelLength").Text);
@@ -283,6 +297,11 @@ namespace eXport.Tests
             foreach (DataGridViewRow row in settings.Rows)
                 if ((string)row.Cells[0].Value == GlobalStrings.TestResult_Cable_NVP)
                     Assert.AreEqual("68.0", row.Cells[1].Value);
+
+            // The window writes its result as PDF where the user picks.
+            file_to_pick = Path.Combine(dir, "C-1.pdf");
+            run(window, "pDFToolStripMenuItem_Click");
+            Assert.IsTrue(File.Exists(file_to_pick));
         }
 
         [Test]

@@ -144,6 +144,35 @@ namespace eXport.APIs.ReportModule
         }
 
         /// <summary>
+        /// Writes the report of a detail window's result where the user picks. The window title is
+        /// replaced by its file-safe form before the dialog opens, whether the user saves or
+        /// cancels, and names the file offered. The report is built before the save, so only a
+        /// failure to save (a locked or read-only target) is reported, and the export abandoned.
+        /// </summary>
+        public void SaveFromWindow(System.Windows.Forms.Form window, object testResultObj)
+        {
+            System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+            saveFileDialog.DefaultExt = "pdf";
+            saveFileDialog.Title = string.Format("{0} PDF", GlobalStrings.Dialog_Save_As);
+            saveFileDialog.Filter = "Adobe Reader Document(*.pdf)|*.pdf";
+            window.Text = PDFSummaryReport.OmitingChar(window.Text);
+            saveFileDialog.FileName = string.Format("{0}.pdf", window.Text);
+            if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                CreatePdfDocument();
+                CreateTestReport(testResultObj, null);
+                try
+                {
+                    SavePdf(saveFileDialog.FileName, true);
+                }
+                catch
+                {
+                    CustomMessageBox.Show(GlobalStrings.MessageBox_File_Not_Accessible, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
+                }
+            }
+        }
+
+        /// <summary>
         /// Saves, then closes and disposes the document. Another report needs CreatePdfDocument
         /// again first, because any page call after this finds a null document.
         /// </summary>

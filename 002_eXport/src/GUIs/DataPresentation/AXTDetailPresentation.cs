@@ -396,44 +396,7 @@ namespace eXport.GUIs.DataPresentation
 
         private void pDFToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The dialog is created per export and not disposed here. DefaultExt makes a name
-            // typed without an extension end in .pdf.
-            SaveFileDialog saveFileDialog = new SaveFileDialog();
-            saveFileDialog.DefaultExt = "pdf";
-            saveFileDialog.Title = string.Format("{0} PDF", GlobalStrings.Dialog_Save_As);
-            saveFileDialog.Filter = "Adobe Reader Document(*.pdf)|*.pdf";
-                    // The window title is replaced by its sanitized form before the dialog opens.
-                    // It stays that way whether the user saves or cancels, so later exports start
-                    // from the already-sanitized title. The file name proposed to the user is
-                    // built from that new title.
-                    string oldName= this.Text;
-                    string newName = PDFSummaryReport.OmitingChar(oldName);
-                    this.Text = newName.ToString();
-            saveFileDialog.FileName = string.Format("{0}.pdf", this.Text);
-
-            if (saveFileDialog.ShowDialog() == DialogResult.OK)
-            {
-                AbstractPdfDetailedReport pdfRec = new AxtPdfReportDetail();
-                pdfRec.CreatePdfDocument();
-                // The report is built before the try block, so only a failure in SavePdf is
-                // reported as an inaccessible file. An exception from document creation or report
-                // building propagates out of the click handler. A null second argument is passed
-                // for every export from this window.
-                pdfRec.CreateTestReport(axt_test_result, null);
-                try
-                {
-                    // The catch accepts any exception from saving, such as a locked or read-only
-                    // target. Every such failure shows the same message and is otherwise
-                    // discarded.
-                    pdfRec.SavePdf(saveFileDialog.FileName, true);
-                }
-                catch
-                {
-                    // The error is shown modally with a single OK button, and the export is
-                    // abandoned; no partial file handling is done here.
-                    CustomMessageBox.Show(GlobalStrings.MessageBox_File_Not_Accessible, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
-                }
-            }
+            new AxtPdfReportDetail().SaveFromWindow(this, axt_test_result);
         }
 
         private void ethernetStandardsToolStripMenuItem_Click(object sender, EventArgs e)

@@ -150,26 +150,7 @@ namespace eXport.GUIs.DataPresentation
         /// </summary>
         private void pDFToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SaveFileDialog saveFileDialog = new SaveFileDialog();
-            saveFileDialog.DefaultExt = "pdf";
-            saveFileDialog.Title = string.Format("{0} PDF", GlobalStrings.Dialog_Save_As);
-            saveFileDialog.Filter = "Adobe Reader Document(*.pdf)|*.pdf";
-            this.Text = PDFSummaryReport.OmitingChar(this.Text);
-            saveFileDialog.FileName = string.Format("{0}.pdf", this.Text);
-            if (saveFileDialog.ShowDialog() == DialogResult.OK)
-            {
-                AbstractPdfDetailedReport pdfRec = new CopperPdfReportDetail();
-                pdfRec.CreatePdfDocument();
-                pdfRec.CreateTestReport(copper_test_result, null);
-                try
-                {
-                    pdfRec.SavePdf(saveFileDialog.FileName, true);
-                }
-                catch
-                {
-                    CustomMessageBox.Show(GlobalStrings.MessageBox_File_Not_Accessible, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
-                }
-            }
+            new CopperPdfReportDetail().SaveFromWindow(this, copper_test_result);
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace eXport.GUIs.Main
         }
 
         /// <summary>
-        /// Ticks the settings menus' items as the saved settings stand.
+        /// Ticks the settings and language menus' items as the saved settings stand.
         /// </summary>
         private void initMenuChecks()
         {
@@ -61,6 +61,7 @@ namespace eXport.GUIs.Main
             noToolStripMenuItem1.Checked = !Settings.Default.QuickView_2000;
             yesToolStripMenuItem2.Checked = Settings.Default.OpenLastProject_on_Startup;
             noToolStripMenuItem2.Checked = !Settings.Default.OpenLastProject_on_Startup;
+            LanguageSelection((APIs.Misc.LocalizationFonts.Language)Settings.Default.CurrentLanguage);
         }
 
         /// <summary>
