@@ -43,17 +43,39 @@ namespace Sigma.View.AutoTest
             l_header.InitThemes(theme);
             UIElementPanelControl l_host = host(body, theme, l_header.Size.Height, 0);
             l_host.Children.Add(l_header);
-            screen.VisibleChanged += (s, e) =>
-            {
-                if (!screen.Visible) { return; }
-                SigmaTestResult r = heldResult(c);
-                // Without a result the header is blank rather than showing its designer texts.
-                l_header.SetCurrentLabelText(r == null ? string.Empty : r.autotestInfoCommonManaged.cableLabel);
-                l_header.SetLimitLabel(r == null ? string.Empty : r.autotestInfoCommonManaged.limitDbData.LimitName);
-                if (r == null) { return; }
-                l_header.UiImagePassFail.Image = AutoTestUiStaticUtility.GetSmallImageBasedFromResultsType(r.autotestInfoCommonManaged.overallResult, theme);
-            };
+            HeaderSection l_section = new HeaderSection(screen, c, theme, l_header);
+            screen.VisibleChanged += new System.EventHandler(l_section.screen_VisibleChanged);
             return l_header;
+        }
+
+        /// <summary>
+        /// The header of one screen, filled from the held result when the screen shows.
+        /// </summary>
+        private class HeaderSection
+        {
+            private readonly Control mScreen;
+            private readonly AbstractGenericActionController mController;
+            private readonly AbstractSkinTemplate mTheme;
+            private readonly AutoTestHeaderPanelCommon mHeader;
+
+            public HeaderSection(Control screen, AbstractGenericActionController c, AbstractSkinTemplate theme, AutoTestHeaderPanelCommon header)
+            {
+                mScreen = screen;
+                mController = c;
+                mTheme = theme;
+                mHeader = header;
+            }
+
+            public void screen_VisibleChanged(object sender, EventArgs e)
+            {
+                if (!mScreen.Visible) { return; }
+                SigmaTestResult r = heldResult(mController);
+                // Without a result the header is blank rather than showing its designer texts.
+                mHeader.SetCurrentLabelText(r == null ? string.Empty : r.autotestInfoCommonManaged.cableLabel);
+                mHeader.SetLimitLabel(r == null ? string.Empty : r.autotestInfoCommonManaged.limitDbData.LimitName);
+                if (r == null) { return; }
+                mHeader.UiImagePassFail.Image = AutoTestUiStaticUtility.GetSmallImageBasedFromResultsType(r.autotestInfoCommonManaged.overallResult, mTheme);
+            }
         }
 
         /// <summary>
@@ -65,9 +87,33 @@ namespace Sigma.View.AutoTest
             UINetworkLimitTemplate l_row = new UINetworkLimitTemplate();
             UIElementPanelControl l_host = host(body, theme, l_row.Size.Height, 1);
             l_host.Children.Add(l_row);
-            screen.VisibleChanged += (s, e) =>
+            NetworkLimitSection l_section = new NetworkLimitSection(screen, c, theme, l_row);
+            screen.VisibleChanged += new System.EventHandler(l_section.screen_VisibleChanged);
+            return l_row;
+        }
+
+        /// <summary>
+        /// The network-limit row of one screen, filled from the held fiber result when the screen
+        /// shows.
+        /// </summary>
+        private class NetworkLimitSection
+        {
+            private readonly Control mScreen;
+            private readonly AbstractGenericActionController mController;
+            private readonly AbstractSkinTemplate mTheme;
+            private readonly UINetworkLimitTemplate mRow;
+
+            public NetworkLimitSection(Control screen, AbstractGenericActionController c, AbstractSkinTemplate theme, UINetworkLimitTemplate row)
             {
-                SigmaTestResult r = screen.Visible ? heldResult(c) : null;
+                mScreen = screen;
+                mController = c;
+                mTheme = theme;
+                mRow = row;
+            }
+
+            public void screen_VisibleChanged(object sender, EventArgs e)
+            {
+                SigmaTestResult r = mScreen.Visible ? heldResult(mController) : null;
                 if (r == null || r.fxTestResultFullManaged == null) { return; }
                 FxTestResultFullManaged fx = r.fxTestResultFullManaged;
                 bool l_pass = true;
@@ -79,13 +125,12 @@ namespace Sigma.View.AutoTest
                     l_pass &= l_margin >= 0;
                     l_margins[i] = l_margin.ToString("0.00", CultureInfo.InvariantCulture);
                 }
-                l_row.LabelLimit = r.autotestInfoCommonManaged.limitDbData.LimitName;
-                l_row.Lambda1 = l_margins[0];
-                l_row.Lambda2 = l_margins[1];
-                l_row.MarginResultImage = AutoTestUiStaticUtility.GetSmallImageBasedFromResultsType(l_pass ? ResultType.PASS : ResultType.FAIL, theme);
-                l_row.LengthResultImage = AutoTestUiStaticUtility.GetSmallImageBasedFromResultsType(ResultType.INFO, theme);
-            };
-            return l_row;
+                mRow.LabelLimit = r.autotestInfoCommonManaged.limitDbData.LimitName;
+                mRow.Lambda1 = l_margins[0];
+                mRow.Lambda2 = l_margins[1];
+                mRow.MarginResultImage = AutoTestUiStaticUtility.GetSmallImageBasedFromResultsType(l_pass ? ResultType.PASS : ResultType.FAIL, mTheme);
+                mRow.LengthResultImage = AutoTestUiStaticUtility.GetSmallImageBasedFromResultsType(ResultType.INFO, mTheme);
+            }
         }
 
         private const int LOCATOR_POINTS = 101;
@@ -101,34 +146,59 @@ namespace Sigma.View.AutoTest
             UIElementPanelControl l_host = host(body, theme, 160, 1);
             l_host.Children.Add(l_chart);
             ILocatorGraphUtility l_locator = new UiGraphUtilityLocator(l_chart);
-            screen.VisibleChanged += (s, e) =>
+            LocatorSection l_section = new LocatorSection(screen, c, theme, l_chart, l_locator);
+            screen.VisibleChanged += new System.EventHandler(l_section.screen_VisibleChanged);
+            return l_locator;
+        }
+
+        /// <summary>
+        /// The locator chart of one screen, drawn from the held copper result when the screen
+        /// shows.
+        /// </summary>
+        private class LocatorSection
+        {
+            private readonly Control mScreen;
+            private readonly AbstractGenericActionController mController;
+            private readonly AbstractSkinTemplate mTheme;
+            private readonly Resco.UICharts.UIChart mChart;
+            private readonly ILocatorGraphUtility mLocator;
+
+            public LocatorSection(Control screen, AbstractGenericActionController c, AbstractSkinTemplate theme, Resco.UICharts.UIChart chart, ILocatorGraphUtility locator)
             {
-                SigmaTestResult r = screen.Visible ? heldResult(c) : null;
+                mScreen = screen;
+                mController = c;
+                mTheme = theme;
+                mChart = chart;
+                mLocator = locator;
+            }
+
+            public void screen_VisibleChanged(object sender, EventArgs e)
+            {
+                SigmaTestResult r = mScreen.Visible ? heldResult(mController) : null;
                 if (r == null || r.cuTestResultFullManaged == null) { return; }
-                c.ModelMediatorFacade.LocatorViewMind.LocatorPeakFromData(r);
-                float[] l_peaks = c.ModelMediatorFacade.LocatorViewMind.PeakDistanceMeters;
+                mController.ModelMediatorFacade.LocatorViewMind.LocatorPeakFromData(r);
+                float[] l_peaks = mController.ModelMediatorFacade.LocatorViewMind.PeakDistanceMeters;
                 float l_max = 1f;
                 foreach (float l_p in l_peaks) { l_max = Math.Max(l_max, l_p); }
                 GraphInfo g = GraphInfo.GetEmptyContainer();
-                g.uiChart = l_chart;
+                g.uiChart = mChart;
                 g.bDrawMargin = false;
                 g.numPlots = l_peaks.Length;
                 g.numPointsToDisplay = LOCATOR_POINTS;
                 g.maxNumPoints = LOCATOR_POINTS;
                 g.xFreqPoints = new double[LOCATOR_POINTS];
                 for (int i = 0; i < LOCATOR_POINTS; i++) { g.xFreqPoints[i] = l_max * i / (LOCATOR_POINTS - 1); }
-                Color[] l_colors = c.ModelMediatorFacade.GraphViewMind.PlotColors;
+                Color[] l_colors = mController.ModelMediatorFacade.GraphViewMind.PlotColors;
                 for (int p = 0; p < l_peaks.Length; p++)
                 {
                     float[] l_trace = new float[LOCATOR_POINTS];
                     if (l_peaks[p] > 0) { l_trace[(int)Math.Round(l_peaks[p] / l_max * (LOCATOR_POINTS - 1))] = 100f; }
                     g.graphPlotInfo.arrayOfFloat.Add(l_trace);
-                    g.graphPlotInfo.color.Add(l_colors.Length > p ? l_colors[p] : theme.getTextColor());
+                    g.graphPlotInfo.color.Add(l_colors.Length > p ? l_colors[p] : mTheme.getTextColor());
                 }
-                l_locator.ClearGraph();
-                l_locator.LoadGraph(g);
-            };
-            return l_locator;
+                mLocator.ClearGraph();
+                mLocator.LoadGraph(g);
+            }
         }
     }
 }

@@ -20,15 +20,17 @@ namespace Sigma.View.Autotest
             mLabelResult = AddLine(string.Empty);
             mLabelResult.Height = 110;
             mButtonSave = AddButton("Save");
-            mButtonSave.Click += (s, e) =>
-            {
-                mAbstractActionController.AutotestCommonSaving.PerformSaveResult();
-                SetupBeforeShow();
-            };
+            mButtonSave.Click += new System.EventHandler(this.mButtonSave_Click);
             // The autotest menu leads on to the unit type's other result screens (charts, locator,
             // network limit); nothing else opens it.
             AddStateButton("Results Menu", UIStates.AutoTestMenu);
             Sigma.View.AutoTest.AutoTestResultSections.AttachHeader(this, uiPanelBody, mAbstractActionController, ThemeManager);
+        }
+
+        private void mButtonSave_Click(object sender, System.EventArgs e)
+        {
+            mAbstractActionController.AutotestCommonSaving.PerformSaveResult();
+            SetupBeforeShow();
         }
 
         public void SetupBeforeShow()
