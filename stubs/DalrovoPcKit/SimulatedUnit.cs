@@ -279,6 +279,16 @@ namespace DalrovoPcKit
         }
 
         /// <summary>
+        /// An MPO loss and polarity test of the fixture.
+        /// </summary>
+        public MpoMeasurement MeasureMpo()
+        {
+            lock (mLock) { AutotestRunning = true; }
+            try { return Fixture.MeasureMpo(); }
+            finally { lock (mLock) { AutotestRunning = false; } }
+        }
+
+        /// <summary>
         /// A fiber loss test of the fixture at the probe's wavelengths.
         /// </summary>
         public FiberMeasurement MeasureFiber()

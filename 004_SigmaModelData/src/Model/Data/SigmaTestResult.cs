@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using Sigma.Model.Rules;
 
 namespace Sigma.Model.Data
@@ -55,6 +56,32 @@ namespace Sigma.Model.Data
         public float lengthLimitMeters;
         public float loopResistanceLimitOhm;
         public Type3dBruleManaged type3dbRuleManaged = new Type3dBruleManaged();
+        /// <summary>
+        /// Resistance unbalance within each pair, and between the pairs 12-36, 12-45, 12-78,
+        /// 36-45, 36-78, 45-78. Results saved without them read them as null.
+        /// </summary>
+        [OptionalField]
+        public float[] dcruInPairOhm;
+        [OptionalField]
+        public float[] dcruPairToPairOhm;
+        /// <summary>
+        /// The frequency sweep the charts plot: the points in kHz, insertion loss and PSNEXT per
+        /// pair, NEXT per pair combination, each with its limit line.
+        /// </summary>
+        [OptionalField]
+        public int[] freqPointsKHz;
+        [OptionalField]
+        public float[][] insertionLossDb;
+        [OptionalField]
+        public float[][] nextDb;
+        [OptionalField]
+        public float[][] psnextDb;
+        [OptionalField]
+        public float[] insertionLossLimitDb;
+        [OptionalField]
+        public float[] nextLimitDb;
+        [OptionalField]
+        public float[] psnextLimitDb;
     }
 
     [Serializable]
@@ -97,5 +124,33 @@ namespace Sigma.Model.Data
         public int[] wavelengthNm = new int[0];
         public float[] lossDb = new float[0];
         public float[] lossLimitDb = new float[0];
+        /// <summary>
+        /// Loss of each fiber per direction and wavelength. Results saved without them read them
+        /// as null.
+        /// </summary>
+        [OptionalField]
+        public FiberLossReadingManaged[] lossReadings;
+        /// <summary>
+        /// An MPO result: the far-end fiber each channel arrives at (0: no light) and each
+        /// channel's loss per wavelength (NaN where no light arrives).
+        /// </summary>
+        [OptionalField]
+        public int[] mpoFiberMap;
+        [OptionalField]
+        public float[][] mpoChannelLossDb;
+    }
+
+    /// <summary>
+    /// One loss reading: a fiber, the direction the light went (local to remote or back) and the
+    /// wavelength, with the limit it is graded by.
+    /// </summary>
+    [Serializable]
+    public class FiberLossReadingManaged
+    {
+        public int fiber;
+        public bool remoteToLocal;
+        public int wavelengthNm;
+        public float lossDb;
+        public float limitDb;
     }
 }

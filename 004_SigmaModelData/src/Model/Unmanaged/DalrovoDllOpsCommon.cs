@@ -122,7 +122,39 @@ namespace Sigma.Model.Unmanaged
             l_result.autotestInfoCommonManaged.timeStamp = DateTime.Now;
             l_result.autotestInfoCommonManaged.dualDeviceInfoManaged = GetManagedDualDeviceInfo();
             bool l_pass;
-            if (Unit.IsFiberUnit)
+            if (Unit.IsFiberUnit && DalrovoModel.ProbeWrapper.ProbeTypeFromName(Unit.ProbeName) == ZAHR_ProbeType.MPO)
+            {
+                MpoMeasurement l_m = Unit.MeasureMpo();
+                FiberLimitData l_limit = settings.TestSettingsFx.fiber_limit_data;
+                l_result.testType = TestType.MTP;
+                l_result.autotestInfoCommonManaged.limitDbData.LimitName = l_limit.LimitName;
+                FxTestResultFullManaged l_fx = new FxTestResultFullManaged();
+                l_fx.wavelengthNm = l_m.WavelengthNm;
+                l_fx.mpoFiberMap = l_m.FiberMap;
+                l_fx.mpoChannelLossDb = l_m.ChannelLossDb;
+                // Every channel must carry light to a far-end fiber within the loss budget; the
+                // worst channel stands for each wavelength.
+                l_pass = Array.IndexOf(l_m.FiberMap, 0) < 0;
+                l_fx.lossDb = new float[l_m.WavelengthNm.Length];
+                l_fx.lossLimitDb = new float[l_m.WavelengthNm.Length];
+                for (int w = 0; w < l_m.WavelengthNm.Length; w++)
+                {
+                    l_fx.lossLimitDb[w] = (float)l_limit.maxLossDb;
+                    foreach (float l_loss in l_m.ChannelLossDb[w])
+                    {
+                        if (float.IsNaN(l_loss)) { continue; }
+                        l_fx.lossDb[w] = Math.Max(l_fx.lossDb[w], l_loss);
+                    }
+                    l_pass &= l_fx.lossDb[w] <= l_limit.maxLossDb;
+                }
+                l_fx.fiber_test_result_summary.FiberLengthInFloat = Unit.Fixture.LengthMeters;
+                l_fx.fiber_test_result_summary.overallPass = l_pass;
+                l_fx.fiber_test_result_configuration.connectors = settings.TestSettingsFx.connectors;
+                l_fx.fiber_test_result_configuration.splice = settings.TestSettingsFx.splices;
+                l_fx.fiber_test_result_configuration.updatedFiberLimit = l_limit;
+                l_result.fxTestResultFullManaged = l_fx;
+            }
+            else if (Unit.IsFiberUnit)
             {
                 FiberMeasurement l_m = Unit.MeasureFiber();
                 FiberLimitData l_limit = settings.TestSettingsFx.fiber_limit_data;
@@ -143,6 +175,31 @@ namespace Sigma.Model.Unmanaged
                 l_fx.fiber_test_result_configuration.connectors = settings.TestSettingsFx.connectors;
                 l_fx.fiber_test_result_configuration.splice = settings.TestSettingsFx.splices;
                 l_fx.fiber_test_result_configuration.updatedFiberLimit = l_limit;
+                // The reference the unit holds: the power its source gives through the cords in
+                // each direction.
+                FiberReferenceMeasurement l_ref = Unit.MeasureReference();
+                CalibrationDataManaged l_cal = l_fx.fiber_test_result_configuration.caliData;
+                l_cal.dbm_Wavelength1_LocalToRemote = l_ref.LocalToRemoteCentiDbm[0];
+                l_cal.dbm_Wavelength1_RemoteToLocal = l_ref.RemoteToLocalCentiDbm[0];
+                l_cal.dbm_Wavelength2_LocalToRemote = l_ref.LocalToRemoteCentiDbm[1];
+                l_cal.dbm_Wavelength2_RemoteToLocal = l_ref.RemoteToLocalCentiDbm[1];
+                // A duplex link: fiber 1 carries the light from this unit, fiber 2 the light
+                // back from the far end, when there is one.
+                int l_fibers = Unit.FarEndConnected ? 2 : 1;
+                l_fx.lossReadings = new FiberLossReadingManaged[l_fibers * l_m.LossDb.Length];
+                for (int f = 0; f < l_fibers; f++)
+                {
+                    for (int i = 0; i < l_m.LossDb.Length; i++)
+                    {
+                        FiberLossReadingManaged l_reading = new FiberLossReadingManaged();
+                        l_reading.fiber = f + 1;
+                        l_reading.remoteToLocal = f == 1;
+                        l_reading.wavelengthNm = l_m.WavelengthNm[i];
+                        l_reading.lossDb = l_m.LossDb[i];
+                        l_reading.limitDb = (float)l_limit.maxLossDb;
+                        l_fx.lossReadings[f * l_m.LossDb.Length + i] = l_reading;
+                    }
+                }
                 l_result.fxTestResultFullManaged = l_fx;
             }
             else
@@ -165,6 +222,27 @@ namespace Sigma.Model.Unmanaged
                     l_pass &= l_m.PairLengthMeters[p] <= COPPER_LENGTH_LIMIT_METERS;
                     l_pass &= l_m.LoopResistanceOhm[p] <= COPPER_LOOP_RESISTANCE_LIMIT_OHM;
                 }
+                l_cu.dcruInPairOhm = l_m.DcruInPairOhm;
+                l_cu.dcruPairToPairOhm = l_m.DcruPairToPairOhm;
+                l_cu.freqPointsKHz = l_m.FrequencyKHz;
+                l_cu.insertionLossDb = l_m.InsertionLossDb;
+                l_cu.nextDb = l_m.NextDb;
+                l_cu.psnextDb = l_m.PsNextDb;
+                l_cu.insertionLossLimitDb = l_m.InsertionLossLimitDb;
+                l_cu.nextLimitDb = l_m.NextLimitDb;
+                l_cu.psnextLimitDb = l_m.PsNextLimitDb;
+                // Insertion loss stays under its limit line, NEXT and PSNEXT above theirs; the
+                // 3 dB rule starts where the worst pair loses 3 dB (4 dB).
+                for (int i = 0; i < l_m.FrequencyKHz.Length; i++)
+                {
+                    float l_worstIl = 0f;
+                    foreach (float[] l_il in l_m.InsertionLossDb) { l_worstIl = Math.Max(l_worstIl, l_il[i]); l_pass &= l_il[i] <= l_m.InsertionLossLimitDb[i]; }
+                    foreach (float[] l_next in l_m.NextDb) { l_pass &= l_next[i] >= l_m.NextLimitDb[i]; }
+                    foreach (float[] l_psnext in l_m.PsNextDb) { l_pass &= l_psnext[i] >= l_m.PsNextLimitDb[i]; }
+                    if (l_worstIl < 3f) { l_cu.type3dbRuleManaged.IL_3dB_freqPts = i + 1; }
+                    if (l_worstIl < 4f) { l_cu.type3dbRuleManaged.IL_4dB_freqPts = i + 1; }
+                }
+                l_cu.type3dbRuleManaged.b3dB_Rule_Applied = l_cu.type3dbRuleManaged.IL_3dB_freqPts > 0;
                 l_result.cuTestResultFullManaged = l_cu;
                 SigmaTestResultUtilityCopper.UpdateCopperRulesFromData(l_result);
             }

@@ -30,15 +30,22 @@ namespace Sigma.Model.ViewMind
     }
 
     /// <summary>
-    /// The curve colours of the copper charts, from the theme.
+    /// The curve colours of the copper charts, from the theme, and what the charts draw: the
+    /// measurement (insertion loss, NEXT or PSNEXT), its limit line, and the frequency axis by
+    /// frequency or by measurement point.
     /// </summary>
     public class GraphViewMind
     {
         public Color[] PlotColors { get; private set; }
+        public MarginType ChartMarginType { get; set; }
+        public bool ChartDrawLimit { get; set; }
+        public bool ChartByPointIndex { get; set; }
 
         public GraphViewMind()
         {
             PlotColors = new Color[0];
+            ChartMarginType = MarginType.InsertionLoss;
+            ChartDrawLimit = true;
         }
 
         public void SetPlotColorArray(Color[] colors)
