@@ -1,16 +1,24 @@
 using System;
+using System.Drawing;
+using System.Globalization;
+using System.Text;
 using System.Windows.Forms;
+using Resco.UIElements;
+using Resco.UIElements.Controls;
 using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.ViewMind;
+using Sigma.View.Base;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Autotest Status screen, in its plainest working form (see PlainScreen).
+    /// Autotest Status screen: each test of the copper result with its worst reading and whether
+    /// it passed.
     /// </summary>
     public class AutotestDetail : ResultScreen, IViewCommonProcessBeforeHideTouchLensInput
     {
@@ -21,6 +29,36 @@ namespace Sigma.View.Autotest
 
         public void ProcessBeforeHideTouchLenInput()
         {
+        }
+
+        protected override string ShowResult(SigmaTestResult r)
+        {
+            CuTestResultFullManaged cu = r.cuTestResultFullManaged;
+            if (cu == null) { return string.Empty; }
+            float l_length = 0f;
+            float l_loop = 0f;
+            foreach (float l_l in cu.pairLengthMeters) { l_length = Math.Max(l_length, l_l); }
+            foreach (float l_r in cu.loopResistanceOhm) { l_loop = Math.Max(l_loop, l_r); }
+            StringBuilder l_text = new StringBuilder("Test             Worst      Result\n");
+            l_text.AppendFormat("{0,-16} {1,-10} {2}\n", "Wiremap", string.Empty, PassFail(cu.wiremapPass));
+            l_text.AppendFormat("{0,-16} {1,-10} {2}\n", "Length", FormatLength(l_length), PassFail(l_length <= cu.lengthLimitMeters));
+            l_text.AppendFormat("{0,-16} {1,-10} {2}\n", "Loop resistance", FormatValue(l_loop), PassFail(l_loop <= cu.loopResistanceLimitOhm));
+            if (cu.freqPointsKHz != null)
+            {
+                foreach (MarginType l_type in new[] { MarginType.InsertionLoss, MarginType.NEXT, MarginType.PSNEXT })
+                {
+                    float[][] l_plots;
+                    float[] l_limit;
+                    string[] l_names;
+                    AutotestCharting.SelectPlots(cu, l_type, out l_plots, out l_limit, out l_names);
+                    int l_curve;
+                    int l_point;
+                    float l_margin = AutotestCharting.WorstMargin(l_plots, l_limit, l_type, out l_curve, out l_point);
+                    l_text.AppendFormat("{0,-16} {1,-10} {2}\n", AutotestCharting.MarginTypeName(l_type), FormatValue(l_margin) + " dB", PassFail(l_margin >= 0));
+                }
+            }
+            l_text.Append("Overall: " + GlobalDictionaries.DataMenuDisplayStringFromResultType(r.autotestInfoCommonManaged.overallResult));
+            return l_text.ToString();
         }
     }
 }

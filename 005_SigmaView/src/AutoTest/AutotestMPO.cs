@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Text;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
@@ -10,13 +12,32 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// MPO Test Type screen, in its plainest working form (see PlainScreen).
+    /// MPO Test Type screen: the MPO test the result is (channels, polarity, wavelengths) with
+    /// each channel's far-end fiber and loss per wavelength.
     /// </summary>
-    public class AutotestMPO : PlainScreen
+    public class AutotestMPO : ResultScreen
     {
         public AutotestMPO()
             : base("MPO Test Type")
         {
+        }
+
+        protected override string ShowResult(SigmaTestResult r)
+        {
+            FxTestResultFullManaged fx = r.fxTestResultFullManaged;
+            if (fx == null || fx.mpoFiberMap == null) { return "No MPO channels"; }
+            StringBuilder l_text = new StringBuilder();
+            l_text.AppendFormat("MPO {0} fibers, polarity {1}\nCh  Far", fx.mpoFiberMap.Length, AutotestMPOMap.Polarity(fx.mpoFiberMap));
+            foreach (int l_nm in fx.wavelengthNm) { l_text.AppendFormat("{0,9}", l_nm + " nm"); }
+            l_text.Append("\n");
+            for (int c = 0; c < fx.mpoFiberMap.Length; c++)
+            {
+                l_text.AppendFormat("{0,-3} {1,3}", c + 1, fx.mpoFiberMap[c] == 0 ? "-" : fx.mpoFiberMap[c].ToString(CultureInfo.InvariantCulture));
+                foreach (float[] l_loss in fx.mpoChannelLossDb) { l_text.AppendFormat("{0,9}", AutotestMPOLoss.ChannelLoss(l_loss[c])); }
+                l_text.Append("\n");
+            }
+            l_text.Append("Loss in dB, limit " + FormatValue(fx.lossLimitDb.Length > 0 ? fx.lossLimitDb[0] : 0f) + " dB");
+            return l_text.ToString();
         }
     }
 }

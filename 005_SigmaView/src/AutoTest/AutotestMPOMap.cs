@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Text;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
@@ -10,13 +12,52 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// MPO Map screen, in its plainest working form (see PlainScreen).
+    /// MPO Map screen: the far-end fiber each channel arrives at, and the polarity that map is.
     /// </summary>
     public class AutotestMPOMap : ResultScreen
     {
         public AutotestMPOMap()
             : base("MPO Map")
         {
+        }
+
+        /// <summary>
+        /// Type A runs each channel straight through, type B reverses the row (1 to 12), type C
+        /// flips each neighbouring pair (1 to 2); any other map is custom, a dark channel a fault.
+        /// </summary>
+        public static string Polarity(int[] map)
+        {
+            bool l_a = true;
+            bool l_b = true;
+            bool l_c = true;
+            for (int c = 0; c < map.Length; c++)
+            {
+                if (map[c] == 0) { return "Fault (no light)"; }
+                l_a &= map[c] == c + 1;
+                l_b &= map[c] == map.Length - c;
+                l_c &= map[c] == (c % 2 == 0 ? c + 2 : c);
+            }
+            if (l_a) { return "Type A"; }
+            if (l_b) { return "Type B"; }
+            return l_c ? "Type C" : "Custom";
+        }
+
+        public static string MapLines(int[] map)
+        {
+            StringBuilder l_text = new StringBuilder("Polarity: " + Polarity(map) + "\nNear        Far\n");
+            for (int c = 0; c < map.Length; c++)
+            {
+                if (map[c] == 0) { l_text.AppendFormat("{0,3} ---x          No light\n", c + 1); }
+                else { l_text.AppendFormat("{0,3} -------- {1,2}\n", c + 1, map[c]); }
+            }
+            return l_text.ToString().TrimEnd('\n');
+        }
+
+        protected override string ShowResult(SigmaTestResult r)
+        {
+            FxTestResultFullManaged fx = r.fxTestResultFullManaged;
+            if (fx == null || fx.mpoFiberMap == null) { return "No MPO channels"; }
+            return MapLines(fx.mpoFiberMap);
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Text;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
@@ -10,10 +12,13 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Resistance screen, in its plainest working form (see PlainScreen).
+    /// Resistance screen: loop resistance per pair, or the resistance unbalance (DCRU) in each
+    /// pair or between pairs, as the type it is given.
     /// </summary>
     public class AutotestResDCRU : ResultScreen
     {
+        private ResistanceMenuType mType;
+
         public AutotestResDCRU()
             : base("Resistance")
         {
@@ -24,7 +29,49 @@ namespace Sigma.View.Autotest
         /// </summary>
         public void resettab(ResistanceMenuType type)
         {
-            uiLabelTitle.Text = type.ToString().Replace('_', ' ');
+            mType = type;
+            switch (type)
+            {
+                case ResistanceMenuType.DCRU_InPair:
+                    uiLabelTitle.Text = "DCRU In Pair";
+                    break;
+                case ResistanceMenuType.DCRU_P2P:
+                    uiLabelTitle.Text = "DCRU Pair to Pair";
+                    break;
+                default:
+                    uiLabelTitle.Text = "Loop Resistance";
+                    break;
+            }
+        }
+
+        protected override string ShowResult(SigmaTestResult r)
+        {
+            CuTestResultFullManaged cu = r.cuTestResultFullManaged;
+            if (cu == null) { return string.Empty; }
+            StringBuilder l_text = new StringBuilder();
+            switch (mType)
+            {
+                case ResistanceMenuType.DCRU_InPair:
+                    // Results saved without the unbalance readings have none to show.
+                    if (cu.dcruInPairOhm == null) { return "No unbalance readings"; }
+                    l_text.Append("Pair   Unbalance (Ohm)\n");
+                    for (int p = 0; p < cu.dcruInPairOhm.Length; p++) { l_text.AppendFormat("{0,-6} {1,8}\n", PAIR_NAMES[p], FormatValue(cu.dcruInPairOhm[p])); }
+                    break;
+                case ResistanceMenuType.DCRU_P2P:
+                    if (cu.dcruPairToPairOhm == null) { return "No unbalance readings"; }
+                    l_text.Append("Pairs  Unbalance (Ohm)\n");
+                    for (int k = 0; k < cu.dcruPairToPairOhm.Length; k++) { l_text.AppendFormat("{0,-6} {1,8}\n", PAIR_COMBINATION_NAMES[k], FormatValue(cu.dcruPairToPairOhm[k])); }
+                    break;
+                default:
+                    l_text.Append("Pair   Loop (Ohm)\n");
+                    for (int p = 0; p < cu.loopResistanceOhm.Length; p++)
+                    {
+                        l_text.AppendFormat("{0,-6} {1,8}  {2}\n", PAIR_NAMES[p], FormatValue(cu.loopResistanceOhm[p]), PassFail(cu.loopResistanceOhm[p] <= cu.loopResistanceLimitOhm));
+                    }
+                    l_text.Append("Limit: " + FormatValue(cu.loopResistanceLimitOhm) + " Ohm");
+                    break;
+            }
+            return l_text.ToString().TrimEnd('\n');
         }
     }
 }

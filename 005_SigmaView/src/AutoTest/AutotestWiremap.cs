@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Text;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
@@ -10,13 +12,40 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Wiremap screen, in its plainest working form (see PlainScreen).
+    /// Wiremap screen: the far-end pin each near-end pin is wired to, pin by pin.
     /// </summary>
     public class AutotestWiremap : ResultScreen
     {
         public AutotestWiremap()
             : base("Wiremap")
         {
+        }
+
+        protected override string ShowResult(SigmaTestResult r)
+        {
+            return r.cuTestResultFullManaged == null ? string.Empty : WiremapLines(r.cuTestResultFullManaged);
+        }
+
+        /// <summary>
+        /// One line a pin: wired through to its own pin, to another pin (miswired), or open.
+        /// </summary>
+        public static string WiremapLines(CuTestResultFullManaged cu)
+        {
+            StringBuilder l_text = new StringBuilder("Near        Far\n");
+            for (int i = 0; i < cu.wiremap.Length; i++)
+            {
+                int l_far = cu.wiremap[i];
+                if (l_far == 0)
+                {
+                    l_text.AppendFormat(CultureInfo.InvariantCulture, "{0,3} ---x          Open\n", i + 1);
+                }
+                else
+                {
+                    l_text.AppendFormat(CultureInfo.InvariantCulture, "{0,3} -------- {1,2}  {2}\n", i + 1, l_far, l_far == i + 1 ? string.Empty : "Miswired");
+                }
+            }
+            l_text.Append("Wiremap: " + PassFail(cu.wiremapPass));
+            return l_text.ToString();
         }
     }
 }

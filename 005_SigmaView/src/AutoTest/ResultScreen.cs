@@ -1,3 +1,6 @@
+using System;
+using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
@@ -7,12 +10,17 @@ namespace Sigma.View.Autotest
 {
     /// <summary>
     /// A result screen in its plainest form: the result held for the screens (label, overall
-    /// result, limit, time, test type) and a Save button while it is not saved.
+    /// result, limit, time, test type), the values of the result the screen is named for (see
+    /// ShowResult) and a Save button while it is not saved.
     /// </summary>
     public class ResultScreen : PlainScreen, IViewCommonSetupBeforeShow
     {
         private Label mLabelResult;
         private Button mButtonSave;
+        /// <summary>
+        /// The table of the screen's values, in a fixed-width font so that its columns line up.
+        /// </summary>
+        protected Label mLabelValues;
 
         public ResultScreen(string title)
             : base(title)
@@ -24,6 +32,11 @@ namespace Sigma.View.Autotest
             // The autotest menu leads on to the unit type's other result screens (charts, locator,
             // network limit); nothing else opens it.
             AddStateButton("Results Menu", UIStates.AutoTestMenu);
+            mLabelValues = AddLine(string.Empty);
+            mLabelValues.Font = new Font(FontFamily.GenericMonospace, 8f);
+            mLabelValues.AutoSize = true;
+            mLabelValues.MaximumSize = new Size(250, 0);
+            uiPanelBody.Controls.SetChildIndex(mLabelValues, uiPanelBody.Controls.GetChildIndex(mLabelResult) + 1);
             Sigma.View.AutoTest.AutoTestResultSections.AttachHeader(this, uiPanelBody, mAbstractActionController, ThemeManager);
         }
 
@@ -39,6 +52,7 @@ namespace Sigma.View.Autotest
             if (r == null)
             {
                 mLabelResult.Text = "No result";
+                mLabelValues.Text = string.Empty;
                 mButtonSave.Visible = false;
                 return;
             }
@@ -46,6 +60,50 @@ namespace Sigma.View.Autotest
             mLabelResult.Text = "Label: " + i.cableLabel + "\nResult: " + GlobalDictionaries.DataMenuDisplayStringFromResultType(i.overallResult)
                 + "\nLimit: " + i.limitDbData.LimitName + "\nTime: " + i.timeStamp.ToString("yyyy-MM-dd HH:mm") + "\nTest: " + r.testType;
             mButtonSave.Visible = !mAbstractActionController.AutoTestOps.AutoTestOpsStatus.ResultSaved;
+            mLabelValues.Text = ShowResult(r);
         }
+
+        /// <summary>
+        /// The values of the result this screen shows, as lines of text; empty for the common
+        /// part alone.
+        /// </summary>
+        protected virtual string ShowResult(SigmaTestResult r)
+        {
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// A length in the unit set in the system settings.
+        /// </summary>
+        protected static string FormatLength(float meters)
+        {
+            if (float.IsInfinity(meters) || float.IsNaN(meters)) { return "-"; }
+            if (mAbstractActionController.ModelMediatorFacade.ManagedSystemSetting.FetchData().LengthMetricUnit == LengthUnit.Feet)
+            {
+                return ConversionUtility.ConvertMeterToFeet(meters).ToString("0.0", CultureInfo.InvariantCulture) + " ft";
+            }
+            return meters.ToString("0.0", CultureInfo.InvariantCulture) + " m";
+        }
+
+        /// <summary>
+        /// A value with two decimals; an open circuit or a reading not taken shows as Open.
+        /// </summary>
+        protected static string FormatValue(float value)
+        {
+            if (float.IsInfinity(value) || float.IsNaN(value)) { return "Open"; }
+            return value.ToString("0.00", CultureInfo.InvariantCulture);
+        }
+
+        protected static string PassFail(bool pass)
+        {
+            return pass ? "Pass" : "Fail";
+        }
+
+        /// <summary>
+        /// The pair names of the copper results, and of the pair combinations in the order the
+        /// unit gives them.
+        /// </summary>
+        protected static readonly string[] PAIR_NAMES = { "12", "36", "45", "78" };
+        protected static readonly string[] PAIR_COMBINATION_NAMES = { "12-36", "12-45", "12-78", "36-45", "36-78", "45-78" };
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
@@ -10,13 +11,32 @@ using Sigma.View.Common;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// Tone screen, in its plainest working form (see PlainScreen).
+    /// Tone screen: whether the unit sends its tone down the cable, and a button that stops it.
     /// </summary>
-    public class ToningUi : PlainScreen
+    public class ToningUi : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private Label uiLabelTone;
+        private Button uiButtonStop;
+
         public ToningUi()
             : base("Tone")
         {
+            uiLabelTone = AddLine(string.Empty);
+            uiButtonStop = AddButton("Stop Tone");
+            uiButtonStop.Click += new System.EventHandler(this.uiButtonStop_Click);
+        }
+
+        public void SetupBeforeShow()
+        {
+            bool l_on = mAbstractActionController.ModelMediatorFacade.ToneGeneratorOps.GetToneEnableStatus();
+            uiLabelTone.Text = l_on ? "Tone on" : "Tone off";
+            uiButtonStop.Enabled = l_on;
+        }
+
+        private void uiButtonStop_Click(object sender, EventArgs e)
+        {
+            mAbstractActionController.ModelMediatorFacade.PsiberFacade.Common.SetToneGen(false);
+            SetupBeforeShow();
         }
     }
 }
