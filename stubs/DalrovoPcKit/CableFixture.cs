@@ -50,8 +50,8 @@ namespace DalrovoPcKit
 
     /// <summary>
     /// The fixture as "key=value" lines: LengthMeters, Nvp, Wiremap (eight far-end pins, 0 open),
-    /// OhmPerMeter (one conductor), Connectors, Splices, MpoMap (far-end fiber of each of the 12
-    /// MPO channels, 0 dark).
+    /// OhmPerMeter (one conductor), Connectors, Splices, EndFaceDefects and EndFaceScratches (on each
+    /// connector end face the inspection probe sees), MpoPolarity (A, B or C).
     /// </summary>
     public class CableFixture
     {
@@ -61,7 +61,9 @@ namespace DalrovoPcKit
         public float OhmPerMeter = 0.094f;
         public int Connectors = 2;
         public int Splices;
-        public int[] MpoMap = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 };
+        public int EndFaceDefects;
+        public int EndFaceScratches;
+        public string MpoPolarity = "A";
 
         // Twist rates differ per pair, so each pair is a little longer than the cable.
         private static readonly float[] PAIR_TWIST = { 1.010f, 1.025f, 1.015f, 1.030f };
@@ -94,13 +96,12 @@ namespace DalrovoPcKit
                     case "OhmPerMeter": l_f.OhmPerMeter = float.Parse(l_val, CultureInfo.InvariantCulture); break;
                     case "Connectors": l_f.Connectors = int.Parse(l_val, CultureInfo.InvariantCulture); break;
                     case "Splices": l_f.Splices = int.Parse(l_val, CultureInfo.InvariantCulture); break;
+                    case "EndFaceDefects": l_f.EndFaceDefects = int.Parse(l_val, CultureInfo.InvariantCulture); break;
+                    case "EndFaceScratches": l_f.EndFaceScratches = int.Parse(l_val, CultureInfo.InvariantCulture); break;
+                    case "MpoPolarity": l_f.MpoPolarity = l_val; break;
                     case "Wiremap":
                         string[] l_pins = l_val.Split(' ');
                         for (int i = 0; i < 8 && i < l_pins.Length; i++) { l_f.Wiremap[i] = int.Parse(l_pins[i], CultureInfo.InvariantCulture); }
-                        break;
-                    case "MpoMap":
-                        string[] l_fibers = l_val.Split(' ');
-                        for (int i = 0; i < 12 && i < l_fibers.Length; i++) { l_f.MpoMap[i] = int.Parse(l_fibers[i], CultureInfo.InvariantCulture); }
                         break;
                 }
             }
@@ -196,19 +197,20 @@ namespace DalrovoPcKit
         }
 
         /// <summary>
-        /// An MPO loss test: each lit channel loses what a single fiber of the cable loses.
+        /// An MPO loss test over the given map of far-end fibers: each lit channel loses what a
+        /// single fiber of the cable loses.
         /// </summary>
-        public MpoMeasurement MeasureMpo()
+        public MpoMeasurement MeasureMpo(int[] fiberMap)
         {
             FiberMeasurement l_fiber = MeasureFiber(false);
             MpoMeasurement l_m = new MpoMeasurement();
             l_m.WavelengthNm = l_fiber.WavelengthNm;
-            l_m.FiberMap = (int[])MpoMap.Clone();
+            l_m.FiberMap = fiberMap;
             l_m.ChannelLossDb = new float[l_fiber.WavelengthNm.Length][];
             for (int w = 0; w < l_m.ChannelLossDb.Length; w++)
             {
-                l_m.ChannelLossDb[w] = new float[MpoMap.Length];
-                for (int c = 0; c < MpoMap.Length; c++) { l_m.ChannelLossDb[w][c] = MpoMap[c] == 0 ? float.NaN : l_fiber.LossDb[w]; }
+                l_m.ChannelLossDb[w] = new float[fiberMap.Length];
+                for (int c = 0; c < fiberMap.Length; c++) { l_m.ChannelLossDb[w][c] = fiberMap[c] == 0 ? float.NaN : l_fiber.LossDb[w]; }
             }
             return l_m;
         }

@@ -1,16 +1,19 @@
 // Stand-in for the tester's device kit (DalrovoPcKit): a simulated handheld unit. It is not the
 // device; it keeps the state the program drives (LCD, LEDs, brightness, tone, talk set, battery,
-// probe, far end, events) and measures a cable fixture that can be set, so that the program runs
+// probe, far end, events, clock, beeper, Bluetooth) and measures a cable fixture that can be set, so that the program runs
 // on a PC. Its kind (copper, fiber or MPO probe; local or remote) comes from the device files the
 // program reads: \ResidentFlash3\DeviceInfo\DeviceConfig.dat ("model,serial,splash,Copper|Fiber,
 // Local|Remote,Dalrovo|Evtara") and ProbeConfig.dat (the probe: Copper, FemtoMM, FemtoSM,
 // FemtoMMEF or MPO). The fixture is read from CableFixture.dat there when present, the Wi-Fi
 // networks in reach from WifiNetworks.dat (one "ssid,passkey" a line; no passkey: open network).
-// A USB stick is inserted while the folder \Hard Disk exists (checked once a second).
+// A USB stick is inserted while the folder \Hard Disk exists (checked once a second). The unit's
+// clock is the PC's moved by ClockOffset.dat there (seconds), so setting it leaves the PC's clock.
+// A reboot ends the program, as the unit's restart would.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace DalrovoPcKit
 {
@@ -22,17 +25,23 @@ namespace DalrovoPcKit
         FarEndConnected,
         FarEndDisconnected,
         BatteryChanged,
+        TdrMeasured,
+        PowerMeterReading,
+        WifiChanged,
+        BluetoothChanged,
+        TalkSetChanged,
     }
 
     public enum ToneResult { Success = 0, InProgress = 1 }
 
-    public class SimulatedUnit
+    public partial class SimulatedUnit
     {
         public const string DEVICE_INFO_FOLDER = @"\ResidentFlash3\DeviceInfo\";
         public const string DEVICE_CONFIG_FILE = DEVICE_INFO_FOLDER + "DeviceConfig.dat";
         public const string PROBE_CONFIG_FILE = DEVICE_INFO_FOLDER + "ProbeConfig.dat";
         public const string CABLE_FIXTURE_FILE = DEVICE_INFO_FOLDER + "CableFixture.dat";
         public const string WIFI_NETWORKS_FILE = DEVICE_INFO_FOLDER + "WifiNetworks.dat";
+        public const string CLOCK_OFFSET_FILE = DEVICE_INFO_FOLDER + "ClockOffset.dat";
         public const string USB_STICK_FOLDER = @"\Hard Disk";
 
         private static readonly object mInstanceLock = new object();
@@ -71,8 +80,26 @@ namespace DalrovoPcKit
         public const int MAX_BRIGHTNESS = 10;
         public bool ToneOn { get; private set; }
         public int TalkSetState { get; private set; }
-        public int BatteryPercent { get; set; }
-        public bool AcConnected { get; set; }
+        private int mBatteryPercent;
+        private bool mAcConnected;
+        private TimeSpan mClockOffset;
+
+        /// <summary>
+        /// A change of the battery's level or of the mains raises BatteryChanged.
+        /// </summary>
+        public int BatteryPercent
+        {
+            get { return mBatteryPercent; }
+            set { mBatteryPercent = value; RaiseEvent(UnitEvent.BatteryChanged); }
+        }
+
+        public bool AcConnected
+        {
+            get { return mAcConnected; }
+            set { mAcConnected = value; RaiseEvent(UnitEvent.BatteryChanged); }
+        }
+
+        public bool BluetoothOn { get; private set; }
         public bool FarEndConnected { get; set; }
         public bool UsbInserted { get; private set; }
         public int LanguageCode { get; private set; }
@@ -80,6 +107,7 @@ namespace DalrovoPcKit
         public bool RebootRequested { get; private set; }
         public bool AutotestRunning { get; private set; }
         public int TouchCalibrations { get; private set; }
+        public int Beeps { get; private set; }
         public List<string> CommandLog { get; private set; }
         public string ConnectedSsid { get; private set; }
         private readonly Dictionary<string, string> mNetworks = new Dictionary<string, string>();
@@ -96,7 +124,12 @@ namespace DalrovoPcKit
             ProbeName = Field(l_probe, 0, IsFiberUnit ? "FemtoMM" : "Copper");
             Fixture = File.Exists(CABLE_FIXTURE_FILE) ? CableFixture.Parse(File.ReadAllText(CABLE_FIXTURE_FILE)) : new CableFixture();
             Brightness = 5;
-            BatteryPercent = 80;
+            mBatteryPercent = 80;
+            double l_seconds;
+            if (File.Exists(CLOCK_OFFSET_FILE) && double.TryParse(File.ReadAllText(CLOCK_OFFSET_FILE).Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out l_seconds))
+            {
+                mClockOffset = TimeSpan.FromSeconds(l_seconds);
+            }
             LcdOn = true;
             FarEndConnected = true;
             CommandLog = new List<string>();
@@ -129,18 +162,47 @@ namespace DalrovoPcKit
         /// </summary>
         public bool JoinNetwork(string ssid, string passkey)
         {
+            bool l_ok;
             lock (mLock)
             {
                 string l_key;
-                bool l_ok = mNetworks.TryGetValue(ssid ?? string.Empty, out l_key) && (l_key.Length == 0 || l_key == passkey);
+                l_ok = mNetworks.TryGetValue(ssid ?? string.Empty, out l_key) && (l_key.Length == 0 || l_key == passkey);
                 ConnectedSsid = l_ok ? ssid : null;
-                return l_ok;
             }
+            RaiseEvent(UnitEvent.WifiChanged);
+            return l_ok;
         }
 
         public void LeaveNetwork()
         {
             lock (mLock) { ConnectedSsid = null; }
+            RaiseEvent(UnitEvent.WifiChanged);
+        }
+
+        public void SetBluetooth(bool on)
+        {
+            lock (mLock) { BluetoothOn = on; }
+            RaiseEvent(UnitEvent.BluetoothChanged);
+        }
+
+        /// <summary>
+        /// The unit's clock.
+        /// </summary>
+        public DateTime Now
+        {
+            get { return DateTime.Now + mClockOffset; }
+        }
+
+        /// <summary>
+        /// Sets the unit's clock; it keeps running from there, also after a restart.
+        /// </summary>
+        public void SetClock(DateTime now)
+        {
+            lock (mLock)
+            {
+                mClockOffset = now - DateTime.Now;
+                File.WriteAllText(CLOCK_OFFSET_FILE, mClockOffset.TotalSeconds.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            }
         }
 
         public static string[] ReadFields(string path)
@@ -160,8 +222,21 @@ namespace DalrovoPcKit
         public void SetLed(int led) { lock (mLock) { LitLed = led; } }
         public void SetLanguage(int code) { lock (mLock) { LanguageCode = code; } }
         public void SetAppReady() { lock (mLock) { AppReady = true; } }
-        public void Reboot() { lock (mLock) { RebootRequested = true; } }
+        /// <summary>
+        /// The unit restarts: the program on it ends. Its main window, the first one opened, is
+        /// closed on its own thread.
+        /// </summary>
+        public void Reboot()
+        {
+            lock (mLock) { RebootRequested = true; }
+            Form l_main = Application.OpenForms.Count != 0 ? Application.OpenForms[0] : null;
+            if (l_main != null && l_main.IsHandleCreated && !l_main.IsDisposed)
+            {
+                l_main.BeginInvoke(new MethodInvoker(l_main.Close));
+            }
+        }
         public void CalibrateTouch() { lock (mLock) { TouchCalibrations++; } }
+        public void Beep() { lock (mLock) { Beeps++; } }
 
         /// <summary>
         /// Brightness steps up and wraps from the brightest back to 1.
@@ -194,11 +269,14 @@ namespace DalrovoPcKit
         /// </summary>
         public int ToggleTalkSet()
         {
+            int l_state;
             lock (mLock)
             {
                 TalkSetState = FarEndConnected ? (TalkSetState + 1) % 3 : 0;
-                return TalkSetState;
+                l_state = TalkSetState;
             }
+            RaiseEvent(UnitEvent.TalkSetChanged);
+            return l_state;
         }
 
         public void SetUsb(bool inserted)
@@ -238,6 +316,7 @@ namespace DalrovoPcKit
                         {
                             bool l_inserted = Directory.Exists(USB_STICK_FOLDER);
                             if (l_inserted != UsbInserted) { SetUsb(l_inserted); }
+                            if (PowerMeterOn) { RaiseEvent(UnitEvent.PowerMeterReading); }
                             continue;
                         }
                         while (true)
@@ -263,6 +342,7 @@ namespace DalrovoPcKit
         public int SendCommand(byte cmd, byte arg1, byte arg2, int arg3)
         {
             lock (mLock) { CommandLog.Add(cmd + "," + arg1 + "," + arg2 + "," + arg3); }
+            if (cmd == DalrovoCommandsUtilities.PSIB_CMD_MEASURE_PERFORM_TDR) { MeasureTdr(); }
             return 0;
         }
 
@@ -284,7 +364,7 @@ namespace DalrovoPcKit
         public MpoMeasurement MeasureMpo()
         {
             lock (mLock) { AutotestRunning = true; }
-            try { return Fixture.MeasureMpo(); }
+            try { return Fixture.MeasureMpo(MapMpoFibers()); }
             finally { lock (mLock) { AutotestRunning = false; } }
         }
 

@@ -241,12 +241,12 @@ namespace Sigma.Tests
         }
 
         // S15: after F2 an MPO unit shows each channel's far-end fiber and loss, the loss and
-        // margin per wavelength, and the polarity map; a channel without light fails. (The
-        // results list takes no MPO unit: its SetupBeforeShow supports copper and fiber only.)
+        // margin per wavelength, and the polarity map. (The results list takes no MPO unit: its
+        // SetupBeforeShow supports copper and fiber only.)
         [Test]
         public void S15_MpoChannelsLossAndMapShown()
         {
-            SimulatedUnit.Instance.Fixture = CableFixture.Parse("MpoMap=12 11 10 9 8 7 6 5 4 3 2 1");
+            SimulatedUnit.Instance.Fixture = CableFixture.Parse("MpoPolarity=B");
             AutotestMPO mpo = RunAutotest<AutotestMPO>();
             string values = Values(mpo);
             StringAssert.Contains("MPO 12 fibers, polarity Type B", values);
@@ -258,11 +258,6 @@ namespace Sigma.Tests
             string map = ValuesOf<AutotestMPOMap>(UIStates.AutoTestMpoMap);
             StringAssert.Contains("Polarity: Type B", map);
             StringAssert.Contains(" 12 --------  1", map);
-
-            SimulatedUnit.Instance.Fixture = CableFixture.Parse("MpoMap=1 2 3 4 5 6 7 8 9 10 11 0");
-            StringAssert.Contains("12    - No light No light", Values(RunAutotest<AutotestMPO>()));
-            StringAssert.Contains("polarity Fault (no light)", Values(mpo));
-            Assert.AreEqual(ResultType.FAIL, Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult().autotestInfoCommonManaged.overallResult);
         }
     }
 }

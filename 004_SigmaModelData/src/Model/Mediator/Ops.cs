@@ -87,6 +87,19 @@ namespace Sigma.Model.Mediator
     {
         public SigmaTestResult TestResult { get; private set; }
 
+        /// <summary>
+        /// What the probe inspects: one end face, or the twelve of an MPO connector.
+        /// </summary>
+        public InspectionProbeModeE Mode { get; set; }
+
+        /// <summary>
+        /// The end faces in front of the unit's probe, in the mode chosen.
+        /// </summary>
+        public EndFaceInspection RunProbe()
+        {
+            return SimulatedUnit.Instance.InspectEndFaces(Mode == InspectionProbeModeE.Mpo);
+        }
+
         public InspectionProbeStateE setTestResult(SigmaTestResult result)
         {
             TestResult = result;
@@ -95,11 +108,59 @@ namespace Sigma.Model.Mediator
     }
 
     /// <summary>
-    /// The visual fault locator of the fiber probe, on or off.
+    /// The visual fault locator of the fiber probe, on or off; the probe's light source (per
+    /// wavelength, or per channel on MPO) and its power meter.
     /// </summary>
     public class PowerMeterOps
     {
         public bool VFL { get; set; }
+
+        public int[] Wavelengths { get { return SimulatedUnit.Instance.ProbeWavelengths(); } }
+
+        /// <summary>
+        /// The wavelength the light source sends, 0 while it is off.
+        /// </summary>
+        public int LightSourceNm { get { return SimulatedUnit.Instance.LightSourceNm; } }
+
+        public bool SetLightSource(int wavelengthNm)
+        {
+            return SimulatedUnit.Instance.SetLightSource(wavelengthNm);
+        }
+
+        public bool MpoLightSourceOn { get { return SimulatedUnit.Instance.MpoSourceOn; } }
+
+        public int MpoChannel { get { return SimulatedUnit.Instance.MpoSourceChannel; } }
+
+        public void SetMpoLightSource(bool on)
+        {
+            SimulatedUnit.Instance.SetMpoSource(on);
+        }
+
+        public bool SelectMpoChannel(int channel)
+        {
+            return SimulatedUnit.Instance.SelectMpoChannel(channel);
+        }
+
+        /// <summary>
+        /// While on, the unit sends a reading each second.
+        /// </summary>
+        public void SetPowerMeter(bool on)
+        {
+            SimulatedUnit.Instance.SetPowerMeter(on);
+        }
+
+        public PowerMeterReading ReadPowerMeter()
+        {
+            return SimulatedUnit.Instance.ReadPowerMeter();
+        }
+
+        /// <summary>
+        /// The far-end channel each MPO channel arrives at.
+        /// </summary>
+        public int[] MapMpoFibers()
+        {
+            return SimulatedUnit.Instance.MapMpoFibers();
+        }
     }
 
     /// <summary>
@@ -118,19 +179,29 @@ namespace Sigma.Model.Mediator
         }
     }
 
+    public enum IdleAction { None, Sleep, PowerOff }
+
     /// <summary>
-    /// Applies the stored sleep interval and auto power-off to the unit.
+    /// Applies the stored sleep interval and auto power-off to the unit: after SleepMinutes without
+    /// a tap or key the unit sleeps, after PowerOffMinutes it powers off (a sleep interval of 100
+    /// and a power-off of 0 mean never).
     /// </summary>
     public class SystemSettingsOps
     {
+        public const int NEVER_SLEEP = 100;
+        public const int NEVER_POWER_OFF = 0;
+
         private readonly ManagedSetting<SystemSettingsData> mSystemSetting;
+        private DateTime mLastActivity = DateTime.Now;
 
         public int SleepMinutes { get; private set; }
         public int PowerOffMinutes { get; private set; }
+        public bool Sleeping { get; private set; }
 
         public SystemSettingsOps(ManagedSetting<SystemSettingsData> systemSetting)
         {
             mSystemSetting = systemSetting;
+            SetSleepAndAutoPowerOff();
         }
 
         public void SetSleepAndAutoPowerOff()
@@ -138,6 +209,32 @@ namespace Sigma.Model.Mediator
             SystemSettingsData l_data = mSystemSetting.FetchData();
             SleepMinutes = l_data.SleepInterval;
             PowerOffMinutes = l_data.AutoPowerOffInterval;
+        }
+
+        /// <summary>
+        /// A tap or key: the idle time starts again; true when it woke the unit.
+        /// </summary>
+        public bool NoteActivity()
+        {
+            mLastActivity = DateTime.Now;
+            bool l_woke = Sleeping;
+            Sleeping = false;
+            return l_woke;
+        }
+
+        /// <summary>
+        /// What the idle time now calls for; Sleep is answered once for each sleep.
+        /// </summary>
+        public IdleAction CheckIdle()
+        {
+            double l_idle = (DateTime.Now - mLastActivity).TotalMinutes;
+            if (PowerOffMinutes != NEVER_POWER_OFF && l_idle >= PowerOffMinutes) { return IdleAction.PowerOff; }
+            if (!Sleeping && SleepMinutes != NEVER_SLEEP && SleepMinutes > 0 && l_idle >= SleepMinutes)
+            {
+                Sleeping = true;
+                return IdleAction.Sleep;
+            }
+            return IdleAction.None;
         }
     }
 

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Net;
 using DalrovoPcKit;
 using Sigma.Model.Data;
 
@@ -16,6 +18,7 @@ namespace Sigma.Model.Network
         {
             NetworkCredentialStorage = credentialStorage;
             NetworkSetup = new NetworkSetup(credentialStorage);
+            NetworkSetup.JoinRememberedNetwork();
         }
     }
 
@@ -65,6 +68,69 @@ namespace Sigma.Model.Network
                 mCredentials.PushDataToMemoryAndFile(l_data);
             }
             return l_ok;
+        }
+
+        /// <summary>
+        /// Joins the stored network again when it is to be remembered (RemAssocNetw).
+        /// </summary>
+        public void JoinRememberedNetwork()
+        {
+            NetworkCredentialData l_data = mCredentials.FetchData();
+            if (!l_data.RemAssocNetw || string.IsNullOrEmpty(l_data.Ssid)) { return; }
+            bool l_ok = SimulatedUnit.Instance.JoinNetwork(l_data.Ssid, l_data.Passkey);
+            ConnectProgress = l_ok ? wificonnstatus.CONN_CONNECTED : wificonnstatus.CONN_FAILED;
+        }
+
+        /// <summary>
+        /// Signs in to the cloud server over the joined network (its Authentication.aspx answers
+        /// a known user with the user's details, anyone else with nothing); the user is kept as
+        /// signed in.
+        /// </summary>
+        public bool SignInToCloud(string server, string user, string password)
+        {
+            if (!IsAlreadyConnectedToNetwork()) { return false; }
+            string l_reply;
+            try
+            {
+                using (WebClient l_client = new WebClient())
+                {
+                    l_client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                    l_reply = l_client.UploadString("http://" + server + "/Authentication.aspx", "userid=" + Uri.EscapeDataString(user) + "&pw=" + Uri.EscapeDataString(password));
+                }
+            }
+            catch (Exception ex) when (ex is WebException || ex is UriFormatException)
+            {
+                return false;
+            }
+            string[] l_fields = l_reply.Trim().Split(',');
+            if (l_fields.Length < 2 || l_fields[1] != user) { return false; }
+            NetworkCredentialData l_data = mCredentials.FetchData();
+            l_data.loggedin = true;
+            l_data.CloudUser = user;
+            mCredentials.PushDataToMemoryAndFile(l_data);
+            return true;
+        }
+
+        public void SignOutOfCloud()
+        {
+            NetworkCredentialData l_data = mCredentials.FetchData();
+            l_data.loggedin = false;
+            mCredentials.PushDataToMemoryAndFile(l_data);
+        }
+
+        /// <summary>
+        /// The ad hoc network the unit hosts for a PC to join, null while it hosts none.
+        /// </summary>
+        public string AdhocNetwork { get { return SimulatedUnit.Instance.AdhocSsid; } }
+
+        public void StartAdhocNetwork(string ssid)
+        {
+            SimulatedUnit.Instance.HostAdhocNetwork(ssid);
+        }
+
+        public void StopAdhocNetwork()
+        {
+            SimulatedUnit.Instance.HostAdhocNetwork(null);
         }
 
         /// <summary>

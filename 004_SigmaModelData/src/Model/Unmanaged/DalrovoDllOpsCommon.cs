@@ -28,7 +28,10 @@ namespace Sigma.Model.Unmanaged
         public abstract void TouchScreenCalibration();
         public abstract void StopAutotest();
         public abstract void StartUpgrade();
+        public abstract void SetBluetooth(bool on);
+        public abstract bool IsBluetoothOn();
         public abstract void RebootDevice();
+        public abstract void Beep();
         public abstract void InformOtherEndResultIsAlreadySaved();
         public abstract void RemoteRequestDataFromLocal();
         public abstract DualDeviceInfoManaged GetManagedDualDeviceInfo();
@@ -83,6 +86,9 @@ namespace Sigma.Model.Unmanaged
         public override void TouchScreenCalibration() { Unit.CalibrateTouch(); }
         public override void StopAutotest() { Unit.StopAutotest(); }
         public override void RebootDevice() { Unit.Reboot(); }
+        public override void SetBluetooth(bool on) { Unit.SetBluetooth(on); }
+        public override bool IsBluetoothOn() { return Unit.BluetoothOn; }
+        public override void Beep() { Unit.Beep(); }
         public override void InformOtherEndResultIsAlreadySaved() { Unit.SendCommand(CMD_RESULT_ALREADY_SAVED, 0, 0, 0); }
         public override void RemoteRequestDataFromLocal() { Unit.SendCommand(CMD_REQUEST_DATA_FROM_LOCAL, 0, 0, 0); }
 
@@ -119,7 +125,7 @@ namespace Sigma.Model.Unmanaged
         {
             SigmaTestResult l_result = new SigmaTestResult();
             l_result.autotestInfoCommonManaged.cableLabel = cableLabel;
-            l_result.autotestInfoCommonManaged.timeStamp = DateTime.Now;
+            l_result.autotestInfoCommonManaged.timeStamp = Unit.Now;
             l_result.autotestInfoCommonManaged.dualDeviceInfoManaged = GetManagedDualDeviceInfo();
             bool l_pass;
             if (Unit.IsFiberUnit && DalrovoModel.ProbeWrapper.ProbeTypeFromName(Unit.ProbeName) == ZAHR_ProbeType.MPO)
@@ -208,14 +214,19 @@ namespace Sigma.Model.Unmanaged
                 l_result.testType = TestType.LBT;
                 l_result.autotestInfoCommonManaged.limitDbData.LimitName = settings.TestSettingsCu.LimitName;
                 CuTestResultFullManaged l_cu = new CuTestResultFullManaged();
+                // The TDR times each pair; the length follows from the NVP setting (the cable's
+                // own NVP gives its true length).
+                for (int p = 0; p < 4; p++) { l_m.PairLengthMeters[p] *= (float)settings.TestSettingsCu.Nvp / l_m.Nvp; }
                 l_cu.wiremap = l_m.Wiremap;
                 l_cu.pairLengthMeters = l_m.PairLengthMeters;
                 l_cu.loopResistanceOhm = l_m.LoopResistanceOhm;
-                l_cu.nvp = l_m.Nvp;
+                l_cu.nvp = (float)settings.TestSettingsCu.Nvp;
+                l_cu.cableName = settings.TestSettingsCu.CableName;
+                l_cu.connectorName = settings.TestSettingsCu.ConnectorName;
                 l_cu.lengthLimitMeters = COPPER_LENGTH_LIMIT_METERS;
                 l_cu.loopResistanceLimitOhm = COPPER_LOOP_RESISTANCE_LIMIT_OHM;
                 l_cu.wiremapPass = true;
-                for (int i = 0; i < 8; i++) { l_cu.wiremapPass &= l_m.Wiremap[i] == i + 1; }
+                for (int i = 0; i < 8; i++) { l_cu.wiremapPass &= l_m.Wiremap[i] == settings.TestSettingsCu.ExpectedWiremap[i]; }
                 l_pass = l_cu.wiremapPass;
                 for (int p = 0; p < 4; p++)
                 {
