@@ -27,7 +27,8 @@ namespace Sigma.View.Autotest
         }
 
         /// <summary>
-        /// One line a pin: wired through to its own pin, to another pin (miswired), or open.
+        /// One line a pin: the far-end pin it is wired to, or open; whether the map is the one
+        /// the test settings expect (straight or crossed over) is the wiremap's pass or fail.
         /// </summary>
         public static string WiremapLines(CuTestResultFullManaged cu)
         {
@@ -41,7 +42,7 @@ namespace Sigma.View.Autotest
                 }
                 else
                 {
-                    l_text.AppendFormat(CultureInfo.InvariantCulture, "{0,3} -------- {1,2}  {2}\n", i + 1, l_far, l_far == i + 1 ? string.Empty : "Miswired");
+                    l_text.AppendFormat(CultureInfo.InvariantCulture, "{0,3} -------- {1,2}\n", i + 1, l_far);
                 }
             }
             l_text.Append("Wiremap: " + PassFail(cu.wiremapPass));
