@@ -54,7 +54,6 @@ namespace Sigma.Model.Data
     {
         public bool connected;
         public string serialNumber = string.Empty;
-        public string softwareVersion = string.Empty;
         public ProbeInfoManaged probeInfo = new ProbeInfoManaged();
     }
 
@@ -78,7 +77,6 @@ namespace Sigma.Model.Data
         public bool LicenseFilesFound;
         public bool lbtFilesFound;
         public bool customLimitsFilesFound;
-        public bool testResultsFound;
     }
 
     /// <summary>
