@@ -22,10 +22,7 @@ namespace Sigma.View.Common
         public EditableControlTypeA()
             : base("Edit")
         {
-            AddLine("Site name");
-            uiTextBoxName = new TextBox();
-            uiTextBoxName.Size = new System.Drawing.Size(250, 24);
-            uiPanelBody.Controls.Add(uiTextBoxName);
+            uiTextBoxName = AddTextBox("Site name");
             uiButtonSave = AddButton("Save");
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }

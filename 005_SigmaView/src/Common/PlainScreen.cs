@@ -89,6 +89,18 @@ namespace Sigma.View.Common
         }
 
         /// <summary>
+        /// A line with the caption and a text box under it to type the value in.
+        /// </summary>
+        protected TextBox AddTextBox(string caption)
+        {
+            AddLine(caption);
+            TextBox t = new TextBox();
+            t.Size = new Size(250, 24);
+            uiPanelBody.Controls.Add(t);
+            return t;
+        }
+
+        /// <summary>
         /// True on a local unit of the given boot-up type; hubs show the buttons of the screens
         /// that MainForm's strategy builds for that unit only.
         /// </summary>

@@ -22,10 +22,7 @@ namespace Sigma.View.Setup
         public LabelSourceFreeformLabel()
             : base("Freeform Label")
         {
-            AddLine("Next label (ending in a number)");
-            uiTextBoxLabel = new TextBox();
-            uiTextBoxLabel.Size = new System.Drawing.Size(250, 24);
-            uiPanelBody.Controls.Add(uiTextBoxLabel);
+            uiTextBoxLabel = AddTextBox("Next label (ending in a number)");
             uiButtonSave = AddButton("Save");
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
@@ -40,12 +37,7 @@ namespace Sigma.View.Setup
             string label = StringHelper.SafeTrimmer(uiTextBoxLabel.Text);
             int digits = label.Length;
             while (digits > 0 && char.IsDigit(label[digits - 1])) { digits--; }
-            int first;
-            if (digits == label.Length || !int.TryParse(label.Substring(digits), NumberStyles.Integer, CultureInfo.InvariantCulture, out first))
-            {
-                first = -1;
-            }
-            LabelSourceSimpleLabel.UseMemoryLabel(label.Substring(0, digits), first);
+            LabelSourceSimpleLabel.UseMemoryLabel(label.Substring(0, digits), label.Substring(digits));
         }
     }
 }

@@ -23,20 +23,10 @@ namespace Sigma.View.Setup
         public LabelSourceSimpleLabel()
             : base("Simple Label")
         {
-            AddLine("Label text");
-            uiTextBoxPrefix = AddTextBox();
-            AddLine("First number");
-            uiTextBoxFirst = AddTextBox();
+            uiTextBoxPrefix = AddTextBox("Label text");
+            uiTextBoxFirst = AddTextBox("First number");
             uiButtonSave = AddButton("Save");
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
-        }
-
-        public TextBox AddTextBox()
-        {
-            TextBox t = new TextBox();
-            t.Size = new System.Drawing.Size(250, 24);
-            uiPanelBody.Controls.Add(t);
-            return t;
         }
 
         public void SetupBeforeShow()
@@ -48,20 +38,20 @@ namespace Sigma.View.Setup
 
         private void uiButtonSave_Click(object sender, EventArgs e)
         {
-            int first;
-            if (!int.TryParse(uiTextBoxFirst.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out first))
-            {
-                first = -1;
-            }
-            UseMemoryLabel(StringHelper.SafeTrimmer(uiTextBoxPrefix.Text), first);
+            UseMemoryLabel(StringHelper.SafeTrimmer(uiTextBoxPrefix.Text), uiTextBoxFirst.Text);
         }
 
         /// <summary>
         /// Labels the next results with the text and a number counting on from the first (up to
-        /// 9999) and goes back; a first number out of that range is refused.
+        /// 9999) and goes back; a first number that is not a number or out of that range is refused.
         /// </summary>
-        public static void UseMemoryLabel(string prefix, int first)
+        public static void UseMemoryLabel(string prefix, string firstText)
         {
+            int first;
+            if (!int.TryParse(firstText, NumberStyles.Integer, CultureInfo.InvariantCulture, out first))
+            {
+                first = -1;
+            }
             MemoryBasedLabelListDataSettings mem = MemoryBasedLabelListDataSettings.GetContainer();
             if (first < 0 || first > mem.Max || DbUtilities.TrimCableLabel(prefix + first) != prefix + first)
             {

@@ -27,21 +27,11 @@ namespace Sigma.View.Setup
             string[] names = { "Building", "Floor", "Room" };
             for (int i = 0; i < names.Length; i++)
             {
-                AddLine(names[i]);
-                uiTextBoxParts[i] = addTextBox();
+                uiTextBoxParts[i] = AddTextBox(names[i]);
             }
-            AddLine("First number");
-            uiTextBoxFirst = addTextBox();
+            uiTextBoxFirst = AddTextBox("First number");
             uiButtonSave = AddButton("Save");
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
-        }
-
-        private TextBox addTextBox()
-        {
-            TextBox t = new TextBox();
-            t.Size = new System.Drawing.Size(250, 24);
-            uiPanelBody.Controls.Add(t);
-            return t;
         }
 
         public void SetupBeforeShow()
@@ -58,12 +48,7 @@ namespace Sigma.View.Setup
                 string part = StringHelper.SafeTrimmer(t.Text);
                 if (part.Length != 0) { prefix += part + "-"; }
             }
-            int first;
-            if (!int.TryParse(uiTextBoxFirst.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out first))
-            {
-                first = -1;
-            }
-            LabelSourceSimpleLabel.UseMemoryLabel(prefix, first);
+            LabelSourceSimpleLabel.UseMemoryLabel(prefix, uiTextBoxFirst.Text);
         }
     }
 }

@@ -27,30 +27,18 @@ namespace Sigma.View.Setup.TestSettings
         public CustomFiberCableUi()
             : base("Custom Fiber Cable")
         {
-            AddLine("Cable name");
-            uiTextBoxName = addTextBox();
-            AddLine("Manufacturer");
-            uiTextBoxManufacturer = addTextBox();
-            AddLine("Fiber type");
-            uiComboBoxType = addComboBox(Enum.GetNames(typeof(FiberCableType)));
-            AddLine("Grade");
-            uiComboBoxGrade = addComboBox(Enum.GetNames(typeof(FiberCableGradeType)));
-            AddLine("Refractive index");
-            uiTextBoxIndex = addTextBox();
+            uiTextBoxName = AddTextBox("Cable name");
+            uiTextBoxManufacturer = AddTextBox("Manufacturer");
+            uiComboBoxType = addComboBox("Fiber type", Enum.GetNames(typeof(FiberCableType)));
+            uiComboBoxGrade = addComboBox("Grade", Enum.GetNames(typeof(FiberCableGradeType)));
+            uiTextBoxIndex = AddTextBox("Refractive index");
             uiButtonSave = AddButton("Save");
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 
-        private TextBox addTextBox()
+        private ComboBox addComboBox(string caption, string[] items)
         {
-            TextBox t = new TextBox();
-            t.Size = new System.Drawing.Size(250, 24);
-            uiPanelBody.Controls.Add(t);
-            return t;
-        }
-
-        private ComboBox addComboBox(string[] items)
-        {
+            AddLine(caption);
             ComboBox c = new ComboBox();
             c.DropDownStyle = ComboBoxStyle.DropDownList;
             c.Size = new System.Drawing.Size(250, 24);

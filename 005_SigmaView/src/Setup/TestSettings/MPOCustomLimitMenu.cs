@@ -25,10 +25,7 @@ namespace Sigma.View.Setup.TestSettings
         public MPOCustomLimitMenu()
             : base("MPO Custom Limit")
         {
-            AddLine("Maximum loss (dB)");
-            uiTextBoxMaxLoss = new TextBox();
-            uiTextBoxMaxLoss.Size = new System.Drawing.Size(250, 24);
-            uiPanelBody.Controls.Add(uiTextBoxMaxLoss);
+            uiTextBoxMaxLoss = AddTextBox("Maximum loss (dB)");
             uiButtonSave = AddButton("Save");
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }

@@ -26,10 +26,7 @@ namespace Sigma.View.Setup.TestSettings
         public NVPMenu()
             : base("NVP")
         {
-            AddLine("NVP (0.50 to 0.99)");
-            uiTextBoxNvp = new TextBox();
-            uiTextBoxNvp.Size = new System.Drawing.Size(250, 24);
-            uiPanelBody.Controls.Add(uiTextBoxNvp);
+            uiTextBoxNvp = AddTextBox("NVP (0.50 to 0.99)");
             uiButtonSave = AddButton("Save");
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }

@@ -32,21 +32,11 @@ namespace Sigma.View.Setup.TestSettings
             }
             else
             {
-                AddLine("Connectors");
-                uiTextBoxConnectors = addTextBox();
-                AddLine("Splices");
-                uiTextBoxSplices = addTextBox();
+                uiTextBoxConnectors = AddTextBox("Connectors");
+                uiTextBoxSplices = AddTextBox("Splices");
                 uiButtonSave = AddButton("Save");
                 uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
             }
-        }
-
-        private TextBox addTextBox()
-        {
-            TextBox t = new TextBox();
-            t.Size = new System.Drawing.Size(250, 24);
-            uiPanelBody.Controls.Add(t);
-            return t;
         }
 
         public void SetupBeforeShow()
