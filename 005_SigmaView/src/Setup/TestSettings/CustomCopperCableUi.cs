@@ -16,16 +16,26 @@ namespace Sigma.View.Setup.TestSettings
     /// </summary>
     public class CustomCopperCableUi : PlainScreen, IViewCommonSetupBeforeShow
     {
+        private readonly TextFileListHandler mList;
+        private readonly string mTakenMessage;
         private TextBox uiTextBoxName;
         private Button uiButtonSave;
 
         public CustomCopperCableUi()
-            : base("Custom Cable")
+            : this("Custom Cable", "Cable name", new CustomCableListHandler(), "Type a cable name that is not in the list yet.")
         {
-            AddLine("Cable name");
-            uiTextBoxName = new TextBox();
-            uiTextBoxName.Size = new System.Drawing.Size(250, 24);
-            uiPanelBody.Controls.Add(uiTextBoxName);
+        }
+
+        /// <summary>
+        /// A screen that types a new name into the list; takenMessage is shown when the name is
+        /// empty or in the list already.
+        /// </summary>
+        protected CustomCopperCableUi(string title, string caption, TextFileListHandler list, string takenMessage)
+            : base(title)
+        {
+            mList = list;
+            mTakenMessage = takenMessage;
+            uiTextBoxName = AddTextBox(caption);
             uiButtonSave = AddButton("Save");
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
@@ -37,9 +47,9 @@ namespace Sigma.View.Setup.TestSettings
 
         private void uiButtonSave_Click(object sender, EventArgs e)
         {
-            if (!new CustomCableListHandler().AddEntry(uiTextBoxName.Text))
+            if (!mList.AddEntry(uiTextBoxName.Text))
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type a cable name that is not in the list yet.");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(mTakenMessage);
                 return;
             }
             mIStateMachineController.BackPrevUIState();
