@@ -37,39 +37,59 @@ namespace Sigma.View.AutoTest
             return c.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult();
         }
 
+        /// <summary>
+        /// A section of one screen: shown at index among the screen's body and filled from the
+        /// held result each time the screen shows.
+        /// </summary>
+        private abstract class Section
+        {
+            private readonly Control mScreen;
+            protected readonly AbstractGenericActionController mController;
+            protected readonly AbstractSkinTemplate mTheme;
+
+            protected Section(Control screen, AbstractGenericActionController c, AbstractSkinTemplate theme)
+            {
+                mScreen = screen;
+                mController = c;
+                mTheme = theme;
+                screen.VisibleChanged += new System.EventHandler(this.screen_VisibleChanged);
+            }
+
+            protected void Attach(Control body, UIElement element, int height, int index)
+            {
+                host(body, mTheme, height, index).Children.Add(element);
+            }
+
+            private void screen_VisibleChanged(object sender, EventArgs e)
+            {
+                if (!mScreen.Visible) { return; }
+                Fill(heldResult(mController));
+            }
+
+            protected abstract void Fill(SigmaTestResult r);
+        }
+
         public static AutoTestHeaderPanelCommon AttachHeader(Control screen, Control body, AbstractGenericActionController c, AbstractSkinTemplate theme)
         {
-            AutoTestHeaderPanelCommon l_header = new AutoTestHeaderPanelCommon();
-            l_header.InitThemes(theme);
-            UIElementPanelControl l_host = host(body, theme, l_header.Size.Height, 0);
-            l_host.Children.Add(l_header);
-            HeaderSection l_section = new HeaderSection(screen, c, theme, l_header);
-            screen.VisibleChanged += new System.EventHandler(l_section.screen_VisibleChanged);
-            return l_header;
+            return new HeaderSection(screen, body, c, theme).mHeader;
         }
 
         /// <summary>
         /// The header of one screen, filled from the held result when the screen shows.
         /// </summary>
-        private class HeaderSection
+        private class HeaderSection : Section
         {
-            private readonly Control mScreen;
-            private readonly AbstractGenericActionController mController;
-            private readonly AbstractSkinTemplate mTheme;
-            private readonly AutoTestHeaderPanelCommon mHeader;
+            public readonly AutoTestHeaderPanelCommon mHeader = new AutoTestHeaderPanelCommon();
 
-            public HeaderSection(Control screen, AbstractGenericActionController c, AbstractSkinTemplate theme, AutoTestHeaderPanelCommon header)
+            public HeaderSection(Control screen, Control body, AbstractGenericActionController c, AbstractSkinTemplate theme)
+                : base(screen, c, theme)
             {
-                mScreen = screen;
-                mController = c;
-                mTheme = theme;
-                mHeader = header;
+                mHeader.InitThemes(theme);
+                Attach(body, mHeader, mHeader.Size.Height, 0);
             }
 
-            public void screen_VisibleChanged(object sender, EventArgs e)
+            protected override void Fill(SigmaTestResult r)
             {
-                if (!mScreen.Visible) { return; }
-                SigmaTestResult r = heldResult(mController);
                 // Without a result the header is blank rather than showing its designer texts.
                 mHeader.SetCurrentLabelText(r == null ? string.Empty : r.autotestInfoCommonManaged.cableLabel);
                 mHeader.SetLimitLabel(r == null ? string.Empty : r.autotestInfoCommonManaged.limitDbData.LimitName);
@@ -84,36 +104,25 @@ namespace Sigma.View.AutoTest
         /// </summary>
         public static UINetworkLimitTemplate AttachNetworkLimitRow(Control screen, Control body, AbstractGenericActionController c, AbstractSkinTemplate theme)
         {
-            UINetworkLimitTemplate l_row = new UINetworkLimitTemplate();
-            UIElementPanelControl l_host = host(body, theme, l_row.Size.Height, 1);
-            l_host.Children.Add(l_row);
-            NetworkLimitSection l_section = new NetworkLimitSection(screen, c, theme, l_row);
-            screen.VisibleChanged += new System.EventHandler(l_section.screen_VisibleChanged);
-            return l_row;
+            return new NetworkLimitSection(screen, body, c, theme).mRow;
         }
 
         /// <summary>
         /// The network-limit row of one screen, filled from the held fiber result when the screen
         /// shows.
         /// </summary>
-        private class NetworkLimitSection
+        private class NetworkLimitSection : Section
         {
-            private readonly Control mScreen;
-            private readonly AbstractGenericActionController mController;
-            private readonly AbstractSkinTemplate mTheme;
-            private readonly UINetworkLimitTemplate mRow;
+            public readonly UINetworkLimitTemplate mRow = new UINetworkLimitTemplate();
 
-            public NetworkLimitSection(Control screen, AbstractGenericActionController c, AbstractSkinTemplate theme, UINetworkLimitTemplate row)
+            public NetworkLimitSection(Control screen, Control body, AbstractGenericActionController c, AbstractSkinTemplate theme)
+                : base(screen, c, theme)
             {
-                mScreen = screen;
-                mController = c;
-                mTheme = theme;
-                mRow = row;
+                Attach(body, mRow, mRow.Size.Height, 1);
             }
 
-            public void screen_VisibleChanged(object sender, EventArgs e)
+            protected override void Fill(SigmaTestResult r)
             {
-                SigmaTestResult r = mScreen.Visible ? heldResult(mController) : null;
                 if (r == null || r.fxTestResultFullManaged == null) { return; }
                 FxTestResultFullManaged fx = r.fxTestResultFullManaged;
                 bool l_pass = true;
@@ -141,40 +150,28 @@ namespace Sigma.View.AutoTest
         /// </summary>
         public static ILocatorGraphUtility AttachLocatorChart(Control screen, Control body, AbstractGenericActionController c, AbstractSkinTemplate theme)
         {
-            Resco.UICharts.UIChart l_chart = new Resco.UICharts.UIChart();
-            l_chart.Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 250, 160);
-            UIElementPanelControl l_host = host(body, theme, 160, 1);
-            l_host.Children.Add(l_chart);
-            ILocatorGraphUtility l_locator = new UiGraphUtilityLocator(l_chart);
-            LocatorSection l_section = new LocatorSection(screen, c, theme, l_chart, l_locator);
-            screen.VisibleChanged += new System.EventHandler(l_section.screen_VisibleChanged);
-            return l_locator;
+            return new LocatorSection(screen, body, c, theme).mLocator;
         }
 
         /// <summary>
         /// The locator chart of one screen, drawn from the held copper result when the screen
         /// shows.
         /// </summary>
-        private class LocatorSection
+        private class LocatorSection : Section
         {
-            private readonly Control mScreen;
-            private readonly AbstractGenericActionController mController;
-            private readonly AbstractSkinTemplate mTheme;
-            private readonly Resco.UICharts.UIChart mChart;
-            private readonly ILocatorGraphUtility mLocator;
+            private readonly Resco.UICharts.UIChart mChart = new Resco.UICharts.UIChart();
+            public readonly ILocatorGraphUtility mLocator;
 
-            public LocatorSection(Control screen, AbstractGenericActionController c, AbstractSkinTemplate theme, Resco.UICharts.UIChart chart, ILocatorGraphUtility locator)
+            public LocatorSection(Control screen, Control body, AbstractGenericActionController c, AbstractSkinTemplate theme)
+                : base(screen, c, theme)
             {
-                mScreen = screen;
-                mController = c;
-                mTheme = theme;
-                mChart = chart;
-                mLocator = locator;
+                mChart.Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 250, 160);
+                Attach(body, mChart, 160, 1);
+                mLocator = new UiGraphUtilityLocator(mChart);
             }
 
-            public void screen_VisibleChanged(object sender, EventArgs e)
+            protected override void Fill(SigmaTestResult r)
             {
-                SigmaTestResult r = mScreen.Visible ? heldResult(mController) : null;
                 if (r == null || r.cuTestResultFullManaged == null) { return; }
                 mController.ModelMediatorFacade.LocatorViewMind.LocatorPeakFromData(r);
                 float[] l_peaks = mController.ModelMediatorFacade.LocatorViewMind.PeakDistanceMeters;
