@@ -8,13 +8,14 @@ using Sigma.Model.Localization;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.View.Common;
+using Sigma.View.Setup.SystemSettings;
 
 namespace Sigma.View.Tools
 {
     /// <summary>
     /// Upgrade screen, in its plainest working form (see PlainScreen): the software installed and
-    /// the firmware on the USB stick, which is installed as the USB menu installs it (a newer one
-    /// after a question, an older or the same one refused with a message).
+    /// the firmware on the USB stick, which the USB menu's upgrade installs (a newer one after a
+    /// question, an older or the same one refused with a message).
     /// </summary>
     public class ToolsUpgrade : PlainScreen, IViewCommonSetupBeforeShow
     {
@@ -42,26 +43,7 @@ namespace Sigma.View.Tools
         private void mButtonUpgrade_Click(object sender, EventArgs e)
         {
             if (mAbstractActionController.ModelMediatorFacade.LicensingOps.Isprocessing) { return; }
-            mAbstractActionController.ModelMediatorFacade.LicensingOps.Isprocessing = true;
-            int nver = mAbstractActionController.ModelMediatorFacade.LicensingOps.Getdowngradecheckflag();
-            if (nver == 1)
-            {
-                DialogResult dr = mAbstractActionController.SigmaMessageBox.ShowMessageBox(String.Empty, mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.FIRMWARE_UPGRADE_DOWNGRADE_OPERATION_PERFORM), MessageBoxIcon.Question, MessageBoxButtons.YesNo);
-                if (ViewUtilityCrossCut.IsDialogResultOkOrYes(dr))
-                {
-                    mAbstractActionController.SigmaMessageBox.ShowModalMode(mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.CONFIRM_TO_UPGRADE));
-                    mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.StartUpgrade();
-                }
-            }
-            else if (nver == 0)
-            {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.FIRMWARE_UPGRADE_ARE_YOU_SURE_DOWNGRADE));
-            }
-            else if (nver == 2)
-            {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.REINSTALL_FIRMWARE));
-            }
-            mAbstractActionController.ModelMediatorFacade.LicensingOps.Isprocessing = false;
+            USBMenu.UpgradeFirmware();
         }
     }
 }

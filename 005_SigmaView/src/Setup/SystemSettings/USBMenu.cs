@@ -281,34 +281,7 @@ namespace Sigma.View.Setup.SystemSettings
                 // Isprocessing flag keeps a second selection from starting it while it runs.
                 if (selectionOpt.Equals(optionBasePageUpgradeFirmware) && !mAbstractActionController.ModelMediatorFacade.LicensingOps.Isprocessing)
                 {
-                    mAbstractActionController.ModelMediatorFacade.LicensingOps.Isprocessing = true;
-                    // Flag values: 1 asks the user to confirm and then starts the upgrade, 0 and 2
-                    // only show a message, and any other value does nothing.
-                    int nver = mAbstractActionController.ModelMediatorFacade.LicensingOps.Getdowngradecheckflag();
-                    if (nver == 1)
-                    {
-                        DialogResult dr = mAbstractActionController.SigmaMessageBox.ShowMessageBox(String.Empty, mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.FIRMWARE_UPGRADE_DOWNGRADE_OPERATION_PERFORM), MessageBoxIcon.Question, MessageBoxButtons.YesNo);
-                        if (ViewUtilityCrossCut.IsDialogResultOkOrYes(dr))
-                        {
-                            // The modal message is shown before StartUpgrade so the user cannot
-                            // work the screen while the upgrade runs.
-                            mAbstractActionController.SigmaMessageBox.ShowModalMode(mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.CONFIRM_TO_UPGRADE));
-                            mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.StartUpgrade();
-                        }
-                    }
-                    else if (nver == 0)
-                    {
-                        mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.FIRMWARE_UPGRADE_ARE_YOU_SURE_DOWNGRADE));
-                    }
-                    else if (nver == 2)
-                    {
-                        mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.REINSTALL_FIRMWARE));
-                    }
-
-                    // The flag is cleared and the method returns without clearing SelectedItem, so
-                    // the firmware row stays selected; an exception above would leave the flag set
-                    // and block later upgrades.
-                    mAbstractActionController.ModelMediatorFacade.LicensingOps.Isprocessing = false;
+                    UpgradeFirmware();
                     return;
                 }
                 
@@ -326,6 +299,42 @@ namespace Sigma.View.Setup.SystemSettings
                 }
                 uiOptionViewUSB.SelectedItem = null;
             }
+        }
+
+        /// <summary>
+        /// Upgrades the firmware from the USB stick as the firmware row does: a newer one after a
+        /// question, an older or the same one refused with a message.
+        /// </summary>
+        public static void UpgradeFirmware()
+        {
+            mAbstractActionController.ModelMediatorFacade.LicensingOps.Isprocessing = true;
+            // Flag values: 1 asks the user to confirm and then starts the upgrade, 0 and 2
+            // only show a message, and any other value does nothing.
+            int nver = mAbstractActionController.ModelMediatorFacade.LicensingOps.Getdowngradecheckflag();
+            if (nver == 1)
+            {
+                DialogResult dr = mAbstractActionController.SigmaMessageBox.ShowMessageBox(String.Empty, mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.FIRMWARE_UPGRADE_DOWNGRADE_OPERATION_PERFORM), MessageBoxIcon.Question, MessageBoxButtons.YesNo);
+                if (ViewUtilityCrossCut.IsDialogResultOkOrYes(dr))
+                {
+                    // The modal message is shown before StartUpgrade so the user cannot
+                    // work the screen while the upgrade runs.
+                    mAbstractActionController.SigmaMessageBox.ShowModalMode(mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.CONFIRM_TO_UPGRADE));
+                    mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.StartUpgrade();
+                }
+            }
+            else if (nver == 0)
+            {
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.FIRMWARE_UPGRADE_ARE_YOU_SURE_DOWNGRADE));
+            }
+            else if (nver == 2)
+            {
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.REINSTALL_FIRMWARE));
+            }
+
+            // The flag is cleared and the method returns without clearing SelectedItem, so
+            // the firmware row stays selected; an exception above would leave the flag set
+            // and block later upgrades.
+            mAbstractActionController.ModelMediatorFacade.LicensingOps.Isprocessing = false;
         }
 
         void uiButtonBack_Click(object sender, UIMouseEventArgs e)
