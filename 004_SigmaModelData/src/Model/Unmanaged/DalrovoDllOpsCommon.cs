@@ -121,6 +121,23 @@ namespace Sigma.Model.Unmanaged
             return new PowerStatusManaged { IsAC_Connected = Unit.AcConnected, IsCharging = Unit.AcConnected && Unit.BatteryPercent < 100, BatteryCapacity = (uint)Unit.BatteryPercent };
         }
 
+        /// <summary>
+        /// The fiber part of a result of the given test type, measured at the given wavelengths
+        /// against the limit of the test settings, with the link's connectors and splices.
+        /// </summary>
+        private static FxTestResultFullManaged fiberResult(SigmaTestResult result, ConsolidatedSettings settings, TestType type, int[] wavelengthNm)
+        {
+            FiberLimitData l_limit = settings.TestSettingsFx.fiber_limit_data;
+            result.testType = type;
+            result.autotestInfoCommonManaged.limitDbData.LimitName = l_limit.LimitName;
+            FxTestResultFullManaged l_fx = new FxTestResultFullManaged();
+            l_fx.wavelengthNm = wavelengthNm;
+            l_fx.fiber_test_result_configuration.connectors = settings.TestSettingsFx.connectors;
+            l_fx.fiber_test_result_configuration.splice = settings.TestSettingsFx.splices;
+            l_fx.fiber_test_result_configuration.updatedFiberLimit = l_limit;
+            return l_fx;
+        }
+
         public override SigmaTestResult RunAutotest(ConsolidatedSettings settings, string cableLabel)
         {
             SigmaTestResult l_result = new SigmaTestResult();
@@ -132,10 +149,7 @@ namespace Sigma.Model.Unmanaged
             {
                 MpoMeasurement l_m = Unit.MeasureMpo();
                 FiberLimitData l_limit = settings.TestSettingsFx.fiber_limit_data;
-                l_result.testType = TestType.MTP;
-                l_result.autotestInfoCommonManaged.limitDbData.LimitName = l_limit.LimitName;
-                FxTestResultFullManaged l_fx = new FxTestResultFullManaged();
-                l_fx.wavelengthNm = l_m.WavelengthNm;
+                FxTestResultFullManaged l_fx = fiberResult(l_result, settings, TestType.MTP, l_m.WavelengthNm);
                 l_fx.mpoFiberMap = l_m.FiberMap;
                 l_fx.mpoChannelLossDb = l_m.ChannelLossDb;
                 // Every channel must carry light to a far-end fiber within the loss budget; the
@@ -155,19 +169,13 @@ namespace Sigma.Model.Unmanaged
                 }
                 l_fx.fiber_test_result_summary.FiberLengthInFloat = Unit.Fixture.LengthMeters;
                 l_fx.fiber_test_result_summary.overallPass = l_pass;
-                l_fx.fiber_test_result_configuration.connectors = settings.TestSettingsFx.connectors;
-                l_fx.fiber_test_result_configuration.splice = settings.TestSettingsFx.splices;
-                l_fx.fiber_test_result_configuration.updatedFiberLimit = l_limit;
                 l_result.fxTestResultFullManaged = l_fx;
             }
             else if (Unit.IsFiberUnit)
             {
                 FiberMeasurement l_m = Unit.MeasureFiber();
                 FiberLimitData l_limit = settings.TestSettingsFx.fiber_limit_data;
-                l_result.testType = TestType.LBTCABLEONLY;
-                l_result.autotestInfoCommonManaged.limitDbData.LimitName = l_limit.LimitName;
-                FxTestResultFullManaged l_fx = new FxTestResultFullManaged();
-                l_fx.wavelengthNm = l_m.WavelengthNm;
+                FxTestResultFullManaged l_fx = fiberResult(l_result, settings, TestType.LBTCABLEONLY, l_m.WavelengthNm);
                 l_fx.lossDb = l_m.LossDb;
                 l_fx.lossLimitDb = new float[l_m.LossDb.Length];
                 l_pass = true;
@@ -178,9 +186,6 @@ namespace Sigma.Model.Unmanaged
                 }
                 l_fx.fiber_test_result_summary.FiberLengthInFloat = l_m.LengthMeters;
                 l_fx.fiber_test_result_summary.overallPass = l_pass;
-                l_fx.fiber_test_result_configuration.connectors = settings.TestSettingsFx.connectors;
-                l_fx.fiber_test_result_configuration.splice = settings.TestSettingsFx.splices;
-                l_fx.fiber_test_result_configuration.updatedFiberLimit = l_limit;
                 // The reference the unit holds: the power its source gives through the cords in
                 // each direction.
                 FiberReferenceMeasurement l_ref = Unit.MeasureReference();
