@@ -87,7 +87,7 @@ namespace eXport.Tests
             return c;
         }
 
-        private static MPOLPStructure.MpolpWavelengthResult Wavelength(short nm)
+        internal static MPOLPStructure.MpolpWavelengthResult Wavelength(short nm)
         {
             return new MPOLPStructure.MpolpWavelengthResult
             {
@@ -100,7 +100,39 @@ namespace eXport.Tests
             };
         }
 
-        private static AXTStructure.IndILData IL(string name)
+        /// <summary>
+        /// An AXT result of one disturber at two frequency points, each pair's worst margin at
+        /// the last point (59.5 dB against a limit of 59 dB).
+        /// </summary>
+        internal static AXTStructure.OverallAXTFullTestResult Axt(CommonStructure.AutoTestInfoCommon common, string label)
+        {
+            AXTStructure.OverallAXTFullTestResult axt = new AXTStructure.OverallAXTFullTestResult();
+            axt.autotest_info_common = common;
+            axt.victim_label = label;
+            axt.max_no_freq_point = 2;
+            axt.no_disturber = 1;
+            axt.limit_data.limit_name = "AXT";
+            axt.limit_data.max_no_freq_point = 2;
+            axt.limit_data.PSANEXT_limit = new System.Collections.Generic.List<float> { 60f, 59f };
+            axt.limit_data.PSAACRF_limit = new System.Collections.Generic.List<float> { 40f, 39f };
+            axt.Victim_IL_data = IL(label);
+            System.Collections.Generic.List<short> xt = new System.Collections.Generic.List<short> { 6500, 5950 };
+            axt.XT_data = new System.Collections.Generic.List<AXTStructure.IndPSData>
+            {
+                new AXTStructure.IndPSData
+                {
+                    disturber_name = "D1",
+                    PSANEXT_local_12 = xt, PSANEXT_local_36 = xt, PSANEXT_local_45 = xt, PSANEXT_local_78 = xt,
+                    PSANEXT_remote_12 = xt, PSANEXT_remote_36 = xt, PSANEXT_remote_45 = xt, PSANEXT_remote_78 = xt,
+                    PSAACRF_local_12 = xt, PSAACRF_local_36 = xt, PSAACRF_local_45 = xt, PSAACRF_local_78 = xt,
+                    PSAACRF_remote_12 = xt, PSAACRF_remote_36 = xt, PSAACRF_remote_45 = xt, PSAACRF_remote_78 = xt
+                }
+            };
+            axt.IL_data = new System.Collections.Generic.List<AXTStructure.IndILData> { IL("D1") };
+            return axt;
+        }
+
+        internal static AXTStructure.IndILData IL(string name)
         {
             System.Collections.Generic.List<short> two = new System.Collections.Generic.List<short> { 100, 120 };
             return new AXTStructure.IndILData
@@ -149,29 +181,7 @@ namespace eXport.Tests
             mpolp.wavelength_W1.loss[3] = 75;
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insert_MPOLP_Result(mpolp));
 
-            AXTStructure.OverallAXTFullTestResult axt = new AXTStructure.OverallAXTFullTestResult();
-            axt.autotest_info_common = Common("A1", "2020-01-07 08:00:00");
-            axt.victim_label = "A1";
-            axt.max_no_freq_point = 2;
-            axt.no_disturber = 1;
-            axt.limit_data.limit_name = "AXT";
-            axt.limit_data.max_no_freq_point = 2;
-            axt.limit_data.PSANEXT_limit = new System.Collections.Generic.List<float> { 60f, 59f };
-            axt.limit_data.PSAACRF_limit = new System.Collections.Generic.List<float> { 40f, 39f };
-            axt.Victim_IL_data = IL("A1");
-            System.Collections.Generic.List<short> xt = new System.Collections.Generic.List<short> { 6500, 6400 };
-            axt.XT_data = new System.Collections.Generic.List<AXTStructure.IndPSData>
-            {
-                new AXTStructure.IndPSData
-                {
-                    disturber_name = "D1",
-                    PSANEXT_local_12 = xt, PSANEXT_local_36 = xt, PSANEXT_local_45 = xt, PSANEXT_local_78 = xt,
-                    PSANEXT_remote_12 = xt, PSANEXT_remote_36 = xt, PSANEXT_remote_45 = xt, PSANEXT_remote_78 = xt,
-                    PSAACRF_local_12 = xt, PSAACRF_local_36 = xt, PSAACRF_local_45 = xt, PSAACRF_local_78 = xt,
-                    PSAACRF_remote_12 = xt, PSAACRF_remote_36 = xt, PSAACRF_remote_45 = xt, PSAACRF_remote_78 = xt
-                }
-            };
-            axt.IL_data = new System.Collections.Generic.List<AXTStructure.IndILData> { IL("D1") };
+            AXTStructure.OverallAXTFullTestResult axt = Axt(Common("A1", "2020-01-07 08:00:00"), "A1");
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertAXTResult(axt, "A1"));
 
             InspectionProbeStructure.InspectionProbeTestResult ip = InspectionProbeStructure.initStructure();

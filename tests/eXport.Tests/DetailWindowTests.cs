@@ -9,6 +9,7 @@ using eXport.Properties;
 using eXport.GUIs.DataPresentation;
 using eXport.Structure;
 using MainWindow = eXport.GUIs.Main.eXport;
+using static eXport.Tests.MainWindowHelpers;
 
 namespace eXport.Tests
 {
@@ -43,34 +44,14 @@ namespace eXport.Tests
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
-        private static object call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
-        }
-
-        private static T field<T>(object target, string name)
-        {
-            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-            FieldInfo f = target.GetType().GetField(name, all);
-            return (T)(f != null ? f.GetValue(target) : target.GetType().GetProperty(name, all).GetValue(target, null));
-        }
-
         /// <summary>
         /// Opens the project in the main window and double-clicks the one result in its grid;
         /// returns the detail window that the main window keeps in form_field.
         /// </summary>
         private Form doubleClickTheResult(string form_field)
         {
-            DataGridView grid = openTheProject();
-            Assert.AreEqual(1, grid.Rows.Count);
-            grid.ClearSelection();
-            grid.Rows[0].Selected = true;
-            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(1, 0, false);
-            call(main, "dataGridViewTestResults_MouseDown", grid, new MouseEventArgs(MouseButtons.Left, 2, cell.X + 2, cell.Y + 2, 0));
-            call(main, "dataGridViewTestResults_DoubleClick", grid, EventArgs.Empty);
-            Form window = field<Form>(main, form_field);
-            Assert.IsTrue(window.Visible);
-            return window;
+            openTheProject();
+            return doubleClickTheOneResult(main, form_field);
         }
 
         /// <summary>Opens the project in the main window; returns its results grid.</summary>
@@ -79,11 +60,7 @@ namespace eXport.Tests
             db.closeDatabase();
             Settings.Default.OpenLastProject_on_Startup = false;
             Settings.Default.CurrentLanguage = 0;
-            main = new MainWindow();
-            main.Show();
-            call(main, "createProjectNode", main.Controls.Find("treeViewProject", true)[0], Path.Combine(dir, "project.prx"));
-            call(main, "loadCurrentProject");
-            call(main, "loadSummaryView");
+            main = openInMainWindow(Path.Combine(dir, "project.prx"));
             return field<DataGridView>(main, "dataGridViewTestResults");
         }
 
@@ -91,11 +68,6 @@ namespace eXport.Tests
         {
             DataGridView dgv = (DataGridView)window.Controls.Find(grid, true)[0];
             return Convert.ToString(dgv.Rows[row].Cells[column].Value);
-        }
-
-        private static string text(Form window, string control)
-        {
-            return window.Controls.Find(control, true)[0].Text;
         }
 
         private static CommonStructure.AutoTestInfoCommon common(string label)
@@ -274,7 +246,7 @@ namespace eXport.Tests
         [Test]
         public void AXTWindowShowsPowerSumsOfTheDisturbers()
         {
-            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertAXTResult(axt(), "A1"));
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertAXTResult(DataLayerTests.Axt(common("A1"), "A1"), "A1"));
             {
                 Form window = doubleClickTheResult("axt_detail_form");
                 StringAssert.Contains("A1", window.Text);
@@ -314,39 +286,6 @@ namespace eXport.Tests
             timer.Stop();
             Assert.AreEqual(typeof(GUIs.Main.VictimList), shown);
             Assert.AreEqual(1, rows);
-        }
-
-        /// <summary>
-        /// An AXT result as the import writes it: one victim, one disturber, two frequency points,
-        /// the crosstalk nearest its limit at the last point.
-        /// </summary>
-        private static AXTStructure.OverallAXTFullTestResult axt()
-        {
-            System.Collections.Generic.List<short> il = new System.Collections.Generic.List<short> { 100, 120 };
-            System.Collections.Generic.List<short> xt = new System.Collections.Generic.List<short> { 6500, 5950 };
-            AXTStructure.OverallAXTFullTestResult r = new AXTStructure.OverallAXTFullTestResult();
-            r.autotest_info_common = common("A1");
-            r.victim_label = "A1";
-            r.max_no_freq_point = 2;
-            r.no_disturber = 1;
-            r.limit_data.limit_name = "AXT";
-            r.limit_data.max_no_freq_point = 2;
-            r.limit_data.PSANEXT_limit = new System.Collections.Generic.List<float> { 60f, 59f };
-            r.limit_data.PSAACRF_limit = new System.Collections.Generic.List<float> { 40f, 39f };
-            r.Victim_IL_data = new AXTStructure.IndILData { disturber_name = "A1", LOCAL_IL_12 = il, LOCAL_IL_36 = il, LOCAL_IL_45 = il, LOCAL_IL_78 = il, REMOTE_IL_12 = il, REMOTE_IL_36 = il, REMOTE_IL_45 = il, REMOTE_IL_78 = il };
-            r.IL_data = new System.Collections.Generic.List<AXTStructure.IndILData> { r.Victim_IL_data };
-            r.XT_data = new System.Collections.Generic.List<AXTStructure.IndPSData>
-            {
-                new AXTStructure.IndPSData
-                {
-                    disturber_name = "D1",
-                    PSANEXT_local_12 = xt, PSANEXT_local_36 = xt, PSANEXT_local_45 = xt, PSANEXT_local_78 = xt,
-                    PSANEXT_remote_12 = xt, PSANEXT_remote_36 = xt, PSANEXT_remote_45 = xt, PSANEXT_remote_78 = xt,
-                    PSAACRF_local_12 = xt, PSAACRF_local_36 = xt, PSAACRF_local_45 = xt, PSAACRF_local_78 = xt,
-                    PSAACRF_remote_12 = xt, PSAACRF_remote_36 = xt, PSAACRF_remote_45 = xt, PSAACRF_remote_78 = xt
-                }
-            };
-            return r;
         }
 
         private static MPOLPStructure.MpolpWavelengthResult wavelength(short nm)

@@ -147,15 +147,6 @@ namespace eXport.Tests
             }
         }
 
-        private static MPOLPStructure.MpolpWavelengthResult Wavelength(short nm)
-        {
-            return new MPOLPStructure.MpolpWavelengthResult
-            {
-                Wavelength = nm, LossLimit = 150, power = new short[12], loss = new short[12],
-                margin = new short[12], result = new CommonStructure.ResultType[12]
-            };
-        }
-
         /// <summary>
         /// Writes a .sor trace with the blocks the OTDR parser reads: map, general, supplier and
         /// fixed parameters, one key event, 200 data points and the checksum.
@@ -207,21 +198,6 @@ namespace eXport.Tests
             }
         }
 
-        private static AXTStructure.IndILData IL(string name)
-        {
-            List<short> two = new List<short> { 100, 120 };
-            return new AXTStructure.IndILData
-            {
-                disturber_name = name,
-                LOCAL_IL_12 = two, LOCAL_IL_36 = two, LOCAL_IL_45 = two, LOCAL_IL_78 = two,
-                REMOTE_IL_12 = two, REMOTE_IL_36 = two, REMOTE_IL_45 = two, REMOTE_IL_78 = two
-            };
-        }
-
-        /// <summary>
-        /// One result of each type goes into the project; each is read back and written as its
-        /// own detail PDF the way the eXport window writes the selected results.
-        /// </summary>
         /// <summary>
         /// One result of each type goes into the project; the window writes the selected ones
         /// into one detail PDF. The AXT page is written by PDFDetailReport, which the window
@@ -240,8 +216,8 @@ namespace eXport.Tests
             mpolp.ConnectionMap = new short[12];
             mpolp.ReferenceMap = new short[12];
             mpolp.connectMapResult = new CommonStructure.ResultType[12];
-            mpolp.wavelength_W1 = Wavelength(850);
-            mpolp.wavelength_W2 = Wavelength(1300);
+            mpolp.wavelength_W1 = DataLayerTests.Wavelength(850);
+            mpolp.wavelength_W2 = DataLayerTests.Wavelength(1300);
             mpolp.wavelength_W1.loss[3] = 75;
             db.insert_MPOLP_Result(mpolp);
             // No import of this program writes an MPO row: one comes in with a tester's database
@@ -303,26 +279,7 @@ namespace eXport.Tests
             StringAssert.IsMatch(@"FX-202[^\f]*FAIL", text);
 
             db = new Database_1_0(project);
-            AXTStructure.OverallAXTFullTestResult axt = new AXTStructure.OverallAXTFullTestResult();
-            axt.autotest_info_common = Common(FiberStructure.initStructure().autotest_info_common, "AX-606");
-            axt.victim_label = "AX-606";
-            axt.max_no_freq_point = 2;
-            axt.no_disturber = 1;
-            axt.limit_data.limit_name = "AXT";
-            axt.limit_data.max_no_freq_point = 2;
-            axt.limit_data.PSANEXT_limit = new List<float> { 60f, 59f };
-            axt.limit_data.PSAACRF_limit = new List<float> { 40f, 39f };
-            axt.Victim_IL_data = IL("AX-606");
-            List<short> xt = new List<short> { 6500, 6400 };
-            axt.XT_data = new List<AXTStructure.IndPSData> { new AXTStructure.IndPSData
-            {
-                disturber_name = "D1",
-                PSANEXT_local_12 = xt, PSANEXT_local_36 = xt, PSANEXT_local_45 = xt, PSANEXT_local_78 = xt,
-                PSANEXT_remote_12 = xt, PSANEXT_remote_36 = xt, PSANEXT_remote_45 = xt, PSANEXT_remote_78 = xt,
-                PSAACRF_local_12 = xt, PSAACRF_local_36 = xt, PSAACRF_local_45 = xt, PSAACRF_local_78 = xt,
-                PSAACRF_remote_12 = xt, PSAACRF_remote_36 = xt, PSAACRF_remote_45 = xt, PSAACRF_remote_78 = xt
-            } };
-            axt.IL_data = new List<AXTStructure.IndILData> { IL("D1") };
+            AXTStructure.OverallAXTFullTestResult axt = DataLayerTests.Axt(Common(FiberStructure.initStructure().autotest_info_common, "AX-606"), "AX-606");
             db.insertAXTResult(axt, "AX-606");
             AXTStructure.OverallAXTFullTestResult axt_result = db.getDetailAXTResult(IdOfType("AXT"));
             PDFDetailReport axt_report = new PDFDetailReport();
@@ -332,8 +289,8 @@ namespace eXport.Tests
             string axt_text = PdfText(Path.Combine(dir, "axt.pdf"));
             StringAssert.Contains("AX-606", axt_text);
             StringAssert.Contains("PASS", axt_text);
-            // The worst PSANEXT pair: 65.0 dB against the 60.0 dB limit.
-            StringAssert.IsMatch(@"Value \(dB\) :\s+65.0\s+(\d+\s+)?Limit \(dB\) :\s+60.0", axt_text);
+            // The worst PSANEXT pair: 59.5 dB against the 59.0 dB limit, at the last point.
+            StringAssert.IsMatch(@"Value \(dB\) :\s+59.5\s+(\d+\s+)?Limit \(dB\) :\s+59.0", axt_text);
         }
 
         [Test]

@@ -15,6 +15,7 @@ using eXport.Localization;
 using eXport.Properties;
 using eXport.Structure;
 using MainWindow = eXport.GUIs.Main.eXport;
+using static eXport.Tests.MainWindowHelpers;
 
 namespace eXport.Tests
 {
@@ -65,32 +66,11 @@ namespace eXport.Tests
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
-        private static object call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
-        }
-
-        private static T field<T>(object target, string name)
-        {
-            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-            FieldInfo f = target.GetType().GetField(name, all);
-            return (T)(f != null ? f.GetValue(target) : target.GetType().GetProperty(name, all).GetValue(target, null));
-        }
-
-        private static string text(Form window, string control)
-        {
-            return window.Controls.Find(control, true)[0].Text;
-        }
-
         /// <summary>Opens the project in the main window; returns its results grid.</summary>
         private DataGridView openTheProject()
         {
             db.closeDatabase();
-            main = new MainWindow();
-            main.Show();
-            call(main, "createProjectNode", main.Controls.Find("treeViewProject", true)[0], project);
-            call(main, "loadCurrentProject");
-            call(main, "loadSummaryView");
+            main = openInMainWindow(project);
             return field<DataGridView>(main, "dataGridViewTestResults");
         }
 
@@ -100,16 +80,8 @@ namespace eXport.Tests
         /// </summary>
         private Form doubleClickTheResult(string form_field)
         {
-            DataGridView grid = openTheProject();
-            Assert.AreEqual(1, grid.Rows.Count);
-            grid.ClearSelection();
-            grid.Rows[0].Selected = true;
-            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(1, 0, false);
-            call(main, "dataGridViewTestResults_MouseDown", grid, new MouseEventArgs(MouseButtons.Left, 2, cell.X + 2, cell.Y + 2, 0));
-            call(main, "dataGridViewTestResults_DoubleClick", grid, EventArgs.Empty);
-            Form window = field<Form>(main, form_field);
-            Assert.IsTrue(window.Visible);
-            return window;
+            openTheProject();
+            return doubleClickTheOneResult(main, form_field);
         }
 
         /// <summary>Runs a handler of the main window, answering each modal dialog it shows.</summary>
