@@ -174,6 +174,7 @@ namespace Sigma.Tests
             Assert.AreEqual(50.5f * 0.75f / 0.69f, result.cuTestResultFullManaged.pairLengthMeters[0], 0.01f);
             Sigma.View.AutoTest.AutoTestHeaderPanelCommon header = VisibleScreen().Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Resco.UIElements.Controls.UIElementPanelControl>()).SelectMany(h => h.Children.OfType<Sigma.View.AutoTest.AutoTestHeaderPanelCommon>()).Single();
             Assert.AreEqual("TIA Cat 6A Channel", header.UiLabelLimit.Text);
+            StringAssert.EndsWith("Cable: Cat 6A F/UTP\nConnector: GG45", ((Label)Field(VisibleScreen(), "mLabelValues")).Text);
 
             SigmaTestResult saved = SaveShownResult();
             Assert.AreEqual("TIA Cat 6A Channel", saved.autotestInfoCommonManaged.limitDbData.LimitName);

@@ -18,7 +18,7 @@ namespace Sigma.View.Autotest
 {
     /// <summary>
     /// Autotest Status screen: each test of the copper result with its worst reading and whether
-    /// it passed.
+    /// it passed, and the cable and connector it was measured with.
     /// </summary>
     public class AutotestDetail : ResultScreen, IViewCommonProcessBeforeHideTouchLensInput
     {
@@ -58,6 +58,7 @@ namespace Sigma.View.Autotest
                 }
             }
             l_text.Append("Overall: " + GlobalDictionaries.DataMenuDisplayStringFromResultType(r.autotestInfoCommonManaged.overallResult));
+            l_text.Append("\nCable: " + cu.cableName + "\nConnector: " + cu.connectorName);
             return l_text.ToString();
         }
     }
