@@ -25,13 +25,7 @@ namespace eXport.GUIs.Main
                 GlobalStrings.DevInfo_Software_Ver, DeviceInfoStatus.device_softver,
                 GlobalStrings.DevInfo_Unit_Type, DeviceInfoStatus.device_type == CommonStructure.DeviceType.LOCAL.ToString() ? GlobalStrings.TestResult_Local : GlobalStrings.TestResult_Remote,
                 GlobalStrings.DevInfo_Calibrated_Date, DeviceInfoStatus.device_caldate);
-            Button buttonOK = new Button();
-            buttonOK.Text = GlobalStrings.Button_OK;
-            buttonOK.DialogResult = DialogResult.OK;
-            buttonOK.Dock = DockStyle.Bottom;
-            Controls.Add(textInfo);
-            Controls.Add(buttonOK);
-            AcceptButton = buttonOK;
+            CustomMessageBox.layOutWithOK(this, textInfo);
             Text = GlobalStrings.Statusbar_Device_Information;
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(400, 220);

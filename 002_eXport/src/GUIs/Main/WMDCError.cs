@@ -17,13 +17,7 @@ namespace eXport.GUIs.Main
             labelMessage.Dock = DockStyle.Fill;
             labelMessage.Padding = new Padding(12);
             labelMessage.Text = GlobalStrings.WMDC_Ins_Error;
-            Button buttonOK = new Button();
-            buttonOK.Text = GlobalStrings.Button_OK;
-            buttonOK.DialogResult = DialogResult.OK;
-            buttonOK.Dock = DockStyle.Bottom;
-            Controls.Add(labelMessage);
-            Controls.Add(buttonOK);
-            AcceptButton = buttonOK;
+            CustomMessageBox.layOutWithOK(this, labelMessage);
             Text = GlobalStrings.MessageBox_Error;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;

@@ -15,13 +15,7 @@ namespace eXport.GUIs.Miscellaneous
             labelMessage = new Label();
             labelMessage.Dock = DockStyle.Fill;
             labelMessage.TextAlign = ContentAlignment.MiddleCenter;
-            Button buttonOK = new Button();
-            buttonOK.Text = "OK";
-            buttonOK.DialogResult = DialogResult.OK;
-            buttonOK.Dock = DockStyle.Bottom;
-            Controls.Add(labelMessage);
-            Controls.Add(buttonOK);
-            AcceptButton = buttonOK;
+            CustomMessageBox.layOutWithOK(this, labelMessage);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(340, 110);

@@ -75,6 +75,21 @@ namespace eXport
             timer.Dispose();
         }
 
+        /// <summary>
+        /// Lays a window out as a dialog of one control filling it and OK at the bottom, which
+        /// Enter presses.
+        /// </summary>
+        internal static void layOutWithOK(Form form, Control body)
+        {
+            Button buttonOK = new Button();
+            buttonOK.Text = Localization.GlobalStrings.Button_OK;
+            buttonOK.DialogResult = DialogResult.OK;
+            buttonOK.Dock = DockStyle.Bottom;
+            form.Controls.Add(body);
+            form.Controls.Add(buttonOK);
+            form.AcceptButton = buttonOK;
+        }
+
         private Button addButton(FlowLayoutPanel panel, string text, DialogResult result)
         {
             Button button = new Button { Text = text, DialogResult = result, AutoSize = true };
