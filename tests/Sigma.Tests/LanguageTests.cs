@@ -7,8 +7,10 @@ using Sigma.Model.Data;
 using Sigma.Model.DataStorage;
 using Sigma.View.Base;
 using Sigma.View.Common;
+using Sigma.View.Data;
 using Sigma.View.Setup;
 using Sigma.View.Setup.SystemSettings;
+using Sigma.View.Tools;
 
 namespace Sigma.Tests
 {
@@ -29,8 +31,8 @@ namespace Sigma.Tests
             Controller.ControllerFacade.LanguageChange.ChangeLanguage(LanguageID.English, true, true);
         }
 
-        // S21: Deutsch, chosen under System settings > Language, is kept; the setup menu and the
-        // factory reset's question then read in German.
+        // S21: Deutsch, chosen under System settings > Language, is kept; the setup menu, the tools
+        // menu, a plain screen's Back button and the factory reset's question then read in German.
         [Test]
         public void S21_GermanChosenSetupMenuAndMessageReadInGerman()
         {
@@ -51,6 +53,8 @@ namespace Sigma.Tests
             Assert.AreEqual("Einrichtung", ((Label)Field(setup, "uiLabelTitle")).Text);
             string[] buttons = ((Control)Field(setup, "uiPanelBody")).Controls.OfType<Button>().Select(b => b.Text).ToArray();
             Assert.That(buttons, Is.SupersetOf(new[] { "Testeinstellungen", "Bediener", "Standorte", "Systemeinstellungen" }));
+            Assert.AreEqual("Werkzeuge", ((Label)Field(Show<ToolsMenu>(UIStates.ToolsMainMenu), "uiLabelTitle")).Text);
+            Assert.AreEqual("Zurück", ((Button)Field(Show<MainDataMenu>(UIStates.DataMenu), "uiButtonBack")).Text);
 
             RestoreFactoryMenu restore = Show<RestoreFactoryMenu>(UIStates.FactorySetting);
             Timer t = new Timer();

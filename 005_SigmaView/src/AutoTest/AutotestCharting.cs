@@ -12,6 +12,7 @@ using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.Model.ViewMind;
 using Sigma.View.Base;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -29,7 +30,7 @@ namespace Sigma.View.Autotest
         private UiGraphUtility mGraphUtility = new UiGraphUtility();
 
         public AutotestCharting()
-            : base("Charts")
+            : base(LanguageKey.CHARTS)
         {
             uiChart = new Resco.UICharts.UIChart();
             uiChart.Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 250, CHART_HEIGHT);

@@ -12,6 +12,7 @@ using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.Model.ViewMind;
 using Sigma.View.Base;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -30,7 +31,7 @@ namespace Sigma.View.Autotest
         private CheckBox uiCheckBoxByPoint;
 
         public AutotestChartingOptionsMenu()
-            : base("Chart Options")
+            : base(LanguageKey.CHART_OPTIONS)
         {
             AddLine("Measurement");
             uiRadioMarginType = new RadioButton[MARGIN_TYPES.Length];

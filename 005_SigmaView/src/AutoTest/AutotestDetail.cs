@@ -12,6 +12,7 @@ using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.Model.ViewMind;
 using Sigma.View.Base;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -23,7 +24,7 @@ namespace Sigma.View.Autotest
     public class AutotestDetail : ResultScreen, IViewCommonProcessBeforeHideTouchLensInput
     {
         public AutotestDetail()
-            : base("Autotest Status")
+            : base(LanguageKey.AUTOTEST_STATUS)
         {
         }
 

@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -15,7 +16,7 @@ namespace Sigma.View.Autotest
     public class AutotestFiberNetworkLimit : ResultScreen
     {
         public AutotestFiberNetworkLimit()
-            : base("Network Limit")
+            : base(LanguageKey.NETWORK_LIMIT)
         {
             Sigma.View.AutoTest.AutoTestResultSections.AttachNetworkLimitRow(this, uiPanelBody, mAbstractActionController, ThemeManager);
         }

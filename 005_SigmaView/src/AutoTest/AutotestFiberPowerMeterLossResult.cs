@@ -7,6 +7,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -18,7 +19,7 @@ namespace Sigma.View.Autotest
     public class AutotestFiberPowerMeterLossResult : ResultScreen
     {
         public AutotestFiberPowerMeterLossResult()
-            : base("Power Meter Loss")
+            : base(LanguageKey.POWER_METER_LOSS)
         {
         }
 

@@ -7,6 +7,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -23,7 +24,7 @@ namespace Sigma.View.Autotest
         private const float LIGHT_METERS_PER_NS = 0.299792458f;
 
         public AutotestLengthDelay()
-            : base("Length and Delay")
+            : base(LanguageKey.LENGTH_AND_DELAY)
         {
         }
 

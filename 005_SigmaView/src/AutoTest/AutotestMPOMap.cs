@@ -7,6 +7,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -17,7 +18,7 @@ namespace Sigma.View.Autotest
     public class AutotestMPOMap : ResultScreen
     {
         public AutotestMPOMap()
-            : base("MPO Map")
+            : base(LanguageKey.MPO_MAP)
         {
         }
 

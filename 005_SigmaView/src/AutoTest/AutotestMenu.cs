@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -15,32 +16,32 @@ namespace Sigma.View.Autotest
     public class AutotestMenu : PlainScreen, IViewCommonProcessBeforeHideTouchLensInput
     {
         public AutotestMenu()
-            : base("Autotest")
+            : base(LanguageKey.AUTOTEST)
         {
             if (IsUnit(UnitInfoOnBootUp.CopperBootUp))
             {
-                AddStateButton("Status", UIStates.AutoTestStatus);
-                AddStateButton("Wiremap", UIStates.WirMapDetailsMenu);
-                AddStateButton("Length and Delay", UIStates.AutoTestLenAndNvpMenu);
+                AddStateButton(LanguageKey.STATUS, UIStates.AutoTestStatus);
+                AddStateButton(LanguageKey.WIREMAP, UIStates.WirMapDetailsMenu);
+                AddStateButton(LanguageKey.LENGTH_AND_DELAY, UIStates.AutoTestLenAndNvpMenu);
                 if (IsLocal())
                 {
-                    AddStateButton("Charts", UIStates.AutoTestCharts);
-                    AddStateButton("Chart Options", UIStates.FilterMenu);
-                    AddStateButton("Resistance", UIStates.AutoTestResMenu);
-                    AddStateButton("Locator", UIStates.LocatorTone);
+                    AddStateButton(LanguageKey.CHARTS, UIStates.AutoTestCharts);
+                    AddStateButton(LanguageKey.CHART_OPTIONS, UIStates.FilterMenu);
+                    AddStateButton(LanguageKey.RESISTANCE, UIStates.AutoTestResMenu);
+                    AddStateButton(LanguageKey.LOCATOR, UIStates.LocatorTone);
                 }
             }
             else
             {
                 // The fiber reference screen opens from Tools > Set Reference, once measured.
-                if (!IsUnit(UnitInfoOnBootUp.FiberBootup)) { AddStateButton("MPO Test Type", UIStates.AutoTestMpoFiberTestType); }
-                if (IsUnit(UnitInfoOnBootUp.FiberBootup) || IsLocal()) { AddStateButton("Loss Result", UIStates.AutoTestFiberPassFail); }
+                if (!IsUnit(UnitInfoOnBootUp.FiberBootup)) { AddStateButton(LanguageKey.MPO_TEST_TYPE, UIStates.AutoTestMpoFiberTestType); }
+                if (IsUnit(UnitInfoOnBootUp.FiberBootup) || IsLocal()) { AddStateButton(LanguageKey.LOSS_RESULT, UIStates.AutoTestFiberPassFail); }
                 if (IsLocal())
                 {
-                    AddStateButton("Power Meter Loss", UIStates.AutoTestFiberPowerMeterLossResult);
-                    AddStateButton("Network Limit", UIStates.AutoTestFiberNetworkLimit);
-                    AddStateButton("MPO Loss", UIStates.AutoTestMpoLossType);
-                    AddStateButton("MPO Map", UIStates.AutoTestMpoMap);
+                    AddStateButton(LanguageKey.POWER_METER_LOSS, UIStates.AutoTestFiberPowerMeterLossResult);
+                    AddStateButton(LanguageKey.NETWORK_LIMIT, UIStates.AutoTestFiberNetworkLimit);
+                    AddStateButton(LanguageKey.MPO_LOSS, UIStates.AutoTestMpoLossType);
+                    AddStateButton(LanguageKey.MPO_MAP, UIStates.AutoTestMpoMap);
                 }
             }
         }

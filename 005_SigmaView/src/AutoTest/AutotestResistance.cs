@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -15,7 +16,7 @@ namespace Sigma.View.Autotest
     public class AutotestResistance : PlainScreen
     {
         public AutotestResistance()
-            : base("Resistance")
+            : base(LanguageKey.RESISTANCE)
         {
             AddStateButton("Loop Resistance", UIStates.AutoTestLoopResMenu);
             AddStateButton("DCRU In Pair", UIStates.AutoTestDCRU_InPairMenu);

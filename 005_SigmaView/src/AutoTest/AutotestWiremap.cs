@@ -7,6 +7,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -17,7 +18,7 @@ namespace Sigma.View.Autotest
     public class AutotestWiremap : ResultScreen
     {
         public AutotestWiremap()
-            : base("Wiremap")
+            : base(LanguageKey.WIREMAP)
         {
         }
 

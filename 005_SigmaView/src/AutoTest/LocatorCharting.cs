@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -15,7 +16,7 @@ namespace Sigma.View.Autotest
     public class LocatorCharting : ResultScreen
     {
         public LocatorCharting()
-            : base("Locator")
+            : base(LanguageKey.LOCATOR)
         {
             Sigma.View.AutoTest.AutoTestResultSections.AttachLocatorChart(this, uiPanelBody, mAbstractActionController, ThemeManager);
         }

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -22,16 +23,22 @@ namespace Sigma.View.Autotest
         /// </summary>
         protected Label mLabelValues;
 
+        public ResultScreen(LanguageKey title)
+            : this(string.Empty)
+        {
+            SetText(uiLabelTitle, title);
+        }
+
         public ResultScreen(string title)
             : base(title)
         {
             mLabelResult = AddLine(string.Empty);
             mLabelResult.Height = 110;
-            mButtonSave = AddButton("Save");
+            mButtonSave = AddButton(LanguageKey.SAVE);
             mButtonSave.Click += new System.EventHandler(this.mButtonSave_Click);
             // The autotest menu leads on to the unit type's other result screens (charts, locator,
             // network limit); nothing else opens it.
-            AddStateButton("Results Menu", UIStates.AutoTestMenu);
+            AddStateButton(LanguageKey.RESULTS_MENU, UIStates.AutoTestMenu);
             mLabelValues = AddLine(string.Empty);
             mLabelValues.Font = new Font(FontFamily.GenericMonospace, 8f);
             mLabelValues.AutoSize = true;
@@ -51,7 +58,7 @@ namespace Sigma.View.Autotest
             SigmaTestResult r = mAbstractActionController.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult();
             if (r == null)
             {
-                mLabelResult.Text = "No result";
+                mLabelResult.Text = mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.NO_RESULT);
                 mLabelValues.Text = string.Empty;
                 mButtonSave.Visible = false;
                 return;

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Sigma.Model.Data;
+using Sigma.Model.Interfaces;
+using Sigma.Model.Localization;
 using Sigma.Model.State;
 
 namespace Sigma.View.Common
@@ -9,13 +12,21 @@ namespace Sigma.View.Common
     /// <summary>
     /// Shared body of the plain screens: a title, a column of
     /// buttons that switch to the states they lead to, lines of text showing what the screen is
-    /// handed, and a Back button that returns to the previous state.
+    /// handed, and a Back button that returns to the previous state. Texts given by LanguageKey
+    /// read in the unit's language and are read again when the language changes.
     /// </summary>
-    public class PlainScreen : CommonView
+    public class PlainScreen : CommonView, IChangeThemeDynamic
     {
         protected Label uiLabelTitle;
         protected FlowLayoutPanel uiPanelBody;
         protected Button uiButtonBack;
+        private Dictionary<Control, LanguageKey> mTexts = new Dictionary<Control, LanguageKey>();
+
+        public PlainScreen(LanguageKey title)
+            : this(string.Empty)
+        {
+            SetText(uiLabelTitle, title);
+        }
 
         public PlainScreen(string title)
         {
@@ -39,7 +50,7 @@ namespace Sigma.View.Common
             uiButtonBack = new Button();
             uiButtonBack.Dock = DockStyle.Bottom;
             uiButtonBack.Height = 40;
-            uiButtonBack.Text = "Back";
+            SetText(uiButtonBack, LanguageKey.BACK);
             uiButtonBack.Click += new System.EventHandler(this.uiButtonBack_Click);
 
             Controls.Add(uiPanelBody);
@@ -56,6 +67,38 @@ namespace Sigma.View.Common
             b.Tag = state;
             b.Click += new System.EventHandler(this.stateButton_Click);
             return b;
+        }
+
+        protected Button AddStateButton(LanguageKey text, UIStates state)
+        {
+            Button b = AddStateButton(string.Empty, state);
+            SetText(b, text);
+            return b;
+        }
+
+        protected Button AddButton(LanguageKey text)
+        {
+            Button b = AddButton(string.Empty);
+            SetText(b, text);
+            return b;
+        }
+
+        /// <summary>
+        /// The control shows the key's text in the unit's language, now and after each language
+        /// change.
+        /// </summary>
+        protected void SetText(Control c, LanguageKey key)
+        {
+            mTexts[c] = key;
+            c.Text = mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(key);
+        }
+
+        public virtual void ChangeFontAndDisplayText(ABaseLanguageManager langMgr)
+        {
+            foreach (KeyValuePair<Control, LanguageKey> l_pair in mTexts)
+            {
+                l_pair.Key.Text = langMgr.GetString(l_pair.Value);
+            }
         }
 
         private void uiButtonBack_Click(object sender, EventArgs e)

@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Common
@@ -18,7 +19,7 @@ namespace Sigma.View.Common
         private Label uiLabelWiremap;
 
         public WiremapProgessUI()
-            : base("Wiremap")
+            : base(LanguageKey.WIREMAP)
         {
             uiLabelWiremap = AddLine(string.Empty);
             uiLabelWiremap.Font = new Font(FontFamily.GenericMonospace, 8f);

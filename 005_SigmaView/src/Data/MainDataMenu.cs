@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Data
@@ -15,26 +16,26 @@ namespace Sigma.View.Data
     public class MainDataMenu : PlainScreen, IViewAutoRefreshValueDisplay
     {
         public MainDataMenu()
-            : base("Data")
+            : base(LanguageKey.DATA)
         {
-            AddButton("Results").Click += new System.EventHandler(this.uiButtonResults_Click);
-            AddStateButton("Sites", UIStates.SiteOpList_Sub);
-            AddStateButton("Results to USB", UIStates.GetData_SendResultToUsb);
-            AddStateButton("Results to Network", UIStates.GetData_SendResultToNetwork);
-            AddStateButton("Results to Cloud", UIStates.GetData_SendResultToHttpNetwork);
-            AddStateButton("Label Lists", UIStates.CopyLbtScreenCopy);
-            AddStateButton("Copy Label Lists", UIStates.CopyLbtScreen_Sub);
-            AddStateButton("Label Lists to Network", UIStates.GetData_CopyLbtToNetwork);
-            AddStateButton("Label Lists to Cloud", UIStates.GetData_CopyLbtToHttpNetwork);
-            AddStateButton("Custom Limits", UIStates.CustomLimitScreenCopy);
-            AddStateButton("Copy Custom Limits", UIStates.CopyLimitScreen_Sub);
-            AddStateButton("Licenses", UIStates.DeleteLicScreenCopy);
-            AddStateButton("Copy Licenses", UIStates.CopyLicScreen_Sub);
-            AddStateButton("Workflow", UIStates.GetData_ZalronexTasks);
+            AddButton(LanguageKey.RESULTS).Click += new System.EventHandler(this.uiButtonResults_Click);
+            AddStateButton(LanguageKey.HATV_List_Title_Site, UIStates.SiteOpList_Sub);
+            AddStateButton(LanguageKey.RESULTS_TO_USB, UIStates.GetData_SendResultToUsb);
+            AddStateButton(LanguageKey.RESULTS_TO_NETWORK, UIStates.GetData_SendResultToNetwork);
+            AddStateButton(LanguageKey.RESULTS_TO_CLOUD, UIStates.GetData_SendResultToHttpNetwork);
+            AddStateButton(LanguageKey.LABEL_LISTS, UIStates.CopyLbtScreenCopy);
+            AddStateButton(LanguageKey.COPY_LABEL_LISTS, UIStates.CopyLbtScreen_Sub);
+            AddStateButton(LanguageKey.LABEL_LISTS_TO_NETWORK, UIStates.GetData_CopyLbtToNetwork);
+            AddStateButton(LanguageKey.LABEL_LISTS_TO_CLOUD, UIStates.GetData_CopyLbtToHttpNetwork);
+            AddStateButton(LanguageKey.CUSTOM_LIMITS, UIStates.CustomLimitScreenCopy);
+            AddStateButton(LanguageKey.COPY_CUSTOM_LIMITS, UIStates.CopyLimitScreen_Sub);
+            AddStateButton(LanguageKey.LICENSES, UIStates.DeleteLicScreenCopy);
+            AddStateButton(LanguageKey.COPY_LICENSES, UIStates.CopyLicScreen_Sub);
+            AddStateButton(LanguageKey.WORKFLOW, UIStates.GetData_ZalronexTasks);
             if (IsLocal())
             {
-                AddStateButton("New Site", UIStates.Add_New_Copy_SubSite);
-                AddStateButton("Edit Site", UIStates.Data_SubEditPick);
+                AddStateButton(LanguageKey.NEW_SITE, UIStates.Add_New_Copy_SubSite);
+                AddStateButton(LanguageKey.EDIT_SITE, UIStates.Data_SubEditPick);
             }
         }
 

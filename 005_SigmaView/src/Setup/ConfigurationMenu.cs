@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup
@@ -15,7 +16,7 @@ namespace Sigma.View.Setup
     public class ConfigurationMenu : PlainScreen
     {
         public ConfigurationMenu()
-            : base("Configuration")
+            : base(LanguageKey.CONFIGURATION)
         {
             bool mpo = !IsUnit(UnitInfoOnBootUp.FiberBootup) && !IsUnit(UnitInfoOnBootUp.CopperBootUp);
             if (mpo)

@@ -16,12 +16,10 @@ namespace Sigma.View.Setup
     /// Setup screen, in its plainest working form (see PlainScreen); its texts follow the unit's
     /// language.
     /// </summary>
-    public class MainSetupMenu : PlainScreen, IViewAutoRefreshValueDisplay, IChangeThemeDynamic
+    public class MainSetupMenu : PlainScreen, IViewAutoRefreshValueDisplay
     {
-        private Dictionary<Button, LanguageKey> mButtonTexts = new Dictionary<Button, LanguageKey>();
-
         public MainSetupMenu()
-            : base("Setup")
+            : base(LanguageKey.SETUP)
         {
             bool local = IsLocal();
             if (local && IsUnit(UnitInfoOnBootUp.CopperBootUp)) { AddStateButton(LanguageKey.PROFILE, UIStates.ProfileMenu); }
@@ -36,24 +34,18 @@ namespace Sigma.View.Setup
             uiButtonBack.Visible = false;
         }
 
-        private void AddStateButton(LanguageKey text, UIStates state)
-        {
-            mButtonTexts[AddStateButton(mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(text), state)] = text;
-        }
-
         public void AutoRefreshDisplay()
         {
         }
 
-        public void ChangeFontAndDisplayText(ABaseLanguageManager langMgr)
+        public override void ChangeFontAndDisplayText(ABaseLanguageManager langMgr)
         {
             ThemeManager.applyWinFormLabelHeaderTheme(uiLabelTitle, false);
-            uiLabelTitle.Text = langMgr.GetString(LanguageKey.SETUP);
-            foreach (KeyValuePair<Button, LanguageKey> l_pair in mButtonTexts)
+            foreach (Control l_button in uiPanelBody.Controls)
             {
-                l_pair.Key.Font = ThemeManager.GetFont(FontTypeSizeE.Pt9);
-                l_pair.Key.Text = langMgr.GetString(l_pair.Value);
+                l_button.Font = ThemeManager.GetFont(FontTypeSizeE.Pt9);
             }
+            base.ChangeFontAndDisplayText(langMgr);
         }
     }
 }

@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
@@ -15,7 +16,7 @@ namespace Sigma.View.Tools
     public class ToolsDeveloperPage : PlainScreen
     {
         public ToolsDeveloperPage()
-            : base("Developer")
+            : base(LanguageKey.DEVELOPER)
         {
         }
     }

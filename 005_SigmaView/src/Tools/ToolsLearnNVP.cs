@@ -8,6 +8,7 @@ using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.View.Base;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
@@ -26,7 +27,7 @@ namespace Sigma.View.Tools
         private float mDelayNs;
 
         public ToolsLearnNVP()
-            : base("Learn NVP")
+            : base(LanguageKey.LEARN_NVP)
         {
             mLabelDelay = AddLine("Delay: not measured");
             AddLine("Known cable length (m):");

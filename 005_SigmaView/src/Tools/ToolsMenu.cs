@@ -6,6 +6,7 @@ using Sigma.Model.DataStorage.GUIDParameters;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
@@ -16,7 +17,7 @@ namespace Sigma.View.Tools
     public class ToolsMenu : PlainScreen
     {
         public ToolsMenu()
-            : base("Tools")
+            : base(LanguageKey.TOOLS)
         {
             bool local = IsLocal();
             // The unit type's tool buttons, then the screens they do not lead to.
@@ -27,38 +28,38 @@ namespace Sigma.View.Tools
                 // The copper reference page measures as the factory's Set Reference does; it is
                 // offered where the factory has none. On a fiber unit the page also shows the
                 // reference configuration.
-                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Copper_Set_Reference)) { AddStateButton("Set Reference", UIStates.ToolsSetRefMenu); }
-                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Copper_LearnNVP)) { AddStateButton("Learn NVP", UIStates.ToolsLearnNvp); }
+                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Copper_Set_Reference)) { AddStateButton(LanguageKey.SET_REFERENCE_PAGE, UIStates.ToolsSetRefMenu); }
+                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Copper_LearnNVP)) { AddStateButton(LanguageKey.LEARN_NVP, UIStates.ToolsLearnNvp); }
             }
             else if (IsUnit(UnitInfoOnBootUp.FiberBootup))
             {
-                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Fiber_Set_Reference)) { AddStateButton("Set Reference", UIStates.ToolsSetRefMenu); }
-                AddStateButton("Power Meter Reading", UIStates.ToolsFiberPowerMeterReading);
-                AddStateButton("MPO Power Meter", UIStates.MpoPowermeterMainMenu);
+                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Fiber_Set_Reference)) { AddStateButton(LanguageKey.SET_REFERENCE_PAGE, UIStates.ToolsSetRefMenu); }
+                AddStateButton(LanguageKey.POWER_METER_READING, UIStates.ToolsFiberPowerMeterReading);
+                AddStateButton(LanguageKey.MPO_POWER_METER, UIStates.MpoPowermeterMainMenu);
             }
             else
             {
-                AddStateButton("MPO Light Source", UIStates.MpoSetRefMainMenu);
-                AddStateButton("MPO Channel", UIStates.ToolsMpoLigthSourceChannelSelector);
-                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.MPO_Set_Reference)) { AddStateButton("MPO Set Reference", UIStates.MpoSetRefMenu); }
-                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.MPO_Fiber_Map)) { AddStateButton("MPO Fiber Map", UIStates.MpoMapMainMenu); }
+                AddStateButton(LanguageKey.MPO_LIGHT_SOURCE, UIStates.MpoSetRefMainMenu);
+                AddStateButton(LanguageKey.MPO_CHANNEL, UIStates.ToolsMpoLigthSourceChannelSelector);
+                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.MPO_Set_Reference)) { AddStateButton(LanguageKey.MPO_SET_REFERENCE, UIStates.MpoSetRefMenu); }
+                if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.MPO_Fiber_Map)) { AddStateButton(LanguageKey.MPO_FIBER_MAP, UIStates.MpoMapMainMenu); }
             }
-            if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.ToneGenerator)) { AddStateButton("Tone Generator", UIStates.ToolsToneGenerator); }
+            if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.ToneGenerator)) { AddStateButton(LanguageKey.TONE_GENERATOR, UIStates.ToolsToneGenerator); }
             if (local)
             {
-                AddStateButton("Wi-Fi", UIStates.ToolsWirelessNetwork);
+                AddStateButton(LanguageKey.WIFI, UIStates.ToolsWirelessNetwork);
                 if (mAbstractActionController.ModelMediatorFacade.UnitInfo.GetUnitInfoData().IsDalrovo())
                 {
-                    if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Cloud)) { AddStateButton("Network File Transfer", UIStates.ToolsFileTransferNetwork); }
+                    if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Cloud)) { AddStateButton(LanguageKey.NETWORK_FILE_TRANSFER, UIStates.ToolsFileTransferNetwork); }
                 }
                 else
                 {
-                    AddStateButton("Wi-Fi Ad Hoc", UIStates.ToolsWirelessNetworkAdHoc);
+                    AddStateButton(LanguageKey.WIFI_AD_HOC, UIStates.ToolsWirelessNetworkAdHoc);
                 }
-                AddStateButton("Bluetooth", UIStates.ToolsBluetooth);
+                AddStateButton(LanguageKey.BLUETOOTH, UIStates.ToolsBluetooth);
             }
-            if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Upgrade)) { AddStateButton("Upgrade", UIStates.ToolsUpgrade); }
-            if (GlobalConstants.BOOL_DEVELOPER_VERSION) { AddStateButton("Developer", UIStates.DeveloperMenu); }
+            if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Upgrade)) { AddStateButton(LanguageKey.UPGRADE, UIStates.ToolsUpgrade); }
+            if (GlobalConstants.BOOL_DEVELOPER_VERSION) { AddStateButton(LanguageKey.DEVELOPER, UIStates.DeveloperMenu); }
             uiButtonBack.Visible = false;
         }
     }

@@ -24,7 +24,7 @@ namespace Sigma.View.Tools
         private Button mButtonUpgrade;
 
         public ToolsUpgrade()
-            : base("Upgrade")
+            : base(LanguageKey.UPGRADE)
         {
             mLabelInstalled = AddLine("");
             mLabelUsb = AddLine("");

@@ -6,6 +6,7 @@ using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.View.Base;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
@@ -21,7 +22,7 @@ namespace Sigma.View.Tools
         private Label mLabelState;
 
         public ToolsWirelessNetworkAdhoc()
-            : base("Wi-Fi Ad Hoc")
+            : base(LanguageKey.WIFI_AD_HOC)
         {
             AddLine("Network name:");
             mTextBoxName = new TextBox();

@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.Profile
@@ -15,18 +16,18 @@ namespace Sigma.View.Setup.Profile
     public class ProfileMenu : PlainScreen
     {
         public ProfileMenu()
-            : base("Profile")
+            : base(LanguageKey.PROFILE)
         {
-            AddStateButton("Cables", UIStates.CopperCablePrefList);
-            AddStateButton("Connectors", UIStates.CopperConnectorPrefList);
-            AddStateButton("Limits", UIStates.TestLimitPrefListFx);
-            AddStateButton("NVP", UIStates.NvpList);
-            AddStateButton("Custom Cable", UIStates.SetupCustomCopperCable);
-            AddStateButton("Custom Connector", UIStates.SetupCustomCopperConnector);
-            AddStateButton("Custom Cables", UIStates.SetupPrefList_CustomCopperCable);
-            AddStateButton("Custom Connectors", UIStates.SetupPrefList_CustomCopperConnector);
-            AddStateButton("Crossover Configuration", UIStates.SetupCrossOverConfiguration);
-            AddStateButton("Custom Limits", UIStates.CustomLimitScreen);
+            AddStateButton(LanguageKey.CABLES, UIStates.CopperCablePrefList);
+            AddStateButton(LanguageKey.CONNECTORS, UIStates.CopperConnectorPrefList);
+            AddStateButton(LanguageKey.LIMITS, UIStates.TestLimitPrefListFx);
+            AddStateButton(LanguageKey.NVP, UIStates.NvpList);
+            AddStateButton(LanguageKey.CUSTOM_CABLE, UIStates.SetupCustomCopperCable);
+            AddStateButton(LanguageKey.CUSTOM_CONNECTOR, UIStates.SetupCustomCopperConnector);
+            AddStateButton(LanguageKey.CUSTOM_CABLES, UIStates.SetupPrefList_CustomCopperCable);
+            AddStateButton(LanguageKey.CUSTOM_CONNECTORS, UIStates.SetupPrefList_CustomCopperConnector);
+            AddStateButton(LanguageKey.CROSSOVER_CONFIGURATION, UIStates.SetupCrossOverConfiguration);
+            AddStateButton(LanguageKey.CUSTOM_LIMITS, UIStates.CustomLimitScreen);
         }
     }
 }

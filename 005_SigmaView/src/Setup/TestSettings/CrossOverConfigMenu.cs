@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -26,7 +27,7 @@ namespace Sigma.View.Setup.TestSettings
         };
 
         public CrossOverConfigMenu()
-            : base("Crossover Configuration")
+            : base(LanguageKey.CROSSOVER_CONFIGURATION)
         {
         }
 

@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -24,7 +25,7 @@ namespace Sigma.View.Setup.TestSettings
         private Button uiButtonSave;
 
         public NVPMenu()
-            : base("NVP")
+            : base(LanguageKey.NVP)
         {
             uiTextBoxNvp = AddTextBox("NVP (0.50 to 0.99)");
             uiButtonSave = AddButton("Save");
