@@ -6,6 +6,7 @@ using Sigma.Model.DataStorage;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Common
@@ -21,7 +22,7 @@ namespace Sigma.View.Common
         private Label mLabelVersion;
 
         public AboutUsUi()
-            : base("About")
+            : base(LanguageKey.ABOUT)
         {
             mLabelModel = AddLine("");
             mLabelSerial = AddLine("");

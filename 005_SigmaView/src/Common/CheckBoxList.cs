@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Common
@@ -15,7 +16,7 @@ namespace Sigma.View.Common
     public partial class CheckBoxList : PlainScreen
     {
         public CheckBoxList()
-            : base("Copy")
+            : base(LanguageKey.COPY)
         {
         }
 

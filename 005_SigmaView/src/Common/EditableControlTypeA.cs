@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Common
@@ -32,7 +33,7 @@ namespace Sigma.View.Common
         public void resetControl(EditableControlTypeEnum type)
         {
             mEditableControlType = type;
-            uiLabelTitle.Text = type == EditableControlTypeEnum.SiteCreate ? "New Site" : "Edit Site";
+            SetText(uiLabelTitle, type == EditableControlTypeEnum.SiteCreate ? LanguageKey.NEW_SITE : LanguageKey.EDIT_SITE);
             uiTextBoxName.Text = type == EditableControlTypeEnum.SiteCreate ? string.Empty : new SiteListHandler().CurrentEntry;
         }
 

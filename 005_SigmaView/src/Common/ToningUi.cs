@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Common
@@ -19,7 +20,7 @@ namespace Sigma.View.Common
         private Button uiButtonStop;
 
         public ToningUi()
-            : base("Tone")
+            : base(LanguageKey.TONE)
         {
             uiLabelTone = AddLine(string.Empty);
             uiButtonStop = AddButton("Stop Tone");

@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup
@@ -20,7 +21,7 @@ namespace Sigma.View.Setup
         private Button uiButtonSave;
 
         public LabelSourceFreeformLabel()
-            : base("Freeform Label")
+            : base(LanguageKey.FREEFORM_LABEL)
         {
             uiTextBoxLabel = AddTextBox("Next label (ending in a number)");
             uiButtonSave = AddButton("Save");

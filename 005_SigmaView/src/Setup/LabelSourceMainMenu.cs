@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup
@@ -15,7 +16,7 @@ namespace Sigma.View.Setup
     public class LabelSourceMainMenu : PlainScreen
     {
         public LabelSourceMainMenu()
-            : base("Label Source")
+            : base(LanguageKey.LABEL_SOURCE_TITLE)
         {
             AddStateButton("Simple Label", UIStates.LabelSourceSimpleLabel);
             AddStateButton("Template Label", UIStates.LabelSourceTemplateLabel);

@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup
@@ -21,7 +22,7 @@ namespace Sigma.View.Setup
         private Button uiButtonSave;
 
         public LabelSourceSimpleLabel()
-            : base("Simple Label")
+            : base(LanguageKey.SIMPLE_LABEL)
         {
             uiTextBoxPrefix = AddTextBox("Label text");
             uiTextBoxFirst = AddTextBox("First number");

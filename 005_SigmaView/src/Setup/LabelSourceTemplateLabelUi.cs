@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup
@@ -22,7 +23,7 @@ namespace Sigma.View.Setup
         private Button uiButtonSave;
 
         public LabelSourceTemplateLabelUi()
-            : base("Template Label")
+            : base(LanguageKey.TEMPLATE_LABEL)
         {
             string[] names = { "Building", "Floor", "Room" };
             for (int i = 0; i < names.Length; i++)

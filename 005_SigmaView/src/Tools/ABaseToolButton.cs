@@ -34,6 +34,14 @@ namespace Sigma.View.Tools
 
         protected abstract void protConfigToolButton();
 
+        /// <summary>
+        /// Sets the tool's text and picture again, in the language now chosen.
+        /// </summary>
+        public void ChangeDisplayText()
+        {
+            protConfigToolButton();
+        }
+
         protected abstract void Button_Click(object sender, UIMouseEventArgs e);
 
         /// <summary>

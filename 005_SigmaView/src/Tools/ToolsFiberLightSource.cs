@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
@@ -18,7 +19,7 @@ namespace Sigma.View.Tools
         private Label mLabelSource;
 
         public ToolsFiberLightSource()
-            : base("Light Source")
+            : base(LanguageKey.LIGHT_SOURCE_TITLE)
         {
             mLabelSource = AddLine("");
             foreach (int l_nm in mAbstractActionController.ModelMediatorFacade.PowerMeterOps.Wavelengths)

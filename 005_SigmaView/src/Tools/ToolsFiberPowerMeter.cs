@@ -7,6 +7,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
@@ -21,11 +22,11 @@ namespace Sigma.View.Tools
         private readonly List<Label> mLabelReadings = new List<Label>();
 
         public ToolsFiberPowerMeter()
-            : this("Power Meter")
+            : this(LanguageKey.POWER_METER_TITLE)
         {
         }
 
-        protected ToolsFiberPowerMeter(string title)
+        protected ToolsFiberPowerMeter(LanguageKey title)
             : base(title)
         {
         }

@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
@@ -17,7 +18,7 @@ namespace Sigma.View.Tools
     public class ToolsFiberPowerMeterReading : ToolsFiberPowerMeter
     {
         public ToolsFiberPowerMeterReading()
-            : base("Power Meter Reading")
+            : base(LanguageKey.POWER_METER_READING)
         {
         }
 

@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
@@ -16,7 +17,7 @@ namespace Sigma.View.Tools
     public class ToolsMPOPowerMeter : ToolsFiberPowerMeter
     {
         public ToolsMPOPowerMeter()
-            : base("MPO Power Meter")
+            : base(LanguageKey.MPO_POWER_METER)
         {
         }
     }

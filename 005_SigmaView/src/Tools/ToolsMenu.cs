@@ -16,12 +16,15 @@ namespace Sigma.View.Tools
     /// </summary>
     public class ToolsMenu : PlainScreen
     {
+        private ToolButtonsPanel mTools;
+
         public ToolsMenu()
             : base(LanguageKey.TOOLS)
         {
             bool local = IsLocal();
             // The unit type's tool buttons, then the screens they do not lead to.
             ToolButtonsPanel tools = new ToolButtonsPanel(mAbstractActionController, ThemeManager);
+            mTools = tools;
             uiPanelBody.Controls.Add(tools);
             if (IsUnit(UnitInfoOnBootUp.CopperBootUp))
             {
@@ -61,6 +64,15 @@ namespace Sigma.View.Tools
             if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Upgrade)) { AddStateButton(LanguageKey.UPGRADE, UIStates.ToolsUpgrade); }
             if (GlobalConstants.BOOL_DEVELOPER_VERSION) { AddStateButton(LanguageKey.DEVELOPER, UIStates.DeveloperMenu); }
             uiButtonBack.Visible = false;
+        }
+
+        public override void ChangeFontAndDisplayText(ABaseLanguageManager langMgr)
+        {
+            base.ChangeFontAndDisplayText(langMgr);
+            foreach (ABaseToolButton l_button in mTools.Factory.ToolButtons.Values)
+            {
+                l_button.ChangeDisplayText();
+            }
         }
     }
 }

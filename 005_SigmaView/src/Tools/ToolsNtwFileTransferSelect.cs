@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
@@ -18,7 +19,7 @@ namespace Sigma.View.Tools
         private Label mLabelUser;
 
         public ToolsNtwFileTransferSelect()
-            : base("Select Files")
+            : base(LanguageKey.SELECT_FILES)
         {
             mLabelUser = AddLine("");
             AddStateButton("Results to Cloud", UIStates.GetData_SendResultToHttpNetwork);

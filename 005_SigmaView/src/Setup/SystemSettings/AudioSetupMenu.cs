@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.SystemSettings
@@ -18,7 +19,7 @@ namespace Sigma.View.Setup.SystemSettings
         private Button uiButtonSound;
 
         public AudioSetupMenu()
-            : base("Audio")
+            : base(LanguageKey.deviceAudio)
         {
             uiButtonSound = AddButton(string.Empty);
             uiButtonSound.Click += new System.EventHandler(this.uiButtonSound_Click);

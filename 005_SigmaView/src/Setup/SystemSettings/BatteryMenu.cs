@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 using Sigma.View.Base;
 
@@ -20,7 +21,7 @@ namespace Sigma.View.Setup.SystemSettings
         private Label uiLabelCharging;
 
         public BatteryMenu()
-            : base("Battery")
+            : base(LanguageKey.BATTERY)
         {
             uiLabelLevel = AddLine(string.Empty);
             uiLabelCharging = AddLine(string.Empty);

@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.SystemSettings
@@ -20,7 +21,7 @@ namespace Sigma.View.Setup.SystemSettings
         private Button uiButtonSet;
 
         public DateTimeSetupMenu()
-            : base("Date and Time")
+            : base(LanguageKey.DATE_AND_TIME)
         {
             uiDateTimePicker = new DateTimePicker();
             uiDateTimePicker.Size = new System.Drawing.Size(250, 30);

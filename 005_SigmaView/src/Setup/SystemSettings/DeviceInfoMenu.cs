@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 using Sigma.View.Base;
 using Sigma.Model.DataStorage;
@@ -23,7 +24,7 @@ namespace Sigma.View.Setup.SystemSettings
         private Label uiLabelCalibration;
 
         public DeviceInfoMenu()
-            : base("Device Info")
+            : base(LanguageKey.DEVICE_INFO_TITLE)
         {
             uiLabelModel = AddLine(string.Empty);
             uiLabelSerial = AddLine(string.Empty);

@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.SystemSettings
@@ -15,7 +16,7 @@ namespace Sigma.View.Setup.SystemSettings
     public class LanguagesMenu : PlainScreen
     {
         public LanguagesMenu()
-            : base("Languages")
+            : base(LanguageKey.LANGUAGES)
         {
             foreach (LanguageID l_lang in Enum.GetValues(typeof(LanguageID)))
             {

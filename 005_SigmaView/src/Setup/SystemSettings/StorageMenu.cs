@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 using Sigma.View.Base;
 using System.IO;
@@ -24,7 +25,7 @@ namespace Sigma.View.Setup.SystemSettings
         private Label uiLabelRecords;
 
         public StorageMenu()
-            : base("Storage")
+            : base(LanguageKey.miscStorage)
         {
             uiLabelUsed = AddLine(string.Empty);
             uiLabelFree = AddLine(string.Empty);

@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -25,7 +26,7 @@ namespace Sigma.View.Setup.TestSettings
         private Button uiButtonSave;
 
         public CustomFiberCableUi()
-            : base("Custom Fiber Cable")
+            : base(LanguageKey.CUSTOM_FIBER_CABLE)
         {
             uiTextBoxName = AddTextBox("Cable name");
             uiTextBoxManufacturer = AddTextBox("Manufacturer");

@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -15,7 +16,7 @@ namespace Sigma.View.Setup.TestSettings
     public class FiberStandardLimitMenu : PlainScreen
     {
         public FiberStandardLimitMenu()
-            : base("Standard Limits")
+            : base(LanguageKey.STANDARD_LIMITS)
         {
             AddStateButton("Fiber Limits", UIStates.RestoreFxLimitsScreen);
             AddStateButton("Fiber Standard Limits", UIStates.RestoreFxStandardLimitsScreen);

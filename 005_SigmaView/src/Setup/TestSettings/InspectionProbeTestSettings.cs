@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -15,7 +16,7 @@ namespace Sigma.View.Setup.TestSettings
     public class InspectionProbeTestSettings : PlainScreen
     {
         public InspectionProbeTestSettings()
-            : base("Inspection Probe")
+            : base(LanguageKey.INSPECTION_PROBE_TITLE)
         {
             AddStateButton("Profile", UIStates.InspectionProbeProfileSettings);
             AddStateButton("Tip", UIStates.InspectionProbeTipSettings);

@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -19,7 +20,7 @@ namespace Sigma.View.Setup.TestSettings
         private Button uiButtonLinkValidation;
 
         public LinkValidationMenu()
-            : base("Link Validation")
+            : base(LanguageKey.LINK_VALIDATION)
         {
             uiButtonLinkValidation = AddButton(string.Empty);
             uiButtonLinkValidation.Click += new System.EventHandler(this.uiButtonLinkValidation_Click);

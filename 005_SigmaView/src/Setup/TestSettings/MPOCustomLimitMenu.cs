@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -23,7 +24,7 @@ namespace Sigma.View.Setup.TestSettings
         private Button uiButtonSave;
 
         public MPOCustomLimitMenu()
-            : base("MPO Custom Limit")
+            : base(LanguageKey.MPO_CUSTOM_LIMIT)
         {
             uiTextBoxMaxLoss = AddTextBox("Maximum loss (dB)");
             uiButtonSave = AddButton("Save");

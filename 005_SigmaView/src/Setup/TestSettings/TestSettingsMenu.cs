@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -15,7 +16,7 @@ namespace Sigma.View.Setup.TestSettings
     public class TestSettingsMenu : PlainScreen, IViewAutoRefreshValueDisplay
     {
         public TestSettingsMenu()
-            : base("Test Settings")
+            : base(LanguageKey.TEST_SETTINGS_TITLE)
         {
             if (IsLocal())
             {
@@ -47,7 +48,7 @@ namespace Sigma.View.Setup.TestSettings
         /// </summary>
         public void ChangeTabIndex(int idx)
         {
-            uiLabelTitle.Text = idx == 0 ? "Test Settings" : "Cable";
+            SetText(uiLabelTitle, idx == 0 ? LanguageKey.TEST_SETTINGS_TITLE : LanguageKey.CABLE);
             foreach (var b in mTab0) { b.Visible = idx == 0; }
             foreach (var b in mTab1) { b.Visible = idx == 1; }
         }
