@@ -113,41 +113,14 @@ namespace Sigma.Tests
             Assert.IsFalse(Controller.ModelMediatorFacade.Db.CheckIfLabelIdExist(deleted[0]));
         }
 
-        private static void TypeOnNextKeyboard(string text)
-        {
-            Timer t = new Timer();
-            t.Interval = 300;
-            t.Tick += (s, e) =>
-            {
-                InputMultiLineTextBox box = Application.OpenForms.OfType<InputMultiLineTextBox>().FirstOrDefault();
-                if (box == null) { return; }
-                t.Stop();
-                object textBox = typeof(InputMultiLineTextBox).GetField("uiTextBoxInput", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                textBox.GetType().GetProperty("Text").SetValue(textBox, text);
-                typeof(InputMultiLineTextBox).GetMethod("uiButtonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { null, null });
-            };
-            t.Start();
-        }
-
         private ListControlTypeA ShowList(UIStates state)
         {
             return Show<ListControlTypeA>(state);
         }
 
-        private static OptionItem[] Rows(ListControlTypeA list)
-        {
-            return ((OptionSection)Field(list, "optionSection1")).Items.ToArray();
-        }
-
         private static string[] Names(ListControlTypeA list)
         {
             return Rows(list).Select(i => i is OptionCheckBox ? i.Text : ((OptionLabel)i).Label).ToArray();
-        }
-
-        private static void Pick(ListControlTypeA list, string name)
-        {
-            ((UIOptionView)Field(list, "muiOptionView")).SelectedItem = Rows(list).OfType<OptionLabel>().Single(l => l.Label == name);
-            Pump(200);
         }
 
         private void CheckAndDelete(ListControlTypeA list, string name)

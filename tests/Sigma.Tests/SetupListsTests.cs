@@ -63,17 +63,6 @@ namespace Sigma.Tests
             body.Controls.OfType<TextBox>().First().Text = text;
         }
 
-        private static OptionItem[] Rows(ListControlTypeA list)
-        {
-            return ((OptionSection)Field(list, "optionSection1")).Items.ToArray();
-        }
-
-        private static void Pick(ListControlTypeA list, string name)
-        {
-            ((UIOptionView)Field(list, "muiOptionView")).SelectedItem = Rows(list).OfType<OptionLabel>().Single(l => l.Label == name);
-            Pump(200);
-        }
-
         private SigmaTestResult RunAutotest()
         {
             Press(Keys.F1);
@@ -97,39 +86,6 @@ namespace Sigma.Tests
             return Controller.ModelMediatorFacade.Db.GetRows(DataViewFilteringE.ShowAllTestResults, DataViewSortingE.Nothing)
                 .OrderByDescending(r => (int)r[TestResultDatabase.COL_ID])
                 .Select(r => (SigmaTestResult)new BinaryFormatter().Deserialize(new MemoryStream((byte[])r[TestResultDatabase.COL_DATA]))).ToArray();
-        }
-
-        private string mQuestion;
-
-        private void AnswerNextQuestion(DialogResult answer)
-        {
-            Timer t = new Timer();
-            t.Interval = 200;
-            t.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.OfType<WXMessageBox>().FirstOrDefault(f => f.Visible && f.Modal);
-                if (box == null) { return; }
-                t.Stop();
-                mQuestion = ((UILabel)Field(box, "uiLabelDescription")).Text;
-                box.DialogResult = answer;
-            };
-            t.Start();
-        }
-
-        private static void TypeOnNextKeyboard(string text)
-        {
-            Timer t = new Timer();
-            t.Interval = 300;
-            t.Tick += (s, e) =>
-            {
-                InputMultiLineTextBox box = Application.OpenForms.OfType<InputMultiLineTextBox>().FirstOrDefault();
-                if (box == null) { return; }
-                t.Stop();
-                object textBox = Field(box, "uiTextBoxInput");
-                textBox.GetType().GetProperty("Text").SetValue(textBox, text);
-                typeof(InputMultiLineTextBox).GetMethod("uiButtonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { null, null });
-            };
-            t.Start();
         }
 
         /// <summary>

@@ -60,23 +60,6 @@ namespace Sigma.Tests
         }
 
         /// <summary>
-        /// The next question box is answered with the given button.
-        /// </summary>
-        protected static void AnswerNextQuestion(DialogResult answer)
-        {
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
-            t.Interval = 200;
-            t.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.OfType<WXMessageBox>().FirstOrDefault(f => f.Visible && f.Modal);
-                if (box == null) { return; }
-                t.Stop();
-                box.DialogResult = answer;
-            };
-            t.Start();
-        }
-
-        /// <summary>
         /// Closes a notice the screen left up (an OK box shown without waiting).
         /// </summary>
         protected void CloseNotice()

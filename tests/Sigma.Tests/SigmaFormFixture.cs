@@ -5,8 +5,10 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
+using Resco.UIElements;
 using Sigma.Controller;
 using Sigma.Model.Data;
+using Sigma.View.Base;
 using Sigma.View.Common;
 
 namespace Sigma.Tests
@@ -86,6 +88,57 @@ namespace Sigma.Tests
                 if (f != null) { return f.GetValue(o); }
             }
             throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        protected static OptionItem[] Rows(ListControlTypeA list)
+        {
+            return ((OptionSection)Field(list, "optionSection1")).Items.ToArray();
+        }
+
+        protected static void Pick(ListControlTypeA list, string name)
+        {
+            ((UIOptionView)Field(list, "muiOptionView")).SelectedItem = Rows(list).OfType<OptionLabel>().Single(l => l.Label == name);
+            Pump(200);
+        }
+
+        /// <summary>The text of the last question answered by <see cref="AnswerNextQuestion"/>.</summary>
+        protected string mQuestion;
+
+        /// <summary>
+        /// The next question box is answered with the given button; its question is kept.
+        /// </summary>
+        protected void AnswerNextQuestion(DialogResult answer)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 200;
+            t.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.OfType<WXMessageBox>().FirstOrDefault(f => f.Visible && f.Modal);
+                if (box == null) { return; }
+                t.Stop();
+                mQuestion = ((UILabel)Field(box, "uiLabelDescription")).Text;
+                box.DialogResult = answer;
+            };
+            t.Start();
+        }
+
+        /// <summary>
+        /// The next on-screen keyboard gets the text typed and accepted with OK.
+        /// </summary>
+        protected static void TypeOnNextKeyboard(string text)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 300;
+            t.Tick += (s, e) =>
+            {
+                InputMultiLineTextBox box = Application.OpenForms.OfType<InputMultiLineTextBox>().FirstOrDefault();
+                if (box == null) { return; }
+                t.Stop();
+                object textBox = Field(box, "uiTextBoxInput");
+                textBox.GetType().GetProperty("Text").SetValue(textBox, text);
+                typeof(InputMultiLineTextBox).GetMethod("uiButtonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { null, null });
+            };
+            t.Start();
         }
     }
 }
