@@ -39,8 +39,6 @@ namespace Sigma.View.Tools
         {
             bool l_on = (bool)((Button)sender).Tag;
             mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.SetBluetooth(l_on);
-            IViewTopBar l_topbar = mAbstractActionController.StrategyChanger.TopBarView;
-            if (l_topbar != null) { l_topbar.SetBluetoothVisibility(l_on); }
             showState();
         }
 
