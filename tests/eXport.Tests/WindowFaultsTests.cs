@@ -212,13 +212,13 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E3_QuickViewShowsTheFirst2000AndOffShowsAll([Values(true, false)] bool quick_view)
+        public void E3_QuickViewOnShowsAllAndOffLeavesMoreThan2000Unlisted([Values(true, false)] bool quick_view)
         {
             twoThousandAndFiveResults();
             Settings.Default.QuickView_2000 = quick_view;
             DataGridView grid = openTheProject();
-            Assert.AreEqual(quick_view ? 2000 : 2005, grid.Rows.Count);
-            Assert.AreEqual(quick_view ? GlobalStrings.QuickView_2000_FlashMsg : "", field<ToolStripStatusLabel>(main, "toolStripStatusLabelFlashMsg").Text);
+            Assert.AreEqual(quick_view ? 2005 : 0, grid.Rows.Count);
+            Assert.AreEqual(quick_view ? "" : GlobalStrings.QuickView_2000_FlashMsg, field<ToolStripStatusLabel>(main, "toolStripStatusLabelFlashMsg").Text);
         }
 
         // E6: recertify against another limit of the firmware folder.

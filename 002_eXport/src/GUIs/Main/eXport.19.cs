@@ -93,29 +93,38 @@ namespace eXport.GUIs.Main
                     dataGridViewTestResults.Rows.Clear();
                     dataGridViewTestResults.Columns.Clear();
 
-                    // The whole project summary loads; with the QuickView_2000 setting on, a
-                    // project of more than 2000 results shows its first 2000 and a flash message
-                    // says so, so large projects don't stall the form.
-                    dgv_summary_table = databaseObj_0.getSummaryResult(treeview_data);
-                    // Autosize is off while binding and formatting, then run once over all
-                    // cells. This avoids a relayout on every change.
-                    dataGridViewTestResults.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
+                    // The whole project summary loads only when the QuickView_2000 setting is on
+                    // or the count is at most 2000. Otherwise the grid stays empty and a flash
+                    // message is shown, so large projects don't stall the form.
+                    if (Properties.Settings.Default.QuickView_2000 || databaseObj_0.getSummaryResult_Count() <= 2000)
+                    {
+                        dgv_summary_table = databaseObj_0.getSummaryResult(treeview_data);
+                        // Autosize is off while binding and formatting, then run once over all
+                        // cells. This avoids a relayout on every change.
+                        dataGridViewTestResults.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
 
-                    // Each level sorts by AUTOTEST_ID. ToTable copies the view in that order,
-                    // so row indexes in the grid match dgv_summary_table.Rows. The test-type
-                    // lookup below depends on that match.
-                    dgv_summary_table.DefaultView.Sort = "AUTOTEST_ID ASC";
-                    dgv_summary_table = dgv_summary_table.DefaultView.ToTable();
-                    dgv_summary_table = quickView(dgv_summary_table);
+                        // Each level sorts by AUTOTEST_ID. ToTable copies the view in that order,
+                        // so row indexes in the grid match dgv_summary_table.Rows. The test-type
+                        // lookup below depends on that match.
+                        dgv_summary_table.DefaultView.Sort = "AUTOTEST_ID ASC";
+                        dgv_summary_table = dgv_summary_table.DefaultView.ToTable();
 
-                    dataGridViewTestResults.DataSource = dgv_summary_table;
+                        dataGridViewTestResults.DataSource = dgv_summary_table;
 
-                    datagridviewCellFormatting();
-                    dataGridViewSetRowNumber();
-                    dataGridView_ChangeRowColor();
+                        datagridviewCellFormatting();
+                        dataGridViewSetRowNumber();
+                        dataGridView_ChangeRowColor();
 
-                    dataGridViewTestResults.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
-                    dataGridViewTestResults.Refresh();
+                        dataGridViewTestResults.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+                        dataGridViewTestResults.Refresh();
+                    }
+                    else
+                    {
+                        // The old table is emptied rather than replaced, so the row count and
+                        // column checks below see zero rows and not the last level's results.
+                        if (dgv_summary_table != null) dgv_summary_table.Rows.Clear();
+                        toolStripStatusLabelFlashMsg.Text = GlobalStrings.QuickView_2000_FlashMsg;
+                    }
 
                     break;
 

@@ -93,27 +93,41 @@ namespace eXport.GUIs.Main
                         this.dataGridViewTestResults.DataSource = null;
                         this.dataGridViewTestResults.Rows.Clear();
                         this.dataGridViewTestResults.Columns.Clear();
-                        // At project level the full summary is loaded; with the QuickView_2000
-                        // setting on, more than 2000 summary rows are cut to the first 2000 and a
-                        // flash message says so.
-                        dgv_summary_table = dbModule.getSummaryResult(hierarchy);
+                        // At project level the full summary is loaded only when the QuickView_2000
+                        // setting is on or there are at most 2000 summary rows. For example, 2500
+                        // rows with the setting off leaves the grid empty and shows a flash
+                        // message instead.
+                        if (Properties.Settings.Default.QuickView_2000 || dbModule.getSummaryResult_Count() <= 2000)
+						{
+							dgv_summary_table = dbModule.getSummaryResult(hierarchy);
 
-                        #region ForceSorting
-                        // Sorting the DefaultView does not reorder the table's rows. ToTable
-                        // copies them out in sorted order, so row indexes in dgv_summary_table
-                        // match grid row indexes. Later code relies on this when it reads the
-                        // table by SelectedRows[0].Index.
-                        dgv_summary_table.DefaultView.Sort = "AUTOTEST_ID ASC";
-                        dgv_summary_table = dgv_summary_table.DefaultView.ToTable();
-                        dgv_summary_table = quickView(dgv_summary_table);
-                        #endregion
+                            #region ForceSorting
+                            // Sorting the DefaultView does not reorder the table's rows. ToTable
+                            // copies them out in sorted order, so row indexes in dgv_summary_table
+                            // match grid row indexes. Later code relies on this when it reads the
+                            // table by SelectedRows[0].Index.
+                            dgv_summary_table.DefaultView.Sort = "AUTOTEST_ID ASC";
+                            dgv_summary_table = dgv_summary_table.DefaultView.ToTable();
+                            #endregion
 
-                        this.dataGridViewTestResults.DataSource = this.dgv_summary_table;
-                        this.datagridviewCellFormatting();
-                        this.dataGridViewSetRowNumber();
-                        this.dataGridView_ChangeRowColor();
-                        this.dataGridViewTestResults.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
-                        this.dataGridViewTestResults.Refresh();
+                            this.dataGridViewTestResults.DataSource = this.dgv_summary_table;
+                            this.datagridviewCellFormatting();
+                            this.dataGridViewSetRowNumber();
+                            this.dataGridView_ChangeRowColor();
+                            this.dataGridViewTestResults.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+                            this.dataGridViewTestResults.Refresh();
+                        }
+                        else
+						{
+							// When the grid is skipped, the old summary rows are emptied so the
+							// row checks after the switch see zero rows rather than the last
+							// level's data.
+							if (this.dgv_summary_table != null)
+							{
+								this.dgv_summary_table.Rows.Clear();
+							}
+							this.toolStripStatusLabelFlashMsg.Text = GlobalStrings.QuickView_2000_FlashMsg;
+						}
                         break;
                     }
                 case CommonStructure.HierarchyType.SITE:

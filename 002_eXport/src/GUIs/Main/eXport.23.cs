@@ -89,10 +89,13 @@ namespace eXport.GUIs.Main
                 // the data source is bound.
                 dataGridViewTestResults.Tag = prx; //for some fuction usage
 
-                // The summary is loaded only when the project root itself is selected; with the
-                // QuickView setting on, a project of more than 2000 results shows its first 2000
-                // and the flash message says so.
-                if (treeViewProject.SelectedNode.Level == 0)
+                // The summary is loaded only when the project root itself is selected, and either
+                // the QuickView setting is on or the project has at most 2000 results. For
+                // example, 2500 results with the setting off leave the grid empty and show the
+                // flash message instead.
+                if (treeViewProject.SelectedNode.Level == 0
+                    && (Settings.Default.QuickView_2000
+                        || prx.getSummaryResult_Count() <= 2000))
                 {
                     dgv_summary_table = prx.getSummaryResult(h);
 
@@ -102,7 +105,6 @@ namespace eXport.GUIs.Main
                     // ToTable keeps the sort. Without it the DataSource, and the row indexes used
                     // below, would follow the unsorted table order.
                     dgv_summary_table = dgv_summary_table.DefaultView.ToTable();
-                    dgv_summary_table = quickView(dgv_summary_table);
 
                     dataGridViewTestResults.DataSource = dgv_summary_table;
 
@@ -126,6 +128,8 @@ namespace eXport.GUIs.Main
                         // as if they belonged to this project.
                         dgv_summary_table.Rows.Clear();
                     }
+
+                    toolStripStatusLabelFlashMsg.Text = GlobalStrings.QuickView_2000_FlashMsg;
                 }
 
                 // The test type of the first selected row decides which columns are visible. The

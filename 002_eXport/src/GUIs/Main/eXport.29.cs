@@ -262,21 +262,6 @@ namespace eXport.GUIs.Main
             }
         }
 
-        /// <summary>
-        /// The summary rows the grid shows: with the QuickView_2000 setting on, only the first
-        /// 2000 rows of a larger table, and the status bar says so.
-        /// </summary>
-        private DataTable quickView(DataTable summary)
-        {
-            if (Settings.Default.QuickView_2000 && summary.Rows.Count > 2000)
-            {
-                for (int i = summary.Rows.Count - 1; i >= 2000; i--)
-                    summary.Rows.RemoveAt(i);
-                toolStripStatusLabelFlashMsg.Text = Localization.GlobalStrings.QuickView_2000_FlashMsg;
-            }
-            return summary;
-        }
-
         private static string worstMarginText(TestResultWorstMargin margin)
         {
             return string.Format("{0:0.0} dB", margin.f_worst_margin);
