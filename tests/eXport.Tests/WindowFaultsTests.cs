@@ -317,14 +317,7 @@ namespace eXport.Tests
         {
             Settings.Default.csvLayout = layout;
             db.insertCopperResult(copper("C-1"));
-            DataGridView grid = openTheProject();
-            grid.SelectAll();
-            string csv = Path.Combine(dir, "summary.csv");
-            // The worker ends by opening the file it wrote with the desktop's handler for .csv,
-            // which a test machine lacks.
-            Assert.Throws<TargetInvocationException>(() => call(main, "backgroundWorkerSummaryCSV_DoWork", main,
-                new DoWorkEventArgs(new ExportOptionSumCsv { ExportOptionResult = ExportOptionSumCsv.ExportOptions.ALLCOPPER, Tag = csv })));
-            string[] rows = File.ReadAllLines(csv, Encoding.Unicode);
+            string[] rows = summaryCsv(ExportOptionSumCsv.ExportOptions.ALLCOPPER);
             string[] header = rows[0].Split('\t'), row = rows[1].Split('\t');
             // Layout A leaves the fiber and MPO columns at its end empty.
             Assert.LessOrEqual(row.Length, header.Length);
@@ -343,6 +336,41 @@ namespace eXport.Tests
                 Assert.AreEqual("TIA Cat 6 Channel", row[Array.IndexOf(header, "Test Standard")]);
                 Assert.AreEqual("204", row[Array.IndexOf(header, "Propagation Delay (Value)")]);
             }
+        }
+
+        /// <summary>Layouts A and B of the fiber summary, alone and with a copper result.</summary>
+        [Test]
+        public void E10_FiberSummaryCsvHasEachValueUnderItsHeader([Values(0, 1)] int layout,
+            [Values(ExportOptionSumCsv.ExportOptions.ALLFIBER, ExportOptionSumCsv.ExportOptions.ALL)] ExportOptionSumCsv.ExportOptions option)
+        {
+            Settings.Default.csvLayout = layout;
+            db.insertCopperResult(copper("C-1"));
+            FiberStructure.FiberTier1TestResult r = FiberStructure.initStructure();
+            r.autotest_info_common = common("F-1");
+            r.autotest_info_common.localprobename = "OLTS SM";
+            r.autotest_info_common.testtimestamp = "2020-01-02 11:00:00";
+            r.overallResult = CommonStructure.ResultType.PASS;
+            r.fiber1.Wavelength1_LocalToRemote.resultData = 123;
+            r.fiber1.Wavelength1_LocalToRemote.margin = 45;
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertFiberResult(r));
+            string[] rows = summaryCsv(option);
+            string[] header = rows[0].Split('\t'), row = rows.First(line => line.StartsWith("F-1")).Split('\t');
+            Assert.AreEqual("PASS", row[Array.IndexOf(header, "Overall Result")]);
+            Assert.AreEqual("1.23", row[Array.IndexOf(header, "F1W1 L -> R Loss")]);
+            Assert.AreEqual("1.68", row[Array.IndexOf(header, "F1W1 L -> R Limit")]);
+        }
+
+        /// <summary>Opens the project and writes its summary CSV; returns the file's lines.</summary>
+        private string[] summaryCsv(ExportOptionSumCsv.ExportOptions option)
+        {
+            DataGridView grid = openTheProject();
+            grid.SelectAll();
+            string csv = Path.Combine(dir, "summary.csv");
+            // The worker ends by opening the file it wrote with the desktop's handler for .csv,
+            // which a test machine lacks.
+            Assert.Throws<TargetInvocationException>(() => call(main, "backgroundWorkerSummaryCSV_DoWork", main,
+                new DoWorkEventArgs(new ExportOptionSumCsv { ExportOptionResult = option, Tag = csv })));
+            return File.ReadAllLines(csv, Encoding.Unicode);
         }
 
         // E20: help.

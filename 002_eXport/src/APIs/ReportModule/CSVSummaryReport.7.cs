@@ -17,13 +17,14 @@ namespace eXport.APIs.ReportModule
     {
         public void appendFiberResult(FiberTier1TestResult fiber_test_result)
         {
-            // csvLayout 0 selects layout A and 1 selects layout B. Any other value also gets
-            // layout A.
+            // csvLayout 1 selects layout B for the two fiber export options, whose header is
+            // layout B's fiber header. Any other value or option gets layout A, under the
+            // detailed header that the other options write.
             if (Settings.Default.csvLayout == 0)
             {
                 appendFiberResultLayoutA(fiber_test_result);
             }
-            else if (Settings.Default.csvLayout == 1)
+            else if (Settings.Default.csvLayout == 1 && (format == ExportOptions.ALLFIBER || format == ExportOptions.SELECTEDFIBER))
             {
                 appendFiberResultLayoutB(fiber_test_result);
             }
@@ -90,9 +91,10 @@ namespace eXport.APIs.ReportModule
             rowData += fiber_test_result.autotest_info_common.operator_name + cellData;
             rowData += Convert.ToString(fiber_test_result.fRefractiveIndex) + cellData;
 
-            // These 293 empty cells pad the row out to the fixed column position this layout
-            // expects. Changing the count shifts every column that follows.
-            for (int i = 0; i < 293; i++)
+            // These 294 empty cells stand under the copper columns from "Wire Map1" to
+            // "PSACR-F Remote 78 Frequency", so that the connectors fall under "No. of
+            // Connections".
+            for (int i = 0; i < 294; i++)
                 rowData += cellData;
 
             rowData += fiber_test_result.autotest_info_fiber.connectors + cellData;
