@@ -193,6 +193,15 @@ namespace eXport.Tests
             Assert.AreEqual("68.0", text(main, "labelCopperCableNVP"));
         }
 
+        [Test]
+        public void E3_SummaryPanelLengthCaptionFollowsTheLengthUnitMenu()
+        {
+            db.insertCopperResult(copper("C-1"));
+            doubleClickTheResult("copper_detail_form");
+            call(main, "feetftToolStripMenuItem_Click", main, EventArgs.Empty);
+            Assert.AreEqual(GlobalStrings.TestResult_Length + " (ft)", text(main, "labelCopperOverallCableLengthTitle"));
+        }
+
         /// <summary>A project of 2,005 copper results: one stored, the rest copied from it.</summary>
         private void twoThousandAndFiveResults()
         {

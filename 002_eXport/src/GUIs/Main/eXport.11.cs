@@ -284,6 +284,7 @@ namespace eXport.GUIs.Main
             {
                 metermToolStripMenuItem.Checked = !feetftToolStripMenuItem.Checked;
                 Settings.Default.LengthUnit = 1;
+                labelCopperOverallCableLengthTitle.Text = string.Format("{0} (ft)", GlobalStrings.TestResult_Length);
                 refreshTreeView();
                 if (dataGridViewTestResults.Rows.Count > 0)
                 {
@@ -308,6 +309,7 @@ namespace eXport.GUIs.Main
                 feetftToolStripMenuItem.Checked = !metermToolStripMenuItem.Checked;
                 // 0 selects meters, and then the tree and summary are refreshed as for feet.
                 Settings.Default.LengthUnit = 0;
+                labelCopperOverallCableLengthTitle.Text = string.Format("{0} (m)", GlobalStrings.TestResult_Length);
                 refreshTreeView();
                 if (dataGridViewTestResults.Rows.Count > 0)
                 {
