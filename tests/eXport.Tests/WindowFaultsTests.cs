@@ -63,6 +63,7 @@ namespace eXport.Tests
         {
             if (main != null) main.Dispose();
             Settings.Default.Reset();
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(Resources.English_Culture);
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
@@ -300,6 +301,31 @@ namespace eXport.Tests
             foreach (DataGridViewRow row in grid.Rows)
                 if ((string)row.Cells[0].Value == GlobalStrings.TestResult_Length)
                     Assert.AreEqual("250.0 m", row.Cells[3].Value);
+        }
+
+        [Test]
+        public void E7_FiberWindowMenusFollowTheLanguageChosen()
+        {
+            FiberStructure.FiberTier1TestResult r = FiberStructure.initStructure();
+            r.autotest_info_common = common("F-1");
+            r.autotest_info_common.localprobename = "OLTS SM";
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertFiberResult(r));
+            openTheProject();
+            call(main, "deutschToolStripMenuItem1_Click", main, EventArgs.Empty);
+            Form window = doubleClickTheOneResult(main, "fiber_detail_form");
+            Assert.AreEqual("Datei", window.MainMenuStrip.Items[0].Text);
+            Assert.AreEqual("Exportieren", window.MainMenuStrip.Items[1].Text);
+        }
+
+        [Test]
+        public void E7_CopperWindowOverviewHeadsReadInGerman()
+        {
+            Settings.Default.CurrentLanguage = (int)APIs.Misc.LocalizationFonts.Language.Deutsch;
+            db.insertCopperResult(copper("C-1"));
+            Form window = doubleClickTheResult("copper_detail_form");
+            DataGridView overview = (DataGridView)window.Controls.Find("dataGridViewOverviewTable", true)[0];
+            Assert.AreEqual("Ergebnis", overview.Columns["PassFail"].HeaderText);
+            Assert.AreEqual("Messung", overview.Columns["dataGridViewTextBoxColumnOverviewMeasurementTitle"].HeaderText);
         }
 
         [Test]

@@ -134,6 +134,8 @@ namespace eXport.GUIs.DataPresentation
 			tabPageTestOptions.Text = GlobalStrings.TestOptionstxt;
 			//DataGridView
 			dataGridViewTextBoxColumnOverviewMeasurement.HeaderText = GlobalStrings.TestResult_Measurement;
+			PassFail.HeaderText = GlobalStrings.TestResult_Result;
+			dataGridViewTextBoxColumnOverviewMeasurementTitle.HeaderText = GlobalStrings.TestResult_Measurement;
 			// Unit suffixes such as " (dB)", " (MHz)", " (Ohms)", " (ns)" and " (%)" are fixed
 			// text added after the localized word, so they never change with the language.
 			dataGridViewTextBoxColumnOverviewMargin.HeaderText = GlobalStrings.TestResult_Margin + " (dB)";

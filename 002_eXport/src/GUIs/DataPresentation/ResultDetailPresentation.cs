@@ -64,11 +64,15 @@ namespace eXport.GUIs.DataPresentation
         }
 
         /// <summary>
-        /// Sets the title and the pass/fail headline, and gives the table these column headers.
+        /// Sets the title, the menus in the chosen language and the pass/fail headline, and gives
+        /// the table these column headers.
         /// </summary>
         protected void showHeader(string title, ResultType overall, params string[] columns)
         {
             Text = title;
+            fileToolStripMenuItem.Text = GlobalStrings.Menustrip_File;
+            exitToolStripMenuItem.Text = GlobalStrings.Menustrip_Exit;
+            exportToolStripMenuItem.Text = GlobalStrings.Menustrip_Export;
             bool pass = overall == ResultType.PASS || overall == ResultType.MPAS;
             labelSummaryPassFail.Text = pass ? GlobalStrings.TestResult_Pass : GlobalStrings.TestResult_Fail;
             labelSummaryPassFail.ForeColor = pass ? Color.Green : Color.Red;
