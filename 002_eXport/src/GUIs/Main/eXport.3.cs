@@ -13,6 +13,25 @@ namespace eXport.GUIs.Main
 {
     public partial class eXport : Form
     {
+        /// <summary>
+        /// Draws an item of the search combo boxes from its top left corner. Mono draws a combo
+        /// box's item only where its whole line fits, and a line of Chinese or Japanese stands
+        /// taller than the box's own font leaves room for, so the box would stay blank.
+        /// </summary>
+        private void toolStripComboBox_DrawItem(object sender, DrawItemEventArgs e)
+        {
+            ComboBox box = (ComboBox)sender;
+            e.DrawBackground();
+            if (e.Index >= 0)
+            {
+                using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                {
+                    e.Graphics.DrawString(box.GetItemText(box.Items[e.Index]), e.Font, brush, e.Bounds.Location);
+                }
+            }
+            e.DrawFocusRectangle();
+        }
+
         private void initLocalization(bool IsTextInit)
         {
             // The stored setting is an integer cast to the enum. A value with no matching case

@@ -2066,6 +2066,8 @@ namespace eXport.GUIs.Main
             this.toolStripComboBoxSearch.Items.AddRange(new object[] {
             resources.GetString("toolStripComboBoxSearch.Items")});
             this.toolStripComboBoxSearch.Name = "toolStripComboBoxSearch";
+            this.toolStripComboBoxSearch.ComboBox.DrawMode = global::System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.toolStripComboBoxSearch.ComboBox.DrawItem += new global::System.Windows.Forms.DrawItemEventHandler(this.toolStripComboBox_DrawItem);
             // 
             // toolStripTextBoxSearch
             // 
@@ -2079,6 +2081,8 @@ namespace eXport.GUIs.Main
             resources.ApplyResources(this.toolStripComboBoxTestType, "toolStripComboBoxTestType");
             this.toolStripComboBoxTestType.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.toolStripComboBoxTestType.Name = "toolStripComboBoxTestType";
+            this.toolStripComboBoxTestType.ComboBox.DrawMode = global::System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.toolStripComboBoxTestType.ComboBox.DrawItem += new global::System.Windows.Forms.DrawItemEventHandler(this.toolStripComboBox_DrawItem);
             // 
             // splitContainerProjectTree
             // 
