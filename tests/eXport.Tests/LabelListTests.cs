@@ -100,6 +100,26 @@ namespace eXport.Tests
             form.Dispose();
         }
 
+        /// <summary>The texts of the dialogs answered, read before each is answered.</summary>
+        private readonly System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
+
+        protected override void Answer(Form dialog)
+        {
+            foreach (Control part in dialog.Controls)
+                foreach (Control c in part.Controls)
+                    messages.Add(c.Text);
+            base.Answer(dialog);
+        }
+
+        [Test]
+        public void E15_ALabelWithAForbiddenCharacterIsRefusedInWords()
+        {
+            Generator.Fill(form);
+            Generator.Control<TextBox>(form, "textBoxBuilding").Text = "B/1";
+            Run("buttonGenerate_Click", form);
+            CollectionAssert.Contains(messages, "The label cannot contain any of these characters: \\ / : * ? \" < > |");
+        }
+
         [Test]
         public void E15_GeneratedListIsSavedAndItsTemplateLoadsBack()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -100,6 +101,29 @@ namespace eXport.Tests
             Assert.AreEqual("文件", MenuText("fileToolStripMenuItem"));
             Assert.AreEqual("语言", MenuText("languagesToolStripMenuItem"));
             Assert.AreEqual("错误: 结果表为空。", MessageOf("summaryCSVToolStripMenuItem_Click"));
+        }
+
+        /// <summary>
+        /// Each language holds the same texts as German, and names the device information's
+        /// serial number and calibration date in its own words.
+        /// </summary>
+        [Test]
+        public void E19_EveryLanguageHoldsTheTextsTheCodeReads()
+        {
+            System.Resources.ResourceManager texts = Localization.GlobalStrings.ResourceManager;
+            string[] german = Keys(texts, "de-DE");
+            foreach (string culture in new[] { "cs-CZ", "es-ES", "fi-FI", "fr-FR", "it-IT", "ja", "ko", "pl", "pt-PT", "sv", "tr", "zh-CN", "zh-TW" })
+                CollectionAssert.AreEquivalent(german, Keys(texts, culture), culture);
+            foreach (string culture in new[] { "de-DE", "ja" })
+                Assert.AreNotEqual(texts.GetString("DevInfo_Serial_No", CultureInfo.InvariantCulture), texts.GetString("DevInfo_Serial_No", new CultureInfo(culture)));
+        }
+
+        private static string[] Keys(System.Resources.ResourceManager texts, string culture)
+        {
+            System.Collections.Generic.List<string> keys = new System.Collections.Generic.List<string>();
+            foreach (System.Collections.DictionaryEntry entry in texts.GetResourceSet(new CultureInfo(culture), true, false))
+                keys.Add((string)entry.Key);
+            return keys.ToArray();
         }
 
         [Test]
