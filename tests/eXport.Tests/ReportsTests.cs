@@ -293,6 +293,30 @@ namespace eXport.Tests
             StringAssert.IsMatch(@"Value \(dB\) :\s+59.5\s+(\d+\s+)?Limit \(dB\) :\s+59.0", axt_text);
         }
 
+        /// <summary>
+        /// A copper page whose plot data are all zero (the copper window writes its PDF this way)
+        /// draws its curves without coordinates a PDF reader cannot read.
+        /// </summary>
+        [Test]
+        public void CopperPagePlotsZeroDataAsNumbers()
+        {
+            CopperStructure.CopperTestResult copper = Copper("CU-101", CommonStructure.ResultType.PASS);
+            copper.copper_summary.copper_parameters = CopperStructure.CopperTestParameter.bIL;
+            copper.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts_display = 10;
+            PDFDetailReport report = new PDFDetailReport();
+            report.createPDFDocument();
+            report.createCopperTestReport(copper);
+            string pdf = Path.Combine(dir, "copper.pdf");
+            report.savePDF(pdf, false);
+            ProcessStartInfo info = new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (Process p = Process.Start(info))
+            {
+                StringAssert.Contains("CU-101", p.StandardOutput.ReadToEnd());
+                StringAssert.DoesNotContain("NaN", p.StandardError.ReadToEnd());
+                p.WaitForExit();
+            }
+        }
+
         [Test]
         public void SummaryPdfListsEachResultWithItsVerdict()
         {

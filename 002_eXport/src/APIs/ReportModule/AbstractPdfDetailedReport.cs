@@ -744,10 +744,10 @@ namespace eXport.APIs.ReportModule
         {
             XPen pen = new XPen(XColors.Blue, 0.5);
 
-            // A range with maxX equal to minX, or maxY equal to minY, makes these scale factors
-            // infinite and the curves land off the page.
-            float width_per_unit = width / (maxX - minX);
-            float height_per_unit = height / (maxY - minY);
+            // A range with maxX equal to minX, or maxY equal to minY (plot data all zero), has no
+            // extent to scale: its curves are drawn along the axis at the chart's edge.
+            float width_per_unit = maxX > minX ? width / (maxX - minX) : 0f;
+            float height_per_unit = maxY > minY ? height / (maxY - minY) : 0f;
 
             float freq_point = 0;
             float value = 0;
