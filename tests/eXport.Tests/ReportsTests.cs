@@ -351,10 +351,9 @@ namespace eXport.Tests
             report.savePDF(pdf);
 
             string text = PdfText(pdf);
-            StringAssert.Contains("CU-101", text);
-            StringAssert.Contains("FX-202", text);
-            StringAssert.Contains("TIA Cat 6 Channel", text);
-            StringAssert.Contains("42.5", text);
+            // Each cable label stands on its row's line, beside the row's values.
+            StringAssert.IsMatch(@"CU-101 +TIA Cat 6 Channel +42.5", text);
+            StringAssert.IsMatch(@"FX-202 +TIA Cat 6 Channel +100", text);
             // The site totals count the copper result as passed and the fibre result as failed.
             StringAssert.IsMatch(@"PASS\s+FAIL\s+Length \(m\)\s+Copper\s+1\s+0\s+42.5\s+Fiber\s+0\s+1\s+100", text);
         }

@@ -163,12 +163,14 @@ namespace eXport.APIs.ReportModule.PDF
         }
 
         /// <summary>
-        /// Writes text wrapped as above and returns the number of rows it took.
+        /// Writes text wrapped as above, its first row standing on rect's Y as on a baseline (as
+        /// text drawn at a point stands), and returns the number of rows it took.
         /// </summary>
         public int writeMultiRowsString_rint(XGraphics gfx, XFont font, XBrush brush, XStringFormat string_format, XRect rect, RectRegion rect_region, String text, double max_width)
         {
             string[] rows = wrapString(gfx, font, string_format, text, max_width);
-            writeMultiRowsString(gfx, font, brush, string_format, rect, rect_region, rows);
+            for (int i = 0; i < rows.Length; i++)
+                gfx.DrawString(rows[i], font, brush, new XPoint(rect.X, rect.Y + i * font.GetHeight()), XStringFormats.BaseLineLeft);
             return rows.Length;
         }
 
