@@ -4,7 +4,9 @@
 // 0x52), sends its 256 file records of 96 bytes as 384 input reports of a report id and 64
 // bytes. The records are built from a results file, one stored test a line:
 //   file name,mode,pair 1 length,pair 2 length,pair 3 length,pair 4 length,NVP
-// (lengths as the meter keeps them, mode the meter's mode flags); the other records are empty.
+// (lengths as the meter keeps them, mode the meter's mode flags, NVP as the meter keeps it: a
+// fraction of the speed of light, 0.68 for 68 %, which eXport's CM600 window shows x100); the
+// other records are empty.
 // Usage: CM600Device <results file>   (stops on Enter or when its standard input closes)
 using System;
 using System.Globalization;
