@@ -289,8 +289,9 @@ namespace eXport.Tests
             string axt_text = PdfText(Path.Combine(dir, "axt.pdf"));
             StringAssert.Contains("AX-606", axt_text);
             StringAssert.Contains("PASS", axt_text);
-            // The worst PSANEXT pair: 59.5 dB against the 59.0 dB limit, at the last point.
-            StringAssert.IsMatch(@"Value \(dB\) :\s+59.5\s+(\d+\s+)?Limit \(dB\) :\s+59.0", axt_text);
+            // The worst PSANEXT pair at the local and the remote end: 59.5 dB against the 59.0 dB
+            // limit, at the last point (a chart's axis labels may stand between the lines).
+            StringAssert.IsMatch(@"Value \(dB\) :\s+59.5\s+59.5\s+(\d+\s+)*Limit \(dB\) :\s+59.0\s+59.0", axt_text);
         }
 
         /// <summary>
