@@ -19,15 +19,12 @@ namespace DalrovoPcKit
         public float[] DcruPairToPairOhm;
         /// <summary>
         /// The frequency sweep: insertion loss and PSNEXT per pair, NEXT per pair combination (as
-        /// DcruPairToPairOhm), each with the line of the Cat 6 channel limit the unit grades by.
+        /// DcruPairToPairOhm).
         /// </summary>
         public int[] FrequencyKHz;
         public float[][] InsertionLossDb;
         public float[][] NextDb;
         public float[][] PsNextDb;
-        public float[] InsertionLossLimitDb;
-        public float[] NextLimitDb;
-        public float[] PsNextLimitDb;
     }
 
     public class FiberMeasurement
@@ -35,6 +32,7 @@ namespace DalrovoPcKit
         public int[] WavelengthNm;
         public float[] LossDb;
         public float LengthMeters;
+        public float RefractiveIndex;
     }
 
     public class MpoMeasurement
@@ -50,7 +48,7 @@ namespace DalrovoPcKit
 
     /// <summary>
     /// The fixture as "key=value" lines: LengthMeters, Nvp, Wiremap (eight far-end pins, 0 open),
-    /// OhmPerMeter (one conductor), Connectors, Splices, EndFaceDefects and EndFaceScratches (on each
+    /// OhmPerMeter (one conductor), RefractiveIndex (of the fiber), Connectors, Splices, EndFaceDefects and EndFaceScratches (on each
     /// connector end face the inspection probe sees), MpoPolarity (A, B or C).
     /// </summary>
     public class CableFixture
@@ -59,6 +57,7 @@ namespace DalrovoPcKit
         public float Nvp = 0.69f;
         public int[] Wiremap = { 1, 2, 3, 4, 5, 6, 7, 8 };
         public float OhmPerMeter = 0.094f;
+        public float RefractiveIndex = 1.4930f;
         public int Connectors = 2;
         public int Splices;
         public int EndFaceDefects;
@@ -94,6 +93,7 @@ namespace DalrovoPcKit
                     case "LengthMeters": l_f.LengthMeters = float.Parse(l_val, CultureInfo.InvariantCulture); break;
                     case "Nvp": l_f.Nvp = float.Parse(l_val, CultureInfo.InvariantCulture); break;
                     case "OhmPerMeter": l_f.OhmPerMeter = float.Parse(l_val, CultureInfo.InvariantCulture); break;
+                    case "RefractiveIndex": l_f.RefractiveIndex = float.Parse(l_val, CultureInfo.InvariantCulture); break;
                     case "Connectors": l_f.Connectors = int.Parse(l_val, CultureInfo.InvariantCulture); break;
                     case "Splices": l_f.Splices = int.Parse(l_val, CultureInfo.InvariantCulture); break;
                     case "EndFaceDefects": l_f.EndFaceDefects = int.Parse(l_val, CultureInfo.InvariantCulture); break;
@@ -147,9 +147,6 @@ namespace DalrovoPcKit
             m.InsertionLossDb = new float[4][];
             m.PsNextDb = new float[4][];
             m.NextDb = new float[PAIR_COMBINATIONS.Length][];
-            m.InsertionLossLimitDb = new float[FREQUENCY_POINTS];
-            m.NextLimitDb = new float[FREQUENCY_POINTS];
-            m.PsNextLimitDb = new float[FREQUENCY_POINTS];
             for (int p = 0; p < 4; p++) { m.InsertionLossDb[p] = new float[FREQUENCY_POINTS]; m.PsNextDb[p] = new float[FREQUENCY_POINTS]; }
             for (int k = 0; k < PAIR_COMBINATIONS.Length; k++) { m.NextDb[k] = new float[FREQUENCY_POINTS]; }
             for (int i = 0; i < FREQUENCY_POINTS; i++)
@@ -176,9 +173,6 @@ namespace DalrovoPcKit
                     l_psSum[b] += Math.Pow(10, -m.NextDb[k][i] / 10.0);
                 }
                 for (int p = 0; p < 4; p++) { m.PsNextDb[p][i] = (float)(-10.0 * Math.Log10(l_psSum[p])); }
-                m.InsertionLossLimitDb[i] = (float)(1.05 * (1.82 * l_sqrt + 0.0169 * f + 0.25 / l_sqrt) + 4 * 0.04 * l_sqrt);
-                m.NextLimitDb[i] = (float)(69.9 - 15.0 * Math.Log10(f));
-                m.PsNextLimitDb[i] = (float)(67.1 - 15.0 * Math.Log10(f));
             }
         }
 
@@ -193,6 +187,7 @@ namespace DalrovoPcKit
                 l_m.LossDb[i] = LengthMeters / 1000f * l_dbPerKm[i] + Connectors * CONNECTOR_LOSS_DB + Splices * SPLICE_LOSS_DB;
             }
             l_m.LengthMeters = LengthMeters;
+            l_m.RefractiveIndex = RefractiveIndex;
             return l_m;
         }
 

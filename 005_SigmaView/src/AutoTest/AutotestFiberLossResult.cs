@@ -13,8 +13,8 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Loss Result screen: each fiber's loss, limit and margin per direction and wavelength, and
-    /// the fiber's length.
+    /// Loss Result screen: each fiber's loss, limit and margin per direction and wavelength, the
+    /// fiber's length and the cable it was measured as.
     /// </summary>
     public class AutotestFiberLossResult : ResultScreen
     {
@@ -59,6 +59,11 @@ namespace Sigma.View.Autotest
                     FormatValue(l_r.lossDb), FormatValue(l_r.limitDb), FormatValue(l_margin), PassFail(l_margin >= 0));
             }
             l_text.Append("Length: " + FormatLength(fx.fiber_test_result_summary.FiberLengthInFloat));
+            FiberCableDbData l_cable = fx.fiber_test_result_configuration.fiberCable;
+            if (l_cable != null)
+            {
+                l_text.AppendFormat(CultureInfo.InvariantCulture, "\n{0}: {1} (n {2:0.0000})", mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.CABLE), l_cable.Name, l_cable.RefractiveIndex);
+            }
             return l_text.ToString();
         }
     }

@@ -1,5 +1,5 @@
 using System;
-using System.Linq;
+using System.Collections.Generic;
 using Sigma.Controller;
 using Sigma.Model.Data;
 
@@ -50,7 +50,7 @@ namespace Sigma.View.Common
 
         public override string[] Items(ModelMediatorFacade m)
         {
-            return Limits(m).Select(l => l.LimitName).ToArray();
+            return FiberLimitTable.Names(Limits(m));
         }
 
         public override bool IsOn(ModelMediatorFacade m, string item)
@@ -60,24 +60,19 @@ namespace Sigma.View.Common
 
         public override void Tap(ModelMediatorFacade m, string item)
         {
-            FiberLimitTable.Use(m, Limits(m).First(l => l.LimitName == item));
+            FiberLimitTable.Use(m, FiberLimitTable.Find(Limits(m), item));
         }
     }
 
     /// <summary>
-    /// The fiber limits the unit knows, each with the fiber it is written for and its loss budget.
-    /// The saved limits (fiberLimitSaved) are those the user keeps; the fiber autotest needs one
-    /// of them active.
+    /// The fiber limits the unit knows, each with the fiber it is written for and its loss budget:
+    /// the standard limits work theirs out from the link, the application limits have a fixed
+    /// one. The saved limits (fiberLimitSaved) are those the user keeps; the fiber autotest needs
+    /// one of them active.
     /// </summary>
     public static class FiberLimitTable
     {
-        public static readonly FiberLimitData[] Standard =
-        {
-            Limit("TIA-568 Multimode", FiberCableType.MM50, 2.6),
-            Limit("TIA-568 Singlemode", FiberCableType.SM, 2.6),
-            Limit("ISO 11801 Multimode", FiberCableType.MM50, 2.6),
-            Limit("ISO 11801 Singlemode", FiberCableType.SM, 2.6),
-        };
+        public static readonly FiberLimitData[] Standard = FiberLimitData.Standard;
 
         public static readonly FiberLimitData[] Ethernet =
         {
@@ -108,6 +103,7 @@ namespace Sigma.View.Common
             l.LimitName = name;
             l.CableType = type;
             l.maxLossDb = maxLossDb;
+            l.lossPerKmDb = null;
             return l;
         }
 
@@ -118,12 +114,32 @@ namespace Sigma.View.Common
         public static FiberLimitData[] Custom(ModelMediatorFacade m)
         {
             FiberLimitData current = m.ManagedTestSetting.FetchData().TestSettingsFx.fiber_limit_data;
-            return new CustomLimitListHandler().ReadEntries().Select(n => Limit(n, current.CableType, current.maxLossDb)).ToArray();
+            List<FiberLimitData> limits = new List<FiberLimitData>();
+            foreach (string name in new CustomLimitListHandler().ReadEntries()) { limits.Add(current.Renamed(name)); }
+            return limits.ToArray();
         }
 
         public static FiberLimitData[] All(ModelMediatorFacade m)
         {
-            return Standard.Concat(Ethernet).Concat(FibreChannel).Concat(Mpo).Concat(Custom(m)).ToArray();
+            List<FiberLimitData> limits = new List<FiberLimitData>();
+            foreach (FiberLimitData[] table in new[] { Standard, Ethernet, FibreChannel, Mpo, Custom(m) }) { limits.AddRange(table); }
+            return limits.ToArray();
+        }
+
+        public static string[] Names(FiberLimitData[] limits)
+        {
+            string[] names = new string[limits.Length];
+            for (int i = 0; i < limits.Length; i++) { names[i] = limits[i].LimitName; }
+            return names;
+        }
+
+        public static FiberLimitData Find(FiberLimitData[] limits, string name)
+        {
+            foreach (FiberLimitData l in limits)
+            {
+                if (l.LimitName == name) { return l; }
+            }
+            return null;
         }
 
         /// <summary>
@@ -189,7 +205,7 @@ namespace Sigma.View.Common
 
         public override string[] Items(ModelMediatorFacade m)
         {
-            return FiberLimitTable.Standard.Select(l => l.LimitName).ToArray();
+            return FiberLimitTable.Names(FiberLimitTable.Standard);
         }
 
         public override bool IsOn(ModelMediatorFacade m, string item)

@@ -127,14 +127,21 @@ namespace Sigma.Model.Data
         /// </summary>
         [System.Runtime.Serialization.OptionalField]
         public int[] ExpectedWiremap = { 1, 2, 3, 4, 5, 6, 7, 8 };
+        /// <summary>
+        /// The values of the limit LimitName names; a custom limit keeps those of the limit in use.
+        /// </summary>
+        [System.Runtime.Serialization.OptionalField]
+        public CopperLimitData LimitData = new CopperLimitData();
 
         /// <summary>
-        /// Settings stored without a wiremap expect a straight-through cable.
+        /// Settings stored without a wiremap expect a straight-through cable; without limit
+        /// values they grade by the Cat 6 channel.
         /// </summary>
         [System.Runtime.Serialization.OnDeserializing]
         private void SetDefaults(System.Runtime.Serialization.StreamingContext c)
         {
             ExpectedWiremap = new int[] { 1, 2, 3, 4, 5, 6, 7, 8 };
+            LimitData = new CopperLimitData();
         }
     }
 

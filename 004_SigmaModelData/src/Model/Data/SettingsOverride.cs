@@ -20,6 +20,7 @@ namespace Sigma.Model.Data
             l_s.TestSettingsFx.fiber_cable = l_probeSM ? FiberCableDbData.DefaultSingleMode() : FiberCableDbData.Default();
             l_s.TestSettingsFx.fiber_limit_data.CableType = l_s.TestSettingsFx.fiber_cable.CableType;
             l_s.TestSettingsFx.fiber_limit_data.LimitName = l_probeSM ? "TIA-568 Singlemode" : "TIA-568 Multimode";
+            l_s.TestSettingsFx.fiber_limit_data.lossPerKmDb = FiberLimitData.Standard[l_probeSM ? 1 : 0].lossPerKmDb;
             testSetting.PushDataToMemoryAndFile(l_s);
         }
     }

@@ -108,6 +108,11 @@ namespace Sigma.Model.Data
         public TestMethod testMethod = TestMethod.Unidirectional;
         public FiberLimitData updatedFiberLimit = new FiberLimitData();
         public CalibrationDataManaged caliData = new CalibrationDataManaged();
+        /// <summary>
+        /// The fiber cable of the test settings the result was measured with.
+        /// </summary>
+        [OptionalField]
+        public FiberCableDbData fiberCable;
     }
 
     /// <summary>

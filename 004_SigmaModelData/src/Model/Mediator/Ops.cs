@@ -293,6 +293,8 @@ namespace Sigma.Model.Mediator
                     break;
                 case TestSettingParameterUpdate.Limit:
                     l_data.TestSettingsCu.LimitName = (string)value;
+                    CopperLimitData l_limit = CopperLimitData.Find((string)value);
+                    if (l_limit != null) { l_data.TestSettingsCu.LimitData = l_limit; }
                     break;
             }
             mTestSetting.PushDataToMemoryAndFile(l_data);

@@ -61,8 +61,6 @@ namespace Sigma.Model.Unmanaged
     {
         public const byte CMD_RESULT_ALREADY_SAVED = 0x60;
         public const byte CMD_REQUEST_DATA_FROM_LOCAL = 0x61;
-        public const float COPPER_LENGTH_LIMIT_METERS = 100f;
-        public const float COPPER_LOOP_RESISTANCE_LIMIT_OHM = 25f;
 
         private SimulatedUnit Unit { get { return SimulatedUnit.Instance; } }
 
@@ -123,9 +121,11 @@ namespace Sigma.Model.Unmanaged
 
         /// <summary>
         /// The fiber part of a result of the given test type, measured at the given wavelengths
-        /// against the limit of the test settings, with the link's connectors and splices.
+        /// on the fiber cable of the test settings, against the limit of the test settings worked
+        /// out for the link's length, connectors and splices. The unit times the light: the length
+        /// follows from the cable's refractive index (the fiber's own index gives its true length).
         /// </summary>
-        private static FxTestResultFullManaged fiberResult(SigmaTestResult result, ConsolidatedSettings settings, TestType type, int[] wavelengthNm)
+        private static FxTestResultFullManaged fiberResult(SigmaTestResult result, ConsolidatedSettings settings, TestType type, int[] wavelengthNm, float lengthMeters, float refractiveIndex)
         {
             FiberLimitData l_limit = settings.TestSettingsFx.fiber_limit_data;
             result.testType = type;
@@ -135,6 +135,13 @@ namespace Sigma.Model.Unmanaged
             l_fx.fiber_test_result_configuration.connectors = settings.TestSettingsFx.connectors;
             l_fx.fiber_test_result_configuration.splice = settings.TestSettingsFx.splices;
             l_fx.fiber_test_result_configuration.updatedFiberLimit = l_limit;
+            l_fx.fiber_test_result_configuration.fiberCable = settings.TestSettingsFx.fiber_cable;
+            l_fx.fiber_test_result_summary.FiberLengthInFloat = lengthMeters * refractiveIndex / settings.TestSettingsFx.fiber_cable.RefractiveIndex;
+            l_fx.lossLimitDb = new float[wavelengthNm.Length];
+            for (int w = 0; w < wavelengthNm.Length; w++)
+            {
+                l_fx.lossLimitDb[w] = (float)l_limit.LossBudgetDb(w, l_fx.fiber_test_result_summary.FiberLengthInFloat, settings.TestSettingsFx.connectors, settings.TestSettingsFx.splices);
+            }
             return l_fx;
         }
 
@@ -148,43 +155,35 @@ namespace Sigma.Model.Unmanaged
             if (Unit.IsFiberUnit && DalrovoModel.ProbeWrapper.ProbeTypeFromName(Unit.ProbeName) == ZAHR_ProbeType.MPO)
             {
                 MpoMeasurement l_m = Unit.MeasureMpo();
-                FiberLimitData l_limit = settings.TestSettingsFx.fiber_limit_data;
-                FxTestResultFullManaged l_fx = fiberResult(l_result, settings, TestType.MTP, l_m.WavelengthNm);
+                FxTestResultFullManaged l_fx = fiberResult(l_result, settings, TestType.MTP, l_m.WavelengthNm, Unit.Fixture.LengthMeters, Unit.Fixture.RefractiveIndex);
                 l_fx.mpoFiberMap = l_m.FiberMap;
                 l_fx.mpoChannelLossDb = l_m.ChannelLossDb;
                 // Every channel must carry light to a far-end fiber within the loss budget; the
                 // worst channel stands for each wavelength.
                 l_pass = Array.IndexOf(l_m.FiberMap, 0) < 0;
                 l_fx.lossDb = new float[l_m.WavelengthNm.Length];
-                l_fx.lossLimitDb = new float[l_m.WavelengthNm.Length];
                 for (int w = 0; w < l_m.WavelengthNm.Length; w++)
                 {
-                    l_fx.lossLimitDb[w] = (float)l_limit.maxLossDb;
                     foreach (float l_loss in l_m.ChannelLossDb[w])
                     {
                         if (float.IsNaN(l_loss)) { continue; }
                         l_fx.lossDb[w] = Math.Max(l_fx.lossDb[w], l_loss);
                     }
-                    l_pass &= l_fx.lossDb[w] <= l_limit.maxLossDb;
+                    l_pass &= l_fx.lossDb[w] <= l_fx.lossLimitDb[w];
                 }
-                l_fx.fiber_test_result_summary.FiberLengthInFloat = Unit.Fixture.LengthMeters;
                 l_fx.fiber_test_result_summary.overallPass = l_pass;
                 l_result.fxTestResultFullManaged = l_fx;
             }
             else if (Unit.IsFiberUnit)
             {
                 FiberMeasurement l_m = Unit.MeasureFiber();
-                FiberLimitData l_limit = settings.TestSettingsFx.fiber_limit_data;
-                FxTestResultFullManaged l_fx = fiberResult(l_result, settings, TestType.LBTCABLEONLY, l_m.WavelengthNm);
+                FxTestResultFullManaged l_fx = fiberResult(l_result, settings, TestType.LBTCABLEONLY, l_m.WavelengthNm, l_m.LengthMeters, l_m.RefractiveIndex);
                 l_fx.lossDb = l_m.LossDb;
-                l_fx.lossLimitDb = new float[l_m.LossDb.Length];
                 l_pass = true;
                 for (int i = 0; i < l_m.LossDb.Length; i++)
                 {
-                    l_fx.lossLimitDb[i] = (float)l_limit.maxLossDb;
-                    l_pass &= l_m.LossDb[i] <= l_limit.maxLossDb;
+                    l_pass &= l_m.LossDb[i] <= l_fx.lossLimitDb[i];
                 }
-                l_fx.fiber_test_result_summary.FiberLengthInFloat = l_m.LengthMeters;
                 l_fx.fiber_test_result_summary.overallPass = l_pass;
                 // The reference the unit holds: the power its source gives through the cords in
                 // each direction.
@@ -207,7 +206,7 @@ namespace Sigma.Model.Unmanaged
                         l_reading.remoteToLocal = f == 1;
                         l_reading.wavelengthNm = l_m.WavelengthNm[i];
                         l_reading.lossDb = l_m.LossDb[i];
-                        l_reading.limitDb = (float)l_limit.maxLossDb;
+                        l_reading.limitDb = l_fx.lossLimitDb[i];
                         l_fx.lossReadings[f * l_m.LossDb.Length + i] = l_reading;
                     }
                 }
@@ -228,15 +227,16 @@ namespace Sigma.Model.Unmanaged
                 l_cu.nvp = (float)settings.TestSettingsCu.Nvp;
                 l_cu.cableName = settings.TestSettingsCu.CableName;
                 l_cu.connectorName = settings.TestSettingsCu.ConnectorName;
-                l_cu.lengthLimitMeters = COPPER_LENGTH_LIMIT_METERS;
-                l_cu.loopResistanceLimitOhm = COPPER_LOOP_RESISTANCE_LIMIT_OHM;
+                CopperLimitData l_limit = settings.TestSettingsCu.LimitData;
+                l_cu.lengthLimitMeters = l_limit.LengthLimitMeters;
+                l_cu.loopResistanceLimitOhm = l_limit.LoopResistanceLimitOhm;
                 l_cu.wiremapPass = true;
                 for (int i = 0; i < 8; i++) { l_cu.wiremapPass &= l_m.Wiremap[i] == settings.TestSettingsCu.ExpectedWiremap[i]; }
                 l_pass = l_cu.wiremapPass;
                 for (int p = 0; p < 4; p++)
                 {
-                    l_pass &= l_m.PairLengthMeters[p] <= COPPER_LENGTH_LIMIT_METERS;
-                    l_pass &= l_m.LoopResistanceOhm[p] <= COPPER_LOOP_RESISTANCE_LIMIT_OHM;
+                    l_pass &= l_m.PairLengthMeters[p] <= l_limit.LengthLimitMeters;
+                    l_pass &= l_m.LoopResistanceOhm[p] <= l_limit.LoopResistanceLimitOhm;
                 }
                 l_cu.dcruInPairOhm = l_m.DcruInPairOhm;
                 l_cu.dcruPairToPairOhm = l_m.DcruPairToPairOhm;
@@ -244,17 +244,15 @@ namespace Sigma.Model.Unmanaged
                 l_cu.insertionLossDb = l_m.InsertionLossDb;
                 l_cu.nextDb = l_m.NextDb;
                 l_cu.psnextDb = l_m.PsNextDb;
-                l_cu.insertionLossLimitDb = l_m.InsertionLossLimitDb;
-                l_cu.nextLimitDb = l_m.NextLimitDb;
-                l_cu.psnextLimitDb = l_m.PsNextLimitDb;
+                l_limit.LimitLines(l_m.FrequencyKHz, out l_cu.insertionLossLimitDb, out l_cu.nextLimitDb, out l_cu.psnextLimitDb);
                 // Insertion loss stays under its limit line, NEXT and PSNEXT above theirs; the
                 // 3 dB rule starts where the worst pair loses 3 dB (4 dB).
                 for (int i = 0; i < l_m.FrequencyKHz.Length; i++)
                 {
                     float l_worstIl = 0f;
-                    foreach (float[] l_il in l_m.InsertionLossDb) { l_worstIl = Math.Max(l_worstIl, l_il[i]); l_pass &= l_il[i] <= l_m.InsertionLossLimitDb[i]; }
-                    foreach (float[] l_next in l_m.NextDb) { l_pass &= l_next[i] >= l_m.NextLimitDb[i]; }
-                    foreach (float[] l_psnext in l_m.PsNextDb) { l_pass &= l_psnext[i] >= l_m.PsNextLimitDb[i]; }
+                    foreach (float[] l_il in l_m.InsertionLossDb) { l_worstIl = Math.Max(l_worstIl, l_il[i]); l_pass &= l_il[i] <= l_cu.insertionLossLimitDb[i]; }
+                    foreach (float[] l_next in l_m.NextDb) { l_pass &= l_next[i] >= l_cu.nextLimitDb[i]; }
+                    foreach (float[] l_psnext in l_m.PsNextDb) { l_pass &= l_psnext[i] >= l_cu.psnextLimitDb[i]; }
                     if (l_worstIl < 3f) { l_cu.type3dbRuleManaged.IL_3dB_freqPts = i + 1; }
                     if (l_worstIl < 4f) { l_cu.type3dbRuleManaged.IL_4dB_freqPts = i + 1; }
                 }

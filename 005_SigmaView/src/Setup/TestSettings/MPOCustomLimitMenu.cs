@@ -48,6 +48,7 @@ namespace Sigma.View.Setup.TestSettings
             s.TestSettingsFx.fiberTestParameters = FiberTestParameters.Custom;
             s.TestSettingsFx.fiber_limit_data.LimitName = CUSTOM_LIMIT_NAME;
             s.TestSettingsFx.fiber_limit_data.maxLossDb = maxLoss;
+            s.TestSettingsFx.fiber_limit_data.lossPerKmDb = null;
             mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(s);
             mIStateMachineController.BackPrevUIState();
         }

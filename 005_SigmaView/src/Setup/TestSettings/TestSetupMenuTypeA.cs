@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
@@ -75,20 +74,29 @@ namespace Sigma.View.Setup.TestSettings
 
         private IEnumerable<string> items()
         {
+            List<string> l_items = new List<string>();
             switch (mSetupMenuType)
             {
                 case SetupMenuType.Limit:
-                    if (isCopper()) { return COPPER_LIMITS.Concat(new CustomLimitListHandler().ReadEntries()); }
-                    return FiberLimitTable.All(mAbstractActionController.ModelMediatorFacade).Select(l => l.LimitName);
+                    if (!isCopper()) { return FiberLimitTable.Names(FiberLimitTable.All(mAbstractActionController.ModelMediatorFacade)); }
+                    l_items.AddRange(COPPER_LIMITS);
+                    l_items.AddRange(new CustomLimitListHandler().ReadEntries());
+                    break;
                 case SetupMenuType.Cable:
-                    return COPPER_CABLES.Concat(new CustomCableListHandler().ReadEntries());
+                    l_items.AddRange(COPPER_CABLES);
+                    l_items.AddRange(new CustomCableListHandler().ReadEntries());
+                    break;
                 case SetupMenuType.Connector:
-                    return COPPER_CONNECTORS.Concat(new CustomConnectorListHandler().ReadEntries());
+                    l_items.AddRange(COPPER_CONNECTORS);
+                    l_items.AddRange(new CustomConnectorListHandler().ReadEntries());
+                    break;
                 case SetupMenuType.MPO_Connector:
                     return MPO_CONNECTOR_COUNTS;
                 default:
-                    return fiberCables().CustomCables.Select(c => c.Name);
+                    foreach (FiberCableDbData l_cable in fiberCables().CustomCables) { l_items.Add(l_cable.Name); }
+                    break;
             }
+            return l_items;
         }
 
         private CustomFiberCableDbData fiberCables()
@@ -122,7 +130,7 @@ namespace Sigma.View.Setup.TestSettings
             {
                 case SetupMenuType.Limit:
                     if (isCopper()) { m.TestSettingOps.PushManagedTestSettings(item, TestSettingParameterUpdate.Limit); }
-                    else { FiberLimitTable.Use(m, FiberLimitTable.All(m).First(l => l.LimitName == item)); }
+                    else { FiberLimitTable.Use(m, FiberLimitTable.Find(FiberLimitTable.All(m), item)); }
                     break;
                 case SetupMenuType.Cable:
                     m.TestSettingOps.PushManagedTestSettings(item, TestSettingParameterUpdate.CopperCable);
@@ -136,7 +144,10 @@ namespace Sigma.View.Setup.TestSettings
                     m.ManagedTestSetting.PushDataToMemoryAndFile(s);
                     break;
                 default:
-                    m.TestSettingOps.PushManagedTestSettings(fiberCables().CustomCables.First(c => c.Name == item), TestSettingParameterUpdate.FiberCable);
+                    foreach (FiberCableDbData l_cable in fiberCables().CustomCables)
+                    {
+                        if (l_cable.Name == item) { m.TestSettingOps.PushManagedTestSettings(l_cable, TestSettingParameterUpdate.FiberCable); break; }
+                    }
                     break;
             }
             mIStateMachineController.BackPrevUIState();
