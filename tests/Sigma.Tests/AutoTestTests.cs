@@ -59,9 +59,10 @@ namespace Sigma.Tests
             WaitFor<AutotestFiberLossResult>(5000);
             AutotestFiberNetworkLimit screen = Show<AutotestFiberNetworkLimit>(UIStates.AutoTestFiberNetworkLimit);
             Sigma.View.AutoTest.UINetworkLimitTemplate row = screen.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Resco.UIElements.Controls.UIElementPanelControl>()).SelectMany(h => h.Children.OfType<Sigma.View.AutoTest.UINetworkLimitTemplate>()).Single();
-            // 50 m at 3.0 and 1.0 dB/km with two connectors of 0.3 dB, under a 2.6 dB budget.
-            Assert.AreEqual("1.85", ((UILabel)Field(row, "uiLabelMarginLambda1")).Text);
-            Assert.AreEqual("1.95", ((UILabel)Field(row, "uiLabelMarginLambda2")).Text);
+            // 50 m at 3.0 and 1.0 dB/km with two connectors of 0.3 dB, under the TIA-568 budget of
+            // 3.5 and 1.5 dB/km and 0.75 dB a connector.
+            Assert.AreEqual("0.93", ((UILabel)Field(row, "uiLabelMarginLambda1")).Text);
+            Assert.AreEqual("0.93", ((UILabel)Field(row, "uiLabelMarginLambda2")).Text);
         }
     }
 

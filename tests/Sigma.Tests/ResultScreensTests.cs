@@ -85,6 +85,7 @@ namespace Sigma.Tests
         {
             SimulatedUnit.Instance.Fixture = new CableFixture();
             SetLengthUnit(LengthUnit.Meter);
+            Controller.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(new ConsolidatedSettings());
         }
 
         // S15: after F2 the status, wiremap and length screens show the cable's own values, in
@@ -183,6 +184,44 @@ namespace Sigma.Tests
             OpenNewestSavedResult();
             CollectionAssert.AreEqual(il50, Curve(Show<AutotestCharting>(UIStates.AutoTestCharts), 3));
         }
+
+        // S22: the copper limit picked grades by its own length limit and limit lines: a 95 m
+        // link passes the Cat 6A channel and fails its permanent link, whose 90 m the saved result
+        // keeps.
+        [Test]
+        public void S22_PickedCopperLimitGradesTheResult()
+        {
+            SimulatedUnit.Instance.Fixture = CableFixture.Parse("LengthMeters=95");
+            Controller.ModelMediatorFacade.TestSettingOps.PushManagedTestSettings("TIA Cat 6A Channel", TestSettingParameterUpdate.Limit);
+            StringAssert.Contains("Overall: Pass", Values(RunAutotest<AutotestDetail>()));
+            Controller.ModelMediatorFacade.TestSettingOps.PushManagedTestSettings("TIA Cat 6A Permanent Link", TestSettingParameterUpdate.Limit);
+            AutotestDetail detail = RunAutotest<AutotestDetail>();
+            StringAssert.Contains("Length           97.9 m     Fail", Values(detail));
+            StringAssert.Contains("Overall: Fail", Values(detail));
+            Save(detail);
+            OpenNewestSavedResult();
+            Assert.AreEqual(90f, Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult().cuTestResultFullManaged.lengthLimitMeters);
+        }
+
+        // S22: a Cat 5e limit draws the Cat 5e channel lines: NEXT 23.2 dB at 250 MHz (Cat 6:
+        // 33.1 dB).
+        [Test]
+        public void S22_Cat5eLimitDrawsCat5eLines()
+        {
+            Controller.ModelMediatorFacade.TestSettingOps.PushManagedTestSettings("TIA Cat 5e Channel", TestSettingParameterUpdate.Limit);
+            RunAutotest<AutotestDetail>();
+            Assert.AreEqual(23.2f, Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult().cuTestResultFullManaged.nextLimitDb[99], 0.05f);
+        }
+
+        // S22: a custom copper limit keeps the values of the limit in use.
+        [Test]
+        public void S22_CustomCopperLimitKeepsTheLimitInUse()
+        {
+            Controller.ModelMediatorFacade.TestSettingOps.PushManagedTestSettings("TIA Cat 6A Permanent Link", TestSettingParameterUpdate.Limit);
+            Controller.ModelMediatorFacade.TestSettingOps.PushManagedTestSettings("Site limit", TestSettingParameterUpdate.Limit);
+            RunAutotest<AutotestDetail>();
+            Assert.AreEqual(90f, Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult().cuTestResultFullManaged.lengthLimitMeters);
+        }
     }
 
     [TestFixture]
@@ -207,6 +246,13 @@ namespace Sigma.Tests
     {
         public ResultScreensFiberTests() : base("fiber-local") { }
 
+        [TearDown]
+        public void FixtureBack()
+        {
+            SimulatedUnit.Instance.Fixture = new CableFixture();
+            Controller.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(new ConsolidatedSettings());
+        }
+
         // S15: the loss result shows each fiber's loss, limit and margin per direction and
         // wavelength; the power meter result the reference, the power received and the loss;
         // the saved result opened from Data shows the same.
@@ -215,9 +261,10 @@ namespace Sigma.Tests
         {
             AutotestFiberLossResult loss = RunAutotest<AutotestFiberLossResult>();
             string lossValues = Values(loss);
-            // 50 m at 3.0 and 1.0 dB/km with two connectors of 0.3 dB, under a 2.6 dB budget.
-            StringAssert.Contains("1     L>R  850   0.75  2.60   1.85 Pass", lossValues);
-            StringAssert.Contains("2     R>L 1300   0.65  2.60   1.95 Pass", lossValues);
+            // 50 m at 3.0 and 1.0 dB/km with two connectors of 0.3 dB, under the TIA-568 budget of
+            // 3.5 and 1.5 dB/km and 0.75 dB a connector.
+            StringAssert.Contains("1     L>R  850   0.75  1.68   0.93 Pass", lossValues);
+            StringAssert.Contains("2     R>L 1300   0.65  1.58   0.93 Pass", lossValues);
             StringAssert.Contains("Length: 50.0 m", lossValues);
             string meter = ValuesOf<AutotestFiberPowerMeterLossResult>(UIStates.AutoTestFiberPowerMeterLossResult);
             StringAssert.Contains("L>R  850 -20.30  -21.05   0.75", meter);
@@ -226,6 +273,35 @@ namespace Sigma.Tests
             Assert.IsInstanceOf<AutotestFiberLossResult>(OpenNewestSavedResult());
             Assert.AreEqual(lossValues, Values((AutotestFiberLossResult)VisibleScreen()));
             Assert.AreEqual(meter, ValuesOf<AutotestFiberPowerMeterLossResult>(UIStates.AutoTestFiberPowerMeterLossResult));
+        }
+
+        // S15: a standard limit's budget grows with the link: 2000 m, four connectors and two
+        // splices under TIA-568 give 7.0 + 3.0 + 0.6 dB at 850 nm and 3.0 + 3.0 + 0.6 dB at 1300 nm.
+        [Test]
+        public void S15_StandardFiberLimitGrowsWithTheLink()
+        {
+            SimulatedUnit.Instance.Fixture = CableFixture.Parse("LengthMeters=2000\nConnectors=4\nSplices=2");
+            ConsolidatedSettings settings = Controller.ModelMediatorFacade.ManagedTestSetting.FetchData();
+            settings.TestSettingsFx.connectors = 4;
+            settings.TestSettingsFx.splices = 2;
+            Controller.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(settings);
+            string values = Values(RunAutotest<AutotestFiberLossResult>());
+            StringAssert.Contains("1     L>R  850   7.40 10.60   3.20 Pass", values);
+            StringAssert.Contains("1     L>R 1300   3.40  6.60   3.20 Pass", values);
+        }
+
+        // S15: the fiber cable picked (a custom one with its refractive index) is the result's:
+        // the loss result and the saved result show it, the length follows its index.
+        [Test]
+        public void S15_PickedFiberCableShownAndSaved()
+        {
+            FiberCableDbData cable = new FiberCableDbData { Name = "Site OM4", CableType = FiberCableType.MM50, PerformanceGrade = FiberCableGradeType.OM4, RefractiveIndex = 1.4800f };
+            Controller.ModelMediatorFacade.TestSettingOps.PushManagedTestSettings(cable, TestSettingParameterUpdate.FiberCable);
+            AutotestFiberLossResult loss = RunAutotest<AutotestFiberLossResult>();
+            StringAssert.EndsWith("Length: 50.4 m\nCable: Site OM4 (n 1.4800)", Values(loss));
+            Save(loss);
+            OpenNewestSavedResult();
+            Assert.AreEqual("Site OM4", Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult().fxTestResultFullManaged.fiber_test_result_configuration.fiberCable.Name);
         }
     }
 
@@ -252,9 +328,9 @@ namespace Sigma.Tests
             StringAssert.Contains("MPO 12 fibers, polarity Type B", values);
             StringAssert.Contains("1    12     0.75     0.65", values);
             string loss = ValuesOf<AutotestMPOLoss>(UIStates.AutoTestMpoLossType);
-            StringAssert.Contains("850 nm, limit 2.60 dB", loss);
-            StringAssert.Contains("1300 nm, limit 2.60 dB", loss);
-            StringAssert.Contains("12      0.75   1.85 Pass", loss);
+            StringAssert.Contains("850 nm, limit 1.68 dB", loss);
+            StringAssert.Contains("1300 nm, limit 1.58 dB", loss);
+            StringAssert.Contains("12      0.75   0.93 Pass", loss);
             string map = ValuesOf<AutotestMPOMap>(UIStates.AutoTestMpoMap);
             StringAssert.Contains("Polarity: Type B", map);
             StringAssert.Contains(" 12 --------  1", map);
