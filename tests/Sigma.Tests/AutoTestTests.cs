@@ -41,6 +41,7 @@ namespace Sigma.Tests
             Assert.AreEqual("850 nm", ((UILabel)Field(bottom, "uiLabelWavelengthLow")).Text);
             Assert.AreEqual("-20.30 dBm", ((UILabel)Field(bottom, "uiLabelLRLow")).Text);
             Assert.AreEqual("-20.30 dBm", ((UILabel)Field(bottom, "uiLabelRLHigh")).Text);
+            Assert.IsTrue(((UILabel)Field(bottom, "uiLabelRLHigh")).Visible, "the far end's direction is shown");
 
             int before = SavedCount();
             UIButton save = (UIButton)Field(page, "uiButtonSave");
@@ -60,8 +61,8 @@ namespace Sigma.Tests
             AutotestFiberNetworkLimit screen = Show<AutotestFiberNetworkLimit>(UIStates.AutoTestFiberNetworkLimit);
             Sigma.View.AutoTest.UINetworkLimitTemplate row = screen.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Resco.UIElements.Controls.UIElementPanelControl>()).SelectMany(h => h.Children.OfType<Sigma.View.AutoTest.UINetworkLimitTemplate>()).Single();
             // 50 m at 3.0 and 1.0 dB/km with two connectors of 0.3 dB, under a 2.6 dB budget.
-            Assert.AreEqual("1.85", ((UILabel)Field(row, "uiLabelMarginLambda1")).Text);
-            Assert.AreEqual("1.95", ((UILabel)Field(row, "uiLabelMarginLambda2")).Text);
+            Assert.AreEqual("850 nm\n1.85", ((UILabel)Field(row, "uiLabelMarginLambda1")).Text);
+            Assert.AreEqual("1300 nm\n1.95", ((UILabel)Field(row, "uiLabelMarginLambda2")).Text);
         }
     }
 
@@ -104,21 +105,27 @@ namespace Sigma.Tests
             Assert.IsFalse(Controller.AutoTestOps.AutoTestOpsStatus.ResultSaved);
         }
 
-        // S15: the locator chart shows each pair's reflection where the pair ends; the longest
-        // pair ends the distance axis.
+        // S15: the locator chart shows each pair's reflection where the pair ends, on the
+        // distance range of the length limit: two cable lengths give two charts.
         [Test]
         public void S15_LocatorShowsEachPairsEnd()
         {
-            SigmaTestResult result = new Sigma.Model.Unmanaged.DalrovoDllOpsCommon().RunAutotest(new ConsolidatedSettings(), "L1");
-            Controller.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Client, result, true);
-            LocatorCharting screen = Show<LocatorCharting>(UIStates.LocatorTone);
-            Resco.UICharts.UIChart chart = screen.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Resco.UIElements.Controls.UIElementPanelControl>()).SelectMany(h => h.Children.OfType<Resco.UICharts.UIChart>()).Single();
-            Assert.AreEqual(5, chart.Series.Count, "the distance axis and four pairs");
-            double[] pair1 = ((Resco.UICharts.NumericSeries)chart.Series[1]).Values;
-            double[] pair4 = ((Resco.UICharts.NumericSeries)chart.Series[4]).Values;
-            // Pair 4 is the longest (twist 1.030), pair 1 the shortest (1.010).
-            Assert.AreEqual(100, System.Array.IndexOf(pair4, pair4.Max()));
-            Assert.AreEqual(98, System.Array.IndexOf(pair1, pair1.Max()));
+            int[] ends = new int[2];
+            string[] fixtures = { "LengthMeters=40", "LengthMeters=90" };
+            for (int i = 0; i < 2; i++)
+            {
+                SimulatedUnit.Instance.Fixture = CableFixture.Parse(fixtures[i]);
+                SigmaTestResult result = new Sigma.Model.Unmanaged.DalrovoDllOpsCommon().RunAutotest(new ConsolidatedSettings(), "L1");
+                Controller.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Client, result, true);
+                Show<AutotestMenu>(UIStates.AutoTestMenu);
+                LocatorCharting screen = Show<LocatorCharting>(UIStates.LocatorTone);
+                Resco.UICharts.UIChart chart = screen.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Resco.UIElements.Controls.UIElementPanelControl>()).SelectMany(h => h.Children.OfType<Resco.UICharts.UIChart>()).Single();
+                double[] pair4 = ((Resco.UICharts.NumericSeries)chart.Series[4]).Values;
+                ends[i] = System.Array.IndexOf(pair4, pair4.Max());
+            }
+            SimulatedUnit.Instance.Fixture = new CableFixture();
+            // Pair 4 (twist 1.030) ends at 41.2 m and 92.7 m of the 100 m limit.
+            Assert.AreEqual(new[] { 41, 93 }, ends);
         }
     }
 }

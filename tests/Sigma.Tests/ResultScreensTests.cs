@@ -99,6 +99,9 @@ namespace Sigma.Tests
             StringAssert.Contains("Wiremap                     Fail", status);
             StringAssert.Contains("Length           41.2 m     Pass", status);
             StringAssert.Contains("Overall: Fail", status);
+            // The insertion loss where its margin is worst (not the margin), and the test by its name.
+            StringAssert.Contains("Insertion loss   0.91 dB", status);
+            StringAssert.Contains("Test: Copper autotest", ((Label)Field(detail, "mLabelResult")).Text);
 
             string wiremap = ValuesOf<AutotestWiremap>(UIStates.WirMapDetailsMenu);
             StringAssert.Contains("  1 --------  1", wiremap);
@@ -221,6 +224,8 @@ namespace Sigma.Tests
             StringAssert.Contains("Length: 50.0 m", lossValues);
             string meter = ValuesOf<AutotestFiberPowerMeterLossResult>(UIStates.AutoTestFiberPowerMeterLossResult);
             StringAssert.Contains("L>R  850 -20.30  -21.05   0.75", meter);
+            FlowLayoutPanel menu = (FlowLayoutPanel)Field(Show<AutotestMenu>(UIStates.AutoTestMenu), "uiPanelBody");
+            Assert.IsFalse(menu.Controls.OfType<Button>().Any(b => b.Text == "MPO Loss"), "MPO screens only on an MPO unit");
 
             Save(Show<AutotestFiberLossResult>(UIStates.AutoTestFiberPassFail));
             Assert.IsInstanceOf<AutotestFiberLossResult>(OpenNewestSavedResult());
@@ -258,6 +263,7 @@ namespace Sigma.Tests
             string map = ValuesOf<AutotestMPOMap>(UIStates.AutoTestMpoMap);
             StringAssert.Contains("Polarity: Type B", map);
             StringAssert.Contains(" 12 --------  1", map);
+            StringAssert.Contains("L>R  850 -20.30", ValuesOf<AutotestFiberPowerMeterLossResult>(UIStates.AutoTestFiberPowerMeterLossResult));
         }
     }
 }

@@ -132,7 +132,7 @@ namespace Sigma.View.AutoTest
                     if (i >= fx.lossDb.Length) { l_margins[i] = "-"; continue; }
                     float l_margin = fx.lossLimitDb[i] - fx.lossDb[i];
                     l_pass &= l_margin >= 0;
-                    l_margins[i] = l_margin.ToString("0.00", CultureInfo.InvariantCulture);
+                    l_margins[i] = fx.wavelengthNm[i] + " nm\n" + l_margin.ToString("0.00", CultureInfo.InvariantCulture);
                 }
                 mRow.LabelLimit = r.autotestInfoCommonManaged.limitDbData.LimitName;
                 mRow.Lambda1 = l_margins[0];
@@ -145,8 +145,8 @@ namespace Sigma.View.AutoTest
         private const int LOCATOR_POINTS = 101;
 
         /// <summary>
-        /// The reflection of each pair at the distance the locator finds it, over the length of
-        /// the longest pair.
+        /// The reflection of each pair at the distance the locator finds it, over the result's
+        /// length limit (or the longest pair, where it is longer).
         /// </summary>
         public static ILocatorGraphUtility AttachLocatorChart(Control screen, Control body, AbstractGenericActionController c, AbstractSkinTemplate theme)
         {
@@ -175,7 +175,7 @@ namespace Sigma.View.AutoTest
                 if (r == null || r.cuTestResultFullManaged == null) { return; }
                 mController.ModelMediatorFacade.LocatorViewMind.LocatorPeakFromData(r);
                 float[] l_peaks = mController.ModelMediatorFacade.LocatorViewMind.PeakDistanceMeters;
-                float l_max = 1f;
+                float l_max = Math.Max(1f, r.cuTestResultFullManaged.lengthLimitMeters);
                 foreach (float l_p in l_peaks) { l_max = Math.Max(l_max, l_p); }
                 GraphInfo g = GraphInfo.GetEmptyContainer();
                 g.uiChart = mChart;

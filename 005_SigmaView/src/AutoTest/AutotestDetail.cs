@@ -55,7 +55,7 @@ namespace Sigma.View.Autotest
                     int l_curve;
                     int l_point;
                     float l_margin = AutotestCharting.WorstMargin(l_plots, l_limit, l_type, out l_curve, out l_point);
-                    l_text.AppendFormat("{0,-16} {1,-10} {2}\n", AutotestCharting.MarginTypeName(l_type), FormatValue(l_margin) + " dB", PassFail(l_margin >= 0));
+                    l_text.AppendFormat("{0,-16} {1,-10} {2}\n", AutotestCharting.MarginTypeName(l_type), FormatValue(l_plots[l_curve][l_point]) + " dB", PassFail(l_margin >= 0));
                 }
             }
             l_text.Append("Overall: " + GlobalDictionaries.DataMenuDisplayStringFromResultType(r.autotestInfoCommonManaged.overallResult));

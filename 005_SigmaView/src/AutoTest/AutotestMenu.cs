@@ -40,6 +40,9 @@ namespace Sigma.View.Autotest
                 {
                     AddStateButton(LanguageKey.POWER_METER_LOSS, UIStates.AutoTestFiberPowerMeterLossResult);
                     AddStateButton(LanguageKey.NETWORK_LIMIT, UIStates.AutoTestFiberNetworkLimit);
+                }
+                if (IsLocal() && !IsUnit(UnitInfoOnBootUp.FiberBootup))
+                {
                     AddStateButton(LanguageKey.MPO_LOSS, UIStates.AutoTestMpoLossType);
                     AddStateButton(LanguageKey.MPO_MAP, UIStates.AutoTestMpoMap);
                 }

@@ -65,9 +65,25 @@ namespace Sigma.View.Autotest
             }
             AutotestInfoCommonManaged i = r.autotestInfoCommonManaged;
             mLabelResult.Text = "Label: " + i.cableLabel + "\nResult: " + GlobalDictionaries.DataMenuDisplayStringFromResultType(i.overallResult)
-                + "\nLimit: " + i.limitDbData.LimitName + "\nTime: " + i.timeStamp.ToString("yyyy-MM-dd HH:mm") + "\nTest: " + r.testType;
+                + "\nLimit: " + i.limitDbData.LimitName + "\nTime: " + i.timeStamp.ToString("yyyy-MM-dd HH:mm") + "\nTest: "
+                + mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(TestTypeKey(r.testType));
             mButtonSave.Visible = !mAbstractActionController.AutoTestOps.AutoTestOpsStatus.ResultSaved;
             mLabelValues.Text = ShowResult(r);
+        }
+
+        /// <summary>
+        /// The name of a test type as the screens show it.
+        /// </summary>
+        private static LanguageKey TestTypeKey(TestType type)
+        {
+            switch (type)
+            {
+                case TestType.LBT: return LanguageKey.COPPER_AUTOTEST;
+                case TestType.MTP: return LanguageKey.MPO_AUTOTEST;
+                case TestType.PM: return LanguageKey.POWER_METER;
+                case TestType.IP: return LanguageKey.INSPECTION_PROBE;
+                default: return LanguageKey.FIBER_AUTOTEST;
+            }
         }
 
         /// <summary>

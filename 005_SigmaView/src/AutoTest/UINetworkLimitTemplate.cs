@@ -65,9 +65,9 @@ namespace Sigma.View.AutoTest
             this.uiLabelLimit.AutoSize = false;
             this.uiLabelLimit.DataBindings.Add(new Resco.UIElements.ElementBinding("Text", "uiLabelLimit", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
             this.uiLabelLimit.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-            this.uiLabelLimit.Layout = new Resco.UIElements.ElementLayout(Resco.UIElements.HAlignment.Left, Resco.UIElements.VAlignment.Top, 5, 2, 86, 0, 86, 38);
+            this.uiLabelLimit.Layout = new Resco.UIElements.ElementLayout(Resco.UIElements.HAlignment.Stretch, Resco.UIElements.VAlignment.Stretch, 5, 2, 2, 0, 73, 38);
             this.uiLabelLimit.Name = "uiLabelLimit";
-            this.uiLabelLimit.TextAlignment = Resco.Drawing.Alignment.TopRight;
+            this.uiLabelLimit.TextAlignment = Resco.Drawing.Alignment.TopLeft;
 
             this.uiLabelMarginLambda1.AutoSize = false;
             this.uiLabelMarginLambda1.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);

@@ -144,6 +144,18 @@ namespace Sigma.View.Common
         }
 
         /// <summary>
+        /// Saves a reference taken (none yet: nothing) as a result; its Save button stays off
+        /// until the next reference.
+        /// </summary>
+        protected static void SaveReference(SigmaTestResult reference, Button save)
+        {
+            if (reference == null) { return; }
+            mAbstractActionController.ModelMediatorFacade.Db.SaveTestResult(reference);
+            mAbstractActionController.ModelMediatorFacade.DataViewDataManager.Invalidate();
+            save.Enabled = false;
+        }
+
+        /// <summary>
         /// True on a local unit of the given boot-up type; hubs show the buttons of the screens
         /// that MainForm's strategy builds for that unit only.
         /// </summary>

@@ -74,10 +74,7 @@ namespace Sigma.View.Tools
 
         private void mButtonSave_Click(object sender, EventArgs e)
         {
-            if (mReference == null) { return; }
-            mAbstractActionController.ModelMediatorFacade.Db.SaveTestResult(mReference);
-            mAbstractActionController.ModelMediatorFacade.DataViewDataManager.Invalidate();
-            mButtonSave.Enabled = false;
+            SaveReference(mReference, mButtonSave);
         }
     }
 }

@@ -196,6 +196,9 @@ namespace Sigma.Model.Localization
         SIMPLE_LABEL,
         TEMPLATE_LABEL,
         FREEFORM_LABEL,
+        COPPER_AUTOTEST,
+        FIBER_AUTOTEST,
+        MPO_AUTOTEST,
     }
 
     /// <summary>
@@ -327,6 +330,7 @@ namespace Sigma.Model.Localization
             { LanguageKey.SIMPLE_LABEL, "Simple Label" },
             { LanguageKey.TEMPLATE_LABEL, "Template Label" },
             { LanguageKey.FREEFORM_LABEL, "Freeform Label" },
+            { LanguageKey.MPO_AUTOTEST, "MPO autotest" },
         };
     }
 }

@@ -41,6 +41,10 @@ namespace Sigma.Model.Unmanaged
         /// test settings.
         /// </summary>
         public abstract SigmaTestResult RunAutotest(ConsolidatedSettings settings, string cableLabel);
+        /// <summary>
+        /// Measures the reference the unit holds into the calibration data of a fiber result.
+        /// </summary>
+        public abstract void TakeReference(FxTestResultFullManaged fx);
 
         public bool IsFarEndConnected(DualDeviceInfoManaged info)
         {
@@ -123,9 +127,10 @@ namespace Sigma.Model.Unmanaged
 
         /// <summary>
         /// The fiber part of a result of the given test type, measured at the given wavelengths
-        /// against the limit of the test settings, with the link's connectors and splices.
+        /// against the limit of the test settings, with the link's connectors and splices and the
+        /// unit's reference.
         /// </summary>
-        private static FxTestResultFullManaged fiberResult(SigmaTestResult result, ConsolidatedSettings settings, TestType type, int[] wavelengthNm)
+        private FxTestResultFullManaged fiberResult(SigmaTestResult result, ConsolidatedSettings settings, TestType type, int[] wavelengthNm)
         {
             FiberLimitData l_limit = settings.TestSettingsFx.fiber_limit_data;
             result.testType = type;
@@ -135,7 +140,23 @@ namespace Sigma.Model.Unmanaged
             l_fx.fiber_test_result_configuration.connectors = settings.TestSettingsFx.connectors;
             l_fx.fiber_test_result_configuration.splice = settings.TestSettingsFx.splices;
             l_fx.fiber_test_result_configuration.updatedFiberLimit = l_limit;
+            TakeReference(l_fx);
             return l_fx;
+        }
+
+        /// <summary>
+        /// The power the unit's source gives through the reference cords in each direction; with a
+        /// far end both directions are measured, else this unit's direction alone.
+        /// </summary>
+        public override void TakeReference(FxTestResultFullManaged fx)
+        {
+            FiberReferenceMeasurement l_ref = Unit.MeasureReference();
+            CalibrationDataManaged l_cal = fx.fiber_test_result_configuration.caliData;
+            l_cal.dbm_Wavelength1_LocalToRemote = l_ref.LocalToRemoteCentiDbm[0];
+            l_cal.dbm_Wavelength1_RemoteToLocal = l_ref.RemoteToLocalCentiDbm[0];
+            l_cal.dbm_Wavelength2_LocalToRemote = l_ref.LocalToRemoteCentiDbm[1];
+            l_cal.dbm_Wavelength2_RemoteToLocal = l_ref.RemoteToLocalCentiDbm[1];
+            fx.fiber_test_result_configuration.rxConfig = Unit.FarEndConnected ? RxMethod.ORef : RxMethod.SINGLE_WAVELENGTH;
         }
 
         public override SigmaTestResult RunAutotest(ConsolidatedSettings settings, string cableLabel)
@@ -186,14 +207,6 @@ namespace Sigma.Model.Unmanaged
                 }
                 l_fx.fiber_test_result_summary.FiberLengthInFloat = l_m.LengthMeters;
                 l_fx.fiber_test_result_summary.overallPass = l_pass;
-                // The reference the unit holds: the power its source gives through the cords in
-                // each direction.
-                FiberReferenceMeasurement l_ref = Unit.MeasureReference();
-                CalibrationDataManaged l_cal = l_fx.fiber_test_result_configuration.caliData;
-                l_cal.dbm_Wavelength1_LocalToRemote = l_ref.LocalToRemoteCentiDbm[0];
-                l_cal.dbm_Wavelength1_RemoteToLocal = l_ref.RemoteToLocalCentiDbm[0];
-                l_cal.dbm_Wavelength2_LocalToRemote = l_ref.LocalToRemoteCentiDbm[1];
-                l_cal.dbm_Wavelength2_RemoteToLocal = l_ref.RemoteToLocalCentiDbm[1];
                 // A duplex link: fiber 1 carries the light from this unit, fiber 2 the light
                 // back from the far end, when there is one.
                 int l_fibers = Unit.FarEndConnected ? 2 : 1;

@@ -146,7 +146,7 @@ namespace Sigma.Controller
                     {
                         // A fiber reference (the power through the reference cords per wavelength
                         // and direction) is shown (and can be saved) on the reference screen.
-                        FiberReferenceOps.TakeReference(result);
+                        FiberReferenceOps.TakeReference(Model.DalrovoFacade.Common, result);
                         mController.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Client, result, true);
                         AutoTestOpsStatus.ResultSaved = false;
                         Model.StateMachineController.SetCurrentState(UIStates.AutoTestFiberTestType);
@@ -181,7 +181,7 @@ namespace Sigma.Controller
             }
             else
             {
-                FiberReferenceOps.TakeReference(result);
+                FiberReferenceOps.TakeReference(Model.DalrovoFacade.Common, result);
                 view = mController.StrategyChanger.ViewMPOReference;
                 state = isManual ? UIStates.MpoSetRefMenu : UIStates.MpoMapMainMenu;
             }

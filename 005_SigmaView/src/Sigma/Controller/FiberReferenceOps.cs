@@ -1,5 +1,5 @@
-using DalrovoPcKit;
 using Sigma.Model.Data;
+using Sigma.Model.Unmanaged;
 
 namespace Sigma.Controller
 {
@@ -10,17 +10,12 @@ namespace Sigma.Controller
     public static class FiberReferenceOps
     {
         /// <summary>
-        /// A result without a fiber part is left as it is.
+        /// A result without a fiber part is left as it is; unit measures the reference.
         /// </summary>
-        public static void TakeReference(SigmaTestResult result)
+        public static void TakeReference(ABaseDalrovoDllOpsCommon unit, SigmaTestResult result)
         {
             if (result.fxTestResultFullManaged == null) { return; }
-            FiberReferenceMeasurement l_m = SimulatedUnit.Instance.MeasureReference();
-            CalibrationDataManaged l_cal = result.fxTestResultFullManaged.fiber_test_result_configuration.caliData;
-            l_cal.dbm_Wavelength1_LocalToRemote = l_m.LocalToRemoteCentiDbm[0];
-            l_cal.dbm_Wavelength1_RemoteToLocal = l_m.RemoteToLocalCentiDbm[0];
-            l_cal.dbm_Wavelength2_LocalToRemote = l_m.LocalToRemoteCentiDbm[1];
-            l_cal.dbm_Wavelength2_RemoteToLocal = l_m.RemoteToLocalCentiDbm[1];
+            unit.TakeReference(result.fxTestResultFullManaged);
         }
     }
 }
