@@ -56,8 +56,8 @@ namespace Sigma.View.AutoTest
             this.uiGridPanelNetworkLimit.Columns.Add(new Resco.UIElements.GridLinePosition(80, Resco.UIElements.GridLineValueType.Absolute, true));
             this.uiGridPanelNetworkLimit.Columns.Add(new Resco.UIElements.GridLinePosition(100, Resco.UIElements.GridLineValueType.Percent, true));
             this.uiGridPanelNetworkLimit.Columns.Add(new Resco.UIElements.GridLinePosition(100, Resco.UIElements.GridLineValueType.Percent, true));
-            this.uiGridPanelNetworkLimit.Columns.Add(new Resco.UIElements.GridLinePosition(100, Resco.UIElements.GridLineValueType.Percent, true));
-            this.uiGridPanelNetworkLimit.Columns.Add(new Resco.UIElements.GridLinePosition(100, Resco.UIElements.GridLineValueType.Percent, true));
+            this.uiGridPanelNetworkLimit.Columns.Add(new Resco.UIElements.GridLinePosition(50, Resco.UIElements.GridLineValueType.Percent, true));
+            this.uiGridPanelNetworkLimit.Columns.Add(new Resco.UIElements.GridLinePosition(50, Resco.UIElements.GridLineValueType.Percent, true));
             this.uiGridPanelNetworkLimit.Layout = new Resco.UIElements.ElementLayout(Resco.UIElements.HAlignment.Center, Resco.UIElements.VAlignment.Center, 0, 0, 0, 0, 253, 40);
             this.uiGridPanelNetworkLimit.Name = "uiGridPanelNetworkLimit";
             this.uiGridPanelNetworkLimit.Rows.Add(new Resco.UIElements.GridLinePosition(100, Resco.UIElements.GridLineValueType.Percent, true));
