@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.Localization;
 using Sigma.Model.State;
+using Sigma.View.Base;
 
 namespace Sigma.View.Common
 {
@@ -132,15 +133,37 @@ namespace Sigma.View.Common
         }
 
         /// <summary>
-        /// A line with the caption and a text box under it to type the value in.
+        /// A line with the caption and a text box under it; a tap on the box opens the on-screen
+        /// keyboard, whose OK puts the typed text in the box.
         /// </summary>
         protected TextBox AddTextBox(string caption)
+        {
+            return AddTextBox(caption, KeyboardMode.Full);
+        }
+
+        protected TextBox AddTextBox(string caption, KeyboardMode mode)
         {
             AddLine(caption);
             TextBox t = new TextBox();
             t.Size = new Size(250, 24);
+            t.Tag = mode;
+            t.Click += new System.EventHandler(this.textBox_Click);
             uiPanelBody.Controls.Add(t);
             return t;
+        }
+
+        /// <summary>
+        /// The box lets go of the mouse first, so that the taps go to the keyboard's keys.
+        /// </summary>
+        private void textBox_Click(object sender, EventArgs e)
+        {
+            TextBox l_box = (TextBox)sender;
+            l_box.Capture = false;
+            KeyboardInputOutputData kidata = mAbstractActionController.ViewKeyboardInputBox.ShowMultilineKeyboard(string.Empty, l_box.Text, false, (KeyboardMode)l_box.Tag);
+            if (kidata.IsDataAccepted)
+            {
+                l_box.Text = kidata.DataStringTrimmed;
+            }
         }
 
         /// <summary>

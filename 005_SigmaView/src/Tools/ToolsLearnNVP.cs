@@ -30,11 +30,7 @@ namespace Sigma.View.Tools
             : base(LanguageKey.LEARN_NVP)
         {
             mLabelDelay = AddLine("Delay: not measured");
-            AddLine("Known cable length (m):");
-            mTextBoxLength = new TextBox();
-            mTextBoxLength.Width = 250;
-            uiPanelBody.Controls.Add(mTextBoxLength);
-            mTextBoxLength.Click += new System.EventHandler(this.mTextBoxLength_Click);
+            mTextBoxLength = AddTextBox("Known cable length (m):");
             mButtonMeasure = AddButton("Measure");
             mButtonMeasure.Click += new System.EventHandler(this.mButtonMeasure_Click);
             mButtonLearn = AddButton("Set NVP");
@@ -49,15 +45,6 @@ namespace Sigma.View.Tools
             mLabelDelay.Text = string.Format("Delay: {0:0.0} ns", delayNs);
             mLabelNvp.Text = "";
             mButtonLearn.Enabled = delayNs > 0;
-        }
-
-        private void mTextBoxLength_Click(object sender, EventArgs e)
-        {
-            KeyboardInputOutputData kidata = mAbstractActionController.ViewKeyboardInputBox.ShowMultilineKeyboard("Known cable length (m)", mTextBoxLength.Text, false, KeyboardMode.Numeric);
-            if (kidata.IsDataAccepted)
-            {
-                mTextBoxLength.Text = kidata.DataStringTrimmed;
-            }
         }
 
         private void mButtonMeasure_Click(object sender, EventArgs e)

@@ -24,24 +24,12 @@ namespace Sigma.View.Tools
         public ToolsNetworkFileTransfer()
             : base(LanguageKey.NETWORK_FILE_TRANSFER)
         {
-            AddLine("Server:");
-            mTextBoxServer = addTextBox();
-            AddLine("User:");
-            mTextBoxUser = addTextBox();
-            AddLine("Password:");
-            mTextBoxPassword = addTextBox();
+            mTextBoxServer = AddTextBox("Server:");
+            mTextBoxUser = AddTextBox("User:");
+            mTextBoxPassword = AddTextBox("Password:", KeyboardMode.Password);
             mTextBoxPassword.PasswordChar = '*';
             Button l_signIn = AddButton("Sign In");
             l_signIn.Click += new System.EventHandler(this.signInButton_Click);
-        }
-
-        private TextBox addTextBox()
-        {
-            TextBox l_box = new TextBox();
-            l_box.Width = 250;
-            l_box.Click += new System.EventHandler(this.textBox_Click);
-            uiPanelBody.Controls.Add(l_box);
-            return l_box;
         }
 
         public void SetupBeforeShow()
@@ -49,16 +37,6 @@ namespace Sigma.View.Tools
             NetworkCredentialData l_data = mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkCredentialStorage.FetchData();
             mTextBoxUser.Text = l_data.CloudUser;
             mTextBoxPassword.Text = "";
-        }
-
-        private void textBox_Click(object sender, EventArgs e)
-        {
-            TextBox l_box = (TextBox)sender;
-            KeyboardInputOutputData kidata = mAbstractActionController.ViewKeyboardInputBox.ShowMultilineKeyboard("", l_box.Text, false, l_box == mTextBoxPassword ? KeyboardMode.Password : KeyboardMode.Full);
-            if (kidata.IsDataAccepted)
-            {
-                l_box.Text = kidata.DataStringTrimmed;
-            }
         }
 
         /// <summary>

@@ -24,11 +24,7 @@ namespace Sigma.View.Tools
         public ToolsWirelessNetworkAdhoc()
             : base(LanguageKey.WIFI_AD_HOC)
         {
-            AddLine("Network name:");
-            mTextBoxName = new TextBox();
-            mTextBoxName.Width = 250;
-            mTextBoxName.Click += new System.EventHandler(this.mTextBoxName_Click);
-            uiPanelBody.Controls.Add(mTextBoxName);
+            mTextBoxName = AddTextBox("Network name:");
             Button l_start = AddButton("Start");
             l_start.Click += new System.EventHandler(this.startButton_Click);
             Button l_stop = AddButton("Stop");
@@ -41,15 +37,6 @@ namespace Sigma.View.Tools
             string l_ssid = mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.AdhocNetwork;
             mTextBoxName.Text = l_ssid ?? mAbstractActionController.ModelMediatorFacade.UnitInfo.GetUnitInfoData().SerialNumber;
             showState();
-        }
-
-        private void mTextBoxName_Click(object sender, EventArgs e)
-        {
-            KeyboardInputOutputData kidata = mAbstractActionController.ViewKeyboardInputBox.ShowMultilineKeyboard("", mTextBoxName.Text, false, KeyboardMode.Full);
-            if (kidata.IsDataAccepted)
-            {
-                mTextBoxName.Text = kidata.DataStringTrimmed;
-            }
         }
 
         private void startButton_Click(object sender, EventArgs e)
