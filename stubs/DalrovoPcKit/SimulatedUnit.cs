@@ -104,7 +104,6 @@ namespace DalrovoPcKit
         public bool UsbInserted { get; private set; }
         public int LanguageCode { get; private set; }
         public bool AppReady { get; private set; }
-        public bool RebootRequested { get; private set; }
         public bool AutotestRunning { get; private set; }
         public int TouchCalibrations { get; private set; }
         public int Beeps { get; private set; }
@@ -223,17 +222,18 @@ namespace DalrovoPcKit
         public void SetLanguage(int code) { lock (mLock) { LanguageCode = code; } }
         public void SetAppReady() { lock (mLock) { AppReady = true; } }
         /// <summary>
-        /// The unit restarts: the program on it ends. Its main window, the first one opened, is
-        /// closed on its own thread.
+        /// Where set, called by Reboot in place of ending the process (a test that watches the
+        /// unit runs in the same process as the program).
+        /// </summary>
+        public Action RebootHandler { get; set; }
+
+        /// <summary>
+        /// The unit restarts: the program on it ends, whatever windows or threads it has open.
         /// </summary>
         public void Reboot()
         {
-            lock (mLock) { RebootRequested = true; }
-            Form l_main = Application.OpenForms.Count != 0 ? Application.OpenForms[0] : null;
-            if (l_main != null && l_main.IsHandleCreated && !l_main.IsDisposed)
-            {
-                l_main.BeginInvoke(new MethodInvoker(l_main.Close));
-            }
+            if (RebootHandler != null) { RebootHandler(); return; }
+            Environment.Exit(0);
         }
         public void CalibrateTouch() { lock (mLock) { TouchCalibrations++; } }
         public void Beep() { lock (mLock) { Beeps++; } }

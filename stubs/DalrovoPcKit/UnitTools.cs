@@ -1,6 +1,7 @@
 // Stand-in for the tester's device kit (DalrovoPcKit): the unit's tools. The TDR that Learn NVP
 // runs, the light sources (fiber: per wavelength; MPO: per channel), the power meter, the end-face
-// inspection probe, the MPO fiber map, Bluetooth and the ad hoc Wi-Fi network the unit hosts. The readings are computed from the cable
+// inspection probe, the MPO fiber map, Bluetooth, the ad hoc Wi-Fi network the unit hosts and the copper
+// factory calibration. The readings are computed from the cable
 // fixture: the far end's light arrives through its reference cord and the fixture's loss.
 using System;
 
@@ -69,6 +70,15 @@ namespace DalrovoPcKit
             lock (mLock) { TdrDelayNs = Fixture.LengthMeters / (Fixture.Nvp * SPEED_OF_LIGHT_M_PER_NS); }
             RaiseEvent(UnitEvent.TdrMeasured);
             return TdrDelayNs;
+        }
+
+        /// <summary>
+        /// The factory calibration of a copper unit: its calibration date becomes today's (the
+        /// unit's clock).
+        /// </summary>
+        public void CalibrateCopper()
+        {
+            System.IO.File.WriteAllText(DEVICE_INFO_FOLDER + "Calibration.dat", Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
         }
 
         /// <summary>

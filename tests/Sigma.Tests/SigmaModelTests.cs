@@ -50,6 +50,8 @@ namespace Sigma.Tests
             try
             {
                 SigmaViewProgram.SetDalrovoDllCommon(new DalrovoDllOpsCommon());
+                bool l_rebooted = false;
+                SimulatedUnit.Instance.RebootHandler = () => l_rebooted = true;
                 typeof(SigmaViewProgram).GetMethod("WriteExceptionToFile", BindingFlags.NonPublic | BindingFlags.Static)
                     .Invoke(null, new object[] { new InvalidOperationException(l_marker) });
 
@@ -61,13 +63,14 @@ namespace Sigma.Tests
                 }
                 Assert.IsTrue(l_logged);
                 Assert.IsTrue(GlobalConstants.LOOP_RECOVERY_ENABLED);
-                Assert.IsTrue(SimulatedUnit.Instance.RebootRequested);
+                Assert.IsTrue(l_rebooted);
 
                 SigmaViewProgram.Main();
                 Assert.IsFalse(GlobalConstants.LOOP_RECOVERY_ENABLED);
             }
             finally
             {
+                SimulatedUnit.Instance.RebootHandler = null;
                 foreach (string l_path in l_made) { FileHelper.DeleteUnconditional(l_path); }
                 FileHelper.DeleteUnconditional(GlobalConstants.LOOP_RECOVERY_FLAG_FILE);
             }

@@ -215,16 +215,19 @@ namespace Sigma.Tests
             Directory.CreateDirectory(UsbStorage.FIRMWARE_FOLDER);
             File.WriteAllText(firmware, "firmware");
             System.Windows.Forms.Timer answers = AnswerQuestions(DialogResult.Yes);
+            bool rebooted = false;
+            SimulatedUnit.Instance.RebootHandler = () => rebooted = true;
             try
             {
                 ToolsUpgrade upgrade = Show<ToolsUpgrade>(UIStates.ToolsUpgrade);
                 StringAssert.Contains("On the USB stick: 99.0.0", Lines(upgrade));
                 Click(upgrade, "Upgrade Firmware");
                 Assert.AreEqual("99.0.0", UsbStorage.GetInstalledVersion());
-                Assert.IsTrue(SimulatedUnit.Instance.RebootRequested);
+                Assert.IsTrue(rebooted);
             }
             finally
             {
+                SimulatedUnit.Instance.RebootHandler = null;
                 answers.Stop();
                 Controller.SigmaMessageBox.CloseAsync();
                 Pump(300);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Sigma.Model.Data;
+using Sigma.Model.Localization;
 using Sigma.Model.Utilities;
 
 namespace Sigma.View.Common
@@ -125,7 +126,10 @@ namespace Sigma.View.Common
         {
             Sigma.View.Base.KeyboardInputOutputData input = mAbstractGenericController.ViewKeyboardInputBox.ShowMultilineKeyboard(
                 "Operator", string.Empty, false, Sigma.View.Base.KeyboardMode.Full);
-            if (input.IsDataAccepted) { SetFileListThenUpdateViewHandler(input.DataStringTrimmed); }
+            if (input.IsDataAccepted && !SetFileListThenUpdateViewHandler(input.DataStringTrimmed))
+            {
+                mAbstractGenericController.SigmaMessageBox.ShowMessageBoxOk(mAbstractGenericController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.OPERATOR_NAME_REFUSED));
+            }
         }
     }
 
@@ -182,9 +186,21 @@ namespace Sigma.View.Common
         }
     }
 
+    /// <summary>
+    /// Custom limits; a deleted one's .lmt file goes with it.
+    /// </summary>
     public class CustomLimitListHandler : TextFileListHandler
     {
         public CustomLimitListHandler() : base(ListControlTypeEnum.CustomLimit, "CustomLimits") { }
+
+        public override bool DeleteOnFileListThenUpdateViewHandler(bool deleteAll)
+        {
+            foreach (string name in deleteAll ? ReadEntries() : getCheckedItemsFromOptionSection())
+            {
+                FileHelper.DeleteUnconditional(CheckBoxList.CUSTOM_LIMIT_FOLDER + name + ".lmt");
+            }
+            return base.DeleteOnFileListThenUpdateViewHandler(deleteAll);
+        }
     }
 
     /// <summary>

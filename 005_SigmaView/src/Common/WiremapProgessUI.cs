@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// Wiremap screen: the wiremap of the held copper result, pin by pin.
+    /// Wiremap tool: the unit measures the cable in the fixture and shows its wiremap, pin by pin.
     /// </summary>
     public class WiremapProgessUI : PlainScreen, IViewCommonSetupBeforeShow
     {
@@ -28,8 +28,8 @@ namespace Sigma.View.Common
 
         public void SetupBeforeShow()
         {
-            SigmaTestResult r = mAbstractActionController.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult();
-            uiLabelWiremap.Text = (r == null || r.cuTestResultFullManaged == null) ? "No wiremap" : Sigma.View.Autotest.AutotestWiremap.WiremapLines(r.cuTestResultFullManaged);
+            SigmaTestResult r = mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.RunAutotest(mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData(), string.Empty);
+            uiLabelWiremap.Text = r.cuTestResultFullManaged == null ? string.Empty : Sigma.View.Autotest.AutotestWiremap.WiremapLines(r.cuTestResultFullManaged);
         }
     }
 }

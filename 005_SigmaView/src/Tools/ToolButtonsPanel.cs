@@ -31,8 +31,6 @@ namespace Sigma.View.Tools
             int i = 0;
             foreach (KeyValuePair<ToolButtonE, ABaseToolButton> kv in Factory.ToolButtons)
             {
-                // Factory calibration opens the developer page, which only developer builds have.
-                if (kv.Key == ToolButtonE.Copper_Factory_Calibration && !GlobalConstants.BOOL_DEVELOPER_VERSION) { continue; }
                 ABaseToolButton b = kv.Value;
                 if (i % 2 == 0) { grid.Rows.Add(new GridLinePosition(ROW_HEIGHT, GridLineValueType.Pixel, true)); }
                 b.Button.TextAlignment = Resco.Drawing.Alignment.BottomCenter;

@@ -64,7 +64,7 @@ namespace Sigma.View.Tools
                 mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Enter the cable's length in metres.");
                 return;
             }
-            double l_nvp = l_length / (mDelayNs * SimulatedUnit.SPEED_OF_LIGHT_M_PER_NS);
+            double l_nvp = mAbstractActionController.ModelMediatorFacade.CopperToolsOps.NvpFromDelay(l_length, mDelayNs);
             ConsolidatedSettings l_settings = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();
             l_settings.TestSettingsCu.Nvp = Math.Round(l_nvp, 3);
             mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(l_settings);

@@ -61,7 +61,6 @@ namespace Sigma.View.Tools
                 }
                 AddStateButton(LanguageKey.BLUETOOTH, UIStates.ToolsBluetooth);
             }
-            if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Upgrade)) { AddStateButton(LanguageKey.UPGRADE, UIStates.ToolsUpgrade); }
             if (GlobalConstants.BOOL_DEVELOPER_VERSION) { AddStateButton(LanguageKey.DEVELOPER, UIStates.DeveloperMenu); }
             uiButtonBack.Visible = false;
         }

@@ -196,6 +196,9 @@ namespace Sigma.Model.Localization
         SIMPLE_LABEL,
         TEMPLATE_LABEL,
         FREEFORM_LABEL,
+        CALIBRATE,
+        CALIBRATION_DATE,
+        OPERATOR_NAME_REFUSED,
     }
 
     /// <summary>
@@ -240,7 +243,7 @@ namespace Sigma.Model.Localization
             { LanguageKey.MPO_MTP_ADAPTERS, "MPO/MTP adapters" },
             { LanguageKey.MSG_DeleteFromList, "Delete the selected items from the list?" },
             { LanguageKey.MSG_PleaseSelectSelectableItem, "Please select an item" },
-            { LanguageKey.ManualLoad, "Load it manually" },
+            { LanguageKey.ManualLoad, "The task is loaded" },
             { LanguageKey.NEEDS_MM_M_MMEF_PROBE, "Needs an MM or MMEF probe" },
             { LanguageKey.NotaConfiguredUNIT, "Not a configured unit" },
             { LanguageKey.OK_BUTTON, "OK" },
@@ -327,6 +330,9 @@ namespace Sigma.Model.Localization
             { LanguageKey.SIMPLE_LABEL, "Simple Label" },
             { LanguageKey.TEMPLATE_LABEL, "Template Label" },
             { LanguageKey.FREEFORM_LABEL, "Freeform Label" },
+            { LanguageKey.CALIBRATE, "Calibrate" },
+            { LanguageKey.CALIBRATION_DATE, "Calibration date" },
+            { LanguageKey.OPERATOR_NAME_REFUSED, "Type an operator name that is not in the list yet." },
         };
     }
 }

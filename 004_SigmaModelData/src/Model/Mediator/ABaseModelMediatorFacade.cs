@@ -46,6 +46,7 @@ namespace Sigma.Model.Mediator
         public ComplexCloudController ComplexCloudController { get; private set; }
         public InspectionProbeOps InspectionProbeOps { get; private set; }
         public PowerMeterOps PowerMeterOps { get; private set; }
+        public CopperToolsOps CopperToolsOps { get; private set; }
         public PushMessageController PushMessageController { get; private set; }
         public SystemSettingsOps SystemSettingsOps { get; private set; }
         public TestResultsContainer TestResultsContainer { get; private set; }
@@ -80,6 +81,7 @@ namespace Sigma.Model.Mediator
             ComplexCloudController = new ComplexCloudController(LabelSettingData);
             InspectionProbeOps = new InspectionProbeOps();
             PowerMeterOps = new PowerMeterOps();
+            CopperToolsOps = new CopperToolsOps();
             PushMessageController = new PushMessageController();
             SystemSettingsOps = new SystemSettingsOps(ManagedSystemSetting);
             TestResultsContainer = new TestResultsContainer();

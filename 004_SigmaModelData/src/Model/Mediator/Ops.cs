@@ -164,6 +164,41 @@ namespace Sigma.Model.Mediator
     }
 
     /// <summary>
+    /// The copper unit's tools: its TDR, the delays of the pairs, and its factory calibration.
+    /// </summary>
+    public class CopperToolsOps
+    {
+        /// <summary>
+        /// The delay, in ns, the unit's TDR last measured.
+        /// </summary>
+        public float TdrDelayNs { get { return SimulatedUnit.Instance.TdrDelayNs; } }
+
+        /// <summary>
+        /// The NVP of a cable of the given length that the signal crosses in the given delay.
+        /// </summary>
+        public double NvpFromDelay(double lengthMeters, float delayNs)
+        {
+            return lengthMeters / (delayNs * SimulatedUnit.SPEED_OF_LIGHT_M_PER_NS);
+        }
+
+        /// <summary>
+        /// The delay, in ns, of a pair of the given length at the given NVP.
+        /// </summary>
+        public float DelayNs(float lengthMeters, float nvp)
+        {
+            return lengthMeters / (nvp * SimulatedUnit.SPEED_OF_LIGHT_M_PER_NS);
+        }
+
+        /// <summary>
+        /// Calibrates the copper unit; the calibration date becomes today.
+        /// </summary>
+        public void CalibrateCopper()
+        {
+            SimulatedUnit.Instance.CalibrateCopper();
+        }
+    }
+
+    /// <summary>
     /// Sends this unit's settings to the unit at the other end, so both test alike.
     /// </summary>
     public class PushMessageController

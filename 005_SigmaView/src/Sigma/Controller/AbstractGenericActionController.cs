@@ -196,7 +196,7 @@ namespace Sigma.Controller
         {
             IViewLearnNvp view = mController.StrategyChanger.ViewLearnNvp;
             if (view == null) { return; }
-            float delay = DalrovoPcKit.SimulatedUnit.Instance.TdrDelayNs;
+            float delay = mController.ModelMediatorFacade.CopperToolsOps.TdrDelayNs;
             mController.ViewUtilityController.ViewMethodAutoInvokeIfNeeded(() => view.UpdateTdrDelay(delay));
             if (mController.ModelMediatorFacade.StateMachineController.CurrentState != UIStates.ToolsLearnNvp)
             {

@@ -97,6 +97,8 @@ namespace Sigma.Controller
         private ToolsSetReferencePage uiToolsSetReferencePage;
         private ToolsDeveloperPage uiToolsDeveloperPage;
         private ToolsLearnNVP uiToolsLearnNVP;
+        private ToolsLengthDelay uiToolsLengthDelay;
+        private ToolsFactoryCalibration uiToolsFactoryCalibration;
         private ToolsFiberPowerMeter uiToolsFiberPowerMeter;
         private ToolsFiberPowerMeterReading uiToolsFiberPowerMeterReading;
         private ToolsFiberLightSource uiToolsFiberLightSource;
@@ -1061,6 +1063,10 @@ namespace Sigma.Controller
                 delegateInitControls(mMainForm.uiToolsSetReferencePage);
                 mMainForm.uiToolsLearnNVP = new ToolsLearnNVP();
                 delegateInitControls(mMainForm.uiToolsLearnNVP);
+                mMainForm.uiToolsLengthDelay = new ToolsLengthDelay();
+                delegateInitControls(mMainForm.uiToolsLengthDelay);
+                mMainForm.uiToolsFactoryCalibration = new ToolsFactoryCalibration();
+                delegateInitControls(mMainForm.uiToolsFactoryCalibration);
             }
         }
 
@@ -2351,6 +2357,12 @@ namespace Sigma.Controller
                     break;
                 case UIStates.ToolsLearnNvp:
                     mCurrentCustomUserControl = uiToolsLearnNVP;
+                    break;
+                case UIStates.ToolsLengthDelay:
+                    mCurrentCustomUserControl = uiToolsLengthDelay;
+                    break;
+                case UIStates.ToolsFactoryCalibration:
+                    mCurrentCustomUserControl = uiToolsFactoryCalibration;
                     break;
                 case UIStates.MpoSetRefMainMenu:
                     mCurrentCustomUserControl = uiToolsMPOLightSource;
