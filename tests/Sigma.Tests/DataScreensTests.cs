@@ -168,6 +168,17 @@ namespace Sigma.Tests
             Assert.AreEqual("C2", Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult().autotestInfoCommonManaged.cableLabel);
         }
 
+        // S10: a deleted custom limit's .lmt file goes with it.
+        [Test]
+        public void S10_CustomLimitDeleteRemovesItsFile()
+        {
+            Directory.CreateDirectory(CheckBoxList.CUSTOM_LIMIT_FOLDER);
+            File.WriteAllText(CheckBoxList.CUSTOM_LIMIT_FOLDER + "Mine.lmt", "limit");
+            new CustomLimitListHandler().AddEntry("Mine");
+            CheckAndDelete(ShowList(UIStates.CustomLimitScreenCopy), "Mine");
+            Assert.IsFalse(File.Exists(CheckBoxList.CUSTOM_LIMIT_FOLDER + "Mine.lmt"));
+        }
+
         // S11: the custom fiber cable in use is deleted and the test settings fall back to the
         // default cable of the unit's (multimode) probe.
         [Test]
@@ -206,6 +217,7 @@ namespace Sigma.Tests
             CollectionAssert.AreEquivalent(new[] { "Floor 1", "Floor 2" }, Names(list));
             AnswerNextQuestion(DialogResult.Yes);
             Pick(list, "Floor 1");
+            Assert.AreEqual("The task is loaded", ((UILabel)Field(Field(Controller.SigmaMessageBox, "mNonBlockingMessageBox"), "uiLabelDescription")).Text);
             CloseNotice();
             LabelSettingsData labels = Controller.ModelMediatorFacade.LabelSettingData.FetchData();
             Assert.IsTrue(labels.IsFileBasedLabeling());

@@ -294,6 +294,20 @@ namespace Sigma.Tests
             CollectionAssert.AreEqual(new[] { string.Empty, string.Empty, string.Empty }, grid.Rows.Cast<Row>().Select(r => r.StringData[2]), "no grade shows as an empty Cat column");
         }
 
+        // S10: an operator name already in the list is refused with the reason.
+        [Test]
+        public void S10_RepeatedOperatorRefusedWithReason()
+        {
+            Show<MainSetupMenu>(UIStates.SetupMenu);
+            Click("Operators");
+            ListControlTypeA list = (ListControlTypeA)VisibleScreen();
+            TypeOnNextKeyboard("Dee");
+            Tap(list, "uibtnMiddle");
+            TypeOnNextKeyboard("Dee");
+            Tap(list, "uibtnMiddle");
+            Assert.AreEqual("Type an operator name that is not in the list yet.", Notice());
+        }
+
         // S13: the data menu's Workflow lists the tasks; the one picked is loaded after confirming.
         [Test]
         public void S13_WorkflowTaskLoadsFromDataMenu()

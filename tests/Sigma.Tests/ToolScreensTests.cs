@@ -94,7 +94,7 @@ namespace Sigma.Tests
             System.Windows.Forms.Timer answers = AnswerQuestions(DialogResult.OK);
             try
             {
-                foreach (ToolButtonE key in panel.Factory.ToolButtons.Keys.Where(k => k != ToolButtonE.Copper_Factory_Calibration).ToList())
+                foreach (ToolButtonE key in panel.Factory.ToolButtons.Keys.ToList())
                 {
                     TapTool(key);
                     Pump(800);
@@ -162,6 +162,48 @@ namespace Sigma.Tests
             finally
             {
                 Controller.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(settings);
+            }
+        }
+
+        // S20: a tap on a typed-in field, which holds the mouse as a press does, opens one
+        // keyboard whose OK puts the text in the field.
+        [Test]
+        public void S20_TypedFieldFilledByOneKeyboard()
+        {
+            TapTool(ToolButtonE.Copper_LearnNVP);
+            TextBox length = (TextBox)Field(WaitFor<ToolsLearnNVP>(3000), "mTextBoxLength");
+            length.Capture = true;
+            TypeOnNextKeyboard("110");
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(length, new object[] { EventArgs.Empty });
+            Assert.AreEqual("110", length.Text);
+            Assert.IsFalse(length.Capture);
+        }
+
+        // S18: Wiremap and Length delay measure the fixture's cable on the unit, with no
+        // autotest result held.
+        [Test]
+        public void S18_WiremapAndLengthDelayMeasure()
+        {
+            TapTool(ToolButtonE.Copper_Wiremap);
+            StringAssert.Contains("Wiremap: Pass", Lines(WaitFor<Sigma.View.Common.WiremapProgessUI>(3000)));
+            TapTool(ToolButtonE.Copper_Length_Delay);
+            StringAssert.Contains(string.Format(System.Globalization.CultureInfo.InvariantCulture, "12  {0,6:0.0} m", SimulatedUnit.Instance.Fixture.MeasureCopper().PairLengthMeters[0]), Lines(WaitFor<ToolsLengthDelay>(3000)));
+        }
+
+        // S18: Factory calibration calibrates the unit: the calibration date becomes today.
+        [Test]
+        public void S18_FactoryCalibrationSetsTheDate()
+        {
+            string before = File.ReadAllText(SettingsFiles.CALIBRATION_FILE);
+            try
+            {
+                TapTool(ToolButtonE.Copper_Factory_Calibration);
+                Click(WaitFor<ToolsFactoryCalibration>(3000), "Calibrate");
+                Assert.AreEqual(SimulatedUnit.Instance.Now.ToString("yyyy-MM-dd"), File.ReadAllText(SettingsFiles.CALIBRATION_FILE));
+            }
+            finally
+            {
+                File.WriteAllText(SettingsFiles.CALIBRATION_FILE, before);
             }
         }
 
@@ -434,6 +476,13 @@ namespace Sigma.Tests
     public class ToolScreensEvtaraTests : ToolScreensFixture
     {
         public ToolScreensEvtaraTests() : base("evtara-local") { }
+
+        // S18: Upgrade stays off the units other than Dalrovo.
+        [Test]
+        public void S18_NoUpgradeOffDalrovo()
+        {
+            CollectionAssert.DoesNotContain(MenuStates(ToolsMenuShown()), UIStates.ToolsUpgrade);
+        }
 
         // Wi-Fi ad hoc (units other than Dalrovo): the unit hosts a network named after its
         // serial number, and stops it.
