@@ -37,6 +37,11 @@ namespace DalrovoPcKit
         /// What the power meter reads with no light coming in.
         /// </summary>
         public const float NO_LIGHT_DBM = -60f;
+        /// <summary>
+        /// The grading profiles the end-face inspection probe grades by, and the tips it takes.
+        /// </summary>
+        public static readonly string[] INSPECTION_PROFILES = { "IEC 61300-3-35 SM UPC", "IEC 61300-3-35 SM APC", "IEC 61300-3-35 MM", "IEC 61300-3-35 MPO" };
+        public static readonly string[] INSPECTION_TIPS = { "U25M (2.5 mm UPC)", "U12M (1.25 mm UPC)", "A25M (2.5 mm APC)", "MPO" };
 
         public float TdrDelayNs { get; private set; }
         /// <summary>

@@ -424,5 +424,26 @@ namespace Sigma.Tests
             Assert.AreEqual(3.56f, result.fxTestResultFullManaged.lossLimitDb[0], 0.001f);
             Assert.AreEqual(1, result.fxTestResultFullManaged.fiber_test_result_configuration.updatedFiberLimit.linkValidationActive);
         }
+
+        // S22: the inspection probe's profile list lists its grading profiles, the one picked
+        // grades the next inspection; the tip picked is kept in the settings.
+        [Test]
+        public void S22_InspectionProbeProfileAndTipPicked()
+        {
+            Show<MainSetupMenu>(UIStates.SetupMenu);
+            Click("Configuration");
+            Click("Inspection Probe");
+            Click("Profile");
+            Click(ListControlTypeB.OFF_MARK + "IEC 61300-3-35 MM");
+            Show<MainSetupMenu>(UIStates.SetupMenu);
+            Click("Configuration");
+            Click("Inspection Probe");
+            Click("Tip");
+            Click(ListControlTypeB.OFF_MARK + "U12M (1.25 mm UPC)");
+            Assert.AreEqual("U12M (1.25 mm UPC)", Controller.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsFx.inspectionTip);
+            Show<Sigma.View.Tools.ToolsInspectionProbe>(UIStates.ToolsInspectionProbeRun);
+            Click("Inspect");
+            StringAssert.Contains("Profile: IEC 61300-3-35 MM", ((Label)Field(VisibleScreen(), "mLabelResult")).Text);
+        }
     }
 }

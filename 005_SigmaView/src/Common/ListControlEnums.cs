@@ -242,23 +242,38 @@ namespace Sigma.View.Common
     }
 
     /// <summary>
-    /// The inspection probe's profile and tip lists: the probe tool holds no such setting yet, so
-    /// they list nothing.
+    /// The inspection probe's grading profiles; the one picked is the limit name of the next
+    /// inspection result.
     /// </summary>
     public class InspectionProbeProfileList : ListControlTypeBStrategy
     {
         public override string Title { get { return "Inspection Probe Profile"; } }
-        public override string[] Items(ModelMediatorFacade m) { return new string[0]; }
-        public override bool IsOn(ModelMediatorFacade m, string item) { return false; }
-        public override void Tap(ModelMediatorFacade m, string item) { }
+        public override string[] Items(ModelMediatorFacade m) { return m.InspectionProbeOps.Profiles; }
+        public override bool IsOn(ModelMediatorFacade m, string item) { return m.ManagedTestSetting.FetchData().TestSettingsFx.inspectionProfile == item; }
+
+        public override void Tap(ModelMediatorFacade m, string item)
+        {
+            ConsolidatedSettings s = m.ManagedTestSetting.FetchData();
+            s.TestSettingsFx.inspectionProfile = item;
+            m.ManagedTestSetting.PushDataToMemoryAndFile(s);
+        }
     }
 
+    /// <summary>
+    /// The tips the inspection probe takes; the one picked is kept in the settings.
+    /// </summary>
     public class InspectionProbeTipList : ListControlTypeBStrategy
     {
         public override string Title { get { return "Inspection Probe Tip"; } }
-        public override string[] Items(ModelMediatorFacade m) { return new string[0]; }
-        public override bool IsOn(ModelMediatorFacade m, string item) { return false; }
-        public override void Tap(ModelMediatorFacade m, string item) { }
+        public override string[] Items(ModelMediatorFacade m) { return m.InspectionProbeOps.Tips; }
+        public override bool IsOn(ModelMediatorFacade m, string item) { return m.ManagedTestSetting.FetchData().TestSettingsFx.inspectionTip == item; }
+
+        public override void Tap(ModelMediatorFacade m, string item)
+        {
+            ConsolidatedSettings s = m.ManagedTestSetting.FetchData();
+            s.TestSettingsFx.inspectionTip = item;
+            m.ManagedTestSetting.PushDataToMemoryAndFile(s);
+        }
     }
 
     public class MPONetworkLimitList : FiberLimitPickList

@@ -4,6 +4,7 @@ using DalrovoPcKit;
 using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
+using Sigma.Model.Localization;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.View.Common;
@@ -88,7 +89,8 @@ namespace Sigma.View.Tools
                 l_pass &= inspection.Pass[i];
                 l_text += string.Format("Fiber {0}: {1} defects, {2} scratches, {3}", i + 1, inspection.Defects[i], inspection.Scratches[i], inspection.Pass[i] ? "PASS" : "FAIL") + Environment.NewLine;
             }
-            mLabelResult.Text = (l_pass ? "PASS" : "FAIL") + Environment.NewLine + l_text;
+            mLabelResult.Text = (l_pass ? "PASS" : "FAIL") + Environment.NewLine + mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.INSPECTION_PROFILE) + ": "
+                + mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsFx.inspectionProfile + Environment.NewLine + l_text;
         }
     }
 }

@@ -147,6 +147,13 @@ namespace Sigma.Model.Data
         public FiberLimitData fiber_limit_data = new FiberLimitData();
         public short connectors = 2;
         public short splices;
+        /// <summary>
+        /// The inspection probe's grading profile (the limit name of its results) and tip.
+        /// </summary>
+        [System.Runtime.Serialization.OptionalField]
+        public string inspectionProfile;
+        [System.Runtime.Serialization.OptionalField]
+        public string inspectionTip;
     }
 
     /// <summary>

@@ -199,6 +199,7 @@ namespace Sigma.Model.Localization
         CALIBRATE,
         CALIBRATION_DATE,
         OPERATOR_NAME_REFUSED,
+        INSPECTION_PROFILE,
     }
 
     /// <summary>
@@ -333,6 +334,7 @@ namespace Sigma.Model.Localization
             { LanguageKey.CALIBRATE, "Calibrate" },
             { LanguageKey.CALIBRATION_DATE, "Calibration date" },
             { LanguageKey.OPERATOR_NAME_REFUSED, "Type an operator name that is not in the list yet." },
+            { LanguageKey.INSPECTION_PROFILE, "Profile" },
         };
     }
 }

@@ -93,6 +93,12 @@ namespace Sigma.Model.Mediator
         public InspectionProbeModeE Mode { get; set; }
 
         /// <summary>
+        /// The probe's grading profiles and the tips it takes.
+        /// </summary>
+        public string[] Profiles { get { return SimulatedUnit.INSPECTION_PROFILES; } }
+        public string[] Tips { get { return SimulatedUnit.INSPECTION_TIPS; } }
+
+        /// <summary>
         /// The end faces in front of the unit's probe, in the mode chosen.
         /// </summary>
         public EndFaceInspection RunProbe()
