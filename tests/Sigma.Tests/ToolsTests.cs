@@ -5,7 +5,6 @@ using NUnit.Framework;
 using Resco.UIElements;
 using Sigma.Model.Data;
 using Sigma.Model.DataStorage.GUIDParameters;
-using Sigma.View.Autotest;
 using Sigma.View.Tools;
 
 namespace Sigma.Tests
@@ -30,7 +29,7 @@ namespace Sigma.Tests
             Tap(ToolButton(ToolButtonE.ToneGenerator).Button);
             Assert.IsInstanceOf<ToolsToneGenerator>(VisibleScreen());
             Tap(ToolButton(ToolButtonE.Copper_Wiremap).Button);
-            Assert.IsInstanceOf<AutotestWiremap>(VisibleScreen());
+            Assert.IsInstanceOf<Sigma.View.Common.WiremapProgessUI>(VisibleScreen());
             Assert.AreEqual(TestType.COPMM, Controller.ModelMediatorFacade.TestMind.getCurrentTestType());
             Tap(ToolButton(ToolButtonE.Copper_LearnNVP).Button);
             StringAssert.StartsWith(DalrovoCommandsUtilities.PSIB_CMD_MEASURE_PERFORM_TDR + ",", SimulatedUnit.Instance.CommandLog.Last(), "the TDR runs from the tools menu");
