@@ -426,7 +426,7 @@ namespace Sigma.Tests
         }
 
         // S22: the inspection probe's profile list lists its grading profiles, the one picked
-        // grades the next inspection; the tip picked is kept in the settings.
+        // is the next inspection's profile; the tip picked is kept in the settings.
         [Test]
         public void S22_InspectionProbeProfileAndTipPicked()
         {
