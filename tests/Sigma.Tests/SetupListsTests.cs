@@ -294,6 +294,20 @@ namespace Sigma.Tests
             CollectionAssert.AreEqual(new[] { string.Empty, string.Empty, string.Empty }, grid.Rows.Cast<Row>().Select(r => r.StringData[2]), "no grade shows as an empty Cat column");
         }
 
+        // S10: an operator name already in the list is refused with the reason.
+        [Test]
+        public void S10_RepeatedOperatorRefusedWithReason()
+        {
+            Show<MainSetupMenu>(UIStates.SetupMenu);
+            Click("Operators");
+            ListControlTypeA list = (ListControlTypeA)VisibleScreen();
+            TypeOnNextKeyboard("Dee");
+            Tap(list, "uibtnMiddle");
+            TypeOnNextKeyboard("Dee");
+            Tap(list, "uibtnMiddle");
+            Assert.AreEqual("Type an operator name that is not in the list yet.", Notice());
+        }
+
         // S13: the data menu's Workflow lists the tasks; the one picked is loaded after confirming.
         [Test]
         public void S13_WorkflowTaskLoadsFromDataMenu()
@@ -409,6 +423,27 @@ namespace Sigma.Tests
             Assert.AreEqual("1000BASE-SX", result.autotestInfoCommonManaged.limitDbData.LimitName);
             Assert.AreEqual(3.56f, result.fxTestResultFullManaged.lossLimitDb[0], 0.001f);
             Assert.AreEqual(1, result.fxTestResultFullManaged.fiber_test_result_configuration.updatedFiberLimit.linkValidationActive);
+        }
+
+        // S22: the inspection probe's profile list lists its grading profiles, the one picked
+        // is the next inspection's profile; the tip picked is kept in the settings.
+        [Test]
+        public void S22_InspectionProbeProfileAndTipPicked()
+        {
+            Show<MainSetupMenu>(UIStates.SetupMenu);
+            Click("Configuration");
+            Click("Inspection Probe");
+            Click("Profile");
+            Click(ListControlTypeB.OFF_MARK + "IEC 61300-3-35 MM");
+            Show<MainSetupMenu>(UIStates.SetupMenu);
+            Click("Configuration");
+            Click("Inspection Probe");
+            Click("Tip");
+            Click(ListControlTypeB.OFF_MARK + "U12M (1.25 mm UPC)");
+            Assert.AreEqual("U12M (1.25 mm UPC)", Controller.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsFx.inspectionTip);
+            Show<Sigma.View.Tools.ToolsInspectionProbe>(UIStates.ToolsInspectionProbeRun);
+            Click("Inspect");
+            StringAssert.Contains("Profile: IEC 61300-3-35 MM", ((Label)Field(VisibleScreen(), "mLabelResult")).Text);
         }
     }
 }

@@ -199,6 +199,10 @@ namespace Sigma.Model.Localization
         COPPER_AUTOTEST,
         FIBER_AUTOTEST,
         MPO_AUTOTEST,
+        CALIBRATE,
+        CALIBRATION_DATE,
+        OPERATOR_NAME_REFUSED,
+        INSPECTION_PROFILE,
     }
 
     /// <summary>
@@ -243,7 +247,7 @@ namespace Sigma.Model.Localization
             { LanguageKey.MPO_MTP_ADAPTERS, "MPO/MTP adapters" },
             { LanguageKey.MSG_DeleteFromList, "Delete the selected items from the list?" },
             { LanguageKey.MSG_PleaseSelectSelectableItem, "Please select an item" },
-            { LanguageKey.ManualLoad, "Load it manually" },
+            { LanguageKey.ManualLoad, "The task is loaded" },
             { LanguageKey.NEEDS_MM_M_MMEF_PROBE, "Needs an MM or MMEF probe" },
             { LanguageKey.NotaConfiguredUNIT, "Not a configured unit" },
             { LanguageKey.OK_BUTTON, "OK" },
@@ -331,6 +335,10 @@ namespace Sigma.Model.Localization
             { LanguageKey.TEMPLATE_LABEL, "Template Label" },
             { LanguageKey.FREEFORM_LABEL, "Freeform Label" },
             { LanguageKey.MPO_AUTOTEST, "MPO autotest" },
+            { LanguageKey.CALIBRATE, "Calibrate" },
+            { LanguageKey.CALIBRATION_DATE, "Calibration date" },
+            { LanguageKey.OPERATOR_NAME_REFUSED, "Type an operator name that is not in the list yet." },
+            { LanguageKey.INSPECTION_PROFILE, "Profile" },
         };
     }
 }
