@@ -5,7 +5,8 @@
 // program reads: \ResidentFlash3\DeviceInfo\DeviceConfig.dat ("model,serial,splash,Copper|Fiber,
 // Local|Remote,Dalrovo|Evtara") and ProbeConfig.dat (the probe: Copper, FemtoMM, FemtoSM,
 // FemtoMMEF or MPO). The fixture is read from CableFixture.dat there when present, the Wi-Fi
-// networks in reach from WifiNetworks.dat (one "ssid,passkey" a line; no passkey: open network).
+// networks in reach from WifiNetworks.dat (one "ssid,passkey" a line; no passkey: open network),
+// the battery's level and whether the mains is plugged in from Battery.dat ("percent,Mains|Battery").
 // A USB stick is inserted while the folder \Hard Disk exists (checked once a second). The unit's
 // clock is the PC's moved by ClockOffset.dat there (seconds), so setting it leaves the PC's clock.
 // A reboot ends the program, as the unit's restart would.
@@ -42,6 +43,7 @@ namespace DalrovoPcKit
         public const string CABLE_FIXTURE_FILE = DEVICE_INFO_FOLDER + "CableFixture.dat";
         public const string WIFI_NETWORKS_FILE = DEVICE_INFO_FOLDER + "WifiNetworks.dat";
         public const string CLOCK_OFFSET_FILE = DEVICE_INFO_FOLDER + "ClockOffset.dat";
+        public const string BATTERY_FILE = DEVICE_INFO_FOLDER + "Battery.dat";
         public const string USB_STICK_FOLDER = @"\Hard Disk";
 
         private static readonly object mInstanceLock = new object();
@@ -124,7 +126,9 @@ namespace DalrovoPcKit
             ProbeName = Field(l_probe, 0, IsFiberUnit ? "FemtoMM" : "Copper");
             Fixture = File.Exists(CABLE_FIXTURE_FILE) ? CableFixture.Parse(File.ReadAllText(CABLE_FIXTURE_FILE)) : new CableFixture();
             Brightness = 5;
-            mBatteryPercent = 80;
+            string[] l_battery = ReadFields(BATTERY_FILE);
+            mBatteryPercent = int.Parse(Field(l_battery, 0, "80"));
+            mAcConnected = string.Equals(Field(l_battery, 1, "Battery"), "Mains", StringComparison.OrdinalIgnoreCase);
             double l_seconds;
             if (File.Exists(CLOCK_OFFSET_FILE) && double.TryParse(File.ReadAllText(CLOCK_OFFSET_FILE).Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out l_seconds))
             {

@@ -267,13 +267,16 @@ namespace Resco.UIElements
         public UIElement Owner { get; internal set; }
     }
 
-    /// <summary>An editable text box: takes the keys typed while it has the focus (from the hardware or the on-screen keyboards).</summary>
+    /// <summary>An editable text box: takes the keys typed while it has the focus (from the hardware or the on-screen keyboards).
+    /// A multiline box whose AllowedScrollDirection is not None scrolls a text taller than itself with the wheel and by dragging,
+    /// and draws its VerticalScroller's bar while ScrollBarsVisibility shows one.</summary>
     public class UITextBox : UIElement
     {
         internal static UITextBox LastFocused;
         string mText = "";
         int mSelStart, mSelLength;
-        public string Text { get => mText; set { mText = value ?? ""; mSelStart = Math.Min(mSelStart, mText.Length); mSelLength = 0; Invalidate(); TextChanged?.Invoke(this, EventArgs.Empty); } }
+        public int ScrollOffset { get; private set; }
+        public string Text { get => mText; set { mText = value ?? ""; ScrollOffset = 0; mSelStart = Math.Min(mSelStart, mText.Length); mSelLength = 0; Invalidate(); TextChanged?.Invoke(this, EventArgs.Empty); } }
         public int MaxLength { get; set; } = 32767;
         public bool Multiline { get; set; }
         public bool WordWrap { get; set; } = true;
@@ -344,6 +347,32 @@ namespace Resco.UIElements
             base.OnClick(e);
         }
 
+        bool Scrolls => Multiline && AllowedScrollDirection != ScrollDirection.None;
+        bool BarShown => Scrolls && ScrollBarsVisibility != ScrollBars.None && ScrollBarsVisibility != ScrollBars.Horizontal && ContentHeight > TextArea.Height;
+        Rectangle TextArea { get { var r = Rectangle.Inflate(ContentBounds, -3, -2); if (Scrolls && ScrollBarsVisibility != ScrollBars.None) r.Width -= VerticalScrollBarSize; return r; } }
+
+        /// <summary>The height of the text wrapped into the box's width as it is drawn.</summary>
+        int ContentHeight
+        {
+            get
+            {
+                using (var bmp = new Bitmap(1, 1))
+                using (var g = System.Drawing.Graphics.FromImage(bmp))
+                using (var f = Resco.Drawing.Paint.Format(TextAlignment, WordWrap, false))
+                    return (int)Math.Ceiling(g.MeasureString(mText, Font, Math.Max(1, TextArea.Width), f).Height);
+            }
+        }
+
+        protected internal override bool OnDrag(int dx, int dy)
+        {
+            if (!Scrolls || dy == 0) return base.OnDrag(dx, dy);
+            int o = Math.Max(0, Math.Min(ContentHeight - TextArea.Height, ScrollOffset - dy));
+            if (o == ScrollOffset) return false;
+            ScrollOffset = o;
+            Invalidate();
+            return true;
+        }
+
         protected override void OnPaint(System.Drawing.Graphics g)
         {
             var r = Rectangle.Inflate(ContentBounds, -3, -2);
@@ -351,7 +380,17 @@ namespace Resco.UIElements
             if (mSelLength > 0)
                 using (var b = new SolidBrush(Color.FromArgb(90, Color.SteelBlue))) g.FillRectangle(b, r);
             if (Focused && !ReadOnly) shown = shown.Insert(Math.Min(mSelStart + mSelLength, shown.Length), "|");
-            Resco.Drawing.Paint.Text(g, shown, Font, ForeColor, r, TextAlignment, Multiline && WordWrap);
+            if (Scrolls)
+            {
+                var area = TextArea;
+                int content = ContentHeight;
+                var clip = g.Clip;
+                g.SetClip(area, System.Drawing.Drawing2D.CombineMode.Intersect);
+                Resco.Drawing.Paint.Text(g, shown, Font, ForeColor, new Rectangle(area.X, area.Y - ScrollOffset, area.Width, Math.Max(area.Height, content)), TextAlignment, WordWrap);
+                g.Clip = clip;
+                if (BarShown) (VerticalScroller ?? new UIScrollBar()).PaintBar(g, new Rectangle(area.Right, area.Y, VerticalScrollBarSize, area.Height), ScrollOffset, area.Height, content);
+            }
+            else Resco.Drawing.Paint.Text(g, shown, Font, ForeColor, r, TextAlignment, Multiline && WordWrap);
             foreach (var b in Buttons)
             {
                 if (!ButtonShown(b)) continue;

@@ -31,6 +31,7 @@ namespace Sigma.Tests
             File.Delete(FileInitializerv1.EULA_FILE);
             // The unit reads the copper local unit's files again (its networks, its serial).
             CopyDeviceFiles("copper-local");
+            File.WriteAllText(SimulatedUnit.BATTERY_FILE, "42,Mains");
             typeof(SimulatedUnit).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
@@ -56,14 +57,23 @@ namespace Sigma.Tests
         }
 
         // S3: the first start writes the agreement text where the EULA screen reads it; the
-        // screen shows it, and Device Info leads to it again.
+        // screen shows it, the wheel scrolls it down to its end, and Device Info leads to it again.
         [Test]
         public void S03_EulaShowsTheAgreementText()
         {
             EulaUi eula = (EulaUi)VisibleScreen();
-            string text = ((UITextBox)Field(eula, "uiTextBoxAboutUs")).Text;
+            UITextBox box = (UITextBox)Field(eula, "uiTextBoxAboutUs");
+            string text = box.Text;
             StringAssert.StartsWith("END USER LICENSE AGREEMENT", text);
             StringAssert.Contains("cable tester software", text);
+            MethodInfo wheel = typeof(Control).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance);
+            int last = -1;
+            for (int i = 0; i < 500 && box.ScrollOffset != last; i++)
+            {
+                last = box.ScrollOffset;
+                wheel.Invoke(box.Host, new object[] { new MouseEventArgs(MouseButtons.None, 0, box.Bounds.X + 10, box.Bounds.Y + 10, -120) });
+            }
+            Assert.Greater(last, box.Bounds.Height, "the text scrolled on past its first page and stopped at its end");
             Tap(eula, "uiButtonOk_Click");
 
             DeviceInfoMenu info = Show<DeviceInfoMenu>(UIStates.DeviceInfo);
@@ -105,28 +115,21 @@ namespace Sigma.Tests
             }
         }
 
-        // S5: the battery screen follows the unit's battery (level, charging on mains) as its
-        // events arrive; storage shows the flash's used and free space and the saved results.
+        // S5: the battery screen and the bar show the level and charging of the unit's Battery.dat
+        // (42 %, on mains: see BeforeStart) and follow the unit's battery events; storage shows
+        // the flash's used and free space and the saved results.
         [Test]
         public void S05_BatteryAndStorageRead()
         {
             BatteryMenu battery = Show<BatteryMenu>(UIStates.Battery);
+            StringAssert.Contains("Battery level: 42%", Lines(battery));
+            StringAssert.Contains("Charging", Lines(battery));
+            Assert.IsTrue(((UIImage)Field(Bar(), "uiImageBattChargeOnly")).Visible, "the bar shows the charge");
+            SimulatedUnit.Instance.BatteryPercent = 80;
+            SimulatedUnit.Instance.AcConnected = false;
+            Pump(1500);
             StringAssert.Contains("Battery level: 80%", Lines(battery));
-            try
-            {
-                SimulatedUnit.Instance.BatteryPercent = 42;
-                SimulatedUnit.Instance.AcConnected = true;
-                Pump(1500);
-                StringAssert.Contains("Battery level: 42%", Lines(battery));
-                StringAssert.Contains("Charging", Lines(battery));
-                Assert.IsTrue(((UIImage)Field(Bar(), "uiImageBattChargeOnly")).Visible, "the bar shows the charge");
-            }
-            finally
-            {
-                SimulatedUnit.Instance.AcConnected = false;
-                SimulatedUnit.Instance.BatteryPercent = 80;
-                Pump(1500);
-            }
+            StringAssert.Contains("On battery, not charging", Lines(battery));
 
             string storage = Lines(Show<StorageMenu>(UIStates.SystemSettingsStorage));
             StringAssert.IsMatch(@"Used space: \d+\.\d MB", storage);

@@ -227,6 +227,8 @@ namespace Sigma.Model.Localization
             { LanguageKey.REINSTALL_FIRMWARE, "This firmware is already installed" },
             { LanguageKey.CONFIRM_TO_UPGRADE, "Upgrading the firmware, please wait..." },
             { LanguageKey.headerClockLanguage, "Clock and language" },
+            { LanguageKey.headerSectionDeviceSettings, "Device settings" },
+            { LanguageKey.headerSectionTimingSettings, "Timing settings" },
             { LanguageKey.LIST_TITLE_CUSTOMCONNECTOR, "Custom connectors" },
             { LanguageKey.LIST_TITLE_CUSTOMCABLE, "Custom cables" },
             { LanguageKey.PROMPT_DELETE_SELECTED_TEST, "Delete the selected tests?" },
