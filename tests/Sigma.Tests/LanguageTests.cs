@@ -5,11 +5,13 @@ using NUnit.Framework;
 using Resco.UIElements;
 using Sigma.Model.Data;
 using Sigma.Model.DataStorage;
+using Sigma.View.Autotest;
 using Sigma.View.Base;
 using Sigma.View.Common;
 using Sigma.View.Data;
 using Sigma.View.Setup;
 using Sigma.View.Setup.SystemSettings;
+using Sigma.View.Setup.TestSettings;
 using Sigma.View.Tools;
 
 namespace Sigma.Tests
@@ -63,6 +65,33 @@ namespace Sigma.Tests
             t.Start();
             Tap(restore, "uiButtonConfirm_Click");
             Assert.AreEqual("Alle Einstellungen werden auf die Werkseinstellungen zurückgesetzt. Fortfahren?", mQuestion);
+        }
+
+        private static string Texts(PlainScreen screen)
+        {
+            return string.Join("\n", ((Control)Field(screen, "uiPanelBody")).Controls.Cast<Control>().Select(c => c.Text).ToArray());
+        }
+
+        // S21: the added screens follow the language: the test settings, shown before the change,
+        // read in Japanese at once; battery, device info, chart options, the NVP screen and an
+        // autotest's status read in Japanese when shown, audio and the status in German.
+        [Test]
+        public void S21_AddedScreensReadInTheChosenLanguage()
+        {
+            TestSettingsMenu setup = Show<TestSettingsMenu>(UIStates.TestMenu);
+            Controller.ControllerFacade.LanguageChange.ChangeLanguage(LanguageID.JA, true, true);
+            StringAssert.Contains("リミット", Texts(setup));
+            StringAssert.Contains("バッテリー残量: ", Texts(Show<BatteryMenu>(UIStates.Battery)));
+            StringAssert.Contains("シリアル番号: ", Texts(Show<DeviceInfoMenu>(UIStates.DeviceInfo)));
+            StringAssert.Contains("リミット線", Texts(Show<AutotestChartingOptionsMenu>(UIStates.FilterMenu)));
+            StringAssert.Contains("NVP (0.50～0.99)", Texts(Show<NVPMenu>(UIStates.NvpList)));
+            Controller.AutoTestOps.PerformAutoTest();
+            for (int i = 0; i < 100 && Controller.AutoTestOps.IsRunning; i++) { Pump(100); }
+            StringAssert.Contains("総合: ", Texts(Show<AutotestDetail>(UIStates.AutoTestStatus)));
+            Controller.ControllerFacade.LanguageChange.ChangeLanguage(LanguageID.DE, true, true);
+            StringAssert.StartsWith("Ton: ", Texts(Show<AudioSetupMenu>(UIStates.Audio)));
+            StringAssert.Contains("Gesamt: ", Texts(Show<AutotestDetail>(UIStates.AutoTestStatus)));
+            Controller.AutoTestOps.DiscardTestResult();
         }
 
         /// <summary>

@@ -81,6 +81,15 @@ namespace Sigma.Tests
             Assert.AreSame(eula, VisibleScreen());
         }
 
+        // S5: the system settings' section headers read as words in English.
+        [Test]
+        public void S05_SectionHeadersReadAsWords()
+        {
+            SystemSettingMenu settings = Show<SystemSettingMenu>(UIStates.eSystemSettingsMenu);
+            Assert.AreEqual("Device settings", ((OptionSection)Field(settings, "optionSectionDeviceSettings")).Text);
+            Assert.AreEqual("Timing settings", ((OptionSection)Field(settings, "optionSectionTimingSettings")).Text);
+        }
+
         // S5: Device Info shows the unit's model and serial (its device file), its software
         // version and its calibration date.
         [Test]

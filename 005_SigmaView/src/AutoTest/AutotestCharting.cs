@@ -37,7 +37,7 @@ namespace Sigma.View.Autotest
             UIElementPanelControl l_host = Sigma.View.AutoTest.AutoTestResultSections.host(uiPanelBody, ThemeManager, CHART_HEIGHT, 1);
             l_host.Children.Add(uiChart);
             mGraphUtility.ClearAndLoadNumericXAxisArgumentToGraph(uiChart);
-            AddStateButton("Chart Options", UIStates.FilterMenu);
+            AddStateButton(LanguageKey.CHART_OPTIONS, UIStates.FilterMenu);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Sigma.View.Autotest
             CuTestResultFullManaged cu = r.cuTestResultFullManaged;
             mGraphUtility.ClearAndLoadNumericXAxisArgumentToGraph(uiChart);
             // Results saved without a frequency sweep have no chart.
-            if (cu == null || cu.freqPointsKHz == null) { return "No frequency data"; }
+            if (cu == null || cu.freqPointsKHz == null) { return GetString(LanguageKey.NO_FREQUENCY_DATA); }
             GraphViewMind l_mind = mAbstractActionController.ModelMediatorFacade.GraphViewMind;
             float[][] l_plots;
             float[] l_limit;
@@ -143,7 +143,7 @@ namespace Sigma.View.Autotest
             {
                 case MarginType.NEXT: return "NEXT";
                 case MarginType.PSNEXT: return "PSNEXT";
-                default: return "Insertion loss";
+                default: return GetString(LanguageKey.INSERTION_LOSS);
             }
         }
     }

@@ -33,28 +33,27 @@ namespace Sigma.View.Autotest
         public AutotestChartingOptionsMenu()
             : base(LanguageKey.CHART_OPTIONS)
         {
-            AddLine("Measurement");
+            AddLine(LanguageKey.MEASUREMENT);
             uiRadioMarginType = new RadioButton[MARGIN_TYPES.Length];
             for (int i = 0; i < MARGIN_TYPES.Length; i++)
             {
                 uiRadioMarginType[i] = new RadioButton();
                 uiRadioMarginType[i].Size = new Size(250, 24);
-                uiRadioMarginType[i].Text = AutotestCharting.MarginTypeName(MARGIN_TYPES[i]);
                 uiRadioMarginType[i].Tag = MARGIN_TYPES[i];
                 uiRadioMarginType[i].CheckedChanged += new System.EventHandler(this.uiRadioMarginType_CheckedChanged);
                 uiPanelBody.Controls.Add(uiRadioMarginType[i]);
             }
             uiCheckBoxLimit = new CheckBox();
             uiCheckBoxLimit.Size = new Size(250, 24);
-            uiCheckBoxLimit.Text = "Limit line";
+            SetText(uiCheckBoxLimit, LanguageKey.LIMIT_LINE);
             uiCheckBoxLimit.CheckedChanged += new System.EventHandler(this.uiCheckBoxLimit_CheckedChanged);
             uiPanelBody.Controls.Add(uiCheckBoxLimit);
             uiCheckBoxByPoint = new CheckBox();
             uiCheckBoxByPoint.Size = new Size(250, 24);
-            uiCheckBoxByPoint.Text = "Frequency axis by point";
+            SetText(uiCheckBoxByPoint, LanguageKey.FREQUENCY_AXIS_BY_POINT);
             uiCheckBoxByPoint.CheckedChanged += new System.EventHandler(this.uiCheckBoxByPoint_CheckedChanged);
             uiPanelBody.Controls.Add(uiCheckBoxByPoint);
-            AddStateButton("Show Chart", UIStates.AutoTestCharts);
+            AddStateButton(LanguageKey.SHOW_CHART, UIStates.AutoTestCharts);
         }
 
         private GraphViewMind Mind
@@ -64,7 +63,11 @@ namespace Sigma.View.Autotest
 
         public void SetupBeforeShow()
         {
-            for (int i = 0; i < MARGIN_TYPES.Length; i++) { uiRadioMarginType[i].Checked = Mind.ChartMarginType == MARGIN_TYPES[i]; }
+            for (int i = 0; i < MARGIN_TYPES.Length; i++)
+            {
+                uiRadioMarginType[i].Text = AutotestCharting.MarginTypeName(MARGIN_TYPES[i]);
+                uiRadioMarginType[i].Checked = Mind.ChartMarginType == MARGIN_TYPES[i];
+            }
             uiCheckBoxLimit.Checked = Mind.ChartDrawLimit;
             uiCheckBoxByPoint.Checked = Mind.ChartByPointIndex;
         }

@@ -40,10 +40,10 @@ namespace Sigma.View.Autotest
             float l_loop = 0f;
             foreach (float l_l in cu.pairLengthMeters) { l_length = Math.Max(l_length, l_l); }
             foreach (float l_r in cu.loopResistanceOhm) { l_loop = Math.Max(l_loop, l_r); }
-            StringBuilder l_text = new StringBuilder("Test             Worst      Result\n");
-            l_text.AppendFormat("{0,-16} {1,-10} {2}\n", "Wiremap", string.Empty, PassFail(cu.wiremapPass));
-            l_text.AppendFormat("{0,-16} {1,-10} {2}\n", "Length", FormatLength(l_length), PassFail(l_length <= cu.lengthLimitMeters));
-            l_text.AppendFormat("{0,-16} {1,-10} {2}\n", "Loop resistance", FormatValue(l_loop), PassFail(l_loop <= cu.loopResistanceLimitOhm));
+            StringBuilder l_text = new StringBuilder(string.Format("{0,-16} {1,-10} {2}\n", GetString(LanguageKey.TEST), GetString(LanguageKey.WORST), GetString(LanguageKey.RESULT)));
+            l_text.AppendFormat("{0,-16} {1,-10} {2}\n", GetString(LanguageKey.WIREMAP), string.Empty, PassFail(cu.wiremapPass));
+            l_text.AppendFormat("{0,-16} {1,-10} {2}\n", GetString(LanguageKey.LENGTH), FormatLength(l_length), PassFail(l_length <= cu.lengthLimitMeters));
+            l_text.AppendFormat("{0,-16} {1,-10} {2}\n", GetString(LanguageKey.LOOP_RESISTANCE), FormatValue(l_loop), PassFail(l_loop <= cu.loopResistanceLimitOhm));
             if (cu.freqPointsKHz != null)
             {
                 foreach (MarginType l_type in new[] { MarginType.InsertionLoss, MarginType.NEXT, MarginType.PSNEXT })
@@ -58,8 +58,8 @@ namespace Sigma.View.Autotest
                     l_text.AppendFormat("{0,-16} {1,-10} {2}\n", AutotestCharting.MarginTypeName(l_type), FormatValue(l_margin) + " dB", PassFail(l_margin >= 0));
                 }
             }
-            l_text.Append("Overall: " + GlobalDictionaries.DataMenuDisplayStringFromResultType(r.autotestInfoCommonManaged.overallResult));
-            l_text.Append("\nCable: " + cu.cableName + "\nConnector: " + cu.connectorName);
+            l_text.Append(GetString(LanguageKey.OVERALL) + ": " + GlobalDictionaries.DataMenuDisplayStringFromResultType(r.autotestInfoCommonManaged.overallResult));
+            l_text.Append("\n" + GetString(LanguageKey.CABLE) + ": " + cu.cableName + "\n" + GetString(LanguageKey.CONNECTOR) + ": " + cu.connectorName);
             return l_text.ToString();
         }
     }

@@ -51,14 +51,14 @@ namespace Sigma.View.Autotest
         {
             FxTestResultFullManaged fx = r.fxTestResultFullManaged;
             if (fx == null) { return string.Empty; }
-            StringBuilder l_text = new StringBuilder("Fiber Dir   nm   Loss Limit Margin\n");
+            StringBuilder l_text = new StringBuilder(string.Format("{0,-5} {1,-3} {2,4} {3,6} {4,5} {5,6}\n", GetString(LanguageKey.FIBER), GetString(LanguageKey.DIR), "nm", GetString(LanguageKey.LOSS), GetString(LanguageKey.LIMIT), GetString(LanguageKey.MARGIN)));
             foreach (FiberLossReadingManaged l_r in Readings(fx))
             {
                 float l_margin = l_r.limitDb - l_r.lossDb;
                 l_text.AppendFormat(CultureInfo.InvariantCulture, "{0,-5} {1,-3} {2,4} {3,6} {4,5} {5,6} {6}\n", l_r.fiber, Direction(l_r.remoteToLocal), l_r.wavelengthNm,
                     FormatValue(l_r.lossDb), FormatValue(l_r.limitDb), FormatValue(l_margin), PassFail(l_margin >= 0));
             }
-            l_text.Append("Length: " + FormatLength(fx.fiber_test_result_summary.FiberLengthInFloat));
+            l_text.Append(GetString(LanguageKey.LENGTH) + ": " + FormatLength(fx.fiber_test_result_summary.FiberLengthInFloat));
             return l_text.ToString();
         }
     }

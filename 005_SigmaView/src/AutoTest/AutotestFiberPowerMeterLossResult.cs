@@ -39,14 +39,14 @@ namespace Sigma.View.Autotest
             FxTestResultFullManaged fx = r.fxTestResultFullManaged;
             if (fx == null) { return string.Empty; }
             CalibrationDataManaged l_cal = fx.fiber_test_result_configuration.caliData;
-            StringBuilder l_text = new StringBuilder("Dir   nm    Ref   Power  Loss (dB)\n");
+            StringBuilder l_text = new StringBuilder(string.Format("{0,-3} {1,4} {2,6} {3,7} {4} (dB)\n", GetString(LanguageKey.DIR), "nm", GetString(LanguageKey.REF), GetString(LanguageKey.POWER), GetString(LanguageKey.LOSS)));
             foreach (FiberLossReadingManaged l_r in AutotestFiberLossResult.Readings(fx))
             {
                 float l_ref = ReferenceDbm(l_cal, fx.wavelengthNm.Length > 1 && l_r.wavelengthNm == fx.wavelengthNm[1], l_r.remoteToLocal);
                 l_text.AppendFormat(CultureInfo.InvariantCulture, "{0,-3} {1,4} {2,6} {3,7} {4,6}\n", AutotestFiberLossResult.Direction(l_r.remoteToLocal), l_r.wavelengthNm,
                     FormatValue(l_ref), FormatValue(l_ref - l_r.lossDb), FormatValue(l_r.lossDb));
             }
-            l_text.Append("Powers in dBm");
+            l_text.Append(GetString(LanguageKey.POWERS_IN_DBM));
             return l_text.ToString();
         }
     }

@@ -27,17 +27,17 @@ namespace Sigma.View.Autotest
         /// </summary>
         public static string ChannelLoss(float lossDb)
         {
-            return float.IsNaN(lossDb) ? "No light" : FormatValue(lossDb);
+            return float.IsNaN(lossDb) ? GetString(LanguageKey.NO_LIGHT) : FormatValue(lossDb);
         }
 
         protected override string ShowResult(SigmaTestResult r)
         {
             FxTestResultFullManaged fx = r.fxTestResultFullManaged;
-            if (fx == null || fx.mpoChannelLossDb == null) { return "No MPO channels"; }
+            if (fx == null || fx.mpoChannelLossDb == null) { return GetString(LanguageKey.NO_MPO_CHANNELS); }
             StringBuilder l_text = new StringBuilder();
             for (int w = 0; w < fx.mpoChannelLossDb.Length; w++)
             {
-                l_text.AppendFormat(CultureInfo.InvariantCulture, "{0} nm, limit {1} dB\nCh    Loss  Margin\n", fx.wavelengthNm[w], FormatValue(fx.lossLimitDb[w]));
+                l_text.AppendFormat(CultureInfo.InvariantCulture, "{0} nm, {2} {1} dB\n{3,-3} {4,8} {5,6}\n", fx.wavelengthNm[w], FormatValue(fx.lossLimitDb[w]), GetString(LanguageKey.LIMIT), GetString(LanguageKey.CH), GetString(LanguageKey.LOSS), GetString(LanguageKey.MARGIN));
                 for (int c = 0; c < fx.mpoChannelLossDb[w].Length; c++)
                 {
                     float l_loss = fx.mpoChannelLossDb[w][c];

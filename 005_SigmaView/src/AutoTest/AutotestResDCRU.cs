@@ -7,6 +7,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Autotest
@@ -20,7 +21,7 @@ namespace Sigma.View.Autotest
         private ResistanceMenuType mType;
 
         public AutotestResDCRU()
-            : base("Resistance")
+            : base(LanguageKey.RESISTANCE)
         {
         }
 
@@ -33,13 +34,13 @@ namespace Sigma.View.Autotest
             switch (type)
             {
                 case ResistanceMenuType.DCRU_InPair:
-                    uiLabelTitle.Text = "DCRU In Pair";
+                    SetText(uiLabelTitle, LanguageKey.DCRU_IN_PAIR);
                     break;
                 case ResistanceMenuType.DCRU_P2P:
-                    uiLabelTitle.Text = "DCRU Pair to Pair";
+                    SetText(uiLabelTitle, LanguageKey.DCRU_PAIR_TO_PAIR);
                     break;
                 default:
-                    uiLabelTitle.Text = "Loop Resistance";
+                    SetText(uiLabelTitle, LanguageKey.LOOP_RESISTANCE);
                     break;
             }
         }
@@ -53,22 +54,22 @@ namespace Sigma.View.Autotest
             {
                 case ResistanceMenuType.DCRU_InPair:
                     // Results saved without the unbalance readings have none to show.
-                    if (cu.dcruInPairOhm == null) { return "No unbalance readings"; }
-                    l_text.Append("Pair   Unbalance (Ohm)\n");
+                    if (cu.dcruInPairOhm == null) { return GetString(LanguageKey.NO_UNBALANCE_READINGS); }
+                    l_text.AppendFormat("{0,-6} {1} (Ohm)\n", GetString(LanguageKey.PAIR), GetString(LanguageKey.UNBALANCE));
                     for (int p = 0; p < cu.dcruInPairOhm.Length; p++) { l_text.AppendFormat("{0,-6} {1,8}\n", PAIR_NAMES[p], FormatValue(cu.dcruInPairOhm[p])); }
                     break;
                 case ResistanceMenuType.DCRU_P2P:
-                    if (cu.dcruPairToPairOhm == null) { return "No unbalance readings"; }
-                    l_text.Append("Pairs  Unbalance (Ohm)\n");
+                    if (cu.dcruPairToPairOhm == null) { return GetString(LanguageKey.NO_UNBALANCE_READINGS); }
+                    l_text.AppendFormat("{0,-6} {1} (Ohm)\n", GetString(LanguageKey.PAIRS), GetString(LanguageKey.UNBALANCE));
                     for (int k = 0; k < cu.dcruPairToPairOhm.Length; k++) { l_text.AppendFormat("{0,-6} {1,8}\n", PAIR_COMBINATION_NAMES[k], FormatValue(cu.dcruPairToPairOhm[k])); }
                     break;
                 default:
-                    l_text.Append("Pair   Loop (Ohm)\n");
+                    l_text.AppendFormat("{0,-6} {1} (Ohm)\n", GetString(LanguageKey.PAIR), GetString(LanguageKey.LOOP));
                     for (int p = 0; p < cu.loopResistanceOhm.Length; p++)
                     {
                         l_text.AppendFormat("{0,-6} {1,8}  {2}\n", PAIR_NAMES[p], FormatValue(cu.loopResistanceOhm[p]), PassFail(cu.loopResistanceOhm[p] <= cu.loopResistanceLimitOhm));
                     }
-                    l_text.Append("Limit: " + FormatValue(cu.loopResistanceLimitOhm) + " Ohm");
+                    l_text.Append(GetString(LanguageKey.LIMIT) + ": " + FormatValue(cu.loopResistanceLimitOhm) + " Ohm");
                     break;
             }
             return l_text.ToString().TrimEnd('\n');

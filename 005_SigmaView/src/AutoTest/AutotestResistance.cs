@@ -18,9 +18,9 @@ namespace Sigma.View.Autotest
         public AutotestResistance()
             : base(LanguageKey.RESISTANCE)
         {
-            AddStateButton("Loop Resistance", UIStates.AutoTestLoopResMenu);
-            AddStateButton("DCRU In Pair", UIStates.AutoTestDCRU_InPairMenu);
-            AddStateButton("DCRU Pair to Pair", UIStates.AutoTestDCRU_P2PMenu);
+            AddStateButton(LanguageKey.LOOP_RESISTANCE, UIStates.AutoTestLoopResMenu);
+            AddStateButton(LanguageKey.DCRU_IN_PAIR, UIStates.AutoTestDCRU_InPairMenu);
+            AddStateButton(LanguageKey.DCRU_PAIR_TO_PAIR, UIStates.AutoTestDCRU_P2PMenu);
         }
     }
 }

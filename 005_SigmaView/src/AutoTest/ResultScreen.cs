@@ -58,14 +58,14 @@ namespace Sigma.View.Autotest
             SigmaTestResult r = mAbstractActionController.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult();
             if (r == null)
             {
-                mLabelResult.Text = mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.NO_RESULT);
+                mLabelResult.Text = GetString(LanguageKey.NO_RESULT);
                 mLabelValues.Text = string.Empty;
                 mButtonSave.Visible = false;
                 return;
             }
             AutotestInfoCommonManaged i = r.autotestInfoCommonManaged;
-            mLabelResult.Text = "Label: " + i.cableLabel + "\nResult: " + GlobalDictionaries.DataMenuDisplayStringFromResultType(i.overallResult)
-                + "\nLimit: " + i.limitDbData.LimitName + "\nTime: " + i.timeStamp.ToString("yyyy-MM-dd HH:mm") + "\nTest: " + r.testType;
+            mLabelResult.Text = GetString(LanguageKey.LABEL) + ": " + i.cableLabel + "\n" + GetString(LanguageKey.RESULT) + ": " + GlobalDictionaries.DataMenuDisplayStringFromResultType(i.overallResult)
+                + "\n" + GetString(LanguageKey.LIMIT) + ": " + i.limitDbData.LimitName + "\n" + GetString(LanguageKey.TIME) + ": " + i.timeStamp.ToString("yyyy-MM-dd HH:mm") + "\n" + GetString(LanguageKey.TEST) + ": " + r.testType;
             mButtonSave.Visible = !mAbstractActionController.AutoTestOps.AutoTestOpsStatus.ResultSaved;
             mLabelValues.Text = ShowResult(r);
         }
@@ -97,13 +97,13 @@ namespace Sigma.View.Autotest
         /// </summary>
         protected static string FormatValue(float value)
         {
-            if (float.IsInfinity(value) || float.IsNaN(value)) { return "Open"; }
+            if (float.IsInfinity(value) || float.IsNaN(value)) { return GetString(LanguageKey.OPEN); }
             return value.ToString("0.00", CultureInfo.InvariantCulture);
         }
 
         protected static string PassFail(bool pass)
         {
-            return pass ? "Pass" : "Fail";
+            return GetString(pass ? LanguageKey.PASS : LanguageKey.FAIL);
         }
 
         /// <summary>

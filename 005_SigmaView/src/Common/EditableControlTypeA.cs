@@ -21,10 +21,10 @@ namespace Sigma.View.Common
         private Button uiButtonSave;
 
         public EditableControlTypeA()
-            : base("Edit")
+            : base(LanguageKey.EDIT_SITE)
         {
-            uiTextBoxName = AddTextBox("Site name");
-            uiButtonSave = AddButton("Save");
+            uiTextBoxName = AddTextBox(LanguageKey.SITE_NAME);
+            uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 
@@ -46,7 +46,7 @@ namespace Sigma.View.Common
                 : sites.RenameEntry(sites.CurrentEntry, name);
             if (!saved)
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type a site name that is not in the list yet.");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(LanguageKey.TYPE_NEW_SITE_NAME));
                 return;
             }
             sites.MakeCurrent(name);

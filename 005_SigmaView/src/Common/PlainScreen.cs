@@ -93,6 +93,14 @@ namespace Sigma.View.Common
             c.Text = mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(key);
         }
 
+        /// <summary>
+        /// The key's text in the unit's language, for texts made up when the screen shows.
+        /// </summary>
+        protected static string GetString(LanguageKey key)
+        {
+            return mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(key);
+        }
+
         public virtual void ChangeFontAndDisplayText(ABaseLanguageManager langMgr)
         {
             foreach (KeyValuePair<Control, LanguageKey> l_pair in mTexts)
@@ -131,12 +139,25 @@ namespace Sigma.View.Common
             return l;
         }
 
+        protected Label AddLine(LanguageKey text)
+        {
+            Label l = AddLine(string.Empty);
+            SetText(l, text);
+            return l;
+        }
+
         /// <summary>
         /// A line with the caption and a text box under it to type the value in.
         /// </summary>
-        protected TextBox AddTextBox(string caption)
+        protected TextBox AddTextBox(LanguageKey caption)
         {
             AddLine(caption);
+            return AddTextBox(null);
+        }
+
+        protected TextBox AddTextBox(string caption)
+        {
+            if (caption != null) { AddLine(caption); }
             TextBox t = new TextBox();
             t.Size = new Size(250, 24);
             uiPanelBody.Controls.Add(t);

@@ -21,24 +21,24 @@ namespace Sigma.View.Setup
             bool mpo = !IsUnit(UnitInfoOnBootUp.FiberBootup) && !IsUnit(UnitInfoOnBootUp.CopperBootUp);
             if (mpo)
             {
-                AddStateButton("MPO Cables", UIStates.TestLimitPrefListMpo);
-                AddStateButton("MPO Connectors", UIStates.MpoConnectorPrefList);
-                AddStateButton("MPO Network Limits", UIStates.MpoLimitSelectionList);
-                AddStateButton("MPO Custom Limit", UIStates.MpoCustomLimitMenu);
-                AddStateButton("Modal Bandwidth", UIStates.MpoRestoreFxStandardLimits);
+                AddStateButton(LanguageKey.MPO_CABLES, UIStates.TestLimitPrefListMpo);
+                AddStateButton(LanguageKey.MPO_CONNECTORS, UIStates.MpoConnectorPrefList);
+                AddStateButton(LanguageKey.MPO_NETWORK_LIMITS, UIStates.MpoLimitSelectionList);
+                AddStateButton(LanguageKey.MPO_CUSTOM_LIMIT, UIStates.MpoCustomLimitMenu);
+                AddStateButton(LanguageKey.MODAL_BANDWIDTH, UIStates.MpoRestoreFxStandardLimits);
             }
             else
             {
-                AddStateButton("Fiber Cables", UIStates.FiberCablelist);
-                AddStateButton("Limits", UIStates.TestLimitPrefListFx);
+                AddStateButton(LanguageKey.FIBER_CABLES, UIStates.FiberCablelist);
+                AddStateButton(LanguageKey.LIMITS, UIStates.TestLimitPrefListFx);
             }
-            AddStateButton("Standard Limits", UIStates.RestoreCustomLimitsScreen);
-            AddStateButton("Network Limits", UIStates.FxNetworkLimitMenu);
-            AddStateButton("Link Validation", UIStates.FxLinkValidationMenu);
-            AddStateButton("Inspection Probe", UIStates.InspectionProbeSettings);
-            AddStateButton("Custom Fiber Cable", UIStates.SetupCustomFiberCable);
-            AddStateButton("Custom Fiber Cables", UIStates.SetupPrefListFiber_CustomFiberCable);
-            AddStateButton("Custom Limits", UIStates.CustomLimitScreen);
+            AddStateButton(LanguageKey.STANDARD_LIMITS, UIStates.RestoreCustomLimitsScreen);
+            AddStateButton(LanguageKey.NETWORK_LIMITS, UIStates.FxNetworkLimitMenu);
+            AddStateButton(LanguageKey.LINK_VALIDATION, UIStates.FxLinkValidationMenu);
+            AddStateButton(LanguageKey.INSPECTION_PROBE_TITLE, UIStates.InspectionProbeSettings);
+            AddStateButton(LanguageKey.CUSTOM_FIBER_CABLE, UIStates.SetupCustomFiberCable);
+            AddStateButton(LanguageKey.CUSTOM_FIBER_CABLES, UIStates.SetupPrefListFiber_CustomFiberCable);
+            AddStateButton(LanguageKey.CUSTOM_LIMITS, UIStates.CustomLimitScreen);
         }
     }
 }

@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
@@ -26,18 +27,18 @@ namespace Sigma.View.Tools
         private Label mLabelResult;
 
         public ToolsInspectionProbe()
-            : base("Inspection Probe")
+            : base(LanguageKey.INSPECTION_PROBE_TITLE)
         {
             mLabelMode = AddLine("");
-            mButtonSelectMode = AddStateButton("Select Mode", UIStates.ToolsInspectionProbeSelectMode);
-            mButtonRun = AddStateButton("Run", UIStates.ToolsInspectionProbeRun);
-            mButtonSingle = AddButton("Single fiber");
+            mButtonSelectMode = AddStateButton(LanguageKey.SELECT_MODE, UIStates.ToolsInspectionProbeSelectMode);
+            mButtonRun = AddStateButton(LanguageKey.RUN, UIStates.ToolsInspectionProbeRun);
+            mButtonSingle = AddButton(LanguageKey.SINGLE_FIBER);
             mButtonSingle.Tag = InspectionProbeModeE.SingleFiber;
             mButtonSingle.Click += new System.EventHandler(this.modeButton_Click);
-            mButtonMpo = AddButton("MPO (12 fibers)");
+            mButtonMpo = AddButton(LanguageKey.MPO_12_FIBERS);
             mButtonMpo.Tag = InspectionProbeModeE.Mpo;
             mButtonMpo.Click += new System.EventHandler(this.modeButton_Click);
-            mButtonInspect = AddButton("Inspect");
+            mButtonInspect = AddButton(LanguageKey.INSPECT);
             mButtonInspect.Click += new System.EventHandler(this.mButtonInspect_Click);
             mLabelResult = AddLine("");
             mLabelResult.Height = 240;
@@ -48,7 +49,7 @@ namespace Sigma.View.Tools
         public void setState(InspectionProbeStateE state)
         {
             mState = state;
-            uiLabelTitle.Text = state == InspectionProbeStateE.SelectMode ? "Inspection Probe Mode" : state == InspectionProbeStateE.RunProbe ? "Inspection Probe Run" : "Inspection Probe";
+            SetText(uiLabelTitle, state == InspectionProbeStateE.SelectMode ? LanguageKey.INSPECTION_PROBE_MODE : state == InspectionProbeStateE.RunProbe ? LanguageKey.INSPECTION_PROBE_RUN : LanguageKey.INSPECTION_PROBE_TITLE);
             mButtonSelectMode.Visible = mButtonRun.Visible = state == InspectionProbeStateE.MainMenu;
             mButtonSingle.Visible = mButtonMpo.Visible = state == InspectionProbeStateE.SelectMode;
             mButtonInspect.Visible = mLabelResult.Visible = state == InspectionProbeStateE.RunProbe;
@@ -57,7 +58,7 @@ namespace Sigma.View.Tools
 
         public void AutoRefreshDisplay()
         {
-            mLabelMode.Text = "Mode: " + (mAbstractActionController.ModelMediatorFacade.InspectionProbeOps.Mode == InspectionProbeModeE.Mpo ? "MPO (12 fibers)" : "Single fiber");
+            mLabelMode.Text = GetString(LanguageKey.MODE) + ": " + GetString(mAbstractActionController.ModelMediatorFacade.InspectionProbeOps.Mode == InspectionProbeModeE.Mpo ? LanguageKey.MPO_12_FIBERS : LanguageKey.SINGLE_FIBER);
         }
 
         /// <summary>

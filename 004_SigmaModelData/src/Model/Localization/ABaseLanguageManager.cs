@@ -102,7 +102,7 @@ namespace Sigma.Model.Localization
         protected abstract String LoadString(LanguageID lang, LanguageKey key);
 
         /// <summary>
-        /// "headerSectionTimingSettings" reads "Section timing settings" after its group prefix is
+        /// "deviceLengthUnit" reads "Length unit" after its group prefix is
         /// dropped; "RESET_PROBE" reads "Reset probe".
         /// </summary>
         public static String TextFromKeyName(LanguageKey key)

@@ -28,7 +28,7 @@ namespace Sigma.View.Setup.SystemSettings
         public void SetupBeforeShow()
         {
             bool l_on = mAbstractActionController.ModelMediatorFacade.ManagedSystemSetting.FetchData().AudioEnabled;
-            uiButtonSound.Text = l_on ? "Sound: On" : "Sound: Off";
+            uiButtonSound.Text = GetString(LanguageKey.headerSound) + ": " + GetString(l_on ? LanguageKey.ON : LanguageKey.OFF);
         }
 
         private void uiButtonSound_Click(object sender, EventArgs e)

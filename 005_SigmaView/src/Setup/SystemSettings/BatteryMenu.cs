@@ -30,10 +30,10 @@ namespace Sigma.View.Setup.SystemSettings
         public void SetupBeforeShow()
         {
             PowerStatusManaged l_power = mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.GetPowerStatus();
-            uiLabelLevel.Text = "Battery level: " + l_power.BatteryCapacity + "%";
-            if (l_power.IsCharging) { uiLabelCharging.Text = "Charging"; }
-            else if (l_power.IsAC_Connected) { uiLabelCharging.Text = "On mains, not charging"; }
-            else { uiLabelCharging.Text = "On battery, not charging"; }
+            uiLabelLevel.Text = GetString(LanguageKey.miscBatteryLevel) + ": " + l_power.BatteryCapacity + "%";
+            if (l_power.IsCharging) { uiLabelCharging.Text = GetString(LanguageKey.CHARGING); }
+            else if (l_power.IsAC_Connected) { uiLabelCharging.Text = GetString(LanguageKey.ON_MAINS_NOT_CHARGING); }
+            else { uiLabelCharging.Text = GetString(LanguageKey.ON_BATTERY_NOT_CHARGING); }
         }
 
         public void AutoRefreshDisplay()

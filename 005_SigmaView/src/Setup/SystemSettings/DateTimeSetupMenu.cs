@@ -28,7 +28,7 @@ namespace Sigma.View.Setup.SystemSettings
             uiDateTimePicker.Format = DateTimePickerFormat.Custom;
             uiDateTimePicker.ShowUpDown = true;
             uiPanelBody.Controls.Add(uiDateTimePicker);
-            uiButtonSet = AddButton("Set");
+            uiButtonSet = AddButton(LanguageKey.SET);
             uiButtonSet.Click += new System.EventHandler(this.uiButtonSet_Click);
         }
 

@@ -31,18 +31,18 @@ namespace Sigma.View.Setup.SystemSettings
             uiLabelVersion = AddLine(string.Empty);
             uiLabelCalibration = AddLine(string.Empty);
             // The licence agreement is read again from here (with a way back).
-            AddStateButton("End User License Agreement", UIStates.EulaShowAgain);
+            AddStateButton(LanguageKey.EULA, UIStates.EulaShowAgain);
         }
 
         public void SetupBeforeShow()
         {
             UnitInfoData l_unit = mAbstractActionController.ModelMediatorFacade.UnitInfo.GetUnitInfoFromFile();
             DualDeviceInfoManaged l_info = mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.GetManagedDualDeviceInfo();
-            string l_calibration = System.IO.File.Exists(SettingsFiles.CALIBRATION_FILE) ? System.IO.File.ReadAllText(SettingsFiles.CALIBRATION_FILE).Trim() : "Unknown";
-            uiLabelModel.Text = "Model: " + l_unit.Model;
-            uiLabelSerial.Text = "Serial number: " + l_info.NearDeviceInfo.serialNumber;
-            uiLabelVersion.Text = "Software version: " + UsbStorage.GetInstalledVersion();
-            uiLabelCalibration.Text = "Calibration date: " + l_calibration;
+            string l_calibration = System.IO.File.Exists(SettingsFiles.CALIBRATION_FILE) ? System.IO.File.ReadAllText(SettingsFiles.CALIBRATION_FILE).Trim() : GetString(LanguageKey.UNKNOWN);
+            uiLabelModel.Text = GetString(LanguageKey.MODEL) + ": " + l_unit.Model;
+            uiLabelSerial.Text = GetString(LanguageKey.SERIAL_NUMBER) + ": " + l_info.NearDeviceInfo.serialNumber;
+            uiLabelVersion.Text = GetString(LanguageKey.SOFTWARE_VERSION) + ": " + UsbStorage.GetInstalledVersion();
+            uiLabelCalibration.Text = GetString(LanguageKey.CALIBRATION_DATE) + ": " + l_calibration;
         }
 
         public void AutoRefreshDisplay()

@@ -57,10 +57,10 @@ namespace Sigma.View.Setup.SystemSettings
             DriveInfo l_drive = GetFlashDrive();
             if (l_drive != null)
             {
-                uiLabelUsed.Text = string.Format("Used space: {0:0.0} MB", (l_drive.TotalSize - l_drive.AvailableFreeSpace) / BYTES_PER_MB);
-                uiLabelFree.Text = string.Format("Free space: {0:0.0} MB", l_drive.AvailableFreeSpace / BYTES_PER_MB);
+                uiLabelUsed.Text = string.Format("{0}: {1:0.0} MB", GetString(LanguageKey.USED_SPACE), (l_drive.TotalSize - l_drive.AvailableFreeSpace) / BYTES_PER_MB);
+                uiLabelFree.Text = string.Format("{0}: {1:0.0} MB", GetString(LanguageKey.FREE_SPACE), l_drive.AvailableFreeSpace / BYTES_PER_MB);
             }
-            uiLabelRecords.Text = "Saved results: " + mAbstractActionController.ModelMediatorFacade.DataViewDataManager.Count;
+            uiLabelRecords.Text = GetString(LanguageKey.SAVED_RESULTS) + ": " + mAbstractActionController.ModelMediatorFacade.DataViewDataManager.Count;
         }
 
         public void AutoRefreshDisplay()

@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -17,12 +18,12 @@ namespace Sigma.View.Setup.TestSettings
     public class CustomCopperCableUi : PlainScreen, IViewCommonSetupBeforeShow
     {
         private readonly TextFileListHandler mList;
-        private readonly string mTakenMessage;
+        private readonly LanguageKey mTakenMessage;
         private TextBox uiTextBoxName;
         private Button uiButtonSave;
 
         public CustomCopperCableUi()
-            : this("Custom Cable", "Cable name", new CustomCableListHandler(), "Type a cable name that is not in the list yet.")
+            : this(LanguageKey.CUSTOM_CABLE, LanguageKey.CABLE_NAME, new CustomCableListHandler(), LanguageKey.TYPE_NEW_CABLE_NAME)
         {
         }
 
@@ -30,13 +31,13 @@ namespace Sigma.View.Setup.TestSettings
         /// A screen that types a new name into the list; takenMessage is shown when the name is
         /// empty or in the list already.
         /// </summary>
-        protected CustomCopperCableUi(string title, string caption, TextFileListHandler list, string takenMessage)
+        protected CustomCopperCableUi(LanguageKey title, LanguageKey caption, TextFileListHandler list, LanguageKey takenMessage)
             : base(title)
         {
             mList = list;
             mTakenMessage = takenMessage;
             uiTextBoxName = AddTextBox(caption);
-            uiButtonSave = AddButton("Save");
+            uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 
@@ -49,7 +50,7 @@ namespace Sigma.View.Setup.TestSettings
         {
             if (!mList.AddEntry(uiTextBoxName.Text))
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(mTakenMessage);
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(mTakenMessage));
                 return;
             }
             mIStateMachineController.BackPrevUIState();

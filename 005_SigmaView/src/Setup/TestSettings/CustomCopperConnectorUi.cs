@@ -5,6 +5,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
+using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -17,7 +18,7 @@ namespace Sigma.View.Setup.TestSettings
     public class CustomCopperConnectorUi : CustomCopperCableUi
     {
         public CustomCopperConnectorUi()
-            : base("Custom Connector", "Connector name", new CustomConnectorListHandler(), "Type a connector name that is not in the list yet.")
+            : base(LanguageKey.CUSTOM_CONNECTOR, LanguageKey.CONNECTOR_NAME, new CustomConnectorListHandler(), LanguageKey.TYPE_NEW_CONNECTOR_NAME)
         {
         }
     }

@@ -28,16 +28,16 @@ namespace Sigma.View.Setup.TestSettings
         public CustomFiberCableUi()
             : base(LanguageKey.CUSTOM_FIBER_CABLE)
         {
-            uiTextBoxName = AddTextBox("Cable name");
-            uiTextBoxManufacturer = AddTextBox("Manufacturer");
-            uiComboBoxType = addComboBox("Fiber type", Enum.GetNames(typeof(FiberCableType)));
-            uiComboBoxGrade = addComboBox("Grade", Enum.GetNames(typeof(FiberCableGradeType)));
-            uiTextBoxIndex = AddTextBox("Refractive index");
-            uiButtonSave = AddButton("Save");
+            uiTextBoxName = AddTextBox(LanguageKey.CABLE_NAME);
+            uiTextBoxManufacturer = AddTextBox(LanguageKey.MANUFACTURER);
+            uiComboBoxType = addComboBox(LanguageKey.FIBER_TYPE, Enum.GetNames(typeof(FiberCableType)));
+            uiComboBoxGrade = addComboBox(LanguageKey.GRADE, Enum.GetNames(typeof(FiberCableGradeType)));
+            uiTextBoxIndex = AddTextBox(LanguageKey.REFRACTIVE_INDEX);
+            uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 
-        private ComboBox addComboBox(string caption, string[] items)
+        private ComboBox addComboBox(LanguageKey caption, string[] items)
         {
             AddLine(caption);
             ComboBox c = new ComboBox();
@@ -68,12 +68,12 @@ namespace Sigma.View.Setup.TestSettings
             if (cable.Name.Length == 0 || !float.TryParse(uiTextBoxIndex.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out cable.RefractiveIndex)
                 || cable.RefractiveIndex < 1f || cable.RefractiveIndex > 2f)
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type a cable name and a refractive index from 1 to 2.");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(LanguageKey.TYPE_CABLE_NAME_AND_INDEX));
                 return;
             }
             if (!((CustomFiberCableManager)mAbstractActionController.ModelMediatorFacade.CustomFiberCableManager).AddElementAndPushToFile(cable))
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("A cable of that name is in the list already.");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(LanguageKey.CABLE_NAME_TAKEN));
                 return;
             }
             mIStateMachineController.BackPrevUIState();

@@ -18,9 +18,9 @@ namespace Sigma.View.Setup.TestSettings
         public FiberNetworkLimitMenu()
             : base(LanguageKey.NETWORK_LIMITS)
         {
-            AddStateButton("Ethernet", UIStates.FxRestoreEthernetScreen);
-            AddStateButton("Fibre Channel", UIStates.FxRestoreChannelScreen);
-            AddStateButton("Custom Limit", UIStates.FxRestoreCustomLimitScreen);
+            AddStateButton(LanguageKey.ETHERNET, UIStates.FxRestoreEthernetScreen);
+            AddStateButton(LanguageKey.FIBRE_CHANNEL, UIStates.FxRestoreChannelScreen);
+            AddStateButton(LanguageKey.VALUE_CUSTOM_LIMIT, UIStates.FxRestoreCustomLimitScreen);
         }
     }
 }

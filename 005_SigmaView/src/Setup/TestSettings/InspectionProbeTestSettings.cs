@@ -18,8 +18,8 @@ namespace Sigma.View.Setup.TestSettings
         public InspectionProbeTestSettings()
             : base(LanguageKey.INSPECTION_PROBE_TITLE)
         {
-            AddStateButton("Profile", UIStates.InspectionProbeProfileSettings);
-            AddStateButton("Tip", UIStates.InspectionProbeTipSettings);
+            AddStateButton(LanguageKey.PROFILE, UIStates.InspectionProbeProfileSettings);
+            AddStateButton(LanguageKey.TIP, UIStates.InspectionProbeTipSettings);
         }
     }
 }

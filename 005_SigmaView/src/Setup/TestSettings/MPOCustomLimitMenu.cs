@@ -26,8 +26,8 @@ namespace Sigma.View.Setup.TestSettings
         public MPOCustomLimitMenu()
             : base(LanguageKey.MPO_CUSTOM_LIMIT)
         {
-            uiTextBoxMaxLoss = AddTextBox("Maximum loss (dB)");
-            uiButtonSave = AddButton("Save");
+            uiTextBoxMaxLoss = AddTextBox(LanguageKey.MAXIMUM_LOSS_DB);
+            uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 
@@ -41,7 +41,7 @@ namespace Sigma.View.Setup.TestSettings
             double maxLoss;
             if (!double.TryParse(uiTextBoxMaxLoss.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out maxLoss) || maxLoss <= 0)
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type a maximum loss above 0 dB.");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(LanguageKey.TYPE_MAXIMUM_LOSS));
                 return;
             }
             ConsolidatedSettings s = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();

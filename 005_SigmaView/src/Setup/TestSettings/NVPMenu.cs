@@ -27,8 +27,8 @@ namespace Sigma.View.Setup.TestSettings
         public NVPMenu()
             : base(LanguageKey.NVP)
         {
-            uiTextBoxNvp = AddTextBox("NVP (0.50 to 0.99)");
-            uiButtonSave = AddButton("Save");
+            uiTextBoxNvp = AddTextBox(LanguageKey.NVP_RANGE);
+            uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 
@@ -42,7 +42,7 @@ namespace Sigma.View.Setup.TestSettings
             double nvp;
             if (!double.TryParse(uiTextBoxNvp.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out nvp) || nvp < NVP_MIN || nvp > NVP_MAX)
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type an NVP from 0.50 to 0.99.");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(LanguageKey.TYPE_NVP));
                 return;
             }
             ConsolidatedSettings s = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();

@@ -33,9 +33,9 @@ namespace Sigma.View.Setup.TestSettings
             }
             else
             {
-                uiTextBoxConnectors = AddTextBox("Connectors");
-                uiTextBoxSplices = AddTextBox("Splices");
-                uiButtonSave = AddButton("Save");
+                uiTextBoxConnectors = AddTextBox(LanguageKey.CONNECTORS);
+                uiTextBoxSplices = AddTextBox(LanguageKey.UI_LINKVALUATION_SPLICES_PRESENTATION);
+                uiButtonSave = AddButton(LanguageKey.SAVE);
                 uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
             }
         }
@@ -50,7 +50,7 @@ namespace Sigma.View.Setup.TestSettings
             ConsolidatedSettings s = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();
             if (uiButtonSingleEnded != null)
             {
-                uiButtonSingleEnded.Text = (s.TestSettingsCu.SingleEndedTestEnabled ? ListControlTypeB.ON_MARK : ListControlTypeB.OFF_MARK) + "Single-ended test";
+                uiButtonSingleEnded.Text = (s.TestSettingsCu.SingleEndedTestEnabled ? ListControlTypeB.ON_MARK : ListControlTypeB.OFF_MARK) + GetString(LanguageKey.SINGLE_ENDED_TEST);
             }
             else
             {
@@ -73,7 +73,7 @@ namespace Sigma.View.Setup.TestSettings
             if (!short.TryParse(uiTextBoxConnectors.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out connectors) || connectors < 0 ||
                 !short.TryParse(uiTextBoxSplices.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out splices) || splices < 0)
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type the numbers of connectors and splices (0 or more).");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(LanguageKey.TYPE_CONNECTORS_AND_SPLICES));
                 return;
             }
             ConsolidatedSettings s = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();

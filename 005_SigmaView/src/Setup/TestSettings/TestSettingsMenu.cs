@@ -20,23 +20,23 @@ namespace Sigma.View.Setup.TestSettings
         {
             if (IsLocal())
             {
-                mTab0.Add(AddStateButton("Limits", UIStates.TestLimitPrefListFx));
+                mTab0.Add(AddStateButton(LanguageKey.LIMITS, UIStates.TestLimitPrefListFx));
                 if (IsUnit(UnitInfoOnBootUp.CopperBootUp))
                 {
-                    mTab1.Add(AddStateButton("Cables", UIStates.CopperCablePrefList));
-                    mTab1.Add(AddStateButton("Connectors", UIStates.CopperConnectorPrefList));
+                    mTab1.Add(AddStateButton(LanguageKey.CABLES, UIStates.CopperCablePrefList));
+                    mTab1.Add(AddStateButton(LanguageKey.CONNECTORS, UIStates.CopperConnectorPrefList));
                 }
                 else if (IsUnit(UnitInfoOnBootUp.FiberBootup))
                 {
-                    mTab1.Add(AddStateButton("Fiber Cables", UIStates.FiberCablelist));
+                    mTab1.Add(AddStateButton(LanguageKey.FIBER_CABLES, UIStates.FiberCablelist));
                 }
                 else
                 {
-                    mTab1.Add(AddStateButton("MPO Cables", UIStates.TestLimitPrefListMpo));
-                    mTab1.Add(AddStateButton("MPO Connectors", UIStates.MpoConnectorPrefList));
+                    mTab1.Add(AddStateButton(LanguageKey.MPO_CABLES, UIStates.TestLimitPrefListMpo));
+                    mTab1.Add(AddStateButton(LanguageKey.MPO_CONNECTORS, UIStates.MpoConnectorPrefList));
                 }
             }
-            mTab0.Add(AddStateButton("Test Options", UIStates.TestOptionMenu));
+            mTab0.Add(AddStateButton(LanguageKey.TEST_OPTIONS_TITLE, UIStates.TestOptionMenu));
             ChangeTabIndex(0);
         }
 
