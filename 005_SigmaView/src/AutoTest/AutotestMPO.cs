@@ -28,7 +28,7 @@ namespace Sigma.View.Autotest
             FxTestResultFullManaged fx = r.fxTestResultFullManaged;
             if (fx == null || fx.mpoFiberMap == null) { return GetString(LanguageKey.NO_MPO_CHANNELS); }
             StringBuilder l_text = new StringBuilder();
-            l_text.AppendFormat("MPO {0} {2}, {3} {1}\n{4,-3} {5,3}", fx.mpoFiberMap.Length, AutotestMPOMap.Polarity(fx.mpoFiberMap), GetString(LanguageKey.FIBERS), GetString(LanguageKey.POLARITY), GetString(LanguageKey.CH), GetString(LanguageKey.FAR));
+            l_text.AppendFormat(GetString(LanguageKey.MPO_FIBERS_POLARITY) + "\n{2,-3} {3,3}", fx.mpoFiberMap.Length, AutotestMPOMap.Polarity(fx.mpoFiberMap), GetString(LanguageKey.CH), GetString(LanguageKey.FAR));
             foreach (int l_nm in fx.wavelengthNm) { l_text.AppendFormat("{0,9}", l_nm + " nm"); }
             l_text.Append("\n");
             for (int c = 0; c < fx.mpoFiberMap.Length; c++)
@@ -37,7 +37,7 @@ namespace Sigma.View.Autotest
                 foreach (float[] l_loss in fx.mpoChannelLossDb) { l_text.AppendFormat("{0,9}", AutotestMPOLoss.ChannelLoss(l_loss[c])); }
                 l_text.Append("\n");
             }
-            l_text.Append(GetString(LanguageKey.LOSS_IN_DB) + ", " + GetString(LanguageKey.LIMIT) + " " + FormatValue(fx.lossLimitDb.Length > 0 ? fx.lossLimitDb[0] : 0f) + " dB");
+            l_text.AppendFormat(GetString(LanguageKey.LOSS_IN_DB_LIMIT), FormatValue(fx.lossLimitDb.Length > 0 ? fx.lossLimitDb[0] : 0f));
             return l_text.ToString();
         }
     }

@@ -37,7 +37,7 @@ namespace Sigma.View.Autotest
             StringBuilder l_text = new StringBuilder();
             for (int w = 0; w < fx.mpoChannelLossDb.Length; w++)
             {
-                l_text.AppendFormat(CultureInfo.InvariantCulture, "{0} nm, {2} {1} dB\n{3,-3} {4,8} {5,6}\n", fx.wavelengthNm[w], FormatValue(fx.lossLimitDb[w]), GetString(LanguageKey.LIMIT), GetString(LanguageKey.CH), GetString(LanguageKey.LOSS), GetString(LanguageKey.MARGIN));
+                l_text.AppendFormat(CultureInfo.InvariantCulture, GetString(LanguageKey.NM_LIMIT_DB) + "\n{2,-3} {3,8} {4,6}\n", fx.wavelengthNm[w], FormatValue(fx.lossLimitDb[w]), GetString(LanguageKey.CH), GetString(LanguageKey.LOSS), GetString(LanguageKey.MARGIN));
                 for (int c = 0; c < fx.mpoChannelLossDb[w].Length; c++)
                 {
                     float l_loss = fx.mpoChannelLossDb[w][c];

@@ -247,10 +247,7 @@ namespace Sigma.Model.Localization
         NO_LIGHT,
         NO_MPO_CHANNELS,
         CH,
-        FIBERS,
-        POLARITY,
         FAR,
-        LOSS_IN_DB,
         FIBER_CABLES,
         MPO_CABLES,
         MPO_CONNECTORS,
@@ -286,6 +283,9 @@ namespace Sigma.Model.Localization
         TYPE_MAXIMUM_LOSS,
         SITE_NAME,
         TYPE_NEW_SITE_NAME,
+        MPO_FIBERS_POLARITY,
+        NM_LIMIT_DB,
+        LOSS_IN_DB_LIMIT,
     }
 
     /// <summary>
@@ -428,7 +428,6 @@ namespace Sigma.Model.Localization
             { LanguageKey.SHOW_CHART, "Show Chart" },
             { LanguageKey.POWERS_IN_DBM, "Powers in dBm" },
             { LanguageKey.NO_MPO_CHANNELS, "No MPO channels" },
-            { LanguageKey.LOSS_IN_DB, "Loss in dB" },
             { LanguageKey.FIBER_CABLES, "Fiber Cables" },
             { LanguageKey.MPO_CABLES, "MPO Cables" },
             { LanguageKey.MPO_CONNECTORS, "MPO Connectors" },
@@ -450,6 +449,9 @@ namespace Sigma.Model.Localization
             { LanguageKey.CABLE_NAME_TAKEN, "A cable of that name is in the list already." },
             { LanguageKey.MAXIMUM_LOSS_DB, "Maximum loss (dB)" },
             { LanguageKey.TYPE_MAXIMUM_LOSS, "Type a maximum loss above 0 dB." },
+            { LanguageKey.MPO_FIBERS_POLARITY, "MPO {0} fibers, polarity {1}" },
+            { LanguageKey.NM_LIMIT_DB, "{0} nm, limit {1} dB" },
+            { LanguageKey.LOSS_IN_DB_LIMIT, "Loss in dB, limit {0} dB" },
             { LanguageKey.TYPE_NEW_SITE_NAME, "Type a site name that is not in the list yet." },
         };
     }
