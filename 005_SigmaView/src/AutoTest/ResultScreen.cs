@@ -64,10 +64,30 @@ namespace Sigma.View.Autotest
                 return;
             }
             AutotestInfoCommonManaged i = r.autotestInfoCommonManaged;
-            mLabelResult.Text = GetString(LanguageKey.LABEL) + ": " + i.cableLabel + "\n" + GetString(LanguageKey.RESULT) + ": " + GlobalDictionaries.DataMenuDisplayStringFromResultType(i.overallResult)
-                + "\n" + GetString(LanguageKey.LIMIT) + ": " + i.limitDbData.LimitName + "\n" + GetString(LanguageKey.TIME) + ": " + i.timeStamp.ToString("yyyy-MM-dd HH:mm") + "\n" + GetString(LanguageKey.TEST) + ": " + r.testType;
+            mLabelResult.Text = GetString(LanguageKey.LABEL) + ": " + i.cableLabel + "
+" + GetString(LanguageKey.RESULT) + ": " + GlobalDictionaries.DataMenuDisplayStringFromResultType(i.overallResult)
+                + "
+" + GetString(LanguageKey.LIMIT) + ": " + i.limitDbData.LimitName + "
+" + GetString(LanguageKey.TIME) + ": " + i.timeStamp.ToString("yyyy-MM-dd HH:mm") + "
+" + GetString(LanguageKey.TEST) + ": "
+                + GetString(TestTypeKey(r.testType));
             mButtonSave.Visible = !mAbstractActionController.AutoTestOps.AutoTestOpsStatus.ResultSaved;
             mLabelValues.Text = ShowResult(r);
+        }
+
+        /// <summary>
+        /// The name of a test type as the screens show it.
+        /// </summary>
+        private static LanguageKey TestTypeKey(TestType type)
+        {
+            switch (type)
+            {
+                case TestType.LBT: return LanguageKey.COPPER_AUTOTEST;
+                case TestType.MTP: return LanguageKey.MPO_AUTOTEST;
+                case TestType.PM: return LanguageKey.POWER_METER;
+                case TestType.IP: return LanguageKey.INSPECTION_PROBE;
+                default: return LanguageKey.FIBER_AUTOTEST;
+            }
         }
 
         /// <summary>

@@ -286,6 +286,9 @@ namespace Sigma.Model.Localization
         MPO_FIBERS_POLARITY,
         NM_LIMIT_DB,
         LOSS_IN_DB_LIMIT,
+        COPPER_AUTOTEST,
+        FIBER_AUTOTEST,
+        MPO_AUTOTEST,
     }
 
     /// <summary>
@@ -453,6 +456,7 @@ namespace Sigma.Model.Localization
             { LanguageKey.NM_LIMIT_DB, "{0} nm, limit {1} dB" },
             { LanguageKey.LOSS_IN_DB_LIMIT, "Loss in dB, limit {0} dB" },
             { LanguageKey.TYPE_NEW_SITE_NAME, "Type a site name that is not in the list yet." },
+            { LanguageKey.MPO_AUTOTEST, "MPO autotest" },
         };
     }
 }
