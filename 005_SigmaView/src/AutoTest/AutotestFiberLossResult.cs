@@ -62,8 +62,7 @@ namespace Sigma.View.Autotest
             FiberCableDbData l_cable = fx.fiber_test_result_configuration.fiberCable;
             if (l_cable != null)
             {
-                l_text.AppendFormat(CultureInfo.InvariantCulture, "
-{0}: {1} (n {2:0.0000})", GetString(LanguageKey.CABLE), l_cable.Name, l_cable.RefractiveIndex);
+                l_text.AppendFormat(CultureInfo.InvariantCulture, "\n{0}: {1} (n {2:0.0000})", GetString(LanguageKey.CABLE), l_cable.Name, l_cable.RefractiveIndex);
             }
             return l_text.ToString();
         }

@@ -64,12 +64,8 @@ namespace Sigma.View.Autotest
                 return;
             }
             AutotestInfoCommonManaged i = r.autotestInfoCommonManaged;
-            mLabelResult.Text = GetString(LanguageKey.LABEL) + ": " + i.cableLabel + "
-" + GetString(LanguageKey.RESULT) + ": " + GlobalDictionaries.DataMenuDisplayStringFromResultType(i.overallResult)
-                + "
-" + GetString(LanguageKey.LIMIT) + ": " + i.limitDbData.LimitName + "
-" + GetString(LanguageKey.TIME) + ": " + i.timeStamp.ToString("yyyy-MM-dd HH:mm") + "
-" + GetString(LanguageKey.TEST) + ": "
+            mLabelResult.Text = GetString(LanguageKey.LABEL) + ": " + i.cableLabel + "\n" + GetString(LanguageKey.RESULT) + ": " + GlobalDictionaries.DataMenuDisplayStringFromResultType(i.overallResult)
+                + "\n" + GetString(LanguageKey.LIMIT) + ": " + i.limitDbData.LimitName + "\n" + GetString(LanguageKey.TIME) + ": " + i.timeStamp.ToString("yyyy-MM-dd HH:mm") + "\n" + GetString(LanguageKey.TEST) + ": "
                 + GetString(TestTypeKey(r.testType));
             mButtonSave.Visible = !mAbstractActionController.AutoTestOps.AutoTestOpsStatus.ResultSaved;
             mLabelValues.Text = ShowResult(r);
