@@ -1,5 +1,5 @@
 // Stands in for a CM600 cable meter plugged into USB: it attaches to the HID stand-in bus that
-// eXport's HIDDevice looks on (a folder: HID_DEVICES, else <temp>/hid; entry "04d8_0600" with
+// stubs/UsbHid's HIDDevice looks on (a folder: HID_DEVICES, else <temp>/hid; entry "04d8_0600" with
 // its port on 127.0.0.1 and report lengths) and, on the read command (output report byte 1 =
 // 0x52), sends its 256 file records of 96 bytes as 384 input reports of a report id and 64
 // bytes. The records are built from a results file, one stored test a line:

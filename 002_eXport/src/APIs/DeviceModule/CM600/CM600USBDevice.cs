@@ -42,17 +42,6 @@ namespace eXport.APIs.DeviceModule.CM600
         private byte[] files = new byte[MAX_NUM_FILE * FILE_SIZE];
         private int packets;
 
-        private class CM600InputReport : InputReport
-        {
-            public CM600InputReport(HIDDevice oDev) : base(oDev)
-            {
-            }
-
-            public override void ProcessData()
-            {
-            }
-        }
-
         private class CM600OutputReport : OutputReport
         {
             public CM600OutputReport(HIDDevice oDev, byte command) : base(oDev)
@@ -67,24 +56,19 @@ namespace eXport.APIs.DeviceModule.CM600
             return (CM600USBDevice)FindDevice(VENDOR_ID, PRODUCT_ID, typeof(CM600USBDevice));
         }
 
-        public override InputReport CreateInputReport()
-        {
-            return new CM600InputReport(this);
-        }
-
         /// <summary>Asks the meter for its stored results; they arrive through the two events.</summary>
         public void SetReadCommand()
         {
             packets = 0;
-            Write(new CM600OutputReport(this, READ_COMMAND));
+            Write(new CM600OutputReport(this, READ_COMMAND).Buffer);
         }
 
-        protected override void HandleDataReceived(InputReport oInRep)
+        protected override void HandleDataReceived(byte[] arrReport)
         {
             if (packets >= PACKET_COUNT)
                 return;
             // Byte 0 is the report id.
-            Array.Copy(oInRep.Buffer, 1, files, packets * PACKET_SIZE, PACKET_SIZE);
+            Array.Copy(arrReport, 1, files, packets * PACKET_SIZE, PACKET_SIZE);
             packets++;
             if (OnDataReceived != null)
                 OnDataReceived(this, new DataReceivedChangedEventArgs { packet_received = packets });

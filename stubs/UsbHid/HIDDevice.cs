@@ -1,9 +1,10 @@
 // Stands in for the HID device class of the USB HID library that CM600.cs (its report classes)
-// and UsbAwareForm come from; the library's Windows transport (SetupDi, hid.dll, overlapped
+// and UsbAwareForm are written against; the library's Windows transport (SetupDi, hid.dll, overlapped
 // ReadFile/WriteFile) is not reachable where this build runs. Here a device is attached to a
 // plain stand-in bus: a folder (HID_DEVICES, else <temp>/hid) where each attached device leaves
 // a file "<vid>_<pid>" (hex, 4 digits) holding "<port> <input report length> <output report
-// length>"; its reports travel over TCP on 127.0.0.1:<port>. stubs/CM600Device is such a device.
+// length>"; its reports travel over TCP on 127.0.0.1:<port>, handed to the subclass as bytes.
+// stubs/CM600Device is such a device.
 using System;
 using System.Globalization;
 using System.IO;
@@ -21,11 +22,8 @@ namespace eXport.APIs.DeviceModule.CM600
 
         public int InputReportLength { get; private set; }
 
-        /// <summary>The report object each incoming report is read into.</summary>
-        public abstract InputReport CreateInputReport();
-
         /// <summary>Called on the reading thread for every input report the device sends.</summary>
-        protected abstract void HandleDataReceived(InputReport oInRep);
+        protected abstract void HandleDataReceived(byte[] arrReport);
 
         /// <summary>The first attached device with this vendor and product id, as an instance of oType; null when none is attached.</summary>
         public static HIDDevice FindDevice(int nVid, int nPid, Type oType)
@@ -68,9 +66,7 @@ namespace eXport.APIs.DeviceModule.CM600
                             return;
                         got += n;
                     }
-                    InputReport input = CreateInputReport();
-                    input.SetData(report);
-                    HandleDataReceived(input);
+                    HandleDataReceived(report);
                 }
             }
             catch (IOException)
@@ -82,9 +78,9 @@ namespace eXport.APIs.DeviceModule.CM600
         }
 
         /// <summary>Sends an output report to the device.</summary>
-        protected void Write(OutputReport oOutRep)
+        protected void Write(byte[] arrReport)
         {
-            stream.Write(oOutRep.Buffer, 0, oOutRep.BufferLength);
+            stream.Write(arrReport, 0, arrReport.Length);
             stream.Flush();
         }
 
