@@ -183,9 +183,9 @@ namespace Resco.Controls.SmartGrid
             get => mVScroll;
             set
             {
-                if (mVScroll != null) mVScroll.ValueChanged -= OnScrollValue;
+                if (mVScroll != null) mVScroll.ValueChanged -= new EventHandler(this.OnScrollValue);
                 mVScroll = value;
-                if (value != null) value.ValueChanged += OnScrollValue;
+                if (value != null) value.ValueChanged += new EventHandler(this.OnScrollValue);
                 UpdateScroll();
             }
         }

@@ -24,7 +24,7 @@ namespace Sigma.View.Tools
         {
             Button = new UILabel();
             Button.AutoSize = false;
-            Button.Click += Button_Click;
+            Button.Click += new UIMouseEventHandler(this.Button_Click);
             protConfigToolButton();
         }
 

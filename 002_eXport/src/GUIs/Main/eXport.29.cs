@@ -36,7 +36,7 @@ namespace eXport.GUIs.Main
 
             // The project is opened once the window exists: the status updates it makes look the
             // window up among the open forms.
-            Load += openStartupProject;
+            this.Load += new System.EventHandler(this.openStartupProject);
         }
 
         /// <summary>
@@ -90,70 +90,86 @@ namespace eXport.GUIs.Main
         /// </summary>
         private void joinHandlers()
         {
-            joinWorker(backgroundWorkerCopyOverTestResults, backgroundWorkerCopyOverTestResult_DoWork, backgroundWorkerCopyOverTestResult_RunWorkerCompleted);
-            joinWorker(backgroundWorkerCopyProject, backgroundWorkerCopyProject_DoWork, backgroundWorkerCopyProject_RunWorkerCompleted);
-            joinWorker(backgroundWorkerCopyTestResults, backgroundWorkerCopyTestResults_DoWork, backgroundWorkerCopyTestResults_RunWorkerCompleted);
-            joinWorker(backgroundWorkerDeleteHierarchy, backgroundWorkerDeleteHierarchy_DoWork, backgroundWorkerDeleteHierarchy_RunWorkerCompleted);
-            joinWorker(backgroundWorkerDeleteTestResults, backgroundWorkerDeleteTestResults_DoWork, backgroundWorkerDeleteTestResults_RunWorkerCompleted);
-            joinWorker(backgroundWorkerDetailCSV, backgroundWorkerDetailCSV_DoWork, backgroundWorkerDetailCSV_RunWorkerCompleted);
-            joinWorker(backgroundWorkerDetailPDF, backgroundWorkerDetailPDF_DoWork, backgroundWorkerDetailPDF_RunWorkerCompleted);
-            joinWorker(backgroundWorkerFirmware, backgroundWorkerFirmware_DoWork, backgroundWorkerFirmware_RunWorkerCompleted);
-            joinWorker(backgroundWorkerImportFlukeFLW, backgroundWorkerImportFlukeFLW_DoWork, backgroundWorkerImportFlukeFLW_RunWorkerCompleted);
-            joinWorker(backgroundWorkerImportFromPC, backgroundWorkerImportFromPC_DoWork, backgroundWorkerImportFromPC_RunWorkerCompleted);
-            joinWorker(backgroundWorkerOpenPRX, backgroundWorkerOpenPRX_DoWork, backgroundWorkerOpenPRX_RunWorkerCompleted);
-            joinWorker(backgroundWorkerRenameCableLabel, backgroundWorkerRenameCableLabel_DoWork, backgroundWorkerRenameCableLabel_RunWorkerCompleted);
-            joinWorker(backgroundWorkerRenameOperatorName, backgroundWorkerRenameOperatorName_DoWork, backgroundWorkerRenameOperatorName_RunWorkerCompleted);
-            joinWorker(backgroundWorkerReplaceCableLabel, backgroundWorkerReplaceCableLabel_DoWork, backgroundWorkerReplaceCableLabel_RunWorkerCompleted);
-            joinWorker(backgroundWorkerReplaceOperatorName, backgroundWorkerReplaceOperatorName_DoWork, backgroundWorkerReplaceOperatorName_RunWorkerCompleted);
-            joinWorker(backgroundWorkerSavePRX, backgroundWorkerSavePRX_DoWork, backgroundWorkerSavePRX_RunWorkerCompleted);
-            joinWorker(backgroundWorkerSummaryCSV, backgroundWorkerSummaryCSV_DoWork, backgroundWorkerSummaryCSV_RunWorkerCompleted);
-            joinWorker(backgroundWorkerSummaryPDF, backgroundWorkerSummaryPDF_DoWork, backgroundWorkerSummaryPDF_RunWorkerCompleted);
-            joinWorker(backgroundWorkerUSBCableImport, backgroundWorkerUSBCableImport_DoWork, backgroundWorkerUSBCableImport_RunWorkerCompleted);
-            joinWorker(backgroundWorkerUSBDriveImport, backgroundWorkerUSBDriveImport_DoWork, backgroundWorkerUSBDriveImport_RunWorkerCompleted);
+            this.backgroundWorkerCopyOverTestResults.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerCopyOverTestResult_DoWork);
+            this.backgroundWorkerCopyOverTestResults.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerCopyOverTestResult_RunWorkerCompleted);
+            this.backgroundWorkerCopyProject.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerCopyProject_DoWork);
+            this.backgroundWorkerCopyProject.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerCopyProject_RunWorkerCompleted);
+            this.backgroundWorkerCopyTestResults.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerCopyTestResults_DoWork);
+            this.backgroundWorkerCopyTestResults.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerCopyTestResults_RunWorkerCompleted);
+            this.backgroundWorkerDeleteHierarchy.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerDeleteHierarchy_DoWork);
+            this.backgroundWorkerDeleteHierarchy.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerDeleteHierarchy_RunWorkerCompleted);
+            this.backgroundWorkerDeleteTestResults.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerDeleteTestResults_DoWork);
+            this.backgroundWorkerDeleteTestResults.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerDeleteTestResults_RunWorkerCompleted);
+            this.backgroundWorkerDetailCSV.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerDetailCSV_DoWork);
+            this.backgroundWorkerDetailCSV.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerDetailCSV_RunWorkerCompleted);
+            this.backgroundWorkerDetailPDF.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerDetailPDF_DoWork);
+            this.backgroundWorkerDetailPDF.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerDetailPDF_RunWorkerCompleted);
+            this.backgroundWorkerFirmware.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerFirmware_DoWork);
+            this.backgroundWorkerFirmware.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerFirmware_RunWorkerCompleted);
+            this.backgroundWorkerImportFlukeFLW.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerImportFlukeFLW_DoWork);
+            this.backgroundWorkerImportFlukeFLW.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerImportFlukeFLW_RunWorkerCompleted);
+            this.backgroundWorkerImportFromPC.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerImportFromPC_DoWork);
+            this.backgroundWorkerImportFromPC.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerImportFromPC_RunWorkerCompleted);
+            this.backgroundWorkerOpenPRX.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerOpenPRX_DoWork);
+            this.backgroundWorkerOpenPRX.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerOpenPRX_RunWorkerCompleted);
+            this.backgroundWorkerRenameCableLabel.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerRenameCableLabel_DoWork);
+            this.backgroundWorkerRenameCableLabel.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerRenameCableLabel_RunWorkerCompleted);
+            this.backgroundWorkerRenameOperatorName.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerRenameOperatorName_DoWork);
+            this.backgroundWorkerRenameOperatorName.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerRenameOperatorName_RunWorkerCompleted);
+            this.backgroundWorkerReplaceCableLabel.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerReplaceCableLabel_DoWork);
+            this.backgroundWorkerReplaceCableLabel.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerReplaceCableLabel_RunWorkerCompleted);
+            this.backgroundWorkerReplaceOperatorName.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerReplaceOperatorName_DoWork);
+            this.backgroundWorkerReplaceOperatorName.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerReplaceOperatorName_RunWorkerCompleted);
+            this.backgroundWorkerSavePRX.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerSavePRX_DoWork);
+            this.backgroundWorkerSavePRX.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerSavePRX_RunWorkerCompleted);
+            this.backgroundWorkerSummaryCSV.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerSummaryCSV_DoWork);
+            this.backgroundWorkerSummaryCSV.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerSummaryCSV_RunWorkerCompleted);
+            this.backgroundWorkerSummaryPDF.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerSummaryPDF_DoWork);
+            this.backgroundWorkerSummaryPDF.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerSummaryPDF_RunWorkerCompleted);
+            this.backgroundWorkerUSBCableImport.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerUSBCableImport_DoWork);
+            this.backgroundWorkerUSBCableImport.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerUSBCableImport_RunWorkerCompleted);
+            this.backgroundWorkerUSBDriveImport.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerUSBDriveImport_DoWork);
+            this.backgroundWorkerUSBDriveImport.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerUSBDriveImport_RunWorkerCompleted);
             // Worker b merges each opened site file's table (OpenWSD).
-            joinWorker(b, OpenWSD_DoWork, OpenWSD_RunWorkerCompleted);
+            this.b.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OpenWSD_DoWork);
+            this.b.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OpenWSD_RunWorkerCompleted);
             backgroundWorkerCopyOverTestResults.WorkerReportsProgress = true;
             backgroundWorkerCopyTestResults.WorkerReportsProgress = true;
 
-            treeViewProject.AfterSelect += treeViewProject_AfterSelect;
-            treeViewProject.NodeMouseClick += treeViewProject_NodeMouseClick;
-            treeViewProject.MouseClick += treeViewProject_MouseClick;
-            treeViewProject.MouseDown += treeViewProject_MouseDown;
-            treeViewProject.AfterLabelEdit += treeViewProject_AfterLabelEdit;
-            treeViewProject.DragDrop += treeViewProject_DragDrop;
-            treeViewProject.DragEnter += treeViewProject_DragEnter;
-            treeViewProject.DragLeave += treeViewProject_DragLeave;
-            treeViewProject.DragOver += treeViewProject_DragOver;
+            this.treeViewProject.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeViewProject_AfterSelect);
+            this.treeViewProject.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeViewProject_NodeMouseClick);
+            this.treeViewProject.MouseClick += new System.Windows.Forms.MouseEventHandler(this.treeViewProject_MouseClick);
+            this.treeViewProject.MouseDown += new System.Windows.Forms.MouseEventHandler(this.treeViewProject_MouseDown);
+            this.treeViewProject.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.treeViewProject_AfterLabelEdit);
+            this.treeViewProject.DragDrop += new System.Windows.Forms.DragEventHandler(this.treeViewProject_DragDrop);
+            this.treeViewProject.DragEnter += new System.Windows.Forms.DragEventHandler(this.treeViewProject_DragEnter);
+            this.treeViewProject.DragLeave += new System.EventHandler(this.treeViewProject_DragLeave);
+            this.treeViewProject.DragOver += new System.Windows.Forms.DragEventHandler(this.treeViewProject_DragOver);
 
-            dataGridViewTestResults.SelectionChanged += dataGridViewTestResults_SelectionChanged;
-            dataGridViewTestResults.ColumnHeaderMouseClick += dataGridViewTestResults_ColumnHeaderMouseClick;
-            dataGridViewTestResults.Click += dataGridViewTestResults_Click;
-            dataGridViewTestResults.DataError += dataGridViewTestResults_DataError;
-            dataGridViewTestResults.DoubleClick += dataGridViewTestResults_DoubleClick;
-            dataGridViewTestResults.KeyUp += dataGridViewTestResults_KeyUp;
-            dataGridViewTestResults.MouseDown += dataGridViewTestResults_MouseDown;
-            dataGridViewTestResults.SortCompare += dataGridViewTestResults_SortCompare;
-            dataGridViewTestResults.Sorted += dataGridViewTestResults_Sorted;
+            this.dataGridViewTestResults.SelectionChanged += new System.EventHandler(this.dataGridViewTestResults_SelectionChanged);
+            this.dataGridViewTestResults.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridViewTestResults_ColumnHeaderMouseClick);
+            this.dataGridViewTestResults.Click += new System.EventHandler(this.dataGridViewTestResults_Click);
+            this.dataGridViewTestResults.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridViewTestResults_DataError);
+            this.dataGridViewTestResults.DoubleClick += new System.EventHandler(this.dataGridViewTestResults_DoubleClick);
+            this.dataGridViewTestResults.KeyUp += new System.Windows.Forms.KeyEventHandler(this.dataGridViewTestResults_KeyUp);
+            this.dataGridViewTestResults.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dataGridViewTestResults_MouseDown);
+            this.dataGridViewTestResults.SortCompare += new System.Windows.Forms.DataGridViewSortCompareEventHandler(this.dataGridViewTestResults_SortCompare);
+            this.dataGridViewTestResults.Sorted += new System.EventHandler(this.dataGridViewTestResults_Sorted);
 
-            dateTimePickerSearch.CloseUp += dateTimePickerSearch_CloseUp;
-            dateTimePickerSearch.KeyDown += dateTimePickerSearch_KeyDown;
-            toolStripComboBoxSearch.SelectedIndexChanged += toolStripComboBoxSearch_SelectedIndexChanged;
-            toolStripComboBoxTestType.KeyDown += toolStripComboBoxTestType_KeyDown;
-            toolStripTextBoxSearch.KeyDown += toolStripTextBoxSearch_KeyDown;
+            this.dateTimePickerSearch.CloseUp += new System.EventHandler(this.dateTimePickerSearch_CloseUp);
+            this.dateTimePickerSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dateTimePickerSearch_KeyDown);
+            this.toolStripComboBoxSearch.SelectedIndexChanged += new System.EventHandler(this.toolStripComboBoxSearch_SelectedIndexChanged);
+            this.toolStripComboBoxTestType.KeyDown += new System.Windows.Forms.KeyEventHandler(this.toolStripComboBoxTestType_KeyDown);
+            this.toolStripTextBoxSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.toolStripTextBoxSearch_KeyDown);
             // Mono sizes the search text box to its text (one pixel wide while empty, which no
             // click can reach), not to the width the designer gives it (with AutoSize off).
             toolStripTextBoxSearch.TextBox.MinimumSize = new System.Drawing.Size(toolStripTextBoxSearch.Width, 0);
 
-            FormClosing += eXport_FormClosing;
-            FormClosed += eXport_FormClosed;
-            KeyDown += eXport_KeyDown;
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.eXport_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.eXport_FormClosed);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.eXport_KeyDown);
         }
 
-        private static void joinWorker(BackgroundWorker worker, DoWorkEventHandler doWork, RunWorkerCompletedEventHandler completed)
-        {
-            worker.DoWork += doWork;
-            worker.RunWorkerCompleted += completed;
-        }
 
         /// <summary>
         /// Fills the summary panel under the grid for the selected result: the copper, fiber or

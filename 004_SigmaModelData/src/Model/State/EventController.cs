@@ -34,7 +34,7 @@ namespace Sigma.Model.State
         {
             if (mStarted) { return; }
             mStarted = true;
-            mCommon.UnitEventReceived += OnUnitEvent;
+            mCommon.UnitEventReceived += new DelegateUnitEvent(this.OnUnitEvent);
         }
 
         public void SetEventEnableFlag(bool b)

@@ -18,7 +18,7 @@ namespace Sigma.Controller
             mAbstractActionController = new GenericActionController(lmodel);
 
             mIStateMachineController = lmodel.StateMachineController;
-            mIStateMachineController.UIStateChanged += OnUIStateChangedWithBeginInvoke;
+            mIStateMachineController.UIStateChanged += new DelegateUIStateChanged(this.OnUIStateChangedWithBeginInvoke);
 
             mEventController = new EventController(lmodel.DalrovoFacade.Common, this);
             mEventController.UnitEventArrived += new Sigma.Model.Unmanaged.DelegateUnitEvent(this.mEventController_UnitEventArrived);
