@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Network Limit screen, in its plainest working form (see PlainScreen).
+    /// Network Limit screen.
     /// </summary>
     public class AutotestFiberNetworkLimit : ResultScreen
     {

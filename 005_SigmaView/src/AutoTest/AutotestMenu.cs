@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Autotest screen, in its plainest working form (see PlainScreen).
+    /// Autotest screen.
     /// </summary>
     public class AutotestMenu : PlainScreen, IViewCommonProcessBeforeHideTouchLensInput
     {

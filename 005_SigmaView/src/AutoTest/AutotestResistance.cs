@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Resistance screen, in its plainest working form (see PlainScreen).
+    /// Resistance screen.
     /// </summary>
     public class AutotestResistance : PlainScreen
     {

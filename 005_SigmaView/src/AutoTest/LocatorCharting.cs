@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Locator screen, in its plainest working form (see PlainScreen).
+    /// Locator screen.
     /// </summary>
     public class LocatorCharting : ResultScreen
     {

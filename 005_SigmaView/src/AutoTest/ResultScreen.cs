@@ -10,7 +10,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// A result screen in its plainest form: the result held for the screens (label, overall
+    /// A result screen: the result held for the screens (label, overall
     /// result, limit, time, test type), the values of the result the screen is named for (see
     /// ShowResult) and a Save button while it is not saved.
     /// </summary>

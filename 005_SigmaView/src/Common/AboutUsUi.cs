@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// About screen, in its plainest working form (see PlainScreen): the unit's model, serial
+    /// About screen: the unit's model, serial
     /// number and software version.
     /// </summary>
     public class AboutUsUi : PlainScreen, IViewCommonSetupBeforeShow

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// Copy screen, in its plainest working form (see PlainScreen).
+    /// Copy screen.
     /// </summary>
     public partial class CheckBoxList : PlainScreen
     {

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// Edit screen, in its plainest working form (see PlainScreen): the name of a new site, or of
+    /// Edit screen: the name of a new site, or of
     /// the site in use (added anew when it is no longer listed), typed in and saved to the sites
     /// list; the saved site becomes the one in use.
     /// </summary>

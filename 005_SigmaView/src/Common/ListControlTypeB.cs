@@ -10,7 +10,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// List screen, in its plainest working form (see PlainScreen): the rows of its strategy, those
+    /// List screen: the rows of its strategy, those
     /// that are on marked, a tap on a row handed to the strategy.
     /// </summary>
     public class ListControlTypeB : PlainScreen

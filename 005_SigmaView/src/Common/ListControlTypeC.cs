@@ -10,8 +10,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// List screen of the network limits, in its plainest working form (the list screen's, see
-    /// ListControlTypeB): the limits of the family, the one in use marked; a tap makes one the
+    /// List screen of the network limits (the list screen's, see ListControlTypeB): the limits of the family, the one in use marked; a tap makes one the
     /// limit of the next autotest.
     /// </summary>
     public class ListControlTypeC : ListControlTypeB

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Data
 {
     /// <summary>
-    /// Data screen, in its plainest working form (see PlainScreen).
+    /// Data screen.
     /// </summary>
     public class MainDataMenu : PlainScreen, IViewAutoRefreshValueDisplay
     {

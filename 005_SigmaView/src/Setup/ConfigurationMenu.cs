@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup
 {
     /// <summary>
-    /// Configuration screen, in its plainest working form (see PlainScreen).
+    /// Configuration screen.
     /// </summary>
     public class ConfigurationMenu : PlainScreen
     {

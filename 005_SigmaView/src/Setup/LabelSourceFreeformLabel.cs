@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup
 {
     /// <summary>
-    /// Freeform Label screen, in its plainest working form (see PlainScreen): the label of the next
+    /// Freeform Label screen: the label of the next
     /// result typed as it is; the number it ends in counts on for the results after it.
     /// </summary>
     public class LabelSourceFreeformLabel : PlainScreen, IViewCommonSetupBeforeShow

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup
 {
     /// <summary>
-    /// Label Source screen, in its plainest working form (see PlainScreen).
+    /// Label Source screen.
     /// </summary>
     public class LabelSourceMainMenu : PlainScreen
     {

@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup
 {
     /// <summary>
-    /// Simple Label screen, in its plainest working form (see PlainScreen): a text and a first
+    /// Simple Label screen: a text and a first
     /// number; the next results are labelled with the text and a number counting on from it.
     /// </summary>
     public class LabelSourceSimpleLabel : PlainScreen, IViewCommonSetupBeforeShow

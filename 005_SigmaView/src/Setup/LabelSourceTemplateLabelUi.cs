@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup
 {
     /// <summary>
-    /// Template Label screen, in its plainest working form (see PlainScreen): the building, floor
+    /// Template Label screen: the building, floor
     /// and room of the cables and a first number; the next results are labelled
     /// building-floor-room-number, the number counting on.
     /// </summary>

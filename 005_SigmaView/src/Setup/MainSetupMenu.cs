@@ -13,7 +13,7 @@ using Sigma.View.Skins;
 namespace Sigma.View.Setup
 {
     /// <summary>
-    /// Setup screen, in its plainest working form (see PlainScreen); its texts follow the unit's
+    /// Setup screen; its texts follow the unit's
     /// language.
     /// </summary>
     public class MainSetupMenu : PlainScreen, IViewAutoRefreshValueDisplay

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Bluetooth screen, in its plainest working form (see PlainScreen): the unit's Bluetooth on or
+    /// Bluetooth screen: the unit's Bluetooth on or
     /// off; the status bar shows it while it is on.
     /// </summary>
     public class ToolsBluetooth : PlainScreen, IViewCommonSetupBeforeShow

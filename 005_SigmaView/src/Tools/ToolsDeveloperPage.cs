@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Developer screen, in its plainest working form (see PlainScreen).
+    /// Developer screen.
     /// </summary>
     public class ToolsDeveloperPage : PlainScreen
     {

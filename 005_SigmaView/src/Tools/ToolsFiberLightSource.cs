@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Light Source screen, in its plainest working form (see PlainScreen): the probe's source
+    /// Light Source screen: the probe's source
     /// sends at one of its wavelengths, or is off.
     /// </summary>
     public class ToolsFiberLightSource : PlainScreen, IViewCommonSetupBeforeShow

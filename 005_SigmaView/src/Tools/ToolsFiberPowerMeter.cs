@@ -13,7 +13,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Power Meter screen, in its plainest working form (see PlainScreen): while it shows, the
+    /// Power Meter screen: while it shows, the
     /// unit's power meter is on and each reading it sends is shown, per wavelength (or per channel
     /// on an MPO probe).
     /// </summary>

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Power Meter Reading screen, in its plainest working form: the power meter screen with the
+    /// Power Meter Reading screen: the power meter screen with the
     /// loss against the reference held (the power the reference cords passed from the far end,
     /// per wavelength).
     /// </summary>

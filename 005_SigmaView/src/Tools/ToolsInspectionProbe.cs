@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Inspection Probe screen, in its plainest working form (see PlainScreen): the main page
+    /// Inspection Probe screen: the main page
     /// leads to the mode choice (one end face or an MPO connector's twelve) and to the run, where
     /// the unit's probe inspects the end faces and each is shown with its grade.
     /// </summary>

@@ -14,7 +14,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Learn NVP screen, in its plainest working form (see PlainScreen): the unit's TDR times the
+    /// Learn NVP screen: the unit's TDR times the
     /// cable; from the cable's known length follows its NVP, which becomes the NVP setting.
     /// </summary>
     public class ToolsLearnNVP : PlainScreen, IViewLearnNvp

@@ -10,7 +10,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// MPO Light Source screen, in its plainest working form (see PlainScreen): the MPO source on
+    /// MPO Light Source screen: the MPO source on
     /// or off, or the channel (1 to 12) it sends on.
     /// </summary>
     public class ToolsMPOLightSource : PlainScreen, IViewCommonSetupBeforeShow

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// MPO Power Meter screen, in its plainest working form: the power meter screen, per channel
+    /// MPO Power Meter screen: the power meter screen, per channel
     /// of the MPO probe.
     /// </summary>
     public class ToolsMPOPowerMeter : ToolsFiberPowerMeter

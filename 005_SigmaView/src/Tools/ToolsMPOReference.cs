@@ -10,7 +10,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// MPO Reference screen, in its plainest working form (see PlainScreen): runs the MPO set
+    /// MPO Reference screen: runs the MPO set
     /// reference or fiber map, shows what the controller hands back (the reference per wavelength
     /// and direction, or the channel each fiber arrives at) and saves it.
     /// </summary>

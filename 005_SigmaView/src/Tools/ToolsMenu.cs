@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Tools screen, in its plainest working form (see PlainScreen).
+    /// Tools screen.
     /// </summary>
     public class ToolsMenu : PlainScreen
     {

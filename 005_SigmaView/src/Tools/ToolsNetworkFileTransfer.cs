@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Network File Transfer screen, in its plainest working form (see PlainScreen): signs in to
+    /// Network File Transfer screen: signs in to
     /// the cloud server over the Wi-Fi network joined, then leads to the choice of files.
     /// </summary>
     public class ToolsNetworkFileTransfer : PlainScreen, IViewCommonSetupBeforeShow

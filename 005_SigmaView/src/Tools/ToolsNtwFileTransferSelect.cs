@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Select Files screen, in its plainest working form (see PlainScreen): the user signed in to
+    /// Select Files screen: the user signed in to
     /// the cloud picks what goes up (results or label lists), or signs out.
     /// </summary>
     public class ToolsNtwFileTransferSelect : PlainScreen, IViewCommonSetupBeforeShow

@@ -10,7 +10,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Set Reference screen, in its plainest working form (see PlainScreen): runs the set
+    /// Set Reference screen: runs the set
     /// reference, shows the reference the controller hands back (per pair on copper) and saves it.
     /// </summary>
     public class ToolsSetReferencePage : PlainScreen, IViewSetReferenceUpdate

@@ -13,7 +13,7 @@ using Sigma.View.Setup.SystemSettings;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Upgrade screen, in its plainest working form (see PlainScreen): the software installed and
+    /// Upgrade screen: the software installed and
     /// the firmware on the USB stick, which the USB menu's upgrade installs (a newer one after a
     /// question, an older or the same one refused with a message).
     /// </summary>

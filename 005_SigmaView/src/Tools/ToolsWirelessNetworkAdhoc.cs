@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Wi-Fi Ad Hoc screen, in its plainest working form (see PlainScreen): the unit hosts a
+    /// Wi-Fi Ad Hoc screen: the unit hosts a
     /// network of its own (named after its serial number unless another name is typed) for a PC
     /// to join, or stops it.
     /// </summary>

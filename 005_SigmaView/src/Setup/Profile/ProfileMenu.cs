@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.Profile
 {
     /// <summary>
-    /// Profile screen, in its plainest working form (see PlainScreen).
+    /// Profile screen.
     /// </summary>
     public class ProfileMenu : PlainScreen
     {

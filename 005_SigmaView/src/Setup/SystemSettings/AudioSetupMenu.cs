@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.SystemSettings
 {
     /// <summary>
-    /// Audio screen, in its plainest working form (see PlainScreen): switches the unit's sound on
+    /// Audio screen: switches the unit's sound on
     /// and off (kept in the system settings; the unit sounds the end of a test while it is on).
     /// </summary>
     public class AudioSetupMenu : PlainScreen, IViewCommonSetupBeforeShow

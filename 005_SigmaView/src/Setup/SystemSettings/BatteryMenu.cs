@@ -12,7 +12,7 @@ using Sigma.View.Base;
 namespace Sigma.View.Setup.SystemSettings
 {
     /// <summary>
-    /// Battery screen, in its plainest working form (see PlainScreen): the battery's level and
+    /// Battery screen: the battery's level and
     /// whether it is charging, as the unit reports them.
     /// </summary>
     public class BatteryMenu : PlainScreen, IViewAutoRefreshValueDisplay, IViewCommonSetupBeforeShow

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.SystemSettings
 {
     /// <summary>
-    /// Date and Time screen, in its plainest working form (see PlainScreen): the unit's clock is
+    /// Date and Time screen: the unit's clock is
     /// shown in the date format of the system settings and set with Set; the status bar's clock
     /// follows.
     /// </summary>

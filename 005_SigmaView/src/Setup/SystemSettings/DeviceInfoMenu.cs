@@ -13,7 +13,7 @@ using Sigma.Model.DataStorage;
 namespace Sigma.View.Setup.SystemSettings
 {
     /// <summary>
-    /// Device Info screen, in its plainest working form (see PlainScreen): the unit's model,
+    /// Device Info screen: the unit's model,
     /// serial number, software version and calibration date as the unit reports them.
     /// </summary>
     public class DeviceInfoMenu : PlainScreen, IViewAutoRefreshValueDisplay, IViewCommonSetupBeforeShow

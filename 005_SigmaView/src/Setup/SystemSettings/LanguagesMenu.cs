@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.SystemSettings
 {
     /// <summary>
-    /// Languages screen, in its plainest working form (see PlainScreen).
+    /// Languages screen.
     /// </summary>
     public class LanguagesMenu : PlainScreen
     {

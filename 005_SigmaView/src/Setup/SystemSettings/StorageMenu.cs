@@ -13,7 +13,7 @@ using System.IO;
 namespace Sigma.View.Setup.SystemSettings
 {
     /// <summary>
-    /// Storage screen, in its plainest working form (see PlainScreen): the used and free space of
+    /// Storage screen: the used and free space of
     /// the flash that holds the results, and the count of saved results.
     /// </summary>
     public class StorageMenu : PlainScreen, IViewAutoRefreshValueDisplay, IViewCommonSetupBeforeShow

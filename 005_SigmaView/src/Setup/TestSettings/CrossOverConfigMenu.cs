@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Crossover Configuration screen, in its plainest working form (see PlainScreen): the wiring
+    /// Crossover Configuration screen: the wiring
     /// the copper autotest expects, straight through or one of the crossovers, the one in use
     /// marked.
     /// </summary>

@@ -10,7 +10,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Custom Copper Cable screen, in its plainest working form (see PlainScreen): the name of a
+    /// Custom Copper Cable screen: the name of a
     /// new custom copper cable, typed in and saved to the custom cables list, from which it is
     /// picked.
     /// </summary>

@@ -10,8 +10,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Custom Copper Connector screen, in its plainest working form (the custom cable screen's,
-    /// see CustomCopperCableUi): the name of a new custom copper connector, typed in and saved to
+    /// Custom Copper Connector screen (the custom cable screen's, see CustomCopperCableUi): the name of a new custom copper connector, typed in and saved to
     /// the custom connectors list, from which it is picked.
     /// </summary>
     public class CustomCopperConnectorUi : CustomCopperCableUi

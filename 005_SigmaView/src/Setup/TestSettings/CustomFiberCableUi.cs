@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Custom Fiber Cable screen, in its plainest working form (see PlainScreen): a new fiber cable
+    /// Custom Fiber Cable screen: a new fiber cable
     /// (name, manufacturer, fiber type, grade, refractive index) saved to the custom fiber cables,
     /// from which it is picked.
     /// </summary>

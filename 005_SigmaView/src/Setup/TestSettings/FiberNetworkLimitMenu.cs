@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Network Limits screen, in its plainest working form (see PlainScreen).
+    /// Network Limits screen.
     /// </summary>
     public class FiberNetworkLimitMenu : PlainScreen
     {

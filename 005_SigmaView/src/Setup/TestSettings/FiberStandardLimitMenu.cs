@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Standard Limits screen, in its plainest working form (see PlainScreen).
+    /// Standard Limits screen.
     /// </summary>
     public class FiberStandardLimitMenu : PlainScreen
     {

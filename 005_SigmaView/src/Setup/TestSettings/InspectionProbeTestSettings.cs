@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Inspection Probe screen, in its plainest working form (see PlainScreen).
+    /// Inspection Probe screen.
     /// </summary>
     public class InspectionProbeTestSettings : PlainScreen
     {

@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Link Validation screen, in its plainest working form (see PlainScreen): link validation of
+    /// Link Validation screen: link validation of
     /// the fiber limit in use, on or off; the fiber result keeps it with its limit.
     /// </summary>
     public class LinkValidationMenu : PlainScreen, IViewCommonSetupBeforeShow

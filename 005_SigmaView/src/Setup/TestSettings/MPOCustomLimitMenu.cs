@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// MPO Custom Limit screen, in its plainest working form (see PlainScreen): the loss budget of a
+    /// MPO Custom Limit screen: the loss budget of a
     /// custom limit, typed in; saved, it is the limit of the next autotest, and the test settings
     /// test against custom parameters.
     /// </summary>

@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// NVP screen, in its plainest working form (see PlainScreen): the NVP of the copper test
+    /// NVP screen: the NVP of the copper test
     /// settings (the cable's speed as a part of the speed of light, from which the unit gives
     /// lengths), typed in and saved.
     /// </summary>

@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Test Options screen, in its plainest working form (see PlainScreen): on a copper unit the
+    /// Test Options screen: on a copper unit the
     /// single-ended test on or off; on a fiber unit the mated connectors and splices of the link,
     /// which the fiber result keeps.
     /// </summary>

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Test Settings screen, in its plainest working form (see PlainScreen).
+    /// Test Settings screen.
     /// </summary>
     public class TestSettingsMenu : PlainScreen, IViewAutoRefreshValueDisplay
     {

@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Setup screen, in its plainest working form (see PlainScreen): the limits, cables or
+    /// Setup screen: the limits, cables or
     /// connectors the type names, the one in use marked; a tap makes one the choice of the next
     /// autotest and goes back.
     /// </summary>
