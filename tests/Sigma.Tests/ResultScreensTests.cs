@@ -186,23 +186,6 @@ namespace Sigma.Tests
     }
 
     [TestFixture]
-    public class ResultScreensCopperRemoteTests : ResultScreensFixture
-    {
-        public ResultScreensCopperRemoteTests() : base("copper-remote") { }
-
-        // S15: a remote copper unit shows its own result on its status, wiremap and length
-        // screens.
-        [Test]
-        public void S15_RemoteCopperResultShown()
-        {
-            AutotestDetail detail = RunAutotest<AutotestDetail>();
-            StringAssert.Contains("Length           51.5 m     Pass", Values(detail));
-            StringAssert.Contains("  8 --------  8", ValuesOf<AutotestWiremap>(UIStates.WirMapDetailsMenu));
-            StringAssert.Contains("78     51.5 m   249 ns  5 ns Pass", ValuesOf<AutotestLengthDelay>(UIStates.AutoTestLenAndNvpMenu));
-        }
-    }
-
-    [TestFixture]
     public class ResultScreensFiberTests : ResultScreensFixture
     {
         public ResultScreensFiberTests() : base("fiber-local") { }

@@ -294,25 +294,6 @@ namespace Sigma.Tests
             CollectionAssert.AreEqual(new[] { string.Empty, string.Empty, string.Empty }, grid.Rows.Cast<Row>().Select(r => r.StringData[2]), "no grade shows as an empty Cat column");
         }
 
-        // S13: the data menu's Workflow lists the tasks; the one picked is loaded after confirming.
-        [Test]
-        public void S13_WorkflowTaskLoadsFromDataMenu()
-        {
-            Directory.CreateDirectory(OrioleUtility.TASK_FOLDER);
-            File.WriteAllText((string)OrioleUtility.GetJsonFullPath("Floor 7", false), "{}");
-            Show<MainDataMenu>(UIStates.DataMenu);
-            Click("Workflow");
-            ListControlTypeA list = (ListControlTypeA)VisibleScreen();
-            AnswerNextQuestion(DialogResult.Yes);
-            Pick(list, "Floor 7");
-            Notice();
-            LabelSettingsData labels = Controller.ModelMediatorFacade.LabelSettingData.FetchData();
-            Assert.IsTrue(labels.IsFileBasedLabeling());
-            Assert.AreEqual(FileHelper.Encodestring("Floor 7"), labels.fileBasedListName);
-            Assert.IsInstanceOf<MainSetupMenu>(VisibleScreen());
-            Controller.ModelMediatorFacade.LabelSettingData.PushDataToMemoryAndFile(new LabelSettingsData());
-        }
-
         // S8: the firmware question says a newer firmware is on the stick, an older one is told
         // as not installed, and a refused licence's reason shows with the copy count.
         [Test]

@@ -14,8 +14,8 @@ using Sigma.View.Setup.SystemSettings;
 namespace Sigma.Tests
 {
     /// <summary>
-    /// The EULA, status bar, system settings, timing, factory reset and USB screens from a first
-    /// start of the unit; what they save is read back from the settings file as the next start
+    /// The status bar, system settings, timing, factory reset and USB screens from a first start
+    /// of the unit; what they save is read back from the settings file as the next start
     /// reads it.
     /// </summary>
     [TestFixture]
@@ -30,21 +30,6 @@ namespace Sigma.Tests
         {
             File.Delete(SettingsFiles.SYSTEM_SETTINGS);
             if (Directory.Exists(UsbStorage.USB_ROOT)) { Directory.Delete(UsbStorage.USB_ROOT, true); }
-        }
-
-        // S3: the first start shows the EULA; accepting it opens the system settings and is kept;
-        // the EULA can be read again and left with Back.
-        [Test]
-        public void S03_EulaAcceptedAtFirstStartAndReadAgain()
-        {
-            EulaUi eula = (EulaUi)VisibleScreen();
-            Tap(eula, "uiButtonOk_Click");
-            Assert.IsInstanceOf<SystemSettingMenu>(VisibleScreen());
-            Assert.IsFalse(Saved().ShowEula);
-
-            eula = Show<EulaUi>(UIStates.EulaShowAgain);
-            Tap(eula, "uiButtonBack_Click");
-            Assert.IsInstanceOf<SystemSettingMenu>(VisibleScreen());
         }
 
         // S4: the bar shows the unit's time and battery (no percent sign when full, none on

@@ -56,19 +56,24 @@ namespace Sigma.Tests
         }
 
         // S3: the first start writes the agreement text where the EULA screen reads it; the
-        // screen shows it, and Device Info leads to it again.
+        // screen shows it; accepting it opens the system settings and is kept; Device Info leads
+        // to it again, and Back leaves it.
         [Test]
-        public void S03_EulaShowsTheAgreementText()
+        public void S03_EulaAcceptedAtFirstStartAndReadAgain()
         {
             EulaUi eula = (EulaUi)VisibleScreen();
             string text = ((UITextBox)Field(eula, "uiTextBoxAboutUs")).Text;
             StringAssert.StartsWith("END USER LICENSE AGREEMENT", text);
             StringAssert.Contains("cable tester software", text);
             Tap(eula, "uiButtonOk_Click");
+            Assert.IsInstanceOf<SystemSettingMenu>(VisibleScreen());
+            Assert.IsFalse(new ManagedSetting<SystemSettingsData>(SettingsFiles.SYSTEM_SETTINGS).FetchData().ShowEula);
 
             DeviceInfoMenu info = Show<DeviceInfoMenu>(UIStates.DeviceInfo);
             ((FlowLayoutPanel)Field(info, "uiPanelBody")).Controls.OfType<Button>().Single().PerformClick();
             Assert.AreSame(eula, VisibleScreen());
+            Tap(eula, "uiButtonBack_Click");
+            Assert.IsInstanceOf<DeviceInfoMenu>(VisibleScreen());
         }
 
         // S5: Device Info shows the unit's model and serial (its device file), its software

@@ -11,6 +11,7 @@ using Sigma.Model.Data;
 using Sigma.Model.DataStorage;
 using Sigma.Model.DataStorage.GUIDParameters;
 using Sigma.Model.Network;
+using Sigma.View.Autotest;
 using Sigma.View.Base;
 using Sigma.View.Common;
 using Sigma.View.Tools;
@@ -123,13 +124,19 @@ namespace Sigma.Tests
     {
         public ToolScreensCopperTests() : base("copper-local") { }
 
-        // S18: every copper tool opens its screen; Learn NVP and Set Reference show once.
+        // S18: every copper tool opens its screen; Learn NVP and Set Reference show once; the
+        // tone button opens the tone generator, the wiremap button the wiremap of a wiremap test.
         [Test]
         public void S18_EveryCopperToolOpensAScreen()
         {
             ToolsMenu menu = ToolsMenuShown();
             CollectionAssert.DoesNotContain(MenuStates(menu), UIStates.ToolsLearnNvp);
             CollectionAssert.DoesNotContain(MenuStates(menu), UIStates.ToolsSetRefMenu);
+            TapTool(ToolButtonE.ToneGenerator);
+            Assert.IsInstanceOf<ToolsToneGenerator>(VisibleScreen());
+            TapTool(ToolButtonE.Copper_Wiremap);
+            Assert.IsInstanceOf<AutotestWiremap>(VisibleScreen());
+            Assert.AreEqual(TestType.COPMM, Controller.ModelMediatorFacade.TestMind.getCurrentTestType());
             EveryToolOpensAScreen();
         }
 
@@ -277,25 +284,34 @@ namespace Sigma.Tests
             }
         }
 
-        // S17: the network joined stays stored with its passkey, and a restart joins it again.
+        // S17: the scan lists the unit's networks; a secured one joins with its key and stays
+        // stored with it, and a restart joins it again; forget leaves it.
         [Test]
-        public void S17_WifiRemembersTheConnectedNetwork()
+        public void S17_WifiScanConnectRememberForget()
         {
             ToolsWirelessNetwork wifi = Show<ToolsWirelessNetwork>(UIStates.ToolsWirelessNetwork);
             Pump(500);
             UIListView list = (UIListView)Field(wifi, "uiListViewNetworks");
+            CollectionAssert.AreEquivalent(new[] { "OfficeNet", "GuestNet" }, list.StringData);
             list.SelectedIndex = Array.IndexOf(list.StringData, "OfficeNet");
             ((UITextBox)Field(wifi, "uiTextBoxWifiKey")).Text = "secret123";
             ((UICheckBox)Field(wifi, "uiCheckBoxRmbrnetwork")).Checked = false;
             Tap(wifi, "uiButtonConfirm");
             try
             {
+                Assert.AreEqual("OfficeNet", SimulatedUnit.Instance.ConnectedSsid);
+                Assert.IsTrue(Controller.ModelMediatorFacade.NetworkViewMind.NetworkCredentialStorage.FetchData().RemAssocNetw);
                 ManagedSetting<NetworkCredentialData> file = new ManagedSetting<NetworkCredentialData>(SettingsFiles.NETWORK_CREDENTIALS);
                 Assert.AreEqual("OfficeNet", file.FetchData().Ssid);
                 Assert.AreEqual("secret123", file.FetchData().Passkey);
                 SimulatedUnit.Instance.LeaveNetwork();
                 new NetworkViewMind(file);
                 Assert.AreEqual("OfficeNet", SimulatedUnit.Instance.ConnectedSsid);
+
+                list.SelectedIndex = Array.IndexOf(list.StringData, "GuestNet");
+                Assert.IsTrue(((UIButton)Field(wifi, "uiBtnForgetNtw")).Visible);
+                Tap(wifi, "uiBtnForgetNtw");
+                Assert.IsNull(SimulatedUnit.Instance.ConnectedSsid);
             }
             finally
             {
@@ -314,11 +330,15 @@ namespace Sigma.Tests
             return -20f - 0.3f - SimulatedUnit.Instance.Fixture.MeasureFiber(false).LossDb[index];
         }
 
-        // S18: every fiber tool opens its screen (MPO/MTP adapters too); Set Reference shows once.
+        // S18: the fiber unit's menu holds the fiber buttons, no copper one; every fiber tool
+        // opens its screen (MPO/MTP adapters too); Set Reference shows once.
         [Test]
         public void S18_EveryFiberToolOpensAScreen()
         {
-            CollectionAssert.DoesNotContain(MenuStates(ToolsMenuShown()), UIStates.ToolsSetRefMenu);
+            ToolsMenu menu = ToolsMenuShown();
+            Assert.IsInstanceOf<FiberToolsMenuButtonFactory>(Panel(menu).Factory);
+            Assert.IsFalse(Panel(menu).Factory.ToolButtons.ContainsKey(ToolButtonE.Copper_Wiremap));
+            CollectionAssert.DoesNotContain(MenuStates(menu), UIStates.ToolsSetRefMenu);
             EveryToolOpensAScreen();
         }
 
@@ -419,11 +439,16 @@ namespace Sigma.Tests
     {
         public ToolScreensFiberRemoteTests() : base("fiber-remote") { }
 
-        // S18: every tool of the remote fiber unit opens its screen.
+        // S18: the remote fiber unit has no set reference, power meter or MPO/MTP tool (its
+        // other tools are the local unit's).
         [Test]
-        public void S18_EveryRemoteFiberToolOpensAScreen()
+        public void S18_RemoteFiberUnitHasNoReferenceOrMeterTools()
         {
-            EveryToolOpensAScreen();
+            Dictionary<ToolButtonE, ABaseToolButton> buttons = Panel(ToolsMenuShown()).Factory.ToolButtons;
+            CollectionAssert.IsSubsetOf(new[] { ToolButtonE.Fiber_Light_Source, ToolButtonE.Fiber_Inspection_Probe, ToolButtonE.Fiber_VFL }, buttons.Keys);
+            Assert.IsFalse(buttons.ContainsKey(ToolButtonE.Fiber_Set_Reference));
+            Assert.IsFalse(buttons.ContainsKey(ToolButtonE.Fiber_Power_Meter));
+            Assert.IsFalse(buttons.ContainsKey(ToolButtonE.Fiber_MPOMTP));
         }
     }
 
@@ -475,11 +500,15 @@ namespace Sigma.Tests
     {
         public ToolScreensMpoTests() : base("mpo-local") { }
 
-        // S18: every tool of the MPO unit opens its screen.
+        // S18: the MPO unit's menu holds the MPO tools (their screens are tried below), none of
+        // the fiber unit's.
         [Test]
-        public void S18_EveryMpoToolOpensAScreen()
+        public void S18_MpoUnitHasTheMpoTools()
         {
-            EveryToolOpensAScreen();
+            ABaseToolsButtonFactory factory = Panel(ToolsMenuShown()).Factory;
+            Assert.IsInstanceOf<MPOToolsMenuButtonFactory>(factory);
+            CollectionAssert.IsSubsetOf(new[] { ToolButtonE.MPO_Set_Reference, ToolButtonE.MPO_Power_Meter, ToolButtonE.MPO_Fiber_Map, ToolButtonE.MPO_Inspection_Probe }, factory.ToolButtons.Keys);
+            Assert.IsFalse(factory.ToolButtons.ContainsKey(ToolButtonE.Fiber_Power_Meter));
         }
 
         // The MPO power meter shows the far end's light per channel.

@@ -87,6 +87,7 @@ namespace eXport.Tests
             r.overallResult = CommonStructure.ResultType.FAIL;
             r.fiber1.Wavelength1_LocalToRemote.resultData = 123;
             r.fiber1.Wavelength1_LocalToRemote.margin = -45;
+            r.fiberLength = 2500;
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertFiberResult(r));
             {
                 Form window = doubleClickTheResult("fiber_detail_form");
@@ -96,6 +97,12 @@ namespace eXport.Tests
                 Assert.AreEqual("1.23", cell(window, "dataGridViewResult", 0, 3));
                 Assert.AreEqual("-0.45", cell(window, "dataGridViewResult", 0, 4));
                 Assert.AreEqual("1.23", text(main, "labelFiberF1W1L2RLoss"));
+                // The length is kept in tenths of a metre.
+                Assert.AreEqual("250.0 m", text(main, "labelFiberLength"));
+                DataGridView grid = (DataGridView)window.Controls.Find("dataGridViewResult", true)[0];
+                foreach (DataGridViewRow row in grid.Rows)
+                    if ((string)row.Cells[0].Value == Localization.GlobalStrings.TestResult_Length)
+                        Assert.AreEqual("250.0 m", row.Cells[3].Value);
             }
         }
 
@@ -113,6 +120,9 @@ namespace eXport.Tests
                 Form window = doubleClickTheResult("cm600_detail_form");
                 Assert.AreEqual("M1", window.Text);
                 Assert.AreEqual("M1", cell(window, "dataGridViewCM600Summary", 0, 1));
+                DataGridView grid = (DataGridView)window.Controls.Find("dataGridViewCM600Summary", true)[0];
+                Assert.AreEqual(Localization.GlobalStrings.TestResult_Measurement, grid.Columns[0].HeaderText);
+                Assert.AreEqual(Localization.GlobalStrings.TestResult_Value, grid.Columns[1].HeaderText);
             }
         }
 
@@ -204,42 +214,6 @@ namespace eXport.Tests
                 Assert.AreEqual("1310 (nm)", cell(window, "dataGridViewOverviewTable", 3, 1));
                 DataGridView events = (DataGridView)window.Controls.Find("dataGridViewEvent", true)[0];
                 Assert.AreEqual(1, events.Rows.Count);
-            }
-        }
-
-        [Test]
-        public void CopperWindowShowsWorstMarginsAndPlots()
-        {
-            CopperStructure.CopperTestResult r = CopperStructure.initStructure();
-            r.autotest_info_common = common("C-12");
-            r.autotest_info_copper.cableNoOfPairs = "P12P36P45P78";
-            r.copper_summary.overall_result = CommonStructure.ResultType.FAIL;
-            r.copper_summary.NEXT.testResultType = CommonStructure.ResultType.FAIL;
-            r.copper_summary.NEXT.f_worst_margin = -1.5f;
-            CopperStructure.SweepFreq sweep = r.copper_measurement_data.mis_meas_data.RF_sweep_freq;
-            sweep.i_total_freq_pts_display = 20;
-            for (int i = 0; i < 20; i++) sweep.i_sweep_freq[i] = (i + 1) * 10000;
-            r.copper_measurement_data.mis_meas_data.RF_sweep_freq = sweep;
-            for (int i = 0; i < 20; i++)
-            {
-                r.updated_limit.Limits_InsertionLoss.f_pair_data_points[i] = 10f;
-                for (int p = 0; p < 4; p++) r.copper_measurement_data.local_meas_data.IL.pair_wise[p].f_pair_data_points[i] = 1f + p + i * 0.1f;
-            }
-            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertCopperResult(r));
-            {
-                Form window = doubleClickTheResult("copper_detail_form");
-                StringAssert.Contains("C-12", window.Text);
-                Assert.AreEqual(Localization.GlobalStrings.TestResult_NEXT, cell(window, "dataGridViewOverviewTable", 2, 2));
-                Assert.AreEqual(-1.5, Convert.ToDouble(cell(window, "dataGridViewOverviewTable", 2, 3)), 1e-6);
-                // The insertion-loss page plots the four pairs and lists one worst value each.
-                TabControl pages = (TabControl)window.Controls.Find("tabControlCableParameters", true)[0];
-                pages.SelectedTab = (TabPage)window.Controls.Find("tabPageInsertionLoss", true)[0];
-                Assert.AreEqual(4, ((DataGridView)window.Controls.Find("dataGridViewInsertionLoss", true)[0]).Rows.Count);
-                ZedGraph.ZedGraphControl plot = (ZedGraph.ZedGraphControl)window.Controls.Find("zedGraphControlInsertionLoss", true)[0];
-                Assert.AreEqual(20, plot.GraphPane.CurveList["Pair 12"].Points.Count);
-                // Every other page loads on this result too, the ACRF page before the PSACRF one.
-                foreach (TabPage page in pages.TabPages)
-                    pages.SelectedTab = page;
             }
         }
 

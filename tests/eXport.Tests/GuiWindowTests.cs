@@ -58,10 +58,10 @@ namespace eXport.Tests
             Call(handler, window, EventArgs.Empty);
         }
 
-        /// <summary>Runs a handler that shows a modal window, closes that window, and returns its type.</summary>
-        private Type CloseDialogOf(string handler)
+        /// <summary>Runs a handler that shows a modal window, closes that window, and returns it.</summary>
+        private Form CloseDialogOf(string handler)
         {
-            Type shown = null;
+            Form shown = null;
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += delegate
             {
@@ -69,7 +69,7 @@ namespace eXport.Tests
                 {
                     if (f != window && f.Modal)
                     {
-                        shown = f.GetType();
+                        shown = f;
                         f.Close();
                         return;
                     }
@@ -296,8 +296,14 @@ namespace eXport.Tests
         [Test]
         public void E20_HelpMenuShowsAboutAndTheLicenceAgreement()
         {
-            Assert.AreEqual(typeof(GUIs.Main.AboutBox), CloseDialogOf("aboutToolStripMenuItem_Click"));
-            Assert.AreEqual(typeof(GUIs.Main.frmEULA), CloseDialogOf("endUserLicenseAgreementToolStripMenuItem_Click"));
+            Assert.IsInstanceOf<GUIs.Main.AboutBox>(CloseDialogOf("aboutToolStripMenuItem_Click"));
+            Form eula = CloseDialogOf("endUserLicenseAgreementToolStripMenuItem_Click");
+            Assert.IsInstanceOf<GUIs.Main.frmEULA>(eula);
+            Assert.AreEqual(Localization.GlobalStrings.EULA_Info, eula.Text);
+            string texts = string.Empty;
+            foreach (Control c in eula.Controls)
+                texts += c.Text + "\n";
+            StringAssert.Contains("agree to be bound by its terms", texts);
         }
     }
 }

@@ -258,55 +258,52 @@ namespace eXport.Tests
 
         // E7: the detail windows.
 
+        /// <summary>
+        /// The copper window shows the result's NVP, delays, manufacturer and worst margins, plots
+        /// each pair on its page (every page loads), and writes its result as PDF.
+        /// </summary>
         [Test]
-        public void E7_CopperWindowShowsNVPDelaysAndManufacturer()
+        public void E7_CopperWindowShowsItsValuesPlotsAndWritesItsPdf()
         {
-            db.insertCopperResult(copper("C-1"));
+            CopperStructure.CopperTestResult r = copper("C-1");
+            r.copper_summary.overall_result = CommonStructure.ResultType.FAIL;
+            r.copper_summary.NEXT.testResultType = CommonStructure.ResultType.FAIL;
+            r.copper_summary.NEXT.f_worst_margin = -1.5f;
+            CopperStructure.SweepFreq sweep = r.copper_measurement_data.mis_meas_data.RF_sweep_freq;
+            sweep.i_total_freq_pts_display = 20;
+            for (int i = 0; i < 20; i++) sweep.i_sweep_freq[i] = (i + 1) * 10000;
+            r.copper_measurement_data.mis_meas_data.RF_sweep_freq = sweep;
+            for (int i = 0; i < 20; i++)
+            {
+                r.updated_limit.Limits_InsertionLoss.f_pair_data_points[i] = 10f;
+                for (int p = 0; p < 4; p++) r.copper_measurement_data.local_meas_data.IL.pair_wise[p].f_pair_data_points[i] = 1f + p + i * 0.1f;
+            }
+            db.insertCopperResult(r);
             Form window = doubleClickTheResult("copper_detail_form");
+            StringAssert.Contains("C-1", window.Text);
             Assert.AreEqual(GlobalStrings.TestResult_Cable_Manufacturer + ": Acme", text(window, "labelSummaryRemoteCableManufacturer"));
             Assert.AreEqual(GlobalStrings.TestResult_Delay + ": 201 / 202 / 203 / 204", text(window, "labelSummaryCableDelay"));
             DataGridView settings = (DataGridView)window.Controls.Find("dataGridViewTestSettings", true)[0];
             foreach (DataGridViewRow row in settings.Rows)
                 if ((string)row.Cells[0].Value == GlobalStrings.TestResult_Cable_NVP)
                     Assert.AreEqual("68.0", row.Cells[1].Value);
+            DataGridView overview = (DataGridView)window.Controls.Find("dataGridViewOverviewTable", true)[0];
+            Assert.AreEqual(GlobalStrings.TestResult_NEXT, overview.Rows[2].Cells[2].Value);
+            Assert.AreEqual(-1.5, Convert.ToDouble(overview.Rows[2].Cells[3].Value), 1e-6);
+            // The insertion-loss page plots the four pairs and lists one worst value each.
+            TabControl pages = (TabControl)window.Controls.Find("tabControlCableParameters", true)[0];
+            pages.SelectedTab = (TabPage)window.Controls.Find("tabPageInsertionLoss", true)[0];
+            Assert.AreEqual(4, ((DataGridView)window.Controls.Find("dataGridViewInsertionLoss", true)[0]).Rows.Count);
+            ZedGraph.ZedGraphControl plot = (ZedGraph.ZedGraphControl)window.Controls.Find("zedGraphControlInsertionLoss", true)[0];
+            Assert.AreEqual(20, plot.GraphPane.CurveList["Pair 12"].Points.Count);
+            // Every other page loads on this result too, the ACRF page before the PSACRF one.
+            foreach (TabPage page in pages.TabPages)
+                pages.SelectedTab = page;
 
             // The window writes its result as PDF where the user picks.
             file_to_pick = Path.Combine(dir, "C-1.pdf");
             run(window, "pDFToolStripMenuItem_Click");
             Assert.IsTrue(File.Exists(file_to_pick));
-        }
-
-        [Test]
-        public void E7_FiberWindowShowsTheLengthInMetres()
-        {
-            FiberStructure.FiberTier1TestResult r = FiberStructure.initStructure();
-            r.autotest_info_common = common("F-1");
-            r.autotest_info_common.localprobename = "OLTS SM";
-            r.autotest_info_fiber.wavelength1 = 1310;
-            r.fiberLength = 2500;
-            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertFiberResult(r));
-            Form window = doubleClickTheResult("fiber_detail_form");
-            Assert.AreEqual("250.0 m", text(main, "labelFiberLength"));
-            DataGridView grid = (DataGridView)window.Controls.Find("dataGridViewResult", true)[0];
-            foreach (DataGridViewRow row in grid.Rows)
-                if ((string)row.Cells[0].Value == GlobalStrings.TestResult_Length)
-                    Assert.AreEqual("250.0 m", row.Cells[3].Value);
-        }
-
-        [Test]
-        public void E7_CM600WindowHeadsItsColumns()
-        {
-            CM600Structure.CM600TestResult r = new CM600Structure.CM600TestResult();
-            r.autotest_info_common = common("M1");
-            r.CM600_file_type.valid = 0x5555AAAEu;
-            r.CM600_file_type.File_Name = "M1";
-            r.CM600_file_type.x_val = new ushort[9];
-            r.CM600_file_type.Split_wire = new byte[9];
-            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertCM600Result(r, "M1"));
-            Form window = doubleClickTheResult("cm600_detail_form");
-            DataGridView grid = (DataGridView)window.Controls.Find("dataGridViewCM600Summary", true)[0];
-            Assert.AreEqual(GlobalStrings.TestResult_Measurement, grid.Columns[0].HeaderText);
-            Assert.AreEqual(GlobalStrings.TestResult_Value, grid.Columns[1].HeaderText);
         }
 
         // E10: summary CSV.
@@ -343,18 +340,6 @@ namespace eXport.Tests
                 Assert.AreEqual("TIA Cat 6 Channel", row[Array.IndexOf(header, "Test Standard")]);
                 Assert.AreEqual("204", row[Array.IndexOf(header, "Propagation Delay (Value)")]);
             }
-        }
-
-        // E20: help.
-
-        [Test]
-        public void E20_EulaShowsTheAgreement()
-        {
-            openTheProject();
-            run("endUserLicenseAgreementToolStripMenuItem_Click");
-            Assert.IsInstanceOf<frmEULA>(shown[0]);
-            Assert.AreEqual(GlobalStrings.EULA_Info, shown[0].Text);
-            StringAssert.Contains("agree to be bound by its terms", texts[0]);
         }
 
         // E21: the inspection probe's feature map, as the MPO-LP import stores it.
