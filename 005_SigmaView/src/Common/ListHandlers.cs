@@ -27,7 +27,12 @@ namespace Sigma.View.Common
         public List<string> ReadEntries()
         {
             if (!File.Exists(mFile)) { return new List<string>(); }
-            return File.ReadAllLines(mFile).Select(l => l.Trim()).Where(l => l.Length != 0).ToList();
+            List<string> l_entries = new List<string>();
+            foreach (string l_line in File.ReadAllLines(mFile))
+            {
+                if (l_line.Trim().Length != 0) { l_entries.Add(l_line.Trim()); }
+            }
+            return l_entries;
         }
 
         protected void WriteEntries(IEnumerable<string> entries)
@@ -100,7 +105,9 @@ namespace Sigma.View.Common
         {
             List<string> remove = deleteAll ? ReadEntries() : getCheckedItemsFromOptionSection();
             if (remove.Count == 0) { return false; }
-            WriteEntries(ReadEntries().Where(e => !remove.Contains(e)));
+            List<string> l_kept = ReadEntries();
+            foreach (string l_entry in remove) { l_kept.Remove(l_entry); }
+            WriteEntries(l_kept);
             FillListViewWithDataHandler();
             return true;
         }
@@ -145,7 +152,9 @@ namespace Sigma.View.Common
         public override void FillListViewWithDataHandler()
         {
             List<string> names = FileHelper.GetFileList(SettingsFiles.LABEL_LIST_FOLDER, "*.lbt", false, true) ?? new List<string>();
-            ClearOptionSectionAndPushStringArray(names.Select(n => FileHelper.Decodestring(n)).ToArray(), false);
+            List<string> l_decoded = new List<string>();
+            foreach (string l_name in names) { l_decoded.Add(FileHelper.Decodestring(l_name)); }
+            ClearOptionSectionAndPushStringArray(l_decoded.ToArray(), false);
         }
 
         public override bool SetFileListThenUpdateViewHandler(string data)

@@ -54,8 +54,13 @@ namespace Sigma.Model.Data
         public void DeleteElementsAndPushToFile(string[] names)
         {
             CustomFiberCableDbData l_d = GetDataList();
-            List<string> l_names = new List<string>(names);
-            l_d.CustomCables.RemoveAll(c => l_names.Contains(c.Name));
+            foreach (string l_name in names)
+            {
+                for (int i = l_d.CustomCables.Count - 1; i >= 0; i--)
+                {
+                    if (l_d.CustomCables[i].Name == l_name) { l_d.CustomCables.RemoveAt(i); }
+                }
+            }
             mStore.PushDataToMemoryAndFile(l_d);
         }
 

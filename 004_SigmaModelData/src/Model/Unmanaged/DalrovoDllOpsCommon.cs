@@ -25,6 +25,8 @@ namespace Sigma.Model.Unmanaged
         public abstract void TurnOnTouchButtonLed(WireXpertLedEnum led);
         public abstract void IncreaseBrightness();
         public abstract void ToggleTalkSet();
+        /// <summary>The talk set: stopped (0), calling (1) or on call (2).</summary>
+        public abstract int GetTalkSetState();
         public abstract void TouchScreenCalibration();
         public abstract void StopAutotest();
         public abstract void StartUpgrade();
@@ -83,6 +85,7 @@ namespace Sigma.Model.Unmanaged
         public override void TurnOnTouchButtonLed(WireXpertLedEnum led) { Unit.SetLed((int)led); }
         public override void IncreaseBrightness() { Unit.IncreaseBrightness(); }
         public override void ToggleTalkSet() { Unit.ToggleTalkSet(); }
+        public override int GetTalkSetState() { return Unit.TalkSetState; }
         public override void TouchScreenCalibration() { Unit.CalibrateTouch(); }
         public override void StopAutotest() { Unit.StopAutotest(); }
         public override void RebootDevice() { Unit.Reboot(); }

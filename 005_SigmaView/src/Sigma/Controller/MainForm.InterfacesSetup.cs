@@ -44,7 +44,7 @@ namespace Sigma.Controller
                 mAbstractActionController.ViewOps.SetViewPowerMeterReading();
             }
             if (l_topbar == null) { return; }
-            DalrovoPcKit.SimulatedUnit l_unit = DalrovoPcKit.SimulatedUnit.Instance;
+            Sigma.Model.Unmanaged.ABaseDalrovoDllOpsCommon l_unit = mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common;
             switch (e)
             {
                 case DalrovoPcKit.UnitEvent.UsbInserted:
@@ -58,15 +58,15 @@ namespace Sigma.Controller
                     l_topbar.SetWifiVisibility(mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.IsAlreadyConnectedToNetwork());
                     break;
                 case DalrovoPcKit.UnitEvent.BluetoothChanged:
-                    l_topbar.SetBluetoothVisibility(l_unit.BluetoothOn);
+                    l_topbar.SetBluetoothVisibility(l_unit.IsBluetoothOn());
                     break;
                 case DalrovoPcKit.UnitEvent.TalkSetChanged:
                 case DalrovoPcKit.UnitEvent.FarEndConnected:
                 case DalrovoPcKit.UnitEvent.FarEndDisconnected:
                     // Stopped (0) and calling (1) show the talk set ready, on call (2) in use; with
                     // no far end it cannot be used.
-                    if (!l_unit.FarEndConnected) { l_topbar.SetIconTalksetDisabled(); }
-                    else if (l_unit.TalkSetState == 2) { l_topbar.SetIconTalksetOnCall(); }
+                    if (!l_unit.IsFarEndConnected(l_unit.GetManagedDualDeviceInfo())) { l_topbar.SetIconTalksetDisabled(); }
+                    else if (l_unit.GetTalkSetState() == 2) { l_topbar.SetIconTalksetOnCall(); }
                     else { l_topbar.SetIconTalksetStopped(); }
                     break;
             }
