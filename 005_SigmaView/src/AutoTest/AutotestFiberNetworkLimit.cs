@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Network Limit screen.
+    /// Network Limit screen: the held fiber result against its network limit.
     /// </summary>
     public class AutotestFiberNetworkLimit : ResultScreen
     {

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Autotest screen.
+    /// Autotest screen: buttons to the screens of the held result, those of the unit's kind.
     /// </summary>
     public class AutotestMenu : PlainScreen, IViewCommonProcessBeforeHideTouchLensInput
     {

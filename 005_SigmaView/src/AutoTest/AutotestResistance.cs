@@ -11,7 +11,8 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Resistance screen.
+    /// Resistance screen: buttons to the loop resistance, in-pair and pair-to-pair unbalance
+    /// tables.
     /// </summary>
     public class AutotestResistance : PlainScreen
     {

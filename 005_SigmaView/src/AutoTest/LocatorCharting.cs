@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Locator screen.
+    /// Locator screen: the locator chart of the held copper result.
     /// </summary>
     public class LocatorCharting : ResultScreen
     {

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// Copy screen.
+    /// Copy screen: the checked items go where SetCheckBoxOp says.
     /// </summary>
     public partial class CheckBoxList : PlainScreen
     {

@@ -11,7 +11,8 @@ using Sigma.View.Common;
 namespace Sigma.View.Data
 {
     /// <summary>
-    /// Data screen.
+    /// Data screen: buttons to the saved results and sites, and to the screens that copy, send or
+    /// delete results, label lists, custom limits and licences.
     /// </summary>
     public class MainDataMenu : PlainScreen, IViewAutoRefreshValueDisplay
     {

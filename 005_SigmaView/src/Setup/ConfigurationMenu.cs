@@ -11,7 +11,9 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup
 {
     /// <summary>
-    /// Configuration screen.
+    /// Configuration screen: buttons to the fiber or MPO cable, connector and limit lists, the
+    /// standard and network limits, link validation, the inspection probe settings and the custom
+    /// fiber cable.
     /// </summary>
     public class ConfigurationMenu : PlainScreen
     {

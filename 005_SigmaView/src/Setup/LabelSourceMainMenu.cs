@@ -11,7 +11,8 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup
 {
     /// <summary>
-    /// Label Source screen.
+    /// Label Source screen: buttons to the simple, template and freeform label screens and the
+    /// label lists.
     /// </summary>
     public class LabelSourceMainMenu : PlainScreen
     {

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Developer screen.
+    /// Developer screen: its title and Back.
     /// </summary>
     public class ToolsDeveloperPage : PlainScreen
     {

@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Tools screen.
+    /// Tools screen: the unit's tool buttons and buttons to the tools they do not hold.
     /// </summary>
     public class ToolsMenu : PlainScreen
     {

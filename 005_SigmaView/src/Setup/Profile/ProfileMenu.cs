@@ -11,7 +11,8 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.Profile
 {
     /// <summary>
-    /// Profile screen.
+    /// Profile screen: buttons to the cable, connector, limit and NVP lists, the custom cable and
+    /// connector screens and lists, the crossover configuration and the custom limits.
     /// </summary>
     public class ProfileMenu : PlainScreen
     {

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.SystemSettings
 {
     /// <summary>
-    /// Languages screen.
+    /// Languages screen: a button a language; the one tapped becomes the unit's language.
     /// </summary>
     public class LanguagesMenu : PlainScreen
     {

@@ -11,7 +11,8 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Network Limits screen.
+    /// Network Limits screen: buttons to the Ethernet, Fibre Channel and custom network limit
+    /// lists.
     /// </summary>
     public class FiberNetworkLimitMenu : PlainScreen
     {

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Standard Limits screen.
+    /// Standard Limits screen: buttons to the fiber limits and fiber standard limits lists.
     /// </summary>
     public class FiberStandardLimitMenu : PlainScreen
     {

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Inspection Probe screen.
+    /// Inspection Probe screen: buttons to the probe's profile and tip settings.
     /// </summary>
     public class InspectionProbeTestSettings : PlainScreen
     {

@@ -11,7 +11,8 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Test Settings screen.
+    /// Test Settings screen: buttons to the limit, cable and connector lists of the unit's kind and
+    /// to the test options.
     /// </summary>
     public class TestSettingsMenu : PlainScreen, IViewAutoRefreshValueDisplay
     {
