@@ -57,9 +57,10 @@ namespace Sigma.Tests
         }
 
         // S3: the first start writes the agreement text where the EULA screen reads it; the
-        // screen shows it, the wheel scrolls it down to its end, and Device Info leads to it again.
+        // screen shows it, the wheel scrolls it down to its end; accepting it opens the system
+        // settings and is kept; Device Info leads to it again, and Back leaves it.
         [Test]
-        public void S03_EulaShowsTheAgreementText()
+        public void S03_EulaAcceptedAtFirstStartAndReadAgain()
         {
             EulaUi eula = (EulaUi)VisibleScreen();
             UITextBox box = (UITextBox)Field(eula, "uiTextBoxAboutUs");
@@ -75,10 +76,14 @@ namespace Sigma.Tests
             }
             Assert.Greater(last, box.Bounds.Height, "the text scrolled on past its first page and stopped at its end");
             Tap(eula, "uiButtonOk_Click");
+            Assert.IsInstanceOf<SystemSettingMenu>(VisibleScreen());
+            Assert.IsFalse(new ManagedSetting<SystemSettingsData>(SettingsFiles.SYSTEM_SETTINGS).FetchData().ShowEula);
 
             DeviceInfoMenu info = Show<DeviceInfoMenu>(UIStates.DeviceInfo);
             ((FlowLayoutPanel)Field(info, "uiPanelBody")).Controls.OfType<Button>().Single().PerformClick();
             Assert.AreSame(eula, VisibleScreen());
+            Tap(eula, "uiButtonBack_Click");
+            Assert.IsInstanceOf<DeviceInfoMenu>(VisibleScreen());
         }
 
         // S5: the system settings' section headers read as words in English.

@@ -151,18 +151,18 @@ namespace Sigma.View.Common
         /// A line with the caption and a text box under it; a tap on the box opens the on-screen
         /// keyboard, whose OK puts the typed text in the box.
         /// </summary>
-        protected TextBox AddTextBox(LanguageKey caption)
+        protected TextBox AddTextBox(string caption)
         {
             return AddTextBox(caption, KeyboardMode.Full);
         }
 
-        protected TextBox AddTextBox(string caption, KeyboardMode mode)
+        protected TextBox AddTextBox(LanguageKey caption)
         {
             AddLine(caption);
-            return AddTextBox(null);
+            return AddTextBox(null, KeyboardMode.Full);
         }
 
-        protected TextBox AddTextBox(string caption)
+        protected TextBox AddTextBox(string caption, KeyboardMode mode)
         {
             if (caption != null) { AddLine(caption); }
             TextBox t = new TextBox();

@@ -290,7 +290,6 @@ namespace Sigma.Model.Localization
         FIBER_AUTOTEST,
         MPO_AUTOTEST,
         CALIBRATE,
-        CALIBRATION_DATE,
         OPERATOR_NAME_REFUSED,
         INSPECTION_PROFILE,
     }
