@@ -11,6 +11,7 @@ using Sigma.Model.Data;
 using Sigma.Model.DataStorage;
 using Sigma.Model.DataStorage.GUIDParameters;
 using Sigma.Model.Network;
+using Sigma.View.Autotest;
 using Sigma.View.Base;
 using Sigma.View.Common;
 using Sigma.View.Tools;
@@ -94,7 +95,7 @@ namespace Sigma.Tests
             System.Windows.Forms.Timer answers = AnswerQuestions(DialogResult.OK);
             try
             {
-                foreach (ToolButtonE key in panel.Factory.ToolButtons.Keys.Where(k => k != ToolButtonE.Copper_Factory_Calibration).ToList())
+                foreach (ToolButtonE key in panel.Factory.ToolButtons.Keys.ToList())
                 {
                     TapTool(key);
                     Pump(800);
@@ -123,13 +124,16 @@ namespace Sigma.Tests
     {
         public ToolScreensCopperTests() : base("copper-local") { }
 
-        // S18: every copper tool opens its screen; Learn NVP and Set Reference show once.
+        // S18: every copper tool opens its screen; Learn NVP and Set Reference show once; the
+        // tone button opens the tone generator.
         [Test]
         public void S18_EveryCopperToolOpensAScreen()
         {
             ToolsMenu menu = ToolsMenuShown();
             CollectionAssert.DoesNotContain(MenuStates(menu), UIStates.ToolsLearnNvp);
             CollectionAssert.DoesNotContain(MenuStates(menu), UIStates.ToolsSetRefMenu);
+            TapTool(ToolButtonE.ToneGenerator);
+            Assert.IsInstanceOf<ToolsToneGenerator>(VisibleScreen());
             EveryToolOpensAScreen();
         }
 
@@ -162,6 +166,49 @@ namespace Sigma.Tests
             finally
             {
                 Controller.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(settings);
+            }
+        }
+
+        // S20: a tap on a typed-in field, which holds the mouse as a press does, opens one
+        // keyboard whose OK puts the text in the field.
+        [Test]
+        public void S20_TypedFieldFilledByOneKeyboard()
+        {
+            TapTool(ToolButtonE.Copper_LearnNVP);
+            TextBox length = (TextBox)Field(WaitFor<ToolsLearnNVP>(3000), "mTextBoxLength");
+            length.Capture = true;
+            TypeOnNextKeyboard("110");
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(length, new object[] { EventArgs.Empty });
+            Assert.AreEqual("110", length.Text);
+            Assert.IsFalse(length.Capture);
+        }
+
+        // S18: Wiremap (a wiremap test) and Length delay measure the fixture's cable on the unit,
+        // with no autotest result held.
+        [Test]
+        public void S18_WiremapAndLengthDelayMeasure()
+        {
+            TapTool(ToolButtonE.Copper_Wiremap);
+            StringAssert.Contains("Wiremap: Pass", Lines(WaitFor<Sigma.View.Common.WiremapProgessUI>(3000)));
+            Assert.AreEqual(TestType.COPMM, Controller.ModelMediatorFacade.TestMind.getCurrentTestType());
+            TapTool(ToolButtonE.Copper_Length_Delay);
+            StringAssert.Contains(string.Format(System.Globalization.CultureInfo.InvariantCulture, "12  {0,6:0.0} m", SimulatedUnit.Instance.Fixture.MeasureCopper().PairLengthMeters[0]), Lines(WaitFor<ToolsLengthDelay>(3000)));
+        }
+
+        // S18: Factory calibration calibrates the unit: the calibration date becomes today.
+        [Test]
+        public void S18_FactoryCalibrationSetsTheDate()
+        {
+            string before = File.ReadAllText(SettingsFiles.CALIBRATION_FILE);
+            try
+            {
+                TapTool(ToolButtonE.Copper_Factory_Calibration);
+                Click(WaitFor<ToolsFactoryCalibration>(3000), "Calibrate");
+                Assert.AreEqual(SimulatedUnit.Instance.Now.ToString("yyyy-MM-dd"), File.ReadAllText(SettingsFiles.CALIBRATION_FILE));
+            }
+            finally
+            {
+                File.WriteAllText(SettingsFiles.CALIBRATION_FILE, before);
             }
         }
 
@@ -215,16 +262,19 @@ namespace Sigma.Tests
             Directory.CreateDirectory(UsbStorage.FIRMWARE_FOLDER);
             File.WriteAllText(firmware, "firmware");
             System.Windows.Forms.Timer answers = AnswerQuestions(DialogResult.Yes);
+            bool rebooted = false;
+            SimulatedUnit.Instance.RebootHandler = () => rebooted = true;
             try
             {
                 ToolsUpgrade upgrade = Show<ToolsUpgrade>(UIStates.ToolsUpgrade);
                 StringAssert.Contains("On the USB stick: 99.0.0", Lines(upgrade));
                 Click(upgrade, "Upgrade Firmware");
                 Assert.AreEqual("99.0.0", UsbStorage.GetInstalledVersion());
-                Assert.IsTrue(SimulatedUnit.Instance.RebootRequested);
+                Assert.IsTrue(rebooted);
             }
             finally
             {
+                SimulatedUnit.Instance.RebootHandler = null;
                 answers.Stop();
                 Controller.SigmaMessageBox.CloseAsync();
                 Pump(300);
@@ -277,25 +327,34 @@ namespace Sigma.Tests
             }
         }
 
-        // S17: the network joined stays stored with its passkey, and a restart joins it again.
+        // S17: the scan lists the unit's networks; a secured one joins with its key and stays
+        // stored with it, and a restart joins it again; forget leaves it.
         [Test]
-        public void S17_WifiRemembersTheConnectedNetwork()
+        public void S17_WifiScanConnectRememberForget()
         {
             ToolsWirelessNetwork wifi = Show<ToolsWirelessNetwork>(UIStates.ToolsWirelessNetwork);
             Pump(500);
             UIListView list = (UIListView)Field(wifi, "uiListViewNetworks");
+            CollectionAssert.AreEquivalent(new[] { "OfficeNet", "GuestNet" }, list.StringData);
             list.SelectedIndex = Array.IndexOf(list.StringData, "OfficeNet");
             ((UITextBox)Field(wifi, "uiTextBoxWifiKey")).Text = "secret123";
             ((UICheckBox)Field(wifi, "uiCheckBoxRmbrnetwork")).Checked = false;
             Tap(wifi, "uiButtonConfirm");
             try
             {
+                Assert.AreEqual("OfficeNet", SimulatedUnit.Instance.ConnectedSsid);
+                Assert.IsTrue(Controller.ModelMediatorFacade.NetworkViewMind.NetworkCredentialStorage.FetchData().RemAssocNetw);
                 ManagedSetting<NetworkCredentialData> file = new ManagedSetting<NetworkCredentialData>(SettingsFiles.NETWORK_CREDENTIALS);
                 Assert.AreEqual("OfficeNet", file.FetchData().Ssid);
                 Assert.AreEqual("secret123", file.FetchData().Passkey);
                 SimulatedUnit.Instance.LeaveNetwork();
                 new NetworkViewMind(file);
                 Assert.AreEqual("OfficeNet", SimulatedUnit.Instance.ConnectedSsid);
+
+                list.SelectedIndex = Array.IndexOf(list.StringData, "GuestNet");
+                Assert.IsTrue(((UIButton)Field(wifi, "uiBtnForgetNtw")).Visible);
+                Tap(wifi, "uiBtnForgetNtw");
+                Assert.IsNull(SimulatedUnit.Instance.ConnectedSsid);
             }
             finally
             {
@@ -314,11 +373,15 @@ namespace Sigma.Tests
             return -20f - 0.3f - SimulatedUnit.Instance.Fixture.MeasureFiber(false).LossDb[index];
         }
 
-        // S18: every fiber tool opens its screen (MPO/MTP adapters too); Set Reference shows once.
+        // S18: the fiber unit's menu holds the fiber buttons, no copper one; every fiber tool
+        // opens its screen (MPO/MTP adapters too); Set Reference shows once.
         [Test]
         public void S18_EveryFiberToolOpensAScreen()
         {
-            CollectionAssert.DoesNotContain(MenuStates(ToolsMenuShown()), UIStates.ToolsSetRefMenu);
+            ToolsMenu menu = ToolsMenuShown();
+            Assert.IsInstanceOf<FiberToolsMenuButtonFactory>(Panel(menu).Factory);
+            Assert.IsFalse(Panel(menu).Factory.ToolButtons.ContainsKey(ToolButtonE.Copper_Wiremap));
+            CollectionAssert.DoesNotContain(MenuStates(menu), UIStates.ToolsSetRefMenu);
             EveryToolOpensAScreen();
         }
 
@@ -419,11 +482,16 @@ namespace Sigma.Tests
     {
         public ToolScreensFiberRemoteTests() : base("fiber-remote") { }
 
-        // S18: every tool of the remote fiber unit opens its screen.
+        // S18: the remote fiber unit has no set reference, power meter or MPO/MTP tool (its
+        // other tools are the local unit's).
         [Test]
-        public void S18_EveryRemoteFiberToolOpensAScreen()
+        public void S18_RemoteFiberUnitHasNoReferenceOrMeterTools()
         {
-            EveryToolOpensAScreen();
+            Dictionary<ToolButtonE, ABaseToolButton> buttons = Panel(ToolsMenuShown()).Factory.ToolButtons;
+            CollectionAssert.IsSubsetOf(new[] { ToolButtonE.Fiber_Light_Source, ToolButtonE.Fiber_Inspection_Probe, ToolButtonE.Fiber_VFL }, buttons.Keys);
+            Assert.IsFalse(buttons.ContainsKey(ToolButtonE.Fiber_Set_Reference));
+            Assert.IsFalse(buttons.ContainsKey(ToolButtonE.Fiber_Power_Meter));
+            Assert.IsFalse(buttons.ContainsKey(ToolButtonE.Fiber_MPOMTP));
         }
     }
 
@@ -431,6 +499,13 @@ namespace Sigma.Tests
     public class ToolScreensEvtaraTests : ToolScreensFixture
     {
         public ToolScreensEvtaraTests() : base("evtara-local") { }
+
+        // S18: Upgrade stays off the units other than Dalrovo.
+        [Test]
+        public void S18_NoUpgradeOffDalrovo()
+        {
+            CollectionAssert.DoesNotContain(MenuStates(ToolsMenuShown()), UIStates.ToolsUpgrade);
+        }
 
         // Wi-Fi ad hoc (units other than Dalrovo): the unit hosts a network named after its
         // serial number, and stops it.
@@ -475,11 +550,15 @@ namespace Sigma.Tests
     {
         public ToolScreensMpoTests() : base("mpo-local") { }
 
-        // S18: every tool of the MPO unit opens its screen.
+        // S18: the MPO unit's menu holds the MPO tools (their screens are tried below), none of
+        // the fiber unit's.
         [Test]
-        public void S18_EveryMpoToolOpensAScreen()
+        public void S18_MpoUnitHasTheMpoTools()
         {
-            EveryToolOpensAScreen();
+            ABaseToolsButtonFactory factory = Panel(ToolsMenuShown()).Factory;
+            Assert.IsInstanceOf<MPOToolsMenuButtonFactory>(factory);
+            CollectionAssert.IsSubsetOf(new[] { ToolButtonE.MPO_Set_Reference, ToolButtonE.MPO_Power_Meter, ToolButtonE.MPO_Fiber_Map, ToolButtonE.MPO_Inspection_Probe }, factory.ToolButtons.Keys);
+            Assert.IsFalse(factory.ToolButtons.ContainsKey(ToolButtonE.Fiber_Power_Meter));
         }
 
         // The MPO power meter shows the far end's light per channel.

@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Autotest screen, in its plainest working form (see PlainScreen).
+    /// Autotest screen: buttons to the screens of the held result, those of the unit's kind.
     /// </summary>
     public class AutotestMenu : PlainScreen, IViewCommonProcessBeforeHideTouchLensInput
     {
@@ -40,6 +40,9 @@ namespace Sigma.View.Autotest
                 {
                     AddStateButton(LanguageKey.POWER_METER_LOSS, UIStates.AutoTestFiberPowerMeterLossResult);
                     AddStateButton(LanguageKey.NETWORK_LIMIT, UIStates.AutoTestFiberNetworkLimit);
+                }
+                if (IsLocal() && !IsUnit(UnitInfoOnBootUp.FiberBootup))
+                {
                     AddStateButton(LanguageKey.MPO_LOSS, UIStates.AutoTestMpoLossType);
                     AddStateButton(LanguageKey.MPO_MAP, UIStates.AutoTestMpoMap);
                 }

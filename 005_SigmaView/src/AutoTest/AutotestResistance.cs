@@ -11,16 +11,17 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// Resistance screen, in its plainest working form (see PlainScreen).
+    /// Resistance screen: buttons to the loop resistance, in-pair and pair-to-pair unbalance
+    /// tables.
     /// </summary>
     public class AutotestResistance : PlainScreen
     {
         public AutotestResistance()
             : base(LanguageKey.RESISTANCE)
         {
-            AddStateButton("Loop Resistance", UIStates.AutoTestLoopResMenu);
-            AddStateButton("DCRU In Pair", UIStates.AutoTestDCRU_InPairMenu);
-            AddStateButton("DCRU Pair to Pair", UIStates.AutoTestDCRU_P2PMenu);
+            AddStateButton(LanguageKey.LOOP_RESISTANCE, UIStates.AutoTestLoopResMenu);
+            AddStateButton(LanguageKey.DCRU_IN_PAIR, UIStates.AutoTestDCRU_InPairMenu);
+            AddStateButton(LanguageKey.DCRU_PAIR_TO_PAIR, UIStates.AutoTestDCRU_P2PMenu);
         }
     }
 }

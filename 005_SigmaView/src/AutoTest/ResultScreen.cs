@@ -10,7 +10,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Autotest
 {
     /// <summary>
-    /// A result screen in its plainest form: the result held for the screens (label, overall
+    /// A result screen: the result held for the screens (label, overall
     /// result, limit, time, test type), the values of the result the screen is named for (see
     /// ShowResult) and a Save button while it is not saved.
     /// </summary>
@@ -58,16 +58,32 @@ namespace Sigma.View.Autotest
             SigmaTestResult r = mAbstractActionController.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult();
             if (r == null)
             {
-                mLabelResult.Text = mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.NO_RESULT);
+                mLabelResult.Text = GetString(LanguageKey.NO_RESULT);
                 mLabelValues.Text = string.Empty;
                 mButtonSave.Visible = false;
                 return;
             }
             AutotestInfoCommonManaged i = r.autotestInfoCommonManaged;
-            mLabelResult.Text = "Label: " + i.cableLabel + "\nResult: " + GlobalDictionaries.DataMenuDisplayStringFromResultType(i.overallResult)
-                + "\nLimit: " + i.limitDbData.LimitName + "\nTime: " + i.timeStamp.ToString("yyyy-MM-dd HH:mm") + "\nTest: " + r.testType;
+            mLabelResult.Text = GetString(LanguageKey.LABEL) + ": " + i.cableLabel + "\n" + GetString(LanguageKey.RESULT) + ": " + GlobalDictionaries.DataMenuDisplayStringFromResultType(i.overallResult)
+                + "\n" + GetString(LanguageKey.LIMIT) + ": " + i.limitDbData.LimitName + "\n" + GetString(LanguageKey.TIME) + ": " + i.timeStamp.ToString("yyyy-MM-dd HH:mm") + "\n" + GetString(LanguageKey.TEST) + ": "
+                + GetString(TestTypeKey(r.testType));
             mButtonSave.Visible = !mAbstractActionController.AutoTestOps.AutoTestOpsStatus.ResultSaved;
             mLabelValues.Text = ShowResult(r);
+        }
+
+        /// <summary>
+        /// The name of a test type as the screens show it.
+        /// </summary>
+        private static LanguageKey TestTypeKey(TestType type)
+        {
+            switch (type)
+            {
+                case TestType.LBT: return LanguageKey.COPPER_AUTOTEST;
+                case TestType.MTP: return LanguageKey.MPO_AUTOTEST;
+                case TestType.PM: return LanguageKey.POWER_METER;
+                case TestType.IP: return LanguageKey.INSPECTION_PROBE;
+                default: return LanguageKey.FIBER_AUTOTEST;
+            }
         }
 
         /// <summary>
@@ -97,13 +113,13 @@ namespace Sigma.View.Autotest
         /// </summary>
         protected static string FormatValue(float value)
         {
-            if (float.IsInfinity(value) || float.IsNaN(value)) { return "Open"; }
+            if (float.IsInfinity(value) || float.IsNaN(value)) { return GetString(LanguageKey.OPEN); }
             return value.ToString("0.00", CultureInfo.InvariantCulture);
         }
 
         protected static string PassFail(bool pass)
         {
-            return pass ? "Pass" : "Fail";
+            return GetString(pass ? LanguageKey.PASS : LanguageKey.FAIL);
         }
 
         /// <summary>

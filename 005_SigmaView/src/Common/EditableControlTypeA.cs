@@ -11,7 +11,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Common
 {
     /// <summary>
-    /// Edit screen, in its plainest working form (see PlainScreen): the name of a new site, or of
+    /// Edit screen: the name of a new site, or of
     /// the site in use (added anew when it is no longer listed), typed in and saved to the sites
     /// list; the saved site becomes the one in use.
     /// </summary>
@@ -21,10 +21,10 @@ namespace Sigma.View.Common
         private Button uiButtonSave;
 
         public EditableControlTypeA()
-            : base("Edit")
+            : base(LanguageKey.EDIT_SITE)
         {
-            uiTextBoxName = AddTextBox("Site name");
-            uiButtonSave = AddButton("Save");
+            uiTextBoxName = AddTextBox(LanguageKey.SITE_NAME);
+            uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 
@@ -46,7 +46,7 @@ namespace Sigma.View.Common
                 : sites.RenameEntry(sites.CurrentEntry, name);
             if (!saved)
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type a site name that is not in the list yet.");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(LanguageKey.TYPE_NEW_SITE_NAME));
                 return;
             }
             sites.MakeCurrent(name);

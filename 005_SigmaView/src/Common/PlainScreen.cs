@@ -6,6 +6,7 @@ using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.Localization;
 using Sigma.Model.State;
+using Sigma.View.Base;
 
 namespace Sigma.View.Common
 {
@@ -93,6 +94,14 @@ namespace Sigma.View.Common
             c.Text = mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(key);
         }
 
+        /// <summary>
+        /// The key's text in the unit's language, for texts made up when the screen shows.
+        /// </summary>
+        protected static string GetString(LanguageKey key)
+        {
+            return mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(key);
+        }
+
         public virtual void ChangeFontAndDisplayText(ABaseLanguageManager langMgr)
         {
             foreach (KeyValuePair<Control, LanguageKey> l_pair in mTexts)
@@ -131,16 +140,63 @@ namespace Sigma.View.Common
             return l;
         }
 
+        protected Label AddLine(LanguageKey text)
+        {
+            Label l = AddLine(string.Empty);
+            SetText(l, text);
+            return l;
+        }
+
         /// <summary>
-        /// A line with the caption and a text box under it to type the value in.
+        /// A line with the caption and a text box under it; a tap on the box opens the on-screen
+        /// keyboard, whose OK puts the typed text in the box.
         /// </summary>
         protected TextBox AddTextBox(string caption)
         {
+            return AddTextBox(caption, KeyboardMode.Full);
+        }
+
+        protected TextBox AddTextBox(LanguageKey caption)
+        {
             AddLine(caption);
+            return AddTextBox(null, KeyboardMode.Full);
+        }
+
+        protected TextBox AddTextBox(string caption, KeyboardMode mode)
+        {
+            if (caption != null) { AddLine(caption); }
             TextBox t = new TextBox();
             t.Size = new Size(250, 24);
+            t.Tag = mode;
+            t.Click += new System.EventHandler(this.textBox_Click);
             uiPanelBody.Controls.Add(t);
             return t;
+        }
+
+        /// <summary>
+        /// Saves a reference taken (none yet: nothing) as a result; its Save button stays off
+        /// until the next reference.
+        /// </summary>
+        protected static void SaveReference(SigmaTestResult reference, Button save)
+        {
+            if (reference == null) { return; }
+            mAbstractActionController.ModelMediatorFacade.Db.SaveTestResult(reference);
+            mAbstractActionController.ModelMediatorFacade.DataViewDataManager.Invalidate();
+            save.Enabled = false;
+        }
+
+        /// <summary>
+        /// The box lets go of the mouse first, so that the taps go to the keyboard's keys.
+        /// </summary>
+        private void textBox_Click(object sender, EventArgs e)
+        {
+            TextBox l_box = (TextBox)sender;
+            l_box.Capture = false;
+            KeyboardInputOutputData kidata = mAbstractActionController.ViewKeyboardInputBox.ShowMultilineKeyboard(string.Empty, l_box.Text, false, (KeyboardMode)l_box.Tag);
+            if (kidata.IsDataAccepted)
+            {
+                l_box.Text = kidata.DataStringTrimmed;
+            }
         }
 
         /// <summary>

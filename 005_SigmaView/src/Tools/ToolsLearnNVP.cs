@@ -14,7 +14,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Learn NVP screen, in its plainest working form (see PlainScreen): the unit's TDR times the
+    /// Learn NVP screen: the unit's TDR times the
     /// cable; from the cable's known length follows its NVP, which becomes the NVP setting.
     /// </summary>
     public class ToolsLearnNVP : PlainScreen, IViewLearnNvp
@@ -30,11 +30,7 @@ namespace Sigma.View.Tools
             : base(LanguageKey.LEARN_NVP)
         {
             mLabelDelay = AddLine("Delay: not measured");
-            AddLine("Known cable length (m):");
-            mTextBoxLength = new TextBox();
-            mTextBoxLength.Width = 250;
-            uiPanelBody.Controls.Add(mTextBoxLength);
-            mTextBoxLength.Click += new System.EventHandler(this.mTextBoxLength_Click);
+            mTextBoxLength = AddTextBox("Known cable length (m):");
             mButtonMeasure = AddButton("Measure");
             mButtonMeasure.Click += new System.EventHandler(this.mButtonMeasure_Click);
             mButtonLearn = AddButton("Set NVP");
@@ -49,15 +45,6 @@ namespace Sigma.View.Tools
             mLabelDelay.Text = string.Format("Delay: {0:0.0} ns", delayNs);
             mLabelNvp.Text = "";
             mButtonLearn.Enabled = delayNs > 0;
-        }
-
-        private void mTextBoxLength_Click(object sender, EventArgs e)
-        {
-            KeyboardInputOutputData kidata = mAbstractActionController.ViewKeyboardInputBox.ShowMultilineKeyboard("Known cable length (m)", mTextBoxLength.Text, false, KeyboardMode.Numeric);
-            if (kidata.IsDataAccepted)
-            {
-                mTextBoxLength.Text = kidata.DataStringTrimmed;
-            }
         }
 
         private void mButtonMeasure_Click(object sender, EventArgs e)
@@ -77,7 +64,7 @@ namespace Sigma.View.Tools
                 mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Enter the cable's length in metres.");
                 return;
             }
-            double l_nvp = l_length / (mDelayNs * SimulatedUnit.SPEED_OF_LIGHT_M_PER_NS);
+            double l_nvp = mAbstractActionController.ModelMediatorFacade.CopperToolsOps.NvpFromDelay(l_length, mDelayNs);
             ConsolidatedSettings l_settings = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();
             l_settings.TestSettingsCu.Nvp = Math.Round(l_nvp, 3);
             mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(l_settings);

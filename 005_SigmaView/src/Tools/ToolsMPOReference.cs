@@ -10,7 +10,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// MPO Reference screen, in its plainest working form (see PlainScreen): runs the MPO set
+    /// MPO Reference screen: runs the MPO set
     /// reference or fiber map, shows what the controller hands back (the reference per wavelength
     /// and direction, or the channel each fiber arrives at) and saves it.
     /// </summary>
@@ -110,10 +110,7 @@ namespace Sigma.View.Tools
 
         private void mButtonSave_Click(object sender, EventArgs e)
         {
-            if (mReference == null) { return; }
-            mAbstractActionController.ModelMediatorFacade.Db.SaveTestResult(mReference);
-            mAbstractActionController.ModelMediatorFacade.DataViewDataManager.Invalidate();
-            mButtonSave.Enabled = false;
+            SaveReference(mReference, mButtonSave);
         }
     }
 }

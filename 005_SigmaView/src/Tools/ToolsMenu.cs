@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Tools
 {
     /// <summary>
-    /// Tools screen, in its plainest working form (see PlainScreen).
+    /// Tools screen: the unit's tool buttons and buttons to the tools they do not hold.
     /// </summary>
     public class ToolsMenu : PlainScreen
     {
@@ -61,7 +61,6 @@ namespace Sigma.View.Tools
                 }
                 AddStateButton(LanguageKey.BLUETOOTH, UIStates.ToolsBluetooth);
             }
-            if (!tools.Factory.ToolButtons.ContainsKey(ToolButtonE.Upgrade)) { AddStateButton(LanguageKey.UPGRADE, UIStates.ToolsUpgrade); }
             if (GlobalConstants.BOOL_DEVELOPER_VERSION) { AddStateButton(LanguageKey.DEVELOPER, UIStates.DeveloperMenu); }
             uiButtonBack.Visible = false;
         }

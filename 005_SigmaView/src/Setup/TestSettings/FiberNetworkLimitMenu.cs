@@ -11,16 +11,17 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Network Limits screen, in its plainest working form (see PlainScreen).
+    /// Network Limits screen: buttons to the Ethernet, Fibre Channel and custom network limit
+    /// lists.
     /// </summary>
     public class FiberNetworkLimitMenu : PlainScreen
     {
         public FiberNetworkLimitMenu()
             : base(LanguageKey.NETWORK_LIMITS)
         {
-            AddStateButton("Ethernet", UIStates.FxRestoreEthernetScreen);
-            AddStateButton("Fibre Channel", UIStates.FxRestoreChannelScreen);
-            AddStateButton("Custom Limit", UIStates.FxRestoreCustomLimitScreen);
+            AddStateButton(LanguageKey.ETHERNET, UIStates.FxRestoreEthernetScreen);
+            AddStateButton(LanguageKey.FIBRE_CHANNEL, UIStates.FxRestoreChannelScreen);
+            AddStateButton(LanguageKey.VALUE_CUSTOM_LIMIT, UIStates.FxRestoreCustomLimitScreen);
         }
     }
 }

@@ -11,15 +11,15 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// Inspection Probe screen, in its plainest working form (see PlainScreen).
+    /// Inspection Probe screen: buttons to the probe's profile and tip settings.
     /// </summary>
     public class InspectionProbeTestSettings : PlainScreen
     {
         public InspectionProbeTestSettings()
             : base(LanguageKey.INSPECTION_PROBE_TITLE)
         {
-            AddStateButton("Profile", UIStates.InspectionProbeProfileSettings);
-            AddStateButton("Tip", UIStates.InspectionProbeTipSettings);
+            AddStateButton(LanguageKey.PROFILE, UIStates.InspectionProbeProfileSettings);
+            AddStateButton(LanguageKey.TIP, UIStates.InspectionProbeTipSettings);
         }
     }
 }

@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// MPO Custom Limit screen, in its plainest working form (see PlainScreen): the loss budget of a
+    /// MPO Custom Limit screen: the loss budget of a
     /// custom limit, typed in; saved, it is the limit of the next autotest, and the test settings
     /// test against custom parameters.
     /// </summary>
@@ -26,8 +26,8 @@ namespace Sigma.View.Setup.TestSettings
         public MPOCustomLimitMenu()
             : base(LanguageKey.MPO_CUSTOM_LIMIT)
         {
-            uiTextBoxMaxLoss = AddTextBox("Maximum loss (dB)");
-            uiButtonSave = AddButton("Save");
+            uiTextBoxMaxLoss = AddTextBox(LanguageKey.MAXIMUM_LOSS_DB);
+            uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 
@@ -41,13 +41,14 @@ namespace Sigma.View.Setup.TestSettings
             double maxLoss;
             if (!double.TryParse(uiTextBoxMaxLoss.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out maxLoss) || maxLoss <= 0)
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type a maximum loss above 0 dB.");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(LanguageKey.TYPE_MAXIMUM_LOSS));
                 return;
             }
             ConsolidatedSettings s = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();
             s.TestSettingsFx.fiberTestParameters = FiberTestParameters.Custom;
             s.TestSettingsFx.fiber_limit_data.LimitName = CUSTOM_LIMIT_NAME;
             s.TestSettingsFx.fiber_limit_data.maxLossDb = maxLoss;
+            s.TestSettingsFx.fiber_limit_data.lossPerKmDb = null;
             mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(s);
             mIStateMachineController.BackPrevUIState();
         }

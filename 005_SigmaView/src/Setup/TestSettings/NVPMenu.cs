@@ -12,7 +12,7 @@ using Sigma.View.Common;
 namespace Sigma.View.Setup.TestSettings
 {
     /// <summary>
-    /// NVP screen, in its plainest working form (see PlainScreen): the NVP of the copper test
+    /// NVP screen: the NVP of the copper test
     /// settings (the cable's speed as a part of the speed of light, from which the unit gives
     /// lengths), typed in and saved.
     /// </summary>
@@ -27,8 +27,8 @@ namespace Sigma.View.Setup.TestSettings
         public NVPMenu()
             : base(LanguageKey.NVP)
         {
-            uiTextBoxNvp = AddTextBox("NVP (0.50 to 0.99)");
-            uiButtonSave = AddButton("Save");
+            uiTextBoxNvp = AddTextBox(LanguageKey.NVP_RANGE);
+            uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 
@@ -42,7 +42,7 @@ namespace Sigma.View.Setup.TestSettings
             double nvp;
             if (!double.TryParse(uiTextBoxNvp.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out nvp) || nvp < NVP_MIN || nvp > NVP_MAX)
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type an NVP from 0.50 to 0.99.");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(LanguageKey.TYPE_NVP));
                 return;
             }
             ConsolidatedSettings s = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();
