@@ -74,7 +74,8 @@ namespace Sigma.Tests
 
         // S21: the added screens follow the language: the test settings, shown before the change,
         // read in Japanese at once; battery, device info, chart options, the NVP screen and an
-        // autotest's status read in Japanese when shown, audio and the status in German.
+        // autotest's status, wiremap and lengths read in Japanese when shown, audio and the status
+        // in German.
         [Test]
         public void S21_AddedScreensReadInTheChosenLanguage()
         {
@@ -87,7 +88,9 @@ namespace Sigma.Tests
             StringAssert.Contains("NVP (0.50～0.99)", Texts(Show<NVPMenu>(UIStates.NvpList)));
             Controller.AutoTestOps.PerformAutoTest();
             for (int i = 0; i < 100 && Controller.AutoTestOps.IsRunning; i++) { Pump(100); }
-            StringAssert.Contains("総合: ", Texts(Show<AutotestDetail>(UIStates.AutoTestStatus)));
+            StringAssert.Contains("総合: 合格", Texts(Show<AutotestDetail>(UIStates.AutoTestStatus)));
+            StringAssert.Contains("近端", Texts(Show<AutotestWiremap>(UIStates.WirMapDetailsMenu)));
+            StringAssert.Contains("遅延", Texts(Show<AutotestLengthDelay>(UIStates.AutoTestLenAndNvpMenu)));
             Controller.ControllerFacade.LanguageChange.ChangeLanguage(LanguageID.DE, true, true);
             StringAssert.StartsWith("Ton: ", Texts(Show<AudioSetupMenu>(UIStates.Audio)));
             StringAssert.Contains("Gesamt: ", Texts(Show<AutotestDetail>(UIStates.AutoTestStatus)));

@@ -406,11 +406,18 @@ namespace Sigma.Tests
             Assert.AreEqual(1, result.fxTestResultFullManaged.fiber_test_result_configuration.updatedFiberLimit.linkValidationActive);
         }
 
-        // S22: the inspection probe's profile list lists its grading profiles, the one picked
-        // is the next inspection's profile; the tip picked is kept in the settings.
+        // S22: the inspection probe's profile list lists its grading profiles, the first until
+        // one is picked; the one picked is the next inspection's profile; the tip picked is kept
+        // in the settings.
         [Test]
         public void S22_InspectionProbeProfileAndTipPicked()
         {
+            ConsolidatedSettings s = Controller.ModelMediatorFacade.ManagedTestSetting.FetchData();
+            s.TestSettingsFx.inspectionProfile = null;
+            Controller.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(s);
+            Show<Sigma.View.Tools.ToolsInspectionProbe>(UIStates.ToolsInspectionProbeRun);
+            Click("Inspect");
+            StringAssert.Contains("Profile: IEC 61300-3-35 SM UPC", ((Label)Field(VisibleScreen(), "mLabelResult")).Text);
             Show<MainSetupMenu>(UIStates.SetupMenu);
             Click("Configuration");
             Click("Inspection Probe");

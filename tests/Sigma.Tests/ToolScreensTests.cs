@@ -464,11 +464,11 @@ namespace Sigma.Tests
                 Click(VisibleScreen(), "Run");
                 ToolsInspectionProbe probe = (ToolsInspectionProbe)VisibleScreen();
                 Click(probe, "Inspect");
-                StringAssert.StartsWith("PASS", ((Label)Field(probe, "mLabelResult")).Text);
+                StringAssert.StartsWith("Pass", ((Label)Field(probe, "mLabelResult")).Text);
                 StringAssert.Contains("Fiber 12: 0 defects", Lines(probe));
                 SimulatedUnit.Instance.Fixture.EndFaceDefects = 2;
                 Click(probe, "Inspect");
-                StringAssert.Contains("Fiber 1: 2 defects, 0 scratches, FAIL", Lines(probe));
+                StringAssert.Contains("Fiber 1: 2 defects, 0 scratches, Fail", Lines(probe));
             }
             finally
             {

@@ -58,7 +58,7 @@ namespace Sigma.View.Autotest
                     l_text.AppendFormat("{0,-16} {1,-10} {2}\n", AutotestCharting.MarginTypeName(l_type), FormatValue(l_plots[l_curve][l_point]) + " dB", PassFail(l_margin >= 0));
                 }
             }
-            l_text.Append(GetString(LanguageKey.OVERALL) + ": " + GlobalDictionaries.DataMenuDisplayStringFromResultType(r.autotestInfoCommonManaged.overallResult));
+            l_text.Append(GetString(LanguageKey.OVERALL) + ": " + ResultText(r.autotestInfoCommonManaged.overallResult));
             l_text.Append("\n" + GetString(LanguageKey.CABLE) + ": " + cu.cableName + "\n" + GetString(LanguageKey.CONNECTOR) + ": " + cu.connectorName);
             return l_text.ToString();
         }

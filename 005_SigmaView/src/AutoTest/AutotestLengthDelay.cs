@@ -39,18 +39,18 @@ namespace Sigma.View.Autotest
                 l_delay[p] = cu.nvp > 0 ? cu.pairLengthMeters[p] / (cu.nvp * LIGHT_METERS_PER_NS) : 0f;
                 if (cu.pairLengthMeters[p] > 0) { l_minDelay = Math.Min(l_minDelay, l_delay[p]); }
             }
-            StringBuilder l_text = new StringBuilder("Pair   Length    Delay  Skew\n");
+            StringBuilder l_text = new StringBuilder(string.Format("{0,-4} {1,8} {2,8} {3,5}\n", GetString(LanguageKey.PAIR), GetString(LanguageKey.LENGTH), GetString(LanguageKey.DELAY), GetString(LanguageKey.SKEW)));
             for (int p = 0; p < l_delay.Length; p++)
             {
                 if (cu.pairLengthMeters[p] <= 0)
                 {
-                    l_text.AppendFormat("{0,-4} {1,8}\n", PAIR_NAMES[p], "Open");
+                    l_text.AppendFormat("{0,-4} {1,8}\n", PAIR_NAMES[p], GetString(LanguageKey.OPEN));
                     continue;
                 }
                 l_text.AppendFormat(CultureInfo.InvariantCulture, "{0,-4} {1,8} {2,5:0} ns {3,2:0} ns {4}\n", PAIR_NAMES[p], FormatLength(cu.pairLengthMeters[p]), l_delay[p], l_delay[p] - l_minDelay,
                     PassFail(cu.pairLengthMeters[p] <= cu.lengthLimitMeters));
             }
-            l_text.Append("NVP: " + (cu.nvp * 100f).ToString("0.0", CultureInfo.InvariantCulture) + " %\nLimit: " + FormatLength(cu.lengthLimitMeters));
+            l_text.Append(GetString(LanguageKey.NVP) + ": " + (cu.nvp * 100f).ToString("0.0", CultureInfo.InvariantCulture) + " %\n" + GetString(LanguageKey.LIMIT) + ": " + FormatLength(cu.lengthLimitMeters));
             return l_text.ToString();
         }
     }

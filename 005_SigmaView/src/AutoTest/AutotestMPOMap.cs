@@ -45,10 +45,10 @@ namespace Sigma.View.Autotest
 
         public static string MapLines(int[] map)
         {
-            StringBuilder l_text = new StringBuilder("Polarity: " + Polarity(map) + "\nNear        Far\n");
+            StringBuilder l_text = new StringBuilder(GetString(LanguageKey.POLARITY) + ": " + Polarity(map) + string.Format("\n{0,-11} {1}\n", GetString(LanguageKey.NEAR), GetString(LanguageKey.FAR)));
             for (int c = 0; c < map.Length; c++)
             {
-                if (map[c] == 0) { l_text.AppendFormat("{0,3} ---x          No light\n", c + 1); }
+                if (map[c] == 0) { l_text.AppendFormat("{0,3} ---x          {1}\n", c + 1, GetString(LanguageKey.NO_LIGHT)); }
                 else { l_text.AppendFormat("{0,3} -------- {1,2}\n", c + 1, map[c]); }
             }
             return l_text.ToString().TrimEnd('\n');
@@ -57,7 +57,7 @@ namespace Sigma.View.Autotest
         protected override string ShowResult(SigmaTestResult r)
         {
             FxTestResultFullManaged fx = r.fxTestResultFullManaged;
-            if (fx == null || fx.mpoFiberMap == null) { return "No MPO channels"; }
+            if (fx == null || fx.mpoFiberMap == null) { return GetString(LanguageKey.NO_MPO_CHANNELS); }
             return MapLines(fx.mpoFiberMap);
         }
     }

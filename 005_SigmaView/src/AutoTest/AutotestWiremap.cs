@@ -33,20 +33,20 @@ namespace Sigma.View.Autotest
         /// </summary>
         public static string WiremapLines(CuTestResultFullManaged cu)
         {
-            StringBuilder l_text = new StringBuilder("Near        Far\n");
+            StringBuilder l_text = new StringBuilder(string.Format("{0,-11} {1}\n", GetString(LanguageKey.NEAR), GetString(LanguageKey.FAR)));
             for (int i = 0; i < cu.wiremap.Length; i++)
             {
                 int l_far = cu.wiremap[i];
                 if (l_far == 0)
                 {
-                    l_text.AppendFormat(CultureInfo.InvariantCulture, "{0,3} ---x          Open\n", i + 1);
+                    l_text.AppendFormat(CultureInfo.InvariantCulture, "{0,3} ---x          {1}\n", i + 1, GetString(LanguageKey.OPEN));
                 }
                 else
                 {
                     l_text.AppendFormat(CultureInfo.InvariantCulture, "{0,3} -------- {1,2}\n", i + 1, l_far);
                 }
             }
-            l_text.Append("Wiremap: " + PassFail(cu.wiremapPass));
+            l_text.Append(GetString(LanguageKey.WIREMAP) + ": " + PassFail(cu.wiremapPass));
             return l_text.ToString();
         }
     }

@@ -64,7 +64,7 @@ namespace Sigma.View.Autotest
                 return;
             }
             AutotestInfoCommonManaged i = r.autotestInfoCommonManaged;
-            mLabelResult.Text = GetString(LanguageKey.LABEL) + ": " + i.cableLabel + "\n" + GetString(LanguageKey.RESULT) + ": " + GlobalDictionaries.DataMenuDisplayStringFromResultType(i.overallResult)
+            mLabelResult.Text = GetString(LanguageKey.LABEL) + ": " + i.cableLabel + "\n" + GetString(LanguageKey.RESULT) + ": " + ResultText(i.overallResult)
                 + "\n" + GetString(LanguageKey.LIMIT) + ": " + i.limitDbData.LimitName + "\n" + GetString(LanguageKey.TIME) + ": " + i.timeStamp.ToString("yyyy-MM-dd HH:mm") + "\n" + GetString(LanguageKey.TEST) + ": "
                 + GetString(TestTypeKey(r.testType));
             mButtonSave.Visible = !mAbstractActionController.AutoTestOps.AutoTestOpsStatus.ResultSaved;
@@ -120,6 +120,15 @@ namespace Sigma.View.Autotest
         protected static string PassFail(bool pass)
         {
             return GetString(pass ? LanguageKey.PASS : LanguageKey.FAIL);
+        }
+
+        /// <summary>
+        /// A test's overall result in the language chosen; a marginal one keeps its star.
+        /// </summary>
+        protected static string ResultText(ResultType r)
+        {
+            if (r > ResultType.PASS_STAR) { return GlobalDictionaries.DataMenuDisplayStringFromResultType(r); }
+            return PassFail(r == ResultType.PASS || r == ResultType.PASS_STAR) + (r >= ResultType.FAIL_STAR ? "*" : string.Empty);
         }
 
         /// <summary>

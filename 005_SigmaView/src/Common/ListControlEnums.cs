@@ -265,7 +265,7 @@ namespace Sigma.View.Common
     {
         public override string Title { get { return "Inspection Probe Profile"; } }
         public override string[] Items(ModelMediatorFacade m) { return m.InspectionProbeOps.Profiles; }
-        public override bool IsOn(ModelMediatorFacade m, string item) { return m.ManagedTestSetting.FetchData().TestSettingsFx.inspectionProfile == item; }
+        public override bool IsOn(ModelMediatorFacade m, string item) { return (m.ManagedTestSetting.FetchData().TestSettingsFx.inspectionProfile ?? m.InspectionProbeOps.Profiles[0]) == item; }
 
         public override void Tap(ModelMediatorFacade m, string item)
         {

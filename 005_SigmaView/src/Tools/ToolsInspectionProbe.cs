@@ -7,7 +7,6 @@ using Sigma.Model.Interfaces;
 using Sigma.Model.Localization;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
-using Sigma.Model.Localization;
 using Sigma.View.Common;
 
 namespace Sigma.View.Tools
@@ -88,10 +87,11 @@ namespace Sigma.View.Tools
             for (int i = 0; i < inspection.Pass.Length; i++)
             {
                 l_pass &= inspection.Pass[i];
-                l_text += string.Format("Fiber {0}: {1} defects, {2} scratches, {3}", i + 1, inspection.Defects[i], inspection.Scratches[i], inspection.Pass[i] ? "PASS" : "FAIL") + Environment.NewLine;
+                l_text += string.Format("{0} {1}: ", GetString(LanguageKey.FIBER), i + 1) + string.Format(GetString(LanguageKey.DEFECTS_SCRATCHES), inspection.Defects[i], inspection.Scratches[i])
+                    + ", " + GetString(inspection.Pass[i] ? LanguageKey.PASS : LanguageKey.FAIL) + Environment.NewLine;
             }
-            mLabelResult.Text = (l_pass ? "PASS" : "FAIL") + Environment.NewLine + mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.INSPECTION_PROFILE) + ": "
-                + mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsFx.inspectionProfile + Environment.NewLine + l_text;
+            mLabelResult.Text = GetString(l_pass ? LanguageKey.PASS : LanguageKey.FAIL) + Environment.NewLine + GetString(LanguageKey.INSPECTION_PROFILE) + ": "
+                + (mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsFx.inspectionProfile ?? mAbstractActionController.ModelMediatorFacade.InspectionProbeOps.Profiles[0]) + Environment.NewLine + l_text;
         }
     }
 }

@@ -292,6 +292,11 @@ namespace Sigma.Model.Localization
         CALIBRATE,
         OPERATOR_NAME_REFUSED,
         INSPECTION_PROFILE,
+        NEAR,
+        DELAY,
+        SKEW,
+        POLARITY,
+        DEFECTS_SCRATCHES,
     }
 
     /// <summary>
@@ -464,6 +469,7 @@ namespace Sigma.Model.Localization
             { LanguageKey.CALIBRATION_DATE, "Calibration date" },
             { LanguageKey.OPERATOR_NAME_REFUSED, "Type an operator name that is not in the list yet." },
             { LanguageKey.INSPECTION_PROFILE, "Profile" },
+            { LanguageKey.DEFECTS_SCRATCHES, "{0} defects, {1} scratches" },
         };
     }
 }
