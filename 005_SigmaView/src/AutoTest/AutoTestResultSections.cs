@@ -85,8 +85,8 @@ namespace Sigma.View.AutoTest
                 : base(screen, c, theme)
             {
                 mHeader.InitThemes(theme);
-                // The limit name ends where the section's host does, so it wraps instead of being cut.
-                mHeader.UiLabelLimit.Layout.Width = 250 - mHeader.UiLabelLimit.Layout.Left;
+                // The limit name ends before the body's scroll bar, so it wraps instead of being cut.
+                mHeader.UiLabelLimit.Layout.Width = 240 - mHeader.UiLabelLimit.Layout.Left;
                 Attach(body, mHeader, mHeader.Size.Height, 0);
             }
 

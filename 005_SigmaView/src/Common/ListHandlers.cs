@@ -132,7 +132,7 @@ namespace Sigma.View.Common
         public void Add()
         {
             Sigma.View.Base.KeyboardInputOutputData input = mAbstractGenericController.ViewKeyboardInputBox.ShowMultilineKeyboard(
-                "Operator", string.Empty, false, Sigma.View.Base.KeyboardMode.Full);
+                mAbstractGenericController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.OPERATOR_NAME), string.Empty, false, Sigma.View.Base.KeyboardMode.Full);
             if (input.IsDataAccepted && !SetFileListThenUpdateViewHandler(input.DataStringTrimmed))
             {
                 mAbstractGenericController.SigmaMessageBox.ShowMessageBoxOk(mAbstractGenericController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.OPERATOR_NAME_REFUSED));

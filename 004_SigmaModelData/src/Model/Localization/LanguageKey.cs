@@ -297,6 +297,7 @@ namespace Sigma.Model.Localization
         SKEW,
         POLARITY,
         DEFECTS_SCRATCHES,
+        OPERATOR_NAME,
     }
 
     /// <summary>
