@@ -29,7 +29,7 @@ namespace Sigma.View.Tools
         {
             SigmaTestResult r = mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.RunAutotest(mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData(), string.Empty);
             CuTestResultFullManaged cu = r.cuTestResultFullManaged;
-            StringBuilder l_text = new StringBuilder();
+            StringBuilder l_text = new StringBuilder(string.Format("{0,-4}{1,10}{2,10}\n", GetString(LanguageKey.PAIR), GetString(LanguageKey.LENGTH), GetString(LanguageKey.DELAY)));
             for (int p = 0; cu != null && p < cu.pairLengthMeters.Length; p++)
             {
                 float l_delay = mAbstractActionController.ModelMediatorFacade.CopperToolsOps.DelayNs(cu.pairLengthMeters[p], cu.nvp);

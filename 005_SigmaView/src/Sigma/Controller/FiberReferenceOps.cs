@@ -10,7 +10,7 @@ namespace Sigma.Controller
     public static class FiberReferenceOps
     {
         /// <summary>
-        /// A result without a fiber part is left as it is; unit measures the reference.
+        /// A result without a fiber part is left as it is; the unit measures the reference.
         /// </summary>
         public static void TakeReference(ABaseDalrovoDllOpsCommon unit, SigmaTestResult result)
         {
