@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
 using Sigma.Model.Localization;
 using Sigma.View.Common;
@@ -25,7 +24,7 @@ namespace Sigma.View.Tools
 
         public void SetupBeforeShow()
         {
-            string l_date = System.IO.File.Exists(SettingsFiles.CALIBRATION_FILE) ? System.IO.File.ReadAllText(SettingsFiles.CALIBRATION_FILE).Trim() : string.Empty;
+            string l_date = mAbstractActionController.ModelMediatorFacade.CalibrationOps.CalibrationDate;
             uiLabelDate.Text = mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.CALIBRATION_DATE) + ": " + l_date;
         }
 

@@ -18,10 +18,16 @@ namespace Sigma.Model.Mediator
 
         public bool IsCalibrationDue { get; private set; }
 
+        /// <summary>The calibration date as the file holds it; empty where the unit has none.</summary>
+        public string CalibrationDate
+        {
+            get { return File.Exists(SettingsFiles.CALIBRATION_FILE) ? File.ReadAllText(SettingsFiles.CALIBRATION_FILE).Trim() : string.Empty; }
+        }
+
         public bool VerifyCalibrationDueDate()
         {
             DateTime l_date;
-            string l_text = File.Exists(SettingsFiles.CALIBRATION_FILE) ? File.ReadAllText(SettingsFiles.CALIBRATION_FILE).Trim() : string.Empty;
+            string l_text = CalibrationDate;
             IsCalibrationDue = !DateTime.TryParseExact(l_text, "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out l_date) ||
                                DateTime.Today > l_date.AddDays(CALIBRATION_VALID_DAYS);
             if (IsCalibrationDue) { TraceLoggerFactory.GetITraceLogger().WriteString("Calibration due (last: " + l_text + ")"); }

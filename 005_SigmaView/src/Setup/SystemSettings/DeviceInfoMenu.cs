@@ -38,7 +38,8 @@ namespace Sigma.View.Setup.SystemSettings
         {
             UnitInfoData l_unit = mAbstractActionController.ModelMediatorFacade.UnitInfo.GetUnitInfoFromFile();
             DualDeviceInfoManaged l_info = mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.GetManagedDualDeviceInfo();
-            string l_calibration = System.IO.File.Exists(SettingsFiles.CALIBRATION_FILE) ? System.IO.File.ReadAllText(SettingsFiles.CALIBRATION_FILE).Trim() : GetString(LanguageKey.UNKNOWN);
+            string l_calibration = mAbstractActionController.ModelMediatorFacade.CalibrationOps.CalibrationDate;
+            if (l_calibration.Length == 0) { l_calibration = GetString(LanguageKey.UNKNOWN); }
             uiLabelModel.Text = GetString(LanguageKey.MODEL) + ": " + l_unit.Model;
             uiLabelSerial.Text = GetString(LanguageKey.SERIAL_NUMBER) + ": " + l_info.NearDeviceInfo.serialNumber;
             uiLabelVersion.Text = GetString(LanguageKey.SOFTWARE_VERSION) + ": " + UsbStorage.GetInstalledVersion();
