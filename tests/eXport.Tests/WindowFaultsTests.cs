@@ -187,18 +187,11 @@ namespace eXport.Tests
         // E3: browse, summary panel and quick view.
 
         [Test]
-        public void E3_SummaryPanelShowsTheNVPAsStored()
+        public void E3_SummaryPanelShowsTheNVPAsStoredAndTheLengthCaptionFollowsTheUnitMenu()
         {
             db.insertCopperResult(copper("C-1"));
             doubleClickTheResult("copper_detail_form");
             Assert.AreEqual("68.0", text(main, "labelCopperCableNVP"));
-        }
-
-        [Test]
-        public void E3_SummaryPanelLengthCaptionFollowsTheLengthUnitMenu()
-        {
-            db.insertCopperResult(copper("C-1"));
-            doubleClickTheResult("copper_detail_form");
             call(main, "feetftToolStripMenuItem_Click", main, EventArgs.Empty);
             Assert.AreEqual(GlobalStrings.TestResult_Length + " (ft)", text(main, "labelCopperOverallCableLengthTitle"));
         }
@@ -269,12 +262,14 @@ namespace eXport.Tests
         // E7: the detail windows.
 
         /// <summary>
-        /// The copper window shows the result's NVP, delays, manufacturer and worst margins, plots
-        /// each pair on its page (every page loads), and writes its result as PDF.
+        /// The copper window, in German, shows the result's NVP, delays, manufacturer and worst
+        /// margins under its overview heads, plots each pair on its page (every page loads), and
+        /// writes its result as PDF.
         /// </summary>
         [Test]
         public void E7_CopperWindowShowsItsValuesPlotsAndWritesItsPdf()
         {
+            Settings.Default.CurrentLanguage = (int)APIs.Misc.LocalizationFonts.Language.Deutsch;
             CopperStructure.CopperTestResult r = copper("C-1");
             r.copper_summary.overall_result = CommonStructure.ResultType.FAIL;
             r.copper_summary.NEXT.testResultType = CommonStructure.ResultType.FAIL;
@@ -300,6 +295,8 @@ namespace eXport.Tests
             DataGridView overview = (DataGridView)window.Controls.Find("dataGridViewOverviewTable", true)[0];
             Assert.AreEqual(GlobalStrings.TestResult_NEXT, overview.Rows[2].Cells[2].Value);
             Assert.AreEqual(-1.5, Convert.ToDouble(overview.Rows[2].Cells[3].Value), 1e-6);
+            Assert.AreEqual("Ergebnis", overview.Columns["PassFail"].HeaderText);
+            Assert.AreEqual("Messung", overview.Columns["dataGridViewTextBoxColumnOverviewMeasurementTitle"].HeaderText);
             // The insertion-loss page plots the four pairs and lists one worst value each.
             TabControl pages = (TabControl)window.Controls.Find("tabControlCableParameters", true)[0];
             pages.SelectedTab = (TabPage)window.Controls.Find("tabPageInsertionLoss", true)[0];
@@ -328,17 +325,6 @@ namespace eXport.Tests
             Form window = doubleClickTheOneResult(main, "fiber_detail_form");
             Assert.AreEqual("Datei", window.MainMenuStrip.Items[0].Text);
             Assert.AreEqual("Exportieren", window.MainMenuStrip.Items[1].Text);
-        }
-
-        [Test]
-        public void E7_CopperWindowOverviewHeadsReadInGerman()
-        {
-            Settings.Default.CurrentLanguage = (int)APIs.Misc.LocalizationFonts.Language.Deutsch;
-            db.insertCopperResult(copper("C-1"));
-            Form window = doubleClickTheResult("copper_detail_form");
-            DataGridView overview = (DataGridView)window.Controls.Find("dataGridViewOverviewTable", true)[0];
-            Assert.AreEqual("Ergebnis", overview.Columns["PassFail"].HeaderText);
-            Assert.AreEqual("Messung", overview.Columns["dataGridViewTextBoxColumnOverviewMeasurementTitle"].HeaderText);
         }
 
         // E10: summary CSV.
