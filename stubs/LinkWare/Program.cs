@@ -2,9 +2,9 @@
 // two ways FlukePostProcessing calls it:
 //   LinkWare "<file.flw>"                    opens the file to be viewed
 //   LinkWare "<file.flw>" -XML="<folder>"    exports the file's test summaries to <folder>\index.xml
-// It cannot read Fluke's own format, so it plays the export in the plainest way: the .flw file it
-// is given already holds the summary XML that eXport parses (TestResultSummary/TestSummary), and
-// that text is written out as <folder>\index.xml. Viewing only says which file would be shown.
+// It cannot read Fluke's own format: the .flw file it is given must already hold the summary XML
+// that eXport parses (TestResultSummary/TestSummary), and that text is written out as
+// <folder>\index.xml. Viewing only says which file would be shown.
 using System;
 using System.IO;
 

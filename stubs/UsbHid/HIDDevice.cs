@@ -1,9 +1,9 @@
 // Stands in for the HID device class of the USB HID library that CM600.cs (its report classes)
-// and UsbAwareForm are written against; the library's Windows transport (SetupDi, hid.dll, overlapped
-// ReadFile/WriteFile) is not reachable where this build runs. Here a device is attached to a
-// plain stand-in bus: a folder (HID_DEVICES, else <temp>/hid) where each attached device leaves
-// a file "<vid>_<pid>" (hex, 4 digits) holding "<port> <input report length> <output report
-// length>"; its reports travel over TCP on 127.0.0.1:<port>, handed to the subclass as bytes.
+// and UsbAwareForm are written against, without its Windows transport (SetupDi, hid.dll, overlapped
+// ReadFile/WriteFile): a device is attached to a stand-in bus, a folder (HID_DEVICES, else
+// <temp>/hid) where each attached device leaves a file "<vid>_<pid>" (hex, 4 digits) holding
+// "<port> <input report length> <output report length>"; its reports travel over TCP on
+// 127.0.0.1:<port>, handed to the subclass as bytes.
 // stubs/CM600Device is such a device.
 using System;
 using System.Globalization;

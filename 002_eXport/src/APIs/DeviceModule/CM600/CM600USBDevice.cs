@@ -1,8 +1,7 @@
 // The CM600 meter on the USB HID bus: asked for its stored files, it sends them as input reports
 // of 64 data bytes (after the report id), MAX_NUM_FILE records of FILE_SIZE bytes in all; each
-// record holds a CM600FileType, and only records marked valid hold a result. The vendor and
-// product ids and the read command are this build's own (the meter's protocol does not ship
-// with the code); stubs/CM600Device answers with them.
+// record holds a CM600FileType, and only records marked valid hold a result. stubs/CM600Device
+// answers to these vendor and product ids and this read command.
 using System;
 using System.Collections.Generic;
 using static eXport.Structure.CM600Structure;
