@@ -41,6 +41,7 @@ namespace eXport.Tests
         {
             if (main != null) main.Dispose();
             Settings.Default.Reset();
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(Properties.Resources.English_Culture);
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
@@ -90,7 +91,12 @@ namespace eXport.Tests
             r.fiberLength = 2500;
             Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertFiberResult(r));
             {
-                Form window = doubleClickTheResult("fiber_detail_form");
+                openTheProject();
+                call(main, "deutschToolStripMenuItem1_Click", main, EventArgs.Empty);
+                Form window = doubleClickTheOneResult(main, "fiber_detail_form");
+                // Its menus read in the language chosen.
+                Assert.AreEqual("Datei", window.MainMenuStrip.Items[0].Text);
+                Assert.AreEqual("Exportieren", window.MainMenuStrip.Items[1].Text);
                 StringAssert.Contains("F-01", window.Text);
                 Assert.AreEqual(Localization.GlobalStrings.TestResult_Fail, text(window, "labelSummaryPassFail"));
                 Assert.AreEqual("1310 nm", cell(window, "dataGridViewResult", 0, 1));

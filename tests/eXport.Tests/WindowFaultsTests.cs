@@ -313,20 +313,6 @@ namespace eXport.Tests
             Assert.IsTrue(File.Exists(file_to_pick));
         }
 
-        [Test]
-        public void E7_FiberWindowMenusFollowTheLanguageChosen()
-        {
-            FiberStructure.FiberTier1TestResult r = FiberStructure.initStructure();
-            r.autotest_info_common = common("F-1");
-            r.autotest_info_common.localprobename = "OLTS SM";
-            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertFiberResult(r));
-            openTheProject();
-            call(main, "deutschToolStripMenuItem1_Click", main, EventArgs.Empty);
-            Form window = doubleClickTheOneResult(main, "fiber_detail_form");
-            Assert.AreEqual("Datei", window.MainMenuStrip.Items[0].Text);
-            Assert.AreEqual("Exportieren", window.MainMenuStrip.Items[1].Text);
-        }
-
         // E10: summary CSV.
 
         /// <summary>Layout A (csvLayout 0) and layout B (1) of the copper summary.</summary>
