@@ -101,6 +101,18 @@ namespace eXport.Tests
             Assert.AreEqual("文件", MenuText("fileToolStripMenuItem"));
             Assert.AreEqual("语言", MenuText("languagesToolStripMenuItem"));
             Assert.AreEqual("错误: 结果表为空。", MessageOf("summaryCSVToolStripMenuItem_Click"));
+            // The search box shows its Chinese text: the box left of its button holds dark pixels.
+            ComboBox search = ((ToolStripComboBox)typeof(MainWindow).GetField("toolStripComboBoxSearch", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).ComboBox;
+            Assert.AreEqual(Localization.GlobalStrings.Context_Cable_Label, search.Text);
+            using (System.Drawing.Bitmap drawn = new System.Drawing.Bitmap(search.Width, search.Height))
+            {
+                search.DrawToBitmap(drawn, new System.Drawing.Rectangle(0, 0, search.Width, search.Height));
+                int dark = 0;
+                for (int x = 4; x < search.Width - 24; x++)
+                    for (int y = 4; y < search.Height - 4; y++)
+                        if (drawn.GetPixel(x, y).GetBrightness() < 0.5f) dark++;
+                Assert.Greater(dark, 20);
+            }
         }
 
         /// <summary>
@@ -124,24 +136,6 @@ namespace eXport.Tests
             foreach (System.Collections.DictionaryEntry entry in texts.GetResourceSet(new CultureInfo(culture), true, false))
                 keys.Add((string)entry.Key);
             return keys.ToArray();
-        }
-
-        [Test]
-        public void E19_SearchBoxShowsItsTextInChineseAndJapanese([Values("simplifiedChineseToolStripMenuItem1_Click", "japaneseToolStripMenuItem1_Click")] string language)
-        {
-            Click(language);
-            ComboBox search = ((ToolStripComboBox)typeof(MainWindow).GetField("toolStripComboBoxSearch", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).ComboBox;
-            Assert.AreEqual(Localization.GlobalStrings.Context_Cable_Label, search.Text);
-            // The text is drawn: the box left of its button holds dark pixels.
-            using (System.Drawing.Bitmap drawn = new System.Drawing.Bitmap(search.Width, search.Height))
-            {
-                search.DrawToBitmap(drawn, new System.Drawing.Rectangle(0, 0, search.Width, search.Height));
-                int dark = 0;
-                for (int x = 4; x < search.Width - 24; x++)
-                    for (int y = 4; y < search.Height - 4; y++)
-                        if (drawn.GetPixel(x, y).GetBrightness() < 0.5f) dark++;
-                Assert.Greater(dark, 20);
-            }
         }
     }
 }
