@@ -318,6 +318,34 @@ namespace eXport.Tests
             }
         }
 
+        /// <summary>
+        /// A report in Simplified Chinese draws with the font that stubs/Calibri/fonts.conf names
+        /// Arial Unicode MS for Chinese, which holds the Chinese captions and the Latin labels alike.
+        /// </summary>
+        [Test]
+        public void ChineseCopperPageHoldsCaptionsAndLabels()
+        {
+            Environment.SetEnvironmentVariable("FONTCONFIG_FILE", Path.GetFullPath(Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "stubs", "Calibri", "fonts.conf")));
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("zh-CN");
+            Properties.Settings.Default.CurrentLanguage = (int)APIs.Misc.LocalizationFonts.Language.SimplifiedChinese;
+            string pdf = Path.Combine(dir, "copper.pdf");
+            try
+            {
+                PDFDetailReport report = new PDFDetailReport();
+                report.createPDFDocument();
+                report.createCopperTestReport(Copper("CU-101", CommonStructure.ResultType.PASS));
+                report.savePDF(pdf, false);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+                Environment.SetEnvironmentVariable("FONTCONFIG_FILE", null);
+            }
+            // A font without the Chinese or the Latin glyphs leaves them out of the page.
+            StringAssert.IsMatch(@"线缆标签 :\s+CU-101", PdfText(pdf));
+        }
+
         [Test]
         public void SummaryPdfListsEachResultWithItsVerdict()
         {

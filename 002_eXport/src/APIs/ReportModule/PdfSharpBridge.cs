@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
@@ -22,7 +23,18 @@ namespace eXport.APIs.ReportModule
                 GlobalFontSettings.FontResolver = new InstalledFontResolver();
         }
 
-        public PdfFontFamily(string name) { Name = name; }
+        /// <summary>
+        /// fontconfig's name of each report language's script, in LocalizationFonts.Language
+        /// order up to Korean.
+        /// </summary>
+        private static readonly string[] scripts = { "en", "zh-cn", "zh-tw", "ja", "ko" };
+
+        /// <summary>
+        /// A family by name is the CJK reports' (Arial Unicode MS, which holds every CJK script on
+        /// Windows): the name carries the report language, by which fontconfig picks the font of
+        /// that name with the language's glyphs.
+        /// </summary>
+        public PdfFontFamily(string name) { Name = name + ":lang=" + scripts[Properties.Settings.Default.CurrentLanguage]; }
 
         public PdfFontFamily(GenericFontFamilies generic)
         {
@@ -64,8 +76,9 @@ namespace eXport.APIs.ReportModule
 
     /// <summary>
     /// PDFsharp 6 finds no fonts by itself off Windows: this resolves a family to the TrueType
-    /// files installed on the machine (file names such as DejaVuSans-Bold.ttf), falling back
-    /// to DejaVu Sans when the family is not installed.
+    /// files installed on the machine (file names such as DejaVuSans-Bold.ttf), or to the file
+    /// fontconfig names the family in (stubs/Calibri/fonts.conf names the families the CJK reports
+    /// draw with), falling back to DejaVu Sans when the family is not installed.
     /// </summary>
     public class InstalledFontResolver : IFontResolver
     {
@@ -86,6 +99,8 @@ namespace eXport.APIs.ReportModule
         public FontResolverInfo ResolveTypeface(string familyName, bool bold, bool italic)
         {
             string family = familyName.Replace(" ", "");
+            if (!files.ContainsKey(family) && !files.ContainsKey(family + "-Regular"))
+                FontconfigFile(family, familyName);
             string[] suffixes = bold && italic ? new[] { "-BoldOblique", "-BoldItalic" } : bold ? new[] { "-Bold" } : italic ? new[] { "-Oblique", "-Italic" } : new[] { "", "-Regular" };
             foreach (string name in new[] { family, "DejaVuSans" })
             {
@@ -98,6 +113,19 @@ namespace eXport.APIs.ReportModule
             foreach (string name in files.Keys)
                 return new FontResolverInfo(name, bold, italic);
             return null;
+        }
+
+        private void FontconfigFile(string family, string familyName)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("fc-list", "\"" + familyName + "\" file") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process fc = Process.Start(info))
+            {
+                // One "<file>: " line a font of the family.
+                string file = fc.StandardOutput.ReadLine();
+                fc.WaitForExit();
+                if (!string.IsNullOrEmpty(file))
+                    files[family] = file.TrimEnd(' ', ':');
+            }
         }
 
         public byte[] GetFont(string faceName)
