@@ -33,14 +33,14 @@ namespace Sigma.View.Autotest
             bool l_c = true;
             for (int c = 0; c < map.Length; c++)
             {
-                if (map[c] == 0) { return "Fault (no light)"; }
+                if (map[c] == 0) { return GetString(LanguageKey.FAULT_NO_LIGHT); }
                 l_a &= map[c] == c + 1;
                 l_b &= map[c] == map.Length - c;
                 l_c &= map[c] == (c % 2 == 0 ? c + 2 : c);
             }
-            if (l_a) { return "Type A"; }
-            if (l_b) { return "Type B"; }
-            return l_c ? "Type C" : "Custom";
+            if (l_a) { return GetString(LanguageKey.TYPE_A); }
+            if (l_b) { return GetString(LanguageKey.TYPE_B); }
+            return GetString(l_c ? LanguageKey.TYPE_C : LanguageKey.CUSTOM);
         }
 
         public static string MapLines(int[] map)

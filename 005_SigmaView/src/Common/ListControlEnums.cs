@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Sigma.Controller;
 using Sigma.Model.Data;
+using Sigma.Model.Localization;
 
 namespace Sigma.View.Common
 {
@@ -35,7 +36,7 @@ namespace Sigma.View.Common
     /// </summary>
     public abstract class ListControlTypeBStrategy
     {
-        public abstract string Title { get; }
+        public abstract LanguageKey Title { get; }
         public abstract string[] Items(ModelMediatorFacade m);
         public abstract bool IsOn(ModelMediatorFacade m, string item);
         public abstract void Tap(ModelMediatorFacade m, string item);
@@ -172,7 +173,7 @@ namespace Sigma.View.Common
     /// </summary>
     public class FiberLimitList : ListControlTypeBStrategy
     {
-        public override string Title { get { return "Fiber Limits"; } }
+        public override LanguageKey Title { get { return LanguageKey.FIBER_LIMITS; } }
 
         public override string[] Items(ModelMediatorFacade m)
         {
@@ -201,7 +202,7 @@ namespace Sigma.View.Common
     /// </summary>
     public class FiberStandardLimitParent : ListControlTypeBStrategy
     {
-        public override string Title { get { return "Fiber Standard Limits"; } }
+        public override LanguageKey Title { get { return LanguageKey.FIBER_STANDARD_LIMITS; } }
 
         public override string[] Items(ModelMediatorFacade m)
         {
@@ -237,7 +238,7 @@ namespace Sigma.View.Common
     /// </summary>
     public class ModalBandwidthList : ListControlTypeBStrategy
     {
-        public override string Title { get { return "Modal Bandwidth"; } }
+        public override LanguageKey Title { get { return LanguageKey.MODAL_BANDWIDTH; } }
 
         public override string[] Items(ModelMediatorFacade m)
         {
@@ -263,7 +264,7 @@ namespace Sigma.View.Common
     /// </summary>
     public class InspectionProbeProfileList : ListControlTypeBStrategy
     {
-        public override string Title { get { return "Inspection Probe Profile"; } }
+        public override LanguageKey Title { get { return LanguageKey.INSPECTION_PROBE_PROFILE; } }
         public override string[] Items(ModelMediatorFacade m) { return m.InspectionProbeOps.Profiles; }
         public override bool IsOn(ModelMediatorFacade m, string item) { return (m.ManagedTestSetting.FetchData().TestSettingsFx.inspectionProfile ?? m.InspectionProbeOps.Profiles[0]) == item; }
 
@@ -280,7 +281,7 @@ namespace Sigma.View.Common
     /// </summary>
     public class InspectionProbeTipList : ListControlTypeBStrategy
     {
-        public override string Title { get { return "Inspection Probe Tip"; } }
+        public override LanguageKey Title { get { return LanguageKey.INSPECTION_PROBE_TIP; } }
         public override string[] Items(ModelMediatorFacade m) { return m.InspectionProbeOps.Tips; }
         public override bool IsOn(ModelMediatorFacade m, string item) { return m.ManagedTestSetting.FetchData().TestSettingsFx.inspectionTip == item; }
 
@@ -294,7 +295,7 @@ namespace Sigma.View.Common
 
     public class MPONetworkLimitList : FiberLimitPickList
     {
-        public override string Title { get { return "MPO Network Limits"; } }
+        public override LanguageKey Title { get { return LanguageKey.MPO_NETWORK_LIMITS; } }
         protected override FiberLimitData[] Limits(ModelMediatorFacade m) { return FiberLimitTable.Mpo; }
     }
 
@@ -303,19 +304,19 @@ namespace Sigma.View.Common
     /// </summary>
     public class FiberEthernetStandard : FiberLimitPickList
     {
-        public override string Title { get { return "Ethernet"; } }
+        public override LanguageKey Title { get { return LanguageKey.ETHERNET; } }
         protected override FiberLimitData[] Limits(ModelMediatorFacade m) { return FiberLimitTable.Ethernet; }
     }
 
     public class FiberChannelStandard : FiberLimitPickList
     {
-        public override string Title { get { return "Fibre Channel"; } }
+        public override LanguageKey Title { get { return LanguageKey.FIBRE_CHANNEL; } }
         protected override FiberLimitData[] Limits(ModelMediatorFacade m) { return FiberLimitTable.FibreChannel; }
     }
 
     public class FiberCustomLimit : FiberLimitPickList
     {
-        public override string Title { get { return "Custom Limit"; } }
+        public override LanguageKey Title { get { return LanguageKey.VALUE_CUSTOM_LIMIT; } }
         protected override FiberLimitData[] Limits(ModelMediatorFacade m) { return FiberLimitTable.Custom(m); }
     }
 }

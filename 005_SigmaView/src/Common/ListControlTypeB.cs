@@ -28,7 +28,7 @@ namespace Sigma.View.Common
         public void SetStrategy(ListControlTypeBStrategy s)
         {
             mStrategy = s;
-            uiLabelTitle.Text = s.Title;
+            SetText(uiLabelTitle, s.Title);
             fillList();
         }
 

@@ -29,11 +29,12 @@ namespace Sigma.View.Tools
         public ToolsLearnNVP()
             : base(LanguageKey.LEARN_NVP)
         {
-            mLabelDelay = AddLine("Delay: not measured");
-            mTextBoxLength = AddTextBox("Known cable length (m):");
-            mButtonMeasure = AddButton("Measure");
+            mLabelDelay = AddLine(string.Empty);
+            showDelay();
+            mTextBoxLength = AddTextBox(LanguageKey.KNOWN_CABLE_LENGTH);
+            mButtonMeasure = AddButton(LanguageKey.MEASURE);
             mButtonMeasure.Click += new System.EventHandler(this.mButtonMeasure_Click);
-            mButtonLearn = AddButton("Set NVP");
+            mButtonLearn = AddButton(LanguageKey.SET_NVP);
             mButtonLearn.Enabled = false;
             mButtonLearn.Click += new System.EventHandler(this.mButtonLearn_Click);
             mLabelNvp = AddLine("");
@@ -42,9 +43,23 @@ namespace Sigma.View.Tools
         public void UpdateTdrDelay(float delayNs)
         {
             mDelayNs = delayNs;
-            mLabelDelay.Text = string.Format("Delay: {0:0.0} ns", delayNs);
+            showDelay();
             mLabelNvp.Text = "";
             mButtonLearn.Enabled = delayNs > 0;
+        }
+
+        /// <summary>
+        /// The delay measured, or that none is, in the unit's language.
+        /// </summary>
+        private void showDelay()
+        {
+            mLabelDelay.Text = GetString(LanguageKey.DELAY) + ": " + (mDelayNs > 0 ? string.Format("{0:0.0} ns", mDelayNs) : GetString(LanguageKey.NOT_MEASURED));
+        }
+
+        public override void ChangeFontAndDisplayText(ABaseLanguageManager langMgr)
+        {
+            base.ChangeFontAndDisplayText(langMgr);
+            showDelay();
         }
 
         private void mButtonMeasure_Click(object sender, EventArgs e)
@@ -61,14 +76,14 @@ namespace Sigma.View.Tools
             double l_length;
             if (!double.TryParse(mTextBoxLength.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out l_length) || l_length <= 0 || mDelayNs <= 0)
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Enter the cable's length in metres.");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(LanguageKey.ENTER_CABLE_LENGTH));
                 return;
             }
             double l_nvp = mAbstractActionController.ModelMediatorFacade.CopperToolsOps.NvpFromDelay(l_length, mDelayNs);
             ConsolidatedSettings l_settings = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData();
             l_settings.TestSettingsCu.Nvp = Math.Round(l_nvp, 3);
             mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(l_settings);
-            mLabelNvp.Text = string.Format("NVP set to {0:0.0} %", l_settings.TestSettingsCu.Nvp * 100);
+            mLabelNvp.Text = string.Format(GetString(LanguageKey.NVP_SET_TO), l_settings.TestSettingsCu.Nvp * 100);
         }
     }
 }

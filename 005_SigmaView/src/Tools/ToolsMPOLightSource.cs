@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
+using Sigma.Model.Localization;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.View.Common;
@@ -44,22 +45,22 @@ namespace Sigma.View.Tools
         /// </summary>
         public abstract class ABaseStrategy
         {
-            public abstract string Title { get; }
+            public abstract LanguageKey Title { get; }
         }
 
         public class ChannelSelector : ABaseStrategy
         {
-            public override string Title { get { return "MPO Channel"; } }
+            public override LanguageKey Title { get { return LanguageKey.MPO_CHANNEL; } }
         }
 
         public class LightSourceSelector : ABaseStrategy
         {
-            public override string Title { get { return "MPO Light Source"; } }
+            public override LanguageKey Title { get { return LanguageKey.MPO_LIGHT_SOURCE; } }
         }
 
         public void setStrategy(ABaseStrategy s)
         {
-            uiLabelTitle.Text = s.Title;
+            SetText(uiLabelTitle, s.Title);
             bool l_channels = s is ChannelSelector;
             mButtonOn.Visible = mButtonOff.Visible = mButtonChannel.Visible = !l_channels;
             foreach (Button b in mButtonChannels) { b.Visible = l_channels; }

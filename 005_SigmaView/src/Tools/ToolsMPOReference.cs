@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
+using Sigma.Model.Localization;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.View.Common;
@@ -39,26 +40,26 @@ namespace Sigma.View.Tools
         /// </summary>
         public abstract class ABaseStrategy
         {
-            public abstract string Title { get; }
+            public abstract LanguageKey Title { get; }
             public abstract bool IsSetReference { get; }
         }
 
         public class MPOSetReferenceMode : ABaseStrategy
         {
-            public override string Title { get { return "MPO Set Reference"; } }
+            public override LanguageKey Title { get { return LanguageKey.MPO_SET_REFERENCE; } }
             public override bool IsSetReference { get { return true; } }
         }
 
         public class MPOFiberMapMode : ABaseStrategy
         {
-            public override string Title { get { return "MPO Fiber Map"; } }
+            public override LanguageKey Title { get { return LanguageKey.MPO_FIBER_MAP; } }
             public override bool IsSetReference { get { return false; } }
         }
 
         public void setStrategy(ABaseStrategy s)
         {
             mStrategy = s;
-            uiLabelTitle.Text = s.Title;
+            SetText(uiLabelTitle, s.Title);
             showReference();
         }
 

@@ -24,11 +24,12 @@ namespace Sigma.View.Tools
         public ToolsNetworkFileTransfer()
             : base(LanguageKey.NETWORK_FILE_TRANSFER)
         {
-            mTextBoxServer = AddTextBox("Server:");
-            mTextBoxUser = AddTextBox("User:");
-            mTextBoxPassword = AddTextBox("Password:", KeyboardMode.Password);
+            mTextBoxServer = AddTextBox(LanguageKey.SERVER);
+            mTextBoxUser = AddTextBox(LanguageKey.USER);
+            AddLine(LanguageKey.PASSWORD);
+            mTextBoxPassword = AddTextBox(null, KeyboardMode.Password);
             mTextBoxPassword.PasswordChar = '*';
-            Button l_signIn = AddButton("Sign In");
+            Button l_signIn = AddButton(LanguageKey.SIGN_IN);
             l_signIn.Click += new System.EventHandler(this.signInButton_Click);
         }
 
@@ -46,7 +47,7 @@ namespace Sigma.View.Tools
         {
             if (!mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.IsAlreadyConnectedToNetwork())
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Join a Wi-Fi network first.");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(LanguageKey.JOIN_WIFI_FIRST));
             }
             else if (mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.SignInToCloud(mTextBoxServer.Text.Trim(), mTextBoxUser.Text.Trim(), mTextBoxPassword.Text))
             {
@@ -54,7 +55,7 @@ namespace Sigma.View.Tools
             }
             else
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("The server did not accept the user and password.");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(GetString(LanguageKey.SIGN_IN_REFUSED));
             }
         }
     }

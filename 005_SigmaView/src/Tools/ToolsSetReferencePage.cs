@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
+using Sigma.Model.Localization;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.View.Common;
@@ -22,15 +23,15 @@ namespace Sigma.View.Tools
         private Label mLabelReference;
         private SigmaTestResult mReference;
         public ToolsSetReferencePage()
-            : base("Set Reference")
+            : base(LanguageKey.SET_REFERENCE_PAGE)
         {
-            mButtonCu = AddStateButton("Copper", UIStates.ToolsSetRefCuMenu);
-            mButtonFx = AddStateButton("Fiber", UIStates.ToolsSetRefFxMenu);
-            mButtonRun = AddButton("Set Reference");
+            mButtonCu = AddStateButton(LanguageKey.COPPER, UIStates.ToolsSetRefCuMenu);
+            mButtonFx = AddStateButton(LanguageKey.FIBER, UIStates.ToolsSetRefFxMenu);
+            mButtonRun = AddButton(LanguageKey.SET_REFERENCE_PAGE);
             mButtonRun.Click += new System.EventHandler(this.mButtonRun_Click);
-            mLabelReference = AddLine("No reference taken");
+            mLabelReference = AddLine(LanguageKey.NO_REFERENCE_TAKEN);
             mLabelReference.Height = 100;
-            mButtonSave = AddButton("Save Reference");
+            mButtonSave = AddButton(LanguageKey.SAVE_REFERENCE);
             mButtonSave.Enabled = false;
             mButtonSave.Click += new System.EventHandler(this.mButtonSave_Click);
             setStrategy(SetRefState.RefSelect);
@@ -45,7 +46,7 @@ namespace Sigma.View.Tools
         public void setStrategy(SetRefState state)
         {
             mSetRefState = state;
-            uiLabelTitle.Text = state == SetRefState.RefSelect ? "Set Reference" : "Set Reference " + state;
+            SetText(uiLabelTitle, state == SetRefState.RefSelect ? LanguageKey.SET_REFERENCE_PAGE : (state == SetRefState.Cu ? LanguageKey.SET_REFERENCE_CU : LanguageKey.SET_REFERENCE_FIBER));
             mButtonCu.Visible = mButtonFx.Visible = state == SetRefState.RefSelect;
             mButtonRun.Visible = state != SetRefState.RefSelect;
             mLabelReference.Visible = mButtonSave.Visible = state == SetRefState.Cu;
@@ -62,11 +63,11 @@ namespace Sigma.View.Tools
         public void UpdateReference(SigmaTestResult reference)
         {
             mReference = reference;
-            string l_text = "Reference taken " + reference.autotestInfoCommonManaged.timeStamp.ToString("g");
+            string l_text = GetString(LanguageKey.REFERENCE_TAKEN) + " " + reference.autotestInfoCommonManaged.timeStamp.ToString("g");
             CuTestResultFullManaged l_cu = reference.cuTestResultFullManaged;
             for (int p = 0; l_cu != null && l_cu.pairLengthMeters != null && p < l_cu.pairLengthMeters.Length; p++)
             {
-                l_text += Environment.NewLine + string.Format("Pair {0}: {1:0.0} m, {2:0.0} Ohm", p + 1, l_cu.pairLengthMeters[p], l_cu.loopResistanceOhm[p]);
+                l_text += Environment.NewLine + string.Format(GetString(LanguageKey.PAIR) + " {0}: {1:0.0} m, {2:0.0} Ohm", p + 1, l_cu.pairLengthMeters[p], l_cu.loopResistanceOhm[p]);
             }
             mLabelReference.Text = l_text;
             mButtonSave.Enabled = true;

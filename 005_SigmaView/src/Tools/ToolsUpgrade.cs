@@ -28,15 +28,15 @@ namespace Sigma.View.Tools
         {
             mLabelInstalled = AddLine("");
             mLabelUsb = AddLine("");
-            mButtonUpgrade = AddButton("Upgrade Firmware");
+            mButtonUpgrade = AddButton(LanguageKey.UPGRADE_FIRMWARE);
             mButtonUpgrade.Click += new System.EventHandler(this.mButtonUpgrade_Click);
         }
 
         public void SetupBeforeShow()
         {
             string l_usb = UsbStorage.FindFirmwareVersion();
-            mLabelInstalled.Text = "Installed: " + UsbStorage.GetInstalledVersion();
-            mLabelUsb.Text = "On the USB stick: " + (l_usb ?? "None");
+            mLabelInstalled.Text = GetString(LanguageKey.INSTALLED) + ": " + UsbStorage.GetInstalledVersion();
+            mLabelUsb.Text = GetString(LanguageKey.ON_THE_USB_STICK) + ": " + (l_usb ?? GetString(LanguageKey.NONE));
             mButtonUpgrade.Enabled = l_usb != null;
         }
 

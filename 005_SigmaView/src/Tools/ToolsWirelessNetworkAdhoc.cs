@@ -24,10 +24,10 @@ namespace Sigma.View.Tools
         public ToolsWirelessNetworkAdhoc()
             : base(LanguageKey.WIFI_AD_HOC)
         {
-            mTextBoxName = AddTextBox("Network name:");
-            Button l_start = AddButton("Start");
+            mTextBoxName = AddTextBox(LanguageKey.NETWORK_NAME);
+            Button l_start = AddButton(LanguageKey.START);
             l_start.Click += new System.EventHandler(this.startButton_Click);
-            Button l_stop = AddButton("Stop");
+            Button l_stop = AddButton(LanguageKey.STOP);
             l_stop.Click += new System.EventHandler(this.stopButton_Click);
             mLabelState = AddLine("");
         }
@@ -55,7 +55,7 @@ namespace Sigma.View.Tools
         private void showState()
         {
             string l_ssid = mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkSetup.AdhocNetwork;
-            mLabelState.Text = l_ssid == null ? "No ad hoc network" : "Hosting " + l_ssid;
+            mLabelState.Text = l_ssid == null ? GetString(LanguageKey.NO_AD_HOC_NETWORK) : string.Format(GetString(LanguageKey.HOSTING), l_ssid);
         }
     }
 }

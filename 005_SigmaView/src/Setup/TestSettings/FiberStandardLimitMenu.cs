@@ -18,8 +18,8 @@ namespace Sigma.View.Setup.TestSettings
         public FiberStandardLimitMenu()
             : base(LanguageKey.STANDARD_LIMITS)
         {
-            AddStateButton("Fiber Limits", UIStates.RestoreFxLimitsScreen);
-            AddStateButton("Fiber Standard Limits", UIStates.RestoreFxStandardLimitsScreen);
+            AddStateButton(LanguageKey.FIBER_LIMITS, UIStates.RestoreFxLimitsScreen);
+            AddStateButton(LanguageKey.FIBER_STANDARD_LIMITS, UIStates.RestoreFxStandardLimitsScreen);
         }
     }
 }

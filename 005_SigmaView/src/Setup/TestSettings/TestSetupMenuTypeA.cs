@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
+using Sigma.Model.Localization;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.View.Common;
@@ -33,6 +34,11 @@ namespace Sigma.View.Setup.TestSettings
         /// </summary>
         public static readonly string[] MPO_CONNECTOR_COUNTS = { "0", "1", "2", "3", "4", "5", "6" };
 
+        /// <summary>
+        /// The title of each SetupMenuType, in its order.
+        /// </summary>
+        private static readonly LanguageKey[] TITLES = { LanguageKey.LIMITS, LanguageKey.CABLES, LanguageKey.CONNECTORS, LanguageKey.FIBER_CABLES, LanguageKey.MPO_CABLES, LanguageKey.MPO_CONNECTORS };
+
         public TestSetupMenuTypeA()
             : base("Setup")
         {
@@ -52,7 +58,7 @@ namespace Sigma.View.Setup.TestSettings
         {
             if (type == SetupMenuType.PreloadDataTables) { return; }
             mSetupMenuType = type;
-            uiLabelTitle.Text = type.ToString().Replace('_', ' ');
+            SetText(uiLabelTitle, TITLES[(int)type]);
         }
 
         public void SetupBeforeShow()
