@@ -32,9 +32,9 @@ namespace Sigma.View.Common
         public void SetupBeforeShow()
         {
             UnitInfoData l_info = mAbstractActionController.ModelMediatorFacade.UnitInfo.GetUnitInfoData();
-            mLabelModel.Text = "Model: " + l_info.Model;
-            mLabelSerial.Text = "Serial number: " + l_info.SerialNumber;
-            mLabelVersion.Text = "Software version: " + UsbStorage.GetInstalledVersion();
+            mLabelModel.Text = GetString(LanguageKey.MODEL) + ": " + l_info.Model;
+            mLabelSerial.Text = GetString(LanguageKey.SERIAL_NUMBER) + ": " + l_info.SerialNumber;
+            mLabelVersion.Text = GetString(LanguageKey.SOFTWARE_VERSION) + ": " + UsbStorage.GetInstalledVersion();
         }
     }
 }

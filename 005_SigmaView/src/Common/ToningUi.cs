@@ -23,14 +23,14 @@ namespace Sigma.View.Common
             : base(LanguageKey.TONE)
         {
             uiLabelTone = AddLine(string.Empty);
-            uiButtonStop = AddButton("Stop Tone");
+            uiButtonStop = AddButton(LanguageKey.STOP_TONE);
             uiButtonStop.Click += new System.EventHandler(this.uiButtonStop_Click);
         }
 
         public void SetupBeforeShow()
         {
             bool l_on = mAbstractActionController.ModelMediatorFacade.ToneGeneratorOps.GetToneEnableStatus();
-            uiLabelTone.Text = l_on ? "Tone on" : "Tone off";
+            uiLabelTone.Text = GetString(l_on ? LanguageKey.TONE_ON : LanguageKey.TONE_OFF);
             uiButtonStop.Enabled = l_on;
         }
 

@@ -22,10 +22,10 @@ namespace Sigma.View.Tools
             : base(LanguageKey.BLUETOOTH)
         {
             mLabelState = AddLine("");
-            Button l_on = AddButton("On");
+            Button l_on = AddButton(LanguageKey.ON);
             l_on.Tag = true;
             l_on.Click += new System.EventHandler(this.switchButton_Click);
-            Button l_off = AddButton("Off");
+            Button l_off = AddButton(LanguageKey.OFF);
             l_off.Tag = false;
             l_off.Click += new System.EventHandler(this.switchButton_Click);
         }
@@ -44,7 +44,7 @@ namespace Sigma.View.Tools
 
         private void showState()
         {
-            mLabelState.Text = mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.IsBluetoothOn() ? "Bluetooth is on" : "Bluetooth is off";
+            mLabelState.Text = mAbstractActionController.ModelMediatorFacade.DalrovoFacade.Common.IsBluetoothOn() ? GetString(LanguageKey.BLUETOOTH_IS_ON) : GetString(LanguageKey.BLUETOOTH_IS_OFF);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Sigma.View.Tools
                 l_button.Tag = l_nm;
                 l_button.Click += new System.EventHandler(this.wavelengthButton_Click);
             }
-            Button l_off = AddButton("Off");
+            Button l_off = AddButton(LanguageKey.OFF);
             l_off.Tag = 0;
             l_off.Click += new System.EventHandler(this.wavelengthButton_Click);
         }
@@ -47,7 +47,7 @@ namespace Sigma.View.Tools
         private void showSource()
         {
             int l_nm = mAbstractActionController.ModelMediatorFacade.PowerMeterOps.LightSourceNm;
-            mLabelSource.Text = l_nm == 0 ? "Source off" : "Source on at " + l_nm + " nm";
+            mLabelSource.Text = l_nm == 0 ? GetString(LanguageKey.SOURCE_OFF) : string.Format(GetString(LanguageKey.SOURCE_ON_AT), l_nm);
         }
     }
 }

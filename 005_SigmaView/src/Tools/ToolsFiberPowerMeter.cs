@@ -52,7 +52,7 @@ namespace Sigma.View.Tools
             for (int i = 0; i < reading.Dbm.Length; i++)
             {
                 if (i == mLabelReadings.Count) { mLabelReadings.Add(AddLine("")); }
-                string l_name = l_perChannel ? "Channel " + (i + 1) : reading.WavelengthNm[i] + " nm";
+                string l_name = l_perChannel ? string.Format(GetString(LanguageKey.CHANNEL_N), i + 1) : reading.WavelengthNm[i] + " nm";
                 mLabelReadings[i].Text = l_name + ": " + FormatReading(i, reading.Dbm[i]);
             }
         }

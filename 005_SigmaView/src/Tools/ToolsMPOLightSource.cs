@@ -24,17 +24,17 @@ namespace Sigma.View.Tools
         private Button[] mButtonChannels = new Button[MPO_CHANNELS];
 
         public ToolsMPOLightSource()
-            : base("MPO Light Source")
+            : base(LanguageKey.MPO_LIGHT_SOURCE)
         {
             mLabelSource = AddLine("");
-            mButtonOn = AddButton("Source On");
+            mButtonOn = AddButton(LanguageKey.TURN_SOURCE_ON);
             mButtonOn.Click += new System.EventHandler(this.mButtonOn_Click);
-            mButtonOff = AddButton("Source Off");
+            mButtonOff = AddButton(LanguageKey.TURN_SOURCE_OFF);
             mButtonOff.Click += new System.EventHandler(this.mButtonOff_Click);
-            mButtonChannel = AddStateButton("Channel", UIStates.ToolsMpoLigthSourceChannelSelector);
+            mButtonChannel = AddStateButton(LanguageKey.CHANNEL, UIStates.ToolsMpoLigthSourceChannelSelector);
             for (int i = 0; i < MPO_CHANNELS; i++)
             {
-                mButtonChannels[i] = AddButton("Channel " + (i + 1));
+                mButtonChannels[i] = AddButton(string.Format(GetString(LanguageKey.CHANNEL_N), i + 1));
                 mButtonChannels[i].Tag = i + 1;
                 mButtonChannels[i].Click += new System.EventHandler(this.channelButton_Click);
             }
@@ -71,6 +71,12 @@ namespace Sigma.View.Tools
             showSource();
         }
 
+        public override void ChangeFontAndDisplayText(ABaseLanguageManager langMgr)
+        {
+            base.ChangeFontAndDisplayText(langMgr);
+            foreach (Button b in mButtonChannels) { b.Text = string.Format(GetString(LanguageKey.CHANNEL_N), b.Tag); }
+        }
+
         private void mButtonOn_Click(object sender, EventArgs e)
         {
             mAbstractActionController.ModelMediatorFacade.PowerMeterOps.SetMpoLightSource(true);
@@ -92,7 +98,7 @@ namespace Sigma.View.Tools
         private void showSource()
         {
             Sigma.Model.Mediator.PowerMeterOps l_ops = mAbstractActionController.ModelMediatorFacade.PowerMeterOps;
-            mLabelSource.Text = (l_ops.MpoLightSourceOn ? "Source on" : "Source off") + (l_ops.MpoChannel == 0 ? "" : ", channel " + l_ops.MpoChannel);
+            mLabelSource.Text = GetString(l_ops.MpoLightSourceOn ? LanguageKey.SOURCE_ON : LanguageKey.SOURCE_OFF) + (l_ops.MpoChannel == 0 ? "" : ", " + string.Format(GetString(LanguageKey.ON_CHANNEL), l_ops.MpoChannel));
         }
     }
 }

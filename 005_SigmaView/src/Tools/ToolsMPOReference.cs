@@ -24,13 +24,13 @@ namespace Sigma.View.Tools
         private SigmaTestResult mReference;
 
         public ToolsMPOReference()
-            : base("MPO Reference")
+            : base(LanguageKey.MPO_SET_REFERENCE)
         {
-            mButtonRun = AddButton("Run");
+            mButtonRun = AddButton(LanguageKey.RUN);
             mButtonRun.Click += new System.EventHandler(this.mButtonRun_Click);
-            mLabelReference = AddLine("No reference taken");
+            mLabelReference = AddLine(LanguageKey.NO_REFERENCE_TAKEN);
             mLabelReference.Height = 260;
-            mButtonSave = AddButton("Save");
+            mButtonSave = AddButton(LanguageKey.SAVE);
             mButtonSave.Enabled = false;
             mButtonSave.Click += new System.EventHandler(this.mButtonSave_Click);
         }
@@ -63,6 +63,12 @@ namespace Sigma.View.Tools
             showReference();
         }
 
+        public override void ChangeFontAndDisplayText(ABaseLanguageManager langMgr)
+        {
+            base.ChangeFontAndDisplayText(langMgr);
+            showReference();
+        }
+
         private void mButtonRun_Click(object sender, EventArgs e)
         {
             mAbstractActionController.AutoTestOps.performSetReference(mStrategy == null || mStrategy.IsSetReference);
@@ -83,7 +89,7 @@ namespace Sigma.View.Tools
         {
             if (mReference == null) { return; }
             SigmaTestResult reference = mReference;
-            string l_text = "Taken " + reference.autotestInfoCommonManaged.timeStamp.ToString("g");
+            string l_text = GetString(LanguageKey.REFERENCE_TAKEN) + " " + reference.autotestInfoCommonManaged.timeStamp.ToString("g");
             if (mStrategy == null || mStrategy.IsSetReference)
             {
                 FxTestResultFullManaged l_fx = reference.fxTestResultFullManaged;
@@ -94,7 +100,7 @@ namespace Sigma.View.Tools
                     int[,] l_dbm = { { l_cal.dbm_Wavelength1_LocalToRemote, l_cal.dbm_Wavelength1_RemoteToLocal }, { l_cal.dbm_Wavelength2_LocalToRemote, l_cal.dbm_Wavelength2_RemoteToLocal } };
                     for (int i = 0; i < l_nm.Length && i < 2; i++)
                     {
-                        l_text += Environment.NewLine + string.Format("{0} nm: {1:0.00} dBm out, {2:0.00} dBm back", l_nm[i], l_dbm[i, 0] / 100f, l_dbm[i, 1] / 100f);
+                        l_text += Environment.NewLine + string.Format(GetString(LanguageKey.NM_DBM_OUT_BACK), l_nm[i], l_dbm[i, 0] / 100f, l_dbm[i, 1] / 100f);
                     }
                 }
             }
@@ -103,7 +109,7 @@ namespace Sigma.View.Tools
                 int[] l_map = mAbstractActionController.ModelMediatorFacade.PowerMeterOps.MapMpoFibers();
                 for (int i = 0; i < l_map.Length; i++)
                 {
-                    l_text += Environment.NewLine + string.Format("Channel {0} -> {1}", i + 1, l_map[i]);
+                    l_text += Environment.NewLine + string.Format(GetString(LanguageKey.CHANNEL_N), i + 1) + " -> " + l_map[i];
                 }
             }
             mLabelReference.Text = l_text;

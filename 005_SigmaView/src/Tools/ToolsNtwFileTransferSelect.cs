@@ -22,16 +22,16 @@ namespace Sigma.View.Tools
             : base(LanguageKey.SELECT_FILES)
         {
             mLabelUser = AddLine("");
-            AddStateButton("Results to Cloud", UIStates.GetData_SendResultToHttpNetwork);
-            AddStateButton("Label Lists to Cloud", UIStates.GetData_CopyLbtToHttpNetwork);
-            Button l_signOut = AddButton("Sign Out");
+            AddStateButton(LanguageKey.RESULTS_TO_CLOUD, UIStates.GetData_SendResultToHttpNetwork);
+            AddStateButton(LanguageKey.LABEL_LISTS_TO_CLOUD, UIStates.GetData_CopyLbtToHttpNetwork);
+            Button l_signOut = AddButton(LanguageKey.SIGN_OUT);
             l_signOut.Click += new System.EventHandler(this.signOutButton_Click);
         }
 
         public void SetupBeforeShow()
         {
             NetworkCredentialData l_data = mAbstractActionController.ModelMediatorFacade.NetworkViewMind.NetworkCredentialStorage.FetchData();
-            mLabelUser.Text = l_data.loggedin ? "Signed in as " + l_data.CloudUser : "Not signed in";
+            mLabelUser.Text = l_data.loggedin ? string.Format(GetString(LanguageKey.SIGNED_IN_AS), l_data.CloudUser) : GetString(LanguageKey.NOT_SIGNED_IN);
         }
 
         private void signOutButton_Click(object sender, EventArgs e)

@@ -63,6 +63,19 @@ namespace Sigma.View.Tools
         public void UpdateReference(SigmaTestResult reference)
         {
             mReference = reference;
+            showReference();
+            mButtonSave.Enabled = true;
+        }
+
+        public override void ChangeFontAndDisplayText(ABaseLanguageManager langMgr)
+        {
+            base.ChangeFontAndDisplayText(langMgr);
+            if (mReference != null) { showReference(); }
+        }
+
+        private void showReference()
+        {
+            SigmaTestResult reference = mReference;
             string l_text = GetString(LanguageKey.REFERENCE_TAKEN) + " " + reference.autotestInfoCommonManaged.timeStamp.ToString("g");
             CuTestResultFullManaged l_cu = reference.cuTestResultFullManaged;
             for (int p = 0; l_cu != null && l_cu.pairLengthMeters != null && p < l_cu.pairLengthMeters.Length; p++)
@@ -70,7 +83,6 @@ namespace Sigma.View.Tools
                 l_text += Environment.NewLine + string.Format(GetString(LanguageKey.PAIR) + " {0}: {1:0.0} m, {2:0.0} Ohm", p + 1, l_cu.pairLengthMeters[p], l_cu.loopResistanceOhm[p]);
             }
             mLabelReference.Text = l_text;
-            mButtonSave.Enabled = true;
         }
 
         private void mButtonSave_Click(object sender, EventArgs e)
