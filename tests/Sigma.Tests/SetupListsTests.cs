@@ -393,9 +393,9 @@ namespace Sigma.Tests
             Assert.IsInstanceOf<ListControlTypeC>(VisibleScreen());
             Click(ListControlTypeB.ON_MARK + "1000BASE-SX"); // marked as the one in use
             Show<LinkValidationMenu>(UIStates.FxLinkValidationMenu);
-            Click(ListControlTypeB.OFF_MARK + "Link validation");
-            Click(ListControlTypeB.ON_MARK + "Link validation");
-            Click(ListControlTypeB.OFF_MARK + "Link validation");
+            Click(ListControlTypeB.OFF_MARK + "Link Validation");
+            Click(ListControlTypeB.ON_MARK + "Link Validation");
+            Click(ListControlTypeB.OFF_MARK + "Link Validation");
 
             Press(Keys.F1);
             Press(Keys.F2);

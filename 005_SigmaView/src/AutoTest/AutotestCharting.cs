@@ -120,7 +120,7 @@ namespace Sigma.View.Autotest
                 g.xFreqPointsIdx[i] = i;
             }
             Color[] l_colors = mAbstractActionController.ModelMediatorFacade.GraphViewMind.PlotColors;
-            StringBuilder l_text = new StringBuilder(MarginTypeName(l_mind.ChartMarginType) + " (dB) over " + (l_mind.ChartByPointIndex ? "point" : "MHz") + "\n");
+            StringBuilder l_text = new StringBuilder(string.Format(GetString(LanguageKey.DB_OVER), MarginTypeName(l_mind.ChartMarginType), l_mind.ChartByPointIndex ? GetString(LanguageKey.POINT) : "MHz") + "\n");
             for (int p = 0; p < l_plots.Length; p++)
             {
                 g.graphPlotInfo.arrayOfFloat.Add(l_plots[p]);
@@ -133,7 +133,7 @@ namespace Sigma.View.Autotest
             int l_curve;
             int l_point;
             float l_margin = WorstMargin(l_plots, l_limit, l_mind.ChartMarginType, out l_curve, out l_point);
-            l_text.Append("\nWorst margin " + FormatValue(l_margin) + " dB (" + l_names[l_curve] + ", " + g.xFreqPoints[l_point].ToString("0.0", CultureInfo.InvariantCulture) + " MHz)");
+            l_text.Append("\n" + GetString(LanguageKey.WORST_MARGIN) + " " + FormatValue(l_margin) + " dB (" + l_names[l_curve] + ", " + g.xFreqPoints[l_point].ToString("0.0", CultureInfo.InvariantCulture) + " MHz)");
             return l_text.ToString().Replace("\n\n", "\n");
         }
 

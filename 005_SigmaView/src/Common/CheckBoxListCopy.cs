@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Sigma.Model.Data;
+using Sigma.Model.Localization;
 using Sigma.Model.DataStorage;
 using Sigma.Model.Interfaces;
 using Sigma.Model.Utilities;
@@ -17,7 +18,6 @@ namespace Sigma.View.Common
     /// </summary>
     public partial class CheckBoxList : IViewCommonSetupBeforeShow
     {
-        public const string ALL_RESULTS = "All results";
         public const string CUSTOM_LIMIT_FOLDER = SettingsFiles.SIGMA_FOLDER + @"CustomLimits\";
 
         private CheckedListBox uiCheckedListBox;
@@ -37,7 +37,7 @@ namespace Sigma.View.Common
             {
                 uiCheckedListBox.Items.Add(name);
             }
-            AddButton("Copy").Click += new System.EventHandler(this.uiButtonCopy_Click);
+            AddButton(LanguageKey.COPY).Click += new System.EventHandler(this.uiButtonCopy_Click);
         }
 
         private void uiButtonCopy_Click(object sender, EventArgs e)
@@ -60,7 +60,7 @@ namespace Sigma.View.Common
         {
             if (mCheckBoxListOp == CheckBoxListOpE.SiteResultsToUsbCopy)
             {
-                return new List<string> { ALL_RESULTS };
+                return new List<string> { GetString(LanguageKey.ALL_RESULTS) };
             }
             string folder = SourceFolder();
             if (folder == null)

@@ -7,6 +7,7 @@ using Resco.Controls.SmartGrid;
 using Sigma.Controller;
 using Sigma.Model.Data;
 using Sigma.Model.DataStorage;
+using Sigma.Model.Localization;
 
 namespace Sigma.View.Data
 {
@@ -149,7 +150,7 @@ namespace Sigma.View.Data
 
         public override void ProcessAfterShowGui()
         {
-            mMessageBox.ShowAndSetText("Loading...");
+            mMessageBox.ShowAndSetText(mAbstractActionController.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.LOADING));
             try
             {
                 mAbstractActionController.ModelMediatorFacade.DataViewDataManager.Invalidate(); // a reload reads the store again (after a rename or delete)

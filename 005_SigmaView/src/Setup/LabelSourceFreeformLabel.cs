@@ -23,8 +23,8 @@ namespace Sigma.View.Setup
         public LabelSourceFreeformLabel()
             : base(LanguageKey.FREEFORM_LABEL)
         {
-            uiTextBoxLabel = AddTextBox("Next label (ending in a number)");
-            uiButtonSave = AddButton("Save");
+            uiTextBoxLabel = AddTextBox(LanguageKey.NEXT_LABEL_ENDING_IN_NUMBER);
+            uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 

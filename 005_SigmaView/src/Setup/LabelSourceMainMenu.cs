@@ -19,10 +19,10 @@ namespace Sigma.View.Setup
         public LabelSourceMainMenu()
             : base(LanguageKey.LABEL_SOURCE_TITLE)
         {
-            AddStateButton("Simple Label", UIStates.LabelSourceSimpleLabel);
-            AddStateButton("Template Label", UIStates.LabelSourceTemplateLabel);
-            AddStateButton("Freeform Label", UIStates.LabelSourceFreeformLabel);
-            AddStateButton("Label Lists", UIStates.CopyLbtScreen);
+            AddStateButton(LanguageKey.SIMPLE_LABEL, UIStates.LabelSourceSimpleLabel);
+            AddStateButton(LanguageKey.TEMPLATE_LABEL, UIStates.LabelSourceTemplateLabel);
+            AddStateButton(LanguageKey.FREEFORM_LABEL, UIStates.LabelSourceFreeformLabel);
+            AddStateButton(LanguageKey.LABEL_LISTS, UIStates.CopyLbtScreen);
         }
     }
 }

@@ -24,9 +24,9 @@ namespace Sigma.View.Setup
         public LabelSourceSimpleLabel()
             : base(LanguageKey.SIMPLE_LABEL)
         {
-            uiTextBoxPrefix = AddTextBox("Label text");
-            uiTextBoxFirst = AddTextBox("First number");
-            uiButtonSave = AddButton("Save");
+            uiTextBoxPrefix = AddTextBox(LanguageKey.LABEL_TEXT);
+            uiTextBoxFirst = AddTextBox(LanguageKey.FIRST_NUMBER);
+            uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 
@@ -56,7 +56,7 @@ namespace Sigma.View.Setup
             MemoryBasedLabelListDataSettings mem = MemoryBasedLabelListDataSettings.GetContainer();
             if (first < 0 || first > mem.Max || DbUtilities.TrimCableLabel(prefix + first) != prefix + first)
             {
-                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk("Type a label of at most " + DbUtilities.MAX_CABLE_LABEL_LENGTH + " characters ending in a number from 0 to " + mem.Max + ".");
+                mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(string.Format(GetString(LanguageKey.TYPE_LABEL_ENDING_IN_NUMBER), DbUtilities.MAX_CABLE_LABEL_LENGTH, mem.Max));
                 return;
             }
             mem.StartingString = prefix;

@@ -25,13 +25,13 @@ namespace Sigma.View.Setup
         public LabelSourceTemplateLabelUi()
             : base(LanguageKey.TEMPLATE_LABEL)
         {
-            string[] names = { "Building", "Floor", "Room" };
+            LanguageKey[] names = { LanguageKey.BUILDING, LanguageKey.FLOOR, LanguageKey.ROOM };
             for (int i = 0; i < names.Length; i++)
             {
                 uiTextBoxParts[i] = AddTextBox(names[i]);
             }
-            uiTextBoxFirst = AddTextBox("First number");
-            uiButtonSave = AddButton("Save");
+            uiTextBoxFirst = AddTextBox(LanguageKey.FIRST_NUMBER);
+            uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }
 

@@ -18,7 +18,7 @@ namespace Sigma.View.Setup.TestSettings
     /// </summary>
     public class CrossOverConfigMenu : PlainScreen, IViewCommonSetupBeforeShow
     {
-        public static readonly string[] CONFIG_NAMES = { "Straight", "Crossover (10/100)", "Crossover (Gigabit)" };
+        public static readonly LanguageKey[] CONFIG_NAMES = { LanguageKey.STRAIGHT, LanguageKey.CROSSOVER_10_100, LanguageKey.CROSSOVER_GIGABIT };
         public static readonly int[][] CONFIG_WIREMAPS =
         {
             new int[] { 1, 2, 3, 4, 5, 6, 7, 8 },
@@ -38,7 +38,7 @@ namespace Sigma.View.Setup.TestSettings
             for (int i = 0; i < CONFIG_NAMES.Length; i++)
             {
                 bool on = string.Join(",", CONFIG_WIREMAPS[i]) == string.Join(",", current);
-                Button b = AddButton((on ? ListControlTypeB.ON_MARK : ListControlTypeB.OFF_MARK) + CONFIG_NAMES[i]);
+                Button b = AddButton((on ? ListControlTypeB.ON_MARK : ListControlTypeB.OFF_MARK) + GetString(CONFIG_NAMES[i]));
                 b.Tag = i;
                 b.Click += new System.EventHandler(this.uiButtonConfig_Click);
             }

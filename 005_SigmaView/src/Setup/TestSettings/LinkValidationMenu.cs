@@ -29,7 +29,7 @@ namespace Sigma.View.Setup.TestSettings
         public void SetupBeforeShow()
         {
             bool on = mAbstractActionController.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsFx.fiber_limit_data.linkValidationActive != 0;
-            uiButtonLinkValidation.Text = (on ? ListControlTypeB.ON_MARK : ListControlTypeB.OFF_MARK) + "Link validation";
+            uiButtonLinkValidation.Text = (on ? ListControlTypeB.ON_MARK : ListControlTypeB.OFF_MARK) + GetString(LanguageKey.LINK_VALIDATION);
         }
 
         private void uiButtonLinkValidation_Click(object sender, EventArgs e)
