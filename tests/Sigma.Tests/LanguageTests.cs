@@ -73,9 +73,9 @@ namespace Sigma.Tests
         }
 
         // S21: the added screens follow the language: the test settings, shown before the change,
-        // read in Japanese at once; battery, device info, chart options, the NVP screen and an
-        // autotest's status, wiremap and lengths read in Japanese when shown, audio and the status
-        // in German.
+        // read in Japanese at once; battery, device info, chart options, the NVP screen, a list's
+        // title, Learn NVP, the MPO polarity and an autotest's status, wiremap and lengths read in
+        // Japanese when shown, audio and the status in German.
         [Test]
         public void S21_AddedScreensReadInTheChosenLanguage()
         {
@@ -86,6 +86,9 @@ namespace Sigma.Tests
             StringAssert.Contains("シリアル番号: ", Texts(Show<DeviceInfoMenu>(UIStates.DeviceInfo)));
             StringAssert.Contains("リミット線", Texts(Show<AutotestChartingOptionsMenu>(UIStates.FilterMenu)));
             StringAssert.Contains("NVP (0.50～0.99)", Texts(Show<NVPMenu>(UIStates.NvpList)));
+            Assert.AreEqual("ケーブル", ((Label)Field(Show<TestSetupMenuTypeA>(UIStates.CopperCablePrefList), "uiLabelTitle")).Text);
+            StringAssert.Contains("既知のケーブル長 (m):", Texts(Show<ToolsLearnNVP>(UIStates.ToolsLearnNvp)));
+            Assert.AreEqual("タイプ B", AutotestMPOMap.Polarity(new[] { 2, 1 }));
             Controller.AutoTestOps.PerformAutoTest();
             for (int i = 0; i < 100 && Controller.AutoTestOps.IsRunning; i++) { Pump(100); }
             StringAssert.Contains("総合: 合格", Texts(Show<AutotestDetail>(UIStates.AutoTestStatus)));
