@@ -83,7 +83,7 @@ namespace Sigma.View.Common
                     copied++;
                 }
             }
-            mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(mRefusals + copied + " copied");
+            mAbstractActionController.SigmaMessageBox.ShowMessageBoxOk(mRefusals + string.Format(GetString(LanguageKey.N_COPIED), copied));
             mRefusals = string.Empty;
             return copied;
         }

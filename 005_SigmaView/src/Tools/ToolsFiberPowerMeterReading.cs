@@ -28,8 +28,8 @@ namespace Sigma.View.Tools
             SigmaTestResult l_r = mAbstractActionController.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult();
             CalibrationDataManaged l_cal = (l_r != null && l_r.fxTestResultFullManaged != null) ? l_r.fxTestResultFullManaged.fiber_test_result_configuration.caliData : null;
             int l_reference = l_cal == null ? 0 : (index == 0 ? l_cal.dbm_Wavelength1_RemoteToLocal : index == 1 ? l_cal.dbm_Wavelength2_RemoteToLocal : 0);
-            if (l_reference == 0) { return l_power + ", no reference"; }
-            return l_power + string.Format(", loss {0:0.00} dB", l_reference / 100f - dbm);
+            if (l_reference == 0) { return l_power + ", " + GetString(LanguageKey.NO_REFERENCE); }
+            return l_power + ", " + string.Format(GetString(LanguageKey.LOSS_N_DB), l_reference / 100f - dbm);
         }
     }
 }

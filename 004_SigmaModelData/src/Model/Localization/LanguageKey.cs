@@ -365,6 +365,9 @@ namespace Sigma.Model.Localization
         DB_OVER,
         POINT,
         WORST_MARGIN,
+        N_COPIED,
+        NO_REFERENCE,
+        LOSS_N_DB,
     }
 
     /// <summary>
@@ -538,6 +541,9 @@ namespace Sigma.Model.Localization
             { LanguageKey.OPERATOR_NAME_REFUSED, "Type an operator name that is not in the list yet." },
             { LanguageKey.INSPECTION_PROFILE, "Profile" },
             { LanguageKey.DEFECTS_SCRATCHES, "{0} defects, {1} scratches" },
+            { LanguageKey.N_COPIED, "{0} copied" },
+            { LanguageKey.NO_REFERENCE, "no reference" },
+            { LanguageKey.LOSS_N_DB, "loss {0:0.00} dB" },
             { LanguageKey.LABEL_TEXT, "Label text" },
             { LanguageKey.FIRST_NUMBER, "First number" },
             { LanguageKey.NEXT_LABEL_ENDING_IN_NUMBER, "Next label (ending in a number)" },

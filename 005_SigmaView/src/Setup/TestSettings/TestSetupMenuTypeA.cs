@@ -40,7 +40,7 @@ namespace Sigma.View.Setup.TestSettings
         private static readonly LanguageKey[] TITLES = { LanguageKey.LIMITS, LanguageKey.CABLES, LanguageKey.CONNECTORS, LanguageKey.FIBER_CABLES, LanguageKey.MPO_CABLES, LanguageKey.MPO_CONNECTORS };
 
         public TestSetupMenuTypeA()
-            : base("Setup")
+            : base(LanguageKey.SETUP)
         {
         }
 
