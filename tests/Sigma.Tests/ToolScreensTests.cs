@@ -268,7 +268,7 @@ namespace Sigma.Tests
             {
                 ToolsUpgrade upgrade = Show<ToolsUpgrade>(UIStates.ToolsUpgrade);
                 StringAssert.Contains("On the USB stick: 99.0.0", Lines(upgrade));
-                Click(upgrade, "Upgrade Firmware");
+                Click(upgrade, "Upgrade firmware");
                 Assert.AreEqual("99.0.0", UsbStorage.GetInstalledVersion());
                 Assert.IsTrue(rebooted);
             }
