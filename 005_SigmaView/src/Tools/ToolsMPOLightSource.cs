@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
+using Sigma.Model.Localization;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.View.Common;
@@ -23,17 +24,17 @@ namespace Sigma.View.Tools
         private Button[] mButtonChannels = new Button[MPO_CHANNELS];
 
         public ToolsMPOLightSource()
-            : base("MPO Light Source")
+            : base(LanguageKey.MPO_LIGHT_SOURCE)
         {
             mLabelSource = AddLine("");
-            mButtonOn = AddButton("Source On");
+            mButtonOn = AddButton(LanguageKey.TURN_SOURCE_ON);
             mButtonOn.Click += new System.EventHandler(this.mButtonOn_Click);
-            mButtonOff = AddButton("Source Off");
+            mButtonOff = AddButton(LanguageKey.TURN_SOURCE_OFF);
             mButtonOff.Click += new System.EventHandler(this.mButtonOff_Click);
-            mButtonChannel = AddStateButton("Channel", UIStates.ToolsMpoLigthSourceChannelSelector);
+            mButtonChannel = AddStateButton(LanguageKey.CHANNEL, UIStates.ToolsMpoLigthSourceChannelSelector);
             for (int i = 0; i < MPO_CHANNELS; i++)
             {
-                mButtonChannels[i] = AddButton("Channel " + (i + 1));
+                mButtonChannels[i] = AddButton(string.Format(GetString(LanguageKey.CHANNEL_N), i + 1));
                 mButtonChannels[i].Tag = i + 1;
                 mButtonChannels[i].Click += new System.EventHandler(this.channelButton_Click);
             }
@@ -44,22 +45,22 @@ namespace Sigma.View.Tools
         /// </summary>
         public abstract class ABaseStrategy
         {
-            public abstract string Title { get; }
+            public abstract LanguageKey Title { get; }
         }
 
         public class ChannelSelector : ABaseStrategy
         {
-            public override string Title { get { return "MPO Channel"; } }
+            public override LanguageKey Title { get { return LanguageKey.MPO_CHANNEL; } }
         }
 
         public class LightSourceSelector : ABaseStrategy
         {
-            public override string Title { get { return "MPO Light Source"; } }
+            public override LanguageKey Title { get { return LanguageKey.MPO_LIGHT_SOURCE; } }
         }
 
         public void setStrategy(ABaseStrategy s)
         {
-            uiLabelTitle.Text = s.Title;
+            SetText(uiLabelTitle, s.Title);
             bool l_channels = s is ChannelSelector;
             mButtonOn.Visible = mButtonOff.Visible = mButtonChannel.Visible = !l_channels;
             foreach (Button b in mButtonChannels) { b.Visible = l_channels; }
@@ -68,6 +69,12 @@ namespace Sigma.View.Tools
         public void SetupBeforeShow()
         {
             showSource();
+        }
+
+        public override void ChangeFontAndDisplayText(ABaseLanguageManager langMgr)
+        {
+            base.ChangeFontAndDisplayText(langMgr);
+            foreach (Button b in mButtonChannels) { b.Text = string.Format(GetString(LanguageKey.CHANNEL_N), b.Tag); }
         }
 
         private void mButtonOn_Click(object sender, EventArgs e)
@@ -91,7 +98,7 @@ namespace Sigma.View.Tools
         private void showSource()
         {
             Sigma.Model.Mediator.PowerMeterOps l_ops = mAbstractActionController.ModelMediatorFacade.PowerMeterOps;
-            mLabelSource.Text = (l_ops.MpoLightSourceOn ? "Source on" : "Source off") + (l_ops.MpoChannel == 0 ? "" : ", channel " + l_ops.MpoChannel);
+            mLabelSource.Text = GetString(l_ops.MpoLightSourceOn ? LanguageKey.SOURCE_ON : LanguageKey.SOURCE_OFF) + (l_ops.MpoChannel == 0 ? "" : ", " + string.Format(GetString(LanguageKey.ON_CHANNEL), l_ops.MpoChannel));
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Sigma.Model;
 using Sigma.Model.Data;
 using Sigma.Model.Interfaces;
+using Sigma.Model.Localization;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.View.Common;
@@ -23,13 +24,13 @@ namespace Sigma.View.Tools
         private SigmaTestResult mReference;
 
         public ToolsMPOReference()
-            : base("MPO Reference")
+            : base(LanguageKey.MPO_SET_REFERENCE)
         {
-            mButtonRun = AddButton("Run");
+            mButtonRun = AddButton(LanguageKey.RUN);
             mButtonRun.Click += new System.EventHandler(this.mButtonRun_Click);
-            mLabelReference = AddLine("No reference taken");
+            mLabelReference = AddLine(LanguageKey.NO_REFERENCE_TAKEN);
             mLabelReference.Height = 260;
-            mButtonSave = AddButton("Save");
+            mButtonSave = AddButton(LanguageKey.SAVE);
             mButtonSave.Enabled = false;
             mButtonSave.Click += new System.EventHandler(this.mButtonSave_Click);
         }
@@ -39,26 +40,32 @@ namespace Sigma.View.Tools
         /// </summary>
         public abstract class ABaseStrategy
         {
-            public abstract string Title { get; }
+            public abstract LanguageKey Title { get; }
             public abstract bool IsSetReference { get; }
         }
 
         public class MPOSetReferenceMode : ABaseStrategy
         {
-            public override string Title { get { return "MPO Set Reference"; } }
+            public override LanguageKey Title { get { return LanguageKey.MPO_SET_REFERENCE; } }
             public override bool IsSetReference { get { return true; } }
         }
 
         public class MPOFiberMapMode : ABaseStrategy
         {
-            public override string Title { get { return "MPO Fiber Map"; } }
+            public override LanguageKey Title { get { return LanguageKey.MPO_FIBER_MAP; } }
             public override bool IsSetReference { get { return false; } }
         }
 
         public void setStrategy(ABaseStrategy s)
         {
             mStrategy = s;
-            uiLabelTitle.Text = s.Title;
+            SetText(uiLabelTitle, s.Title);
+            showReference();
+        }
+
+        public override void ChangeFontAndDisplayText(ABaseLanguageManager langMgr)
+        {
+            base.ChangeFontAndDisplayText(langMgr);
             showReference();
         }
 
@@ -82,7 +89,7 @@ namespace Sigma.View.Tools
         {
             if (mReference == null) { return; }
             SigmaTestResult reference = mReference;
-            string l_text = "Taken " + reference.autotestInfoCommonManaged.timeStamp.ToString("g");
+            string l_text = GetString(LanguageKey.REFERENCE_TAKEN) + " " + reference.autotestInfoCommonManaged.timeStamp.ToString("g");
             if (mStrategy == null || mStrategy.IsSetReference)
             {
                 FxTestResultFullManaged l_fx = reference.fxTestResultFullManaged;
@@ -93,7 +100,7 @@ namespace Sigma.View.Tools
                     int[,] l_dbm = { { l_cal.dbm_Wavelength1_LocalToRemote, l_cal.dbm_Wavelength1_RemoteToLocal }, { l_cal.dbm_Wavelength2_LocalToRemote, l_cal.dbm_Wavelength2_RemoteToLocal } };
                     for (int i = 0; i < l_nm.Length && i < 2; i++)
                     {
-                        l_text += Environment.NewLine + string.Format("{0} nm: {1:0.00} dBm out, {2:0.00} dBm back", l_nm[i], l_dbm[i, 0] / 100f, l_dbm[i, 1] / 100f);
+                        l_text += Environment.NewLine + string.Format(GetString(LanguageKey.NM_DBM_OUT_BACK), l_nm[i], l_dbm[i, 0] / 100f, l_dbm[i, 1] / 100f);
                     }
                 }
             }
@@ -102,7 +109,7 @@ namespace Sigma.View.Tools
                 int[] l_map = mAbstractActionController.ModelMediatorFacade.PowerMeterOps.MapMpoFibers();
                 for (int i = 0; i < l_map.Length; i++)
                 {
-                    l_text += Environment.NewLine + string.Format("Channel {0} -> {1}", i + 1, l_map[i]);
+                    l_text += Environment.NewLine + string.Format(GetString(LanguageKey.CHANNEL_N), i + 1) + " -> " + l_map[i];
                 }
             }
             mLabelReference.Text = l_text;
