@@ -18,11 +18,6 @@ namespace Sigma.View.Autotest
     /// </summary>
     public class AutotestLengthDelay : ResultScreen
     {
-        /// <summary>
-        /// The speed of light in metres per nanosecond.
-        /// </summary>
-        private const float LIGHT_METERS_PER_NS = 0.299792458f;
-
         public AutotestLengthDelay()
             : base(LanguageKey.LENGTH_AND_DELAY)
         {
@@ -36,7 +31,7 @@ namespace Sigma.View.Autotest
             float l_minDelay = float.MaxValue;
             for (int p = 0; p < l_delay.Length; p++)
             {
-                l_delay[p] = cu.nvp > 0 ? cu.pairLengthMeters[p] / (cu.nvp * LIGHT_METERS_PER_NS) : 0f;
+                l_delay[p] = cu.nvp > 0 ? mAbstractActionController.ModelMediatorFacade.CopperToolsOps.DelayNs(cu.pairLengthMeters[p], cu.nvp) : 0f;
                 if (cu.pairLengthMeters[p] > 0) { l_minDelay = Math.Min(l_minDelay, l_delay[p]); }
             }
             StringBuilder l_text = new StringBuilder(string.Format("{0,-4} {1,8} {2,8} {3,5}\n", GetString(LanguageKey.PAIR), GetString(LanguageKey.LENGTH), GetString(LanguageKey.DELAY), GetString(LanguageKey.SKEW)));

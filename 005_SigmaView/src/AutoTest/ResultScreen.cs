@@ -135,7 +135,7 @@ namespace Sigma.View.Autotest
         /// The pair names of the copper results, and of the pair combinations in the order the
         /// unit gives them.
         /// </summary>
-        protected static readonly string[] PAIR_NAMES = { "12", "36", "45", "78" };
+        protected internal static readonly string[] PAIR_NAMES = { "12", "36", "45", "78" };
         protected static readonly string[] PAIR_COMBINATION_NAMES = { "12-36", "12-45", "12-78", "36-45", "36-78", "45-78" };
     }
 }
