@@ -120,18 +120,7 @@ namespace Sigma.Tests
         [Test]
         public void S20_TextEntryReturnsTheTypedText()
         {
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
-            t.Interval = 300;
-            t.Tick += (s, e) =>
-            {
-                InputMultiLineTextBox box = Application.OpenForms.OfType<InputMultiLineTextBox>().FirstOrDefault();
-                if (box == null) { return; }
-                t.Stop();
-                object textBox = typeof(InputMultiLineTextBox).GetField("uiTextBoxInput", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                textBox.GetType().GetProperty("Text").SetValue(textBox, "  Site 7 ");
-                typeof(InputMultiLineTextBox).GetMethod("uiButtonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { null, null });
-            };
-            t.Start();
+            SigmaFormFixture.TypeOnNextKeyboard("  Site 7 ");
             KeyboardInputOutputData data = Controller.ViewKeyboardInputBox.ShowMultilineKeyboard("Site", string.Empty, false, KeyboardMode.Full);
             Assert.IsTrue(data.IsDataAccepted);
             Assert.AreEqual("Site 7", data.DataStringTrimmed);

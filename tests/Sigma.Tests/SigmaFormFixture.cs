@@ -125,7 +125,7 @@ namespace Sigma.Tests
         /// <summary>
         /// The next on-screen keyboard gets the text typed and accepted with OK.
         /// </summary>
-        protected static void TypeOnNextKeyboard(string text)
+        protected internal static void TypeOnNextKeyboard(string text)
         {
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
             t.Interval = 300;
