@@ -204,6 +204,15 @@ namespace eXport.Tests
             Assert.AreEqual("F1", Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
         }
 
+        [Test]
+        public void E4_TestTypeAllListsEveryResult()
+        {
+            Open(ProjectWithResults("Types"));
+            Get<ToolStripComboBox>("toolStripComboBoxSearch").SelectedIndex = (int)Database_1_0.SearchType.TEST_TYPE;
+            Get<ToolStripComboBox>("toolStripComboBoxTestType").SelectedIndex = (int)CommonStructure.TestType.ALL;
+            Assert.AreEqual(2, Grid.Rows.Count);
+        }
+
         private static string GlobalStringsText(string key)
         {
             return eXport.Localization.GlobalStrings.ResourceManager.GetString(key);

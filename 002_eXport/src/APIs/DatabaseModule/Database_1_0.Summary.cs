@@ -37,7 +37,7 @@ namespace eXport.APIs.DatabaseModule
 
         /// <summary>
         /// The summary rows that match one search: a cable label or limit containing the text, a
-        /// test type (given as the number of its TestType), a length in metres longer or shorter
+        /// test type (its TestType number; ALL: every row), a length in metres longer or shorter
         /// than the value, a time stamp on or after / before a date given as yyyyMMdd, or the
         /// duplicates (rows with a duplicate order) whose label contains the text.
         /// </summary>
@@ -56,6 +56,8 @@ namespace eXport.APIs.DatabaseModule
                     cmd.Parameters.AddWithValue("@value", "%" + value + "%");
                     break;
                 case SearchType.TEST_TYPE:
+                    if ((CommonStructure.TestType)Convert.ToInt32(value) == CommonStructure.TestType.ALL)
+                        return getSummaryResult();
                     where = String.Format(" WHERE {0}=@value", TEST_TYPE.Split(' ')[0]);
                     cmd.Parameters.AddWithValue("@value", ((CommonStructure.TestType)Convert.ToInt32(value)).ToString());
                     break;
