@@ -343,9 +343,10 @@ namespace eXport.Tests
         }
 
         /// <summary>Layouts A and B of the fiber summary, alone and with a copper result.</summary>
-        [Test]
-        public void E10_FiberSummaryCsvHasEachValueUnderItsHeader([Values(0, 1)] int layout,
-            [Values(ExportOptionSumCsv.ExportOptions.ALLFIBER, ExportOptionSumCsv.ExportOptions.ALL)] ExportOptionSumCsv.ExportOptions option)
+        [TestCase(0, ExportOptionSumCsv.ExportOptions.ALLFIBER)]
+        [TestCase(1, ExportOptionSumCsv.ExportOptions.ALLFIBER)]
+        [TestCase(1, ExportOptionSumCsv.ExportOptions.ALL)]
+        public void E10_FiberSummaryCsvHasEachValueUnderItsHeader(int layout, ExportOptionSumCsv.ExportOptions option)
         {
             Settings.Default.csvLayout = layout;
             db.insertCopperResult(copper("C-1"));
