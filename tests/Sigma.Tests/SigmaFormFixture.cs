@@ -122,6 +122,10 @@ namespace Sigma.Tests
             t.Start();
         }
 
+        /// <summary>The last keyboard typed on by <see cref="TypeOnNextKeyboard"/>, and the text it started with.</summary>
+        protected static InputMultiLineTextBox mKeyboard;
+        protected static string mKeyboardStartText;
+
         /// <summary>
         /// The next on-screen keyboard gets the text typed and accepted with OK.
         /// </summary>
@@ -135,6 +139,8 @@ namespace Sigma.Tests
                 if (box == null) { return; }
                 t.Stop();
                 object textBox = Field(box, "uiTextBoxInput");
+                mKeyboard = box;
+                mKeyboardStartText = (string)textBox.GetType().GetProperty("Text").GetValue(textBox);
                 textBox.GetType().GetProperty("Text").SetValue(textBox, text);
                 typeof(InputMultiLineTextBox).GetMethod("uiButtonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { null, null });
             };

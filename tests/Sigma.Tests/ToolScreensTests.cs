@@ -10,6 +10,7 @@ using Resco.UIElements;
 using Sigma.Model.Data;
 using Sigma.Model.DataStorage;
 using Sigma.Model.DataStorage.GUIDParameters;
+using Sigma.Model.Localization;
 using Sigma.Model.Network;
 using Sigma.View.Autotest;
 using Sigma.View.Base;
@@ -170,17 +171,22 @@ namespace Sigma.Tests
         }
 
         // S20: a tap on a typed-in field, which holds the mouse as a press does, opens one
-        // keyboard whose OK puts the text in the field.
+        // keyboard, the numeric keypad of a number field titled with its caption and starting
+        // with its text, whose OK puts the text in the field.
         [Test]
         public void S20_TypedFieldFilledByOneKeyboard()
         {
             TapTool(ToolButtonE.Copper_LearnNVP);
             TextBox length = (TextBox)Field(WaitFor<ToolsLearnNVP>(3000), "mTextBoxLength");
+            length.Text = "100";
             length.Capture = true;
             TypeOnNextKeyboard("110");
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(length, new object[] { EventArgs.Empty });
             Assert.AreEqual("110", length.Text);
             Assert.IsFalse(length.Capture);
+            Assert.AreEqual("100", mKeyboardStartText);
+            Assert.IsInstanceOf<RescoNumericKb>(Field(mKeyboard, "mIViewKeyboard"));
+            Assert.AreEqual(Controller.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.KNOWN_CABLE_LENGTH), ((UILabel)Field(mKeyboard, "uiLabelTitle")).Text);
         }
 
         // S18: Wiremap (a wiremap test) and Length delay measure the fixture's cable on the unit,

@@ -11,8 +11,8 @@ namespace Sigma.View.Base
     public interface IViewKeyboardInputBox
     {
         void AddKeyBoard(KeyboardMode mode, ABaseViewKeyboard keyboard);
-        KeyboardInputOutputData ShowMultilineKeyboard(string title, string description, bool multiline, KeyboardMode mode);
-        KeyboardInputOutputData ShowMultilineKeyboard(string title, string description, bool multiline, KeyboardMode mode, int maxTextLength);
+        KeyboardInputOutputData ShowMultilineKeyboard(string title, string currentText, bool multiline, KeyboardMode mode);
+        KeyboardInputOutputData ShowMultilineKeyboard(string title, string currentText, bool multiline, KeyboardMode mode, int maxTextLength);
         void CloseKeyBoardInput();
         void ChangeLanguage(LanguageID lang);
     }
@@ -42,18 +42,18 @@ namespace Sigma.View.Base
             mKeyboards[mode] = keyboard;
         }
 
-        public KeyboardInputOutputData ShowMultilineKeyboard(string title, string description, bool multiline, KeyboardMode mode)
+        public KeyboardInputOutputData ShowMultilineKeyboard(string title, string currentText, bool multiline, KeyboardMode mode)
         {
-            return ShowMultilineKeyboard(title, description, multiline, mode, DEFAULT_MAX_TEXT_LENGTH);
+            return ShowMultilineKeyboard(title, currentText, multiline, mode, DEFAULT_MAX_TEXT_LENGTH);
         }
 
-        public KeyboardInputOutputData ShowMultilineKeyboard(string title, string description, bool multiline, KeyboardMode mode, int maxTextLength)
+        public KeyboardInputOutputData ShowMultilineKeyboard(string title, string currentText, bool multiline, KeyboardMode mode, int maxTextLength)
         {
             KeyboardInputOutputData result = new KeyboardInputOutputData();
             DelegateVoidReturnVoidParam del = () =>
             {
                 ABaseViewKeyboard keyboard = mKeyboards[mode == KeyboardMode.Numeric ? KeyboardMode.Numeric : KeyboardMode.Full];
-                mOpenBox = new InputMultiLineTextBox(title, description, string.Empty, keyboard, multiline, mode, maxTextLength);
+                mOpenBox = new InputMultiLineTextBox(title, string.Empty, currentText, keyboard, multiline, mode, maxTextLength);
                 // The box shows itself; wait here until OK or Cancel closes it.
                 while (mOpenBox.Visible && mOpenBox.DialogResult == DialogResult.None)
                 {

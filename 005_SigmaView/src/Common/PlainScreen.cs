@@ -149,25 +149,20 @@ namespace Sigma.View.Common
 
         /// <summary>
         /// A line with the caption and a text box under it; a tap on the box opens the on-screen
-        /// keyboard, whose OK puts the typed text in the box.
+        /// keyboard of the mode, titled with the caption and starting with the box's text, whose
+        /// OK puts the typed text in the box.
         /// </summary>
-        protected TextBox AddTextBox(string caption)
+        protected TextBox AddTextBox(LanguageKey caption)
         {
             return AddTextBox(caption, KeyboardMode.Full);
         }
 
-        protected TextBox AddTextBox(LanguageKey caption)
+        protected TextBox AddTextBox(LanguageKey caption, KeyboardMode mode)
         {
             AddLine(caption);
-            return AddTextBox(null, KeyboardMode.Full);
-        }
-
-        protected TextBox AddTextBox(string caption, KeyboardMode mode)
-        {
-            if (caption != null) { AddLine(caption); }
             TextBox t = new TextBox();
             t.Size = new Size(250, 24);
-            t.Tag = mode;
+            t.Tag = new KeyValuePair<LanguageKey, KeyboardMode>(caption, mode);
             t.Click += new System.EventHandler(this.textBox_Click);
             uiPanelBody.Controls.Add(t);
             return t;
@@ -192,7 +187,8 @@ namespace Sigma.View.Common
         {
             TextBox l_box = (TextBox)sender;
             l_box.Capture = false;
-            KeyboardInputOutputData kidata = mAbstractActionController.ViewKeyboardInputBox.ShowMultilineKeyboard(string.Empty, l_box.Text, false, (KeyboardMode)l_box.Tag);
+            KeyValuePair<LanguageKey, KeyboardMode> l_field = (KeyValuePair<LanguageKey, KeyboardMode>)l_box.Tag;
+            KeyboardInputOutputData kidata = mAbstractActionController.ViewKeyboardInputBox.ShowMultilineKeyboard(GetString(l_field.Key), l_box.Text, false, l_field.Value);
             if (kidata.IsDataAccepted)
             {
                 l_box.Text = kidata.DataStringTrimmed;

@@ -31,7 +31,7 @@ namespace Sigma.View.Tools
         {
             mLabelDelay = AddLine(string.Empty);
             showDelay();
-            mTextBoxLength = AddTextBox(LanguageKey.KNOWN_CABLE_LENGTH);
+            mTextBoxLength = AddTextBox(LanguageKey.KNOWN_CABLE_LENGTH, KeyboardMode.Numeric);
             mButtonMeasure = AddButton(LanguageKey.MEASURE);
             mButtonMeasure.Click += new System.EventHandler(this.mButtonMeasure_Click);
             mButtonLearn = AddButton(LanguageKey.SET_NVP);

@@ -26,8 +26,7 @@ namespace Sigma.View.Tools
         {
             mTextBoxServer = AddTextBox(LanguageKey.SERVER);
             mTextBoxUser = AddTextBox(LanguageKey.USER);
-            AddLine(LanguageKey.PASSWORD);
-            mTextBoxPassword = AddTextBox(null, KeyboardMode.Password);
+            mTextBoxPassword = AddTextBox(LanguageKey.PASSWORD, KeyboardMode.Password);
             mTextBoxPassword.PasswordChar = '*';
             Button l_signIn = AddButton(LanguageKey.SIGN_IN);
             l_signIn.Click += new System.EventHandler(this.signInButton_Click);

@@ -7,6 +7,7 @@ using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.Model.Localization;
+using Sigma.View.Base;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -32,7 +33,7 @@ namespace Sigma.View.Setup.TestSettings
             uiTextBoxManufacturer = AddTextBox(LanguageKey.MANUFACTURER);
             uiComboBoxType = addComboBox(LanguageKey.FIBER_TYPE, Enum.GetNames(typeof(FiberCableType)));
             uiComboBoxGrade = addComboBox(LanguageKey.GRADE, Enum.GetNames(typeof(FiberCableGradeType)));
-            uiTextBoxIndex = AddTextBox(LanguageKey.REFRACTIVE_INDEX);
+            uiTextBoxIndex = AddTextBox(LanguageKey.REFRACTIVE_INDEX, KeyboardMode.Numeric);
             uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }

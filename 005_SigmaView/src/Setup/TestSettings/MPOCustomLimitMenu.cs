@@ -7,6 +7,7 @@ using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.Model.Localization;
+using Sigma.View.Base;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -26,7 +27,7 @@ namespace Sigma.View.Setup.TestSettings
         public MPOCustomLimitMenu()
             : base(LanguageKey.MPO_CUSTOM_LIMIT)
         {
-            uiTextBoxMaxLoss = AddTextBox(LanguageKey.MAXIMUM_LOSS_DB);
+            uiTextBoxMaxLoss = AddTextBox(LanguageKey.MAXIMUM_LOSS_DB, KeyboardMode.Numeric);
             uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }

@@ -7,6 +7,7 @@ using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.Model.Localization;
+using Sigma.View.Base;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -27,7 +28,7 @@ namespace Sigma.View.Setup.TestSettings
         public NVPMenu()
             : base(LanguageKey.NVP)
         {
-            uiTextBoxNvp = AddTextBox(LanguageKey.NVP_RANGE);
+            uiTextBoxNvp = AddTextBox(LanguageKey.NVP_RANGE, KeyboardMode.Numeric);
             uiButtonSave = AddButton(LanguageKey.SAVE);
             uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
         }

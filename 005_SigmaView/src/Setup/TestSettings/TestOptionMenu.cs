@@ -7,6 +7,7 @@ using Sigma.Model.Interfaces;
 using Sigma.Model.State;
 using Sigma.Model.Utilities;
 using Sigma.Model.Localization;
+using Sigma.View.Base;
 using Sigma.View.Common;
 
 namespace Sigma.View.Setup.TestSettings
@@ -33,8 +34,8 @@ namespace Sigma.View.Setup.TestSettings
             }
             else
             {
-                uiTextBoxConnectors = AddTextBox(LanguageKey.CONNECTORS);
-                uiTextBoxSplices = AddTextBox(LanguageKey.UI_LINKVALUATION_SPLICES_PRESENTATION);
+                uiTextBoxConnectors = AddTextBox(LanguageKey.CONNECTORS, KeyboardMode.Numeric);
+                uiTextBoxSplices = AddTextBox(LanguageKey.UI_LINKVALUATION_SPLICES_PRESENTATION, KeyboardMode.Numeric);
                 uiButtonSave = AddButton(LanguageKey.SAVE);
                 uiButtonSave.Click += new System.EventHandler(this.uiButtonSave_Click);
             }
