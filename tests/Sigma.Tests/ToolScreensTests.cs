@@ -190,15 +190,27 @@ namespace Sigma.Tests
         }
 
         // S18: Wiremap (a wiremap test) and Length delay measure the fixture's cable on the unit,
-        // with no autotest result held.
+        // with no autotest result held; Length delay shows the length unit chosen (feet here).
         [Test]
         public void S18_WiremapAndLengthDelayMeasure()
         {
             TapTool(ToolButtonE.Copper_Wiremap);
             StringAssert.Contains("Wiremap: Pass", Lines(WaitFor<Sigma.View.Common.WiremapProgessUI>(3000)));
             Assert.AreEqual(TestType.COPMM, Controller.ModelMediatorFacade.TestMind.getCurrentTestType());
-            TapTool(ToolButtonE.Copper_Length_Delay);
-            StringAssert.Contains(string.Format(System.Globalization.CultureInfo.InvariantCulture, "12  {0,6:0.0} m", SimulatedUnit.Instance.Fixture.MeasureCopper().PairLengthMeters[0]), Lines(WaitFor<ToolsLengthDelay>(3000)));
+            SystemSettingsData system = Controller.ModelMediatorFacade.ManagedSystemSetting.FetchData();
+            LengthUnit unit = system.LengthMetricUnit;
+            system.LengthMetricUnit = LengthUnit.Feet;
+            Controller.ModelMediatorFacade.ManagedSystemSetting.PushDataToMemoryAndFile(system);
+            try
+            {
+                TapTool(ToolButtonE.Copper_Length_Delay);
+                StringAssert.Contains(string.Format(System.Globalization.CultureInfo.InvariantCulture, "12  {0,5:0.0} ft", ConversionUtility.ConvertMeterToFeet(SimulatedUnit.Instance.Fixture.MeasureCopper().PairLengthMeters[0])), Lines(WaitFor<ToolsLengthDelay>(3000)));
+            }
+            finally
+            {
+                system.LengthMetricUnit = unit;
+                Controller.ModelMediatorFacade.ManagedSystemSetting.PushDataToMemoryAndFile(system);
+            }
         }
 
         // S18: Factory calibration calibrates the unit: the calibration date becomes today.

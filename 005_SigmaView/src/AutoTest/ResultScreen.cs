@@ -98,7 +98,7 @@ namespace Sigma.View.Autotest
         /// <summary>
         /// A length in the unit set in the system settings.
         /// </summary>
-        protected static string FormatLength(float meters)
+        protected internal static string FormatLength(float meters)
         {
             if (float.IsInfinity(meters) || float.IsNaN(meters)) { return "-"; }
             if (mAbstractActionController.ModelMediatorFacade.ManagedSystemSetting.FetchData().LengthMetricUnit == LengthUnit.Feet)

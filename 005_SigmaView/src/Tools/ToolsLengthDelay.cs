@@ -33,7 +33,7 @@ namespace Sigma.View.Tools
             for (int p = 0; cu != null && p < cu.pairLengthMeters.Length; p++)
             {
                 float l_delay = mAbstractActionController.ModelMediatorFacade.CopperToolsOps.DelayNs(cu.pairLengthMeters[p], cu.nvp);
-                l_text.AppendFormat(CultureInfo.InvariantCulture, "{0}  {1,6:0.0} m  {2,5:0} ns\n", Sigma.View.Autotest.ResultScreen.PAIR_NAMES[p], cu.pairLengthMeters[p], l_delay);
+                l_text.AppendFormat(CultureInfo.InvariantCulture, "{0}  {1,8}  {2,5:0} ns\n", Sigma.View.Autotest.ResultScreen.PAIR_NAMES[p], Sigma.View.Autotest.ResultScreen.FormatLength(cu.pairLengthMeters[p]), l_delay);
             }
             uiLabelValues.Text = l_text.ToString();
         }

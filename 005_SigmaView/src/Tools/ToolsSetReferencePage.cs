@@ -80,7 +80,7 @@ namespace Sigma.View.Tools
             CuTestResultFullManaged l_cu = reference.cuTestResultFullManaged;
             for (int p = 0; l_cu != null && l_cu.pairLengthMeters != null && p < l_cu.pairLengthMeters.Length; p++)
             {
-                l_text += Environment.NewLine + string.Format(GetString(LanguageKey.PAIR) + " {0}: {1:0.0} m, {2:0.0} Ohm", p + 1, l_cu.pairLengthMeters[p], l_cu.loopResistanceOhm[p]);
+                l_text += Environment.NewLine + string.Format(GetString(LanguageKey.PAIR) + " {0}: {1}, {2:0.0} Ohm", p + 1, Sigma.View.Autotest.ResultScreen.FormatLength(l_cu.pairLengthMeters[p]), l_cu.loopResistanceOhm[p]);
             }
             mLabelReference.Text = l_text;
         }
