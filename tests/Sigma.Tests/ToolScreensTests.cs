@@ -84,10 +84,10 @@ namespace Sigma.Tests
         }
 
         /// <summary>
-        /// Each button of the tools menu opens a screen and leaves the program running; no tool
-        /// shows twice (a menu button leads nowhere a factory button leads).
+        /// Each button of the tools menu but those tried elsewhere opens a screen and leaves the
+        /// program running; no tool shows twice (a menu button leads nowhere a factory button leads).
         /// </summary>
-        protected void EveryToolOpensAScreen()
+        protected void EveryToolOpensAScreen(params ToolButtonE[] triedElsewhere)
         {
             ToolsMenu menu = ToolsMenuShown();
             ToolButtonsPanel panel = Panel(menu);
@@ -96,7 +96,7 @@ namespace Sigma.Tests
             System.Windows.Forms.Timer answers = AnswerQuestions(DialogResult.OK);
             try
             {
-                foreach (ToolButtonE key in panel.Factory.ToolButtons.Keys.ToList())
+                foreach (ToolButtonE key in panel.Factory.ToolButtons.Keys.Except(triedElsewhere).ToList())
                 {
                     TapTool(key);
                     Pump(800);
@@ -125,8 +125,9 @@ namespace Sigma.Tests
     {
         public ToolScreensCopperTests() : base("copper-local") { }
 
-        // S18: every copper tool opens its screen; Learn NVP and Set Reference show once; the
-        // tone button opens the tone generator.
+        // S18: every copper tool opens its screen (Wiremap, Length delay and Factory calibration
+        // in their own tests below); Learn NVP and Set Reference show once; the tone button opens
+        // the tone generator.
         [Test]
         public void S18_EveryCopperToolOpensAScreen()
         {
@@ -135,7 +136,7 @@ namespace Sigma.Tests
             CollectionAssert.DoesNotContain(MenuStates(menu), UIStates.ToolsSetRefMenu);
             TapTool(ToolButtonE.ToneGenerator);
             Assert.IsInstanceOf<ToolsToneGenerator>(VisibleScreen());
-            EveryToolOpensAScreen();
+            EveryToolOpensAScreen(ToolButtonE.ToneGenerator, ToolButtonE.Copper_Wiremap, ToolButtonE.Copper_Length_Delay, ToolButtonE.Copper_Factory_Calibration);
         }
 
         // Learn NVP: the TDR times the fixture's cable; its known length gives the NVP, which
