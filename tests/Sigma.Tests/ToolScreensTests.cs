@@ -10,6 +10,7 @@ using Resco.UIElements;
 using Sigma.Model.Data;
 using Sigma.Model.DataStorage;
 using Sigma.Model.DataStorage.GUIDParameters;
+using Sigma.Model.Localization;
 using Sigma.Model.Network;
 using Sigma.View.Autotest;
 using Sigma.View.Base;
@@ -83,10 +84,10 @@ namespace Sigma.Tests
         }
 
         /// <summary>
-        /// Each button of the tools menu opens a screen and leaves the program running; no tool
-        /// shows twice (a menu button leads nowhere a factory button leads).
+        /// Each button of the tools menu but those tried elsewhere opens a screen and leaves the
+        /// program running; no tool shows twice (a menu button leads nowhere a factory button leads).
         /// </summary>
-        protected void EveryToolOpensAScreen()
+        protected void EveryToolOpensAScreen(params ToolButtonE[] triedElsewhere)
         {
             ToolsMenu menu = ToolsMenuShown();
             ToolButtonsPanel panel = Panel(menu);
@@ -95,7 +96,7 @@ namespace Sigma.Tests
             System.Windows.Forms.Timer answers = AnswerQuestions(DialogResult.OK);
             try
             {
-                foreach (ToolButtonE key in panel.Factory.ToolButtons.Keys.ToList())
+                foreach (ToolButtonE key in panel.Factory.ToolButtons.Keys.Except(triedElsewhere).ToList())
                 {
                     TapTool(key);
                     Pump(800);
@@ -124,8 +125,9 @@ namespace Sigma.Tests
     {
         public ToolScreensCopperTests() : base("copper-local") { }
 
-        // S18: every copper tool opens its screen; Learn NVP and Set Reference show once; the
-        // tone button opens the tone generator.
+        // S18: every copper tool opens its screen (Wiremap, Length delay and Factory calibration
+        // in their own tests below); Learn NVP and Set Reference show once; the tone button opens
+        // the tone generator.
         [Test]
         public void S18_EveryCopperToolOpensAScreen()
         {
@@ -134,7 +136,7 @@ namespace Sigma.Tests
             CollectionAssert.DoesNotContain(MenuStates(menu), UIStates.ToolsSetRefMenu);
             TapTool(ToolButtonE.ToneGenerator);
             Assert.IsInstanceOf<ToolsToneGenerator>(VisibleScreen());
-            EveryToolOpensAScreen();
+            EveryToolOpensAScreen(ToolButtonE.ToneGenerator, ToolButtonE.Copper_Wiremap, ToolButtonE.Copper_Length_Delay, ToolButtonE.Copper_Factory_Calibration);
         }
 
         // Learn NVP: the TDR times the fixture's cable; its known length gives the NVP, which
@@ -170,29 +172,46 @@ namespace Sigma.Tests
         }
 
         // S20: a tap on a typed-in field, which holds the mouse as a press does, opens one
-        // keyboard whose OK puts the text in the field.
+        // keyboard, the numeric keypad of a number field titled with its caption and starting
+        // with its text, whose OK puts the text in the field.
         [Test]
         public void S20_TypedFieldFilledByOneKeyboard()
         {
             TapTool(ToolButtonE.Copper_LearnNVP);
             TextBox length = (TextBox)Field(WaitFor<ToolsLearnNVP>(3000), "mTextBoxLength");
+            length.Text = "100";
             length.Capture = true;
             TypeOnNextKeyboard("110");
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(length, new object[] { EventArgs.Empty });
             Assert.AreEqual("110", length.Text);
             Assert.IsFalse(length.Capture);
+            Assert.AreEqual("100", mKeyboardStartText);
+            Assert.IsInstanceOf<RescoNumericKb>(Field(mKeyboard, "mIViewKeyboard"));
+            Assert.AreEqual(Controller.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.KNOWN_CABLE_LENGTH), ((UILabel)Field(mKeyboard, "uiLabelTitle")).Text);
         }
 
         // S18: Wiremap (a wiremap test) and Length delay measure the fixture's cable on the unit,
-        // with no autotest result held.
+        // with no autotest result held; Length delay shows the length unit chosen (feet here).
         [Test]
         public void S18_WiremapAndLengthDelayMeasure()
         {
             TapTool(ToolButtonE.Copper_Wiremap);
             StringAssert.Contains("Wiremap: Pass", Lines(WaitFor<Sigma.View.Common.WiremapProgessUI>(3000)));
             Assert.AreEqual(TestType.COPMM, Controller.ModelMediatorFacade.TestMind.getCurrentTestType());
-            TapTool(ToolButtonE.Copper_Length_Delay);
-            StringAssert.Contains(string.Format(System.Globalization.CultureInfo.InvariantCulture, "12  {0,6:0.0} m", SimulatedUnit.Instance.Fixture.MeasureCopper().PairLengthMeters[0]), Lines(WaitFor<ToolsLengthDelay>(3000)));
+            SystemSettingsData system = Controller.ModelMediatorFacade.ManagedSystemSetting.FetchData();
+            LengthUnit unit = system.LengthMetricUnit;
+            system.LengthMetricUnit = LengthUnit.Feet;
+            Controller.ModelMediatorFacade.ManagedSystemSetting.PushDataToMemoryAndFile(system);
+            try
+            {
+                TapTool(ToolButtonE.Copper_Length_Delay);
+                StringAssert.Contains(string.Format(System.Globalization.CultureInfo.InvariantCulture, "12  {0,5:0.0} ft", ConversionUtility.ConvertMeterToFeet(SimulatedUnit.Instance.Fixture.MeasureCopper().PairLengthMeters[0])), Lines(WaitFor<ToolsLengthDelay>(3000)));
+            }
+            finally
+            {
+                system.LengthMetricUnit = unit;
+                Controller.ModelMediatorFacade.ManagedSystemSetting.PushDataToMemoryAndFile(system);
+            }
         }
 
         // S18: Factory calibration calibrates the unit: the calibration date becomes today.
