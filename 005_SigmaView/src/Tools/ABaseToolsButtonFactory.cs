@@ -41,9 +41,16 @@ namespace Sigma.View.Tools
 
         public abstract void CreateToolButtons();
 
+        /// <summary>
+        /// Adds the cloud button on units that have the cloud screens, as the upgrade button is
+        /// (IsDalrovo).
+        /// </summary>
         protected void protCloudButtonSetup()
         {
-            ToolButtons.Add(ToolButtonE.Cloud, new CloudTransferButton());
+            if (sAbstractActionController.ModelMediatorFacade.UnitInfo.GetUnitInfoData().IsDalrovo())
+            {
+                ToolButtons.Add(ToolButtonE.Cloud, new CloudTransferButton());
+            }
         }
     }
 
