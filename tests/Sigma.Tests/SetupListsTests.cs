@@ -270,7 +270,7 @@ namespace Sigma.Tests
         }
 
         // S9 test-next: the label tested from the label list and saved is marked with its result
-        // and the next untested label becomes the current one.
+        // and its limit's category, and the next untested label becomes the current one.
         [Test]
         public void S09_TestNextMarksSavedLabelAndMovesOn()
         {
@@ -291,7 +291,7 @@ namespace Sigma.Tests
             Assert.AreEqual("L-03", Controller.ModelMediatorFacade.LabelManagerController.GetCurrentTrimmedLabel());
             Show<TestDataMenuPagination>(UIStates.DataMenuResults);
             CollectionAssert.AreEqual(new[] { "UnTested", "Pass", "UnTested" }, grid.Rows.Cast<Row>().Select(r => r.StringData[1]));
-            CollectionAssert.AreEqual(new[] { string.Empty, string.Empty, string.Empty }, grid.Rows.Cast<Row>().Select(r => r.StringData[2]), "no grade shows as an empty Cat column");
+            CollectionAssert.AreEqual(new[] { string.Empty, "Cat6", string.Empty }, grid.Rows.Cast<Row>().Select(r => r.StringData[2]), "the saved label's Cat column holds its limit's category, an untested one stays empty");
         }
 
         // S10: an operator name already in the list is refused with the reason.

@@ -233,6 +233,7 @@ namespace Sigma.Model.Unmanaged
                 CopperMeasurement l_m = Unit.MeasureCopper();
                 l_result.testType = TestType.LBT;
                 l_result.autotestInfoCommonManaged.limitDbData.LimitName = settings.TestSettingsCu.LimitName;
+                l_result.autotestInfoCommonManaged.testLimitGrade = settings.TestSettingsCu.LimitData.Category;
                 CuTestResultFullManaged l_cu = new CuTestResultFullManaged();
                 // The TDR times each pair; the length follows from the NVP setting (the cable's
                 // own NVP gives its true length).
