@@ -90,7 +90,7 @@ namespace Sigma.Tests
 
         // S15: after F2 the status, wiremap and length screens show the cable's own values, in
         // the length unit of the system settings; the saved result opened from Data shows them
-        // again.
+        // again, and Data > Results lists it under its limit's category.
         [Test]
         public void S15_CopperStatusWiremapLengthShownAndReopened()
         {
@@ -122,6 +122,8 @@ namespace Sigma.Tests
             Assert.AreEqual(statusFeet, Values((AutotestDetail)VisibleScreen()));
             Assert.AreEqual(wiremap, ValuesOf<AutotestWiremap>(UIStates.WirMapDetailsMenu));
             Assert.AreEqual(lengthFeet, ValuesOf<AutotestLengthDelay>(UIStates.AutoTestLenAndNvpMenu));
+            SmartGrid grid = (SmartGrid)Field(Show<TestDataMenuPagination>(UIStates.DataMenuResults), "smartGridTestData");
+            Assert.AreEqual("Cat6", grid.Rows[0].StringData[2], "the Cat column of a TIA Cat 6 Channel result");
         }
 
         // S15: the resistance screen shows the table of the type MainForm gives it: loop
@@ -241,7 +243,9 @@ namespace Sigma.Tests
 
         // S15: the loss result shows each fiber's loss, limit and margin per direction and
         // wavelength; the power meter result the reference, the power received and the loss;
-        // the saved result opened from Data shows the same.
+        // the saved result opened from Data shows the same. A standard limit's budget grows with
+        // the link: 2000 m, four connectors and two splices under TIA-568 give 7.0 + 3.0 + 0.6 dB
+        // at 850 nm and 3.0 + 3.0 + 0.6 dB at 1300 nm.
         [Test]
         public void S15_FiberLossAndPowerMeterShownAndReopened()
         {
@@ -261,13 +265,7 @@ namespace Sigma.Tests
             Assert.IsInstanceOf<AutotestFiberLossResult>(OpenNewestSavedResult());
             Assert.AreEqual(lossValues, Values((AutotestFiberLossResult)VisibleScreen()));
             Assert.AreEqual(meter, ValuesOf<AutotestFiberPowerMeterLossResult>(UIStates.AutoTestFiberPowerMeterLossResult));
-        }
 
-        // S15: a standard limit's budget grows with the link: 2000 m, four connectors and two
-        // splices under TIA-568 give 7.0 + 3.0 + 0.6 dB at 850 nm and 3.0 + 3.0 + 0.6 dB at 1300 nm.
-        [Test]
-        public void S15_StandardFiberLimitGrowsWithTheLink()
-        {
             SimulatedUnit.Instance.Fixture = CableFixture.Parse("LengthMeters=2000\nConnectors=4\nSplices=2");
             ConsolidatedSettings settings = Controller.ModelMediatorFacade.ManagedTestSetting.FetchData();
             settings.TestSettingsFx.connectors = 4;
