@@ -519,11 +519,13 @@ namespace Sigma.Tests
     {
         public ToolScreensEvtaraTests() : base("evtara-local") { }
 
-        // S18: Upgrade stays off the units other than Dalrovo.
+        // S18: Upgrade and Cloud setup stay off the units other than Dalrovo.
         [Test]
         public void S18_NoUpgradeOffDalrovo()
         {
-            CollectionAssert.DoesNotContain(MenuStates(ToolsMenuShown()), UIStates.ToolsUpgrade);
+            ToolsMenu menu = ToolsMenuShown();
+            CollectionAssert.DoesNotContain(MenuStates(menu), UIStates.ToolsUpgrade);
+            Assert.IsFalse(Panel(menu).Factory.ToolButtons.ContainsKey(ToolButtonE.Cloud));
         }
 
         // Wi-Fi ad hoc (units other than Dalrovo): the unit hosts a network named after its
