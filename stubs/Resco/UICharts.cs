@@ -1,6 +1,6 @@
 // Stands in for Resco.UICharts (the Resco handheld toolkit's chart element): series of numbers
-// plotted as lines or points against the argument series of the X axis, with auto-ranged axes and
-// a movable vertical cross line.
+// plotted as lines or points against the argument series of the X axis, with auto-ranged axes whose
+// start and end values are written beside the plot, and a movable vertical cross line.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -111,13 +111,23 @@ namespace Resco.UICharts
 
         protected override void OnPaint(System.Drawing.Graphics g)
         {
-            var area = Rectangle.Inflate(ContentBounds, -4, -4);
-            if (area.Width <= 2 || area.Height <= 2) return;
+            var box = Rectangle.Inflate(ContentBounds, -4, -4);
             var arg = AxisX.Series;
             var plotted = new List<Series>();
             foreach (var s in Series) if (s != arg) plotted.Add(s);
             var xr = arg != null && arg.Count > 0 ? AxisX.Range(new[] { arg }) : new Range(0, Math.Max(1, MaxCount(plotted) - 1));
             var yr = AxisY.Range(plotted);
+            // The Y range's end and start are written left of the plot, the X range's start and end under it.
+            string yMax = Value(yr.Max), yMin = Value(yr.Min);
+            int lw = (int)Math.Ceiling(Math.Max(g.MeasureString(yMax, Font).Width, g.MeasureString(yMin, Font).Width)) + 2;
+            var area = new Rectangle(box.X + lw, box.Y, box.Width - lw, box.Height - Font.Height);
+            if (area.Width <= 2 || area.Height <= 2) return;
+            var yText = new Rectangle(box.X, area.Y, lw - 2, area.Height + 1);
+            var xText = new Rectangle(area.X, area.Bottom + 1, area.Width + 1, Font.Height);
+            Resco.Drawing.Paint.Text(g, yMax, Font, ForeColor, yText, Resco.Drawing.Alignment.TopRight, false);
+            Resco.Drawing.Paint.Text(g, yMin, Font, ForeColor, yText, Resco.Drawing.Alignment.BottomRight, false);
+            Resco.Drawing.Paint.Text(g, Value(xr.Min), Font, ForeColor, xText, Resco.Drawing.Alignment.TopLeft, false);
+            Resco.Drawing.Paint.Text(g, Value(xr.Max), Font, ForeColor, xText, Resco.Drawing.Alignment.TopRight, false);
             Func<double, float> X = v => (float)(area.X + (v - xr.Min) * area.Width / Math.Max(1e-12, xr.Max - xr.Min));
             Func<double, float> Y = v => (float)(area.Bottom - (v - yr.Min) * area.Height / Math.Max(1e-12, yr.Max - yr.Min));
             using (var pen = new Pen(GridColor))
@@ -147,6 +157,8 @@ namespace Resco.UICharts
                 using (var pen = new Pen(AxisX.CrossLineColor)) { float x = X(AxisX.CrossLineValue); g.DrawLine(pen, x, area.Y, x, area.Bottom); }
             g.Clip = clip;
         }
+
+        static string Value(double v) => v.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture);
 
         static int MaxCount(List<Series> l) { int m = 0; foreach (var s in l) m = Math.Max(m, s.Count); return m; }
     }
