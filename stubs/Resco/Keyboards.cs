@@ -160,7 +160,7 @@ namespace Resco.Controls.KeyboardPro
     public enum PanelPlacementType { BottomCenter, ScreenBottom, TopCenter }
     public enum PreviewModeType { Disabled, Enabled }
 
-    /// <summary>A full on-screen keyboard (letters, digits, shift, backspace, space, enter) docked at the bottom of the form it is attached to.</summary>
+    /// <summary>A full on-screen keyboard (letters, digits, . - _ / : @, shift, backspace, space, enter) docked at the bottom of the form it is attached to.</summary>
     public class KeyboardPro : Component
     {
         readonly ProPanel mPanel = new ProPanel();
@@ -226,10 +226,11 @@ namespace Resco.Controls.KeyboardPro
                         mKeys.Add(new KeyDescriptor { Bounds = new Rectangle(x0 + i * w, r * h, w, h), Text = mShift ? c.ToUpperInvariant() : c, KeyValueSource = KeyDescriptor.KeyDataSource.Text, Font = new Font(FontFamily.GenericSansSerif, 11f) });
                     }
                 }
-                int y = 4 * h, cw = Width / 4;
-                mKeys.Add(new KeyDescriptor { Bounds = new Rectangle(0, y, cw, h), Text = ".", KeyValueSource = KeyDescriptor.KeyDataSource.Text });
-                mKeys.Add(new KeyDescriptor { Bounds = new Rectangle(cw, y, cw * 2, h), Text = " ", Keys = System.Windows.Forms.Keys.Space });
-                mKeys.Add(new KeyDescriptor { Bounds = new Rectangle(cw * 3, y, Width - cw * 3, h), Text = "Enter", Keys = System.Windows.Forms.Keys.Return });
+                int y = 4 * h, x = 0;
+                foreach (char c in ".-_/:@") { mKeys.Add(new KeyDescriptor { Bounds = new Rectangle(x, y, w, h), Text = c.ToString(), KeyValueSource = KeyDescriptor.KeyDataSource.Text }); x += w; }
+                int cw = (Width - x) / 2;
+                mKeys.Add(new KeyDescriptor { Bounds = new Rectangle(x, y, cw, h), Text = " ", Keys = System.Windows.Forms.Keys.Space });
+                mKeys.Add(new KeyDescriptor { Bounds = new Rectangle(x + cw, y, Width - x - cw, h), Text = "Enter", Keys = System.Windows.Forms.Keys.Return });
                 Invalidate();
             }
 
