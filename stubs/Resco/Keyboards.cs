@@ -147,6 +147,15 @@ namespace Resco.Controls.Keyboard
     {
         public List<Layout> KeyboardLayouts { get; } = new List<Layout>();
         public int CurrentLayoutIndex { get; set; }
+        bool mRenewing;
+
+        // A window moved to another form gets a new one there when shown: on Mono the old one no longer shows.
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible && IsHandleCreated && !mRenewing) { mRenewing = true; RecreateHandle(); mRenewing = false; }
+        }
+
         protected override IList<KeyDescriptor> CurrentKeys =>
             CurrentLayoutIndex >= 0 && CurrentLayoutIndex < KeyboardLayouts.Count ? KeyboardLayouts[CurrentLayoutIndex].KeyDescriptors : mKeys;
     }
