@@ -103,6 +103,9 @@ namespace Resco.Controls.Keyboard
 
         protected virtual IList<KeyDescriptor> CurrentKeys => mKeys;
 
+        // A window moved to another form gets a new one there: on Mono the old one no longer shows.
+        public void Renew() { if (IsHandleCreated) RecreateHandle(); }
+
         protected override void Draw(System.Drawing.Graphics g)
         {
             using (var b = new SolidBrush(BackColor)) g.FillRectangle(b, ClientRectangle);
@@ -149,11 +152,11 @@ namespace Resco.Controls.Keyboard
         public int CurrentLayoutIndex { get; set; }
         bool mRenewing;
 
-        // A window moved to another form gets a new one there when shown: on Mono the old one no longer shows.
+        // Shown (on whichever form it was moved to), it gets a new window there.
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
-            if (Visible && IsHandleCreated && !mRenewing) { mRenewing = true; RecreateHandle(); mRenewing = false; }
+            if (Visible && !mRenewing) { mRenewing = true; Renew(); mRenewing = false; }
         }
 
         protected override IList<KeyDescriptor> CurrentKeys =>
@@ -214,9 +217,6 @@ namespace Resco.Controls.KeyboardPro
             bool mShift;
             string mLang;
             public ProPanel() { Dock = DockStyle.Bottom; Height = 200; BackColor = Color.DimGray; Visible = false; Build("English"); }
-
-            // A window moved to another form gets a new one there: on Mono the old one no longer shows.
-            public void Renew() { if (IsHandleCreated) RecreateHandle(); }
 
             public void Build(string lang)
             {
