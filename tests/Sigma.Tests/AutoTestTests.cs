@@ -112,9 +112,14 @@ namespace Sigma.Tests
         public void S15_LocatorShowsEachPairsEnd()
         {
             int[] ends = new int[2];
+            double[] spans = new double[2];
             string[] fixtures = { "LengthMeters=40", "LengthMeters=90" };
+            SystemSettingsData system = Controller.ModelMediatorFacade.ManagedSystemSetting.FetchData();
             for (int i = 0; i < 2; i++)
             {
+                // The second chart is drawn with the length unit on Feet.
+                system.LengthMetricUnit = i == 0 ? LengthUnit.Meter : LengthUnit.Feet;
+                Controller.ModelMediatorFacade.ManagedSystemSetting.PushDataToMemoryAndFile(system);
                 SimulatedUnit.Instance.Fixture = CableFixture.Parse(fixtures[i]);
                 SigmaTestResult result = new Sigma.Model.Unmanaged.DalrovoDllOpsCommon().RunAutotest(new ConsolidatedSettings(), "L1");
                 Controller.StrategyAutotestDataToGuiManager.SetTestResult(TestResultContainerOriginE.Client, result, true);
@@ -123,10 +128,15 @@ namespace Sigma.Tests
                 Resco.UICharts.UIChart chart = screen.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Resco.UIElements.Controls.UIElementPanelControl>()).SelectMany(h => h.Children.OfType<Resco.UICharts.UIChart>()).Single();
                 double[] pair4 = ((Resco.UICharts.NumericSeries)chart.Series[4]).Values;
                 ends[i] = System.Array.IndexOf(pair4, pair4.Max());
+                spans[i] = ((Resco.UICharts.NumericSeries)chart.Series[0]).Values.Max();
             }
+            system.LengthMetricUnit = LengthUnit.Meter;
+            Controller.ModelMediatorFacade.ManagedSystemSetting.PushDataToMemoryAndFile(system);
             SimulatedUnit.Instance.Fixture = new CableFixture();
             // Pair 4 (twist 1.030) ends at 41.2 m and 92.7 m of the 100 m limit.
             Assert.AreEqual(new[] { 41, 93 }, ends);
+            // The X axis ends at the limit: 100 m, then 328.1 ft.
+            Assert.AreEqual(new[] { 100, 328.1 }, spans.Select(x => System.Math.Round(x, 1)).ToArray());
         }
     }
 }

@@ -385,6 +385,8 @@ namespace eXport.Tests
             StringAssert.IsMatch(@"FX-202 +TIA Cat 6 Channel +100", text);
             // The site totals count the copper result as passed and the fibre result as failed.
             StringAssert.IsMatch(@"PASS\s+FAIL\s+Length \(m\)\s+Copper\s+1\s+0\s+42.5\s+Fiber\s+0\s+1\s+100", text);
+            // The right-justified signature line ends on the right margin, whole on the page.
+            StringAssert.Contains(GlobalStrings.Report_Signature + ":______________________", text);
         }
 
         [Test]

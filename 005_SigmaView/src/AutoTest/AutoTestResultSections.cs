@@ -147,8 +147,9 @@ namespace Sigma.View.AutoTest
         private const int LOCATOR_POINTS = 101;
 
         /// <summary>
-        /// The reflection of each pair at the distance the locator finds it, over the result's
-        /// length limit (or the longest pair, where it is longer).
+        /// The reflection of each pair at the distance the locator finds it, in the system
+        /// settings' length unit, over the result's length limit (or the longest pair, where it
+        /// is longer).
         /// </summary>
         public static ILocatorGraphUtility AttachLocatorChart(Control screen, Control body, AbstractGenericActionController c, AbstractSkinTemplate theme)
         {
@@ -186,7 +187,8 @@ namespace Sigma.View.AutoTest
                 g.numPointsToDisplay = LOCATOR_POINTS;
                 g.maxNumPoints = LOCATOR_POINTS;
                 g.xFreqPoints = new double[LOCATOR_POINTS];
-                for (int i = 0; i < LOCATOR_POINTS; i++) { g.xFreqPoints[i] = l_max * i / (LOCATOR_POINTS - 1); }
+                double l_span = mController.ModelMediatorFacade.ManagedSystemSetting.FetchData().LengthMetricUnit == LengthUnit.Feet ? ConversionUtility.ConvertMeterToFeet(l_max) : l_max;
+                for (int i = 0; i < LOCATOR_POINTS; i++) { g.xFreqPoints[i] = l_span * i / (LOCATOR_POINTS - 1); }
                 Color[] l_colors = mController.ModelMediatorFacade.GraphViewMind.PlotColors;
                 for (int p = 0; p < l_peaks.Length; p++)
                 {

@@ -139,6 +139,7 @@ namespace eXport.APIs.ReportModule.PDF
 
         /// <summary>
         /// Writes one text a row; with defheight every row is height high, else the font's height.
+        /// Right-justified rows end at rect's X.
         /// </summary>
         public XRect writeMultiRowsString(XGraphics gfx, XFont font, XBrush brush, XStringFormat string_format, XRect rect, RectRegion rect_region, bool defheight, double height, params String[] texts)
         {
@@ -147,11 +148,10 @@ namespace eXport.APIs.ReportModule.PDF
             for (int i = 0; i < texts.Length; i++)
             {
                 XRect loc = new XRect(rect.X, rect.Y + i * row_height, 0, 0);
-                if (string_format.Alignment == XStringAlignment.Far)
-                    loc.X += width;
                 writeString(texts[i], gfx, font, brush, string_format, loc, RectRegion.TopLeft);
             }
-            return getRectRegionPoint(new XRect(rect.X, rect.Y, width, texts.Length * row_height), rect_region);
+            double left = string_format.Alignment == XStringAlignment.Far ? rect.X - width : rect.X;
+            return getRectRegionPoint(new XRect(left, rect.Y, width, texts.Length * row_height), rect_region);
         }
 
         /// <summary>
