@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Data;
 using System.Linq;
+using eXport.APIs.DatabaseModule;
+using eXport.Structure;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -85,6 +88,10 @@ namespace eXport.Tests
             // A-01 comes as one record a wavelength; the two are joined into one fiber result.
             CollectionAssert.AreEqual(new[] { "A-01", "P-01" }, Column("Database_Cable_Label"));
             CollectionAssert.AreEqual(new[] { "", "1.07" }, Column("Database_W2_Worst_Margin", " (dB)"));
+            // The probe's report names each zone and its verdict, which its detail report reads.
+            Database_1_0 db = (Database_1_0)Grid.Tag;
+            DataRow probe = db.getSummaryResult().Rows.Cast<DataRow>().Single(r => (string)r[GlobalStringsText("Database_Cable_Label")] == "P-01");
+            Assert.AreEqual(CommonStructure.ResultType.PASS, APIs.PostProcessingModule.IPPostProcessing.getIPOverallPassFail(db.getDetailIPResult((string)probe[Database_1_0.AUTOTEST_ID.Split(' ')[0]], true).zone));
 
             // This path has no duplicate check: a repeat is refused row by row by the project
             // database, whose unique index holds the test's timestamp and serial number.
