@@ -1,12 +1,12 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
-using System.Data;
 using System.Linq;
-using eXport.APIs.DatabaseModule;
-using eXport.Structure;
 using System.Windows.Forms;
 using NUnit.Framework;
+using eXport.APIs.DatabaseModule;
+using eXport.Structure;
 
 namespace eXport.Tests
 {
