@@ -206,7 +206,9 @@ namespace eXport.Tests
         [Test]
         public void DetailPdfOfEachResultType()
         {
-            db.insertCopperResult(Copper("CU-101", CommonStructure.ResultType.PASS));
+            CopperStructure.CopperTestResult copper = Copper("CU-101", CommonStructure.ResultType.PASS);
+            copper.copper_summary.copper_parameters = CopperStructure.CopperTestParameter.bIL;
+            db.insertCopperResult(copper);
             db.insertFiberResult(Fiber("FX-202", CommonStructure.ResultType.FAIL));
 
             MPOLPStructure.MpolpTestResult mpolp = new MPOLPStructure.MpolpTestResult();
@@ -276,6 +278,8 @@ namespace eXport.Tests
             foreach (string expected in new[] { "CU-101", "FX-202", "LP-303", "OF-505", "CM-404", "IP-707", "OT-808", "MP-909", "1.23", "0.75", "1.00" })
                 StringAssert.Contains(expected, text);
             StringAssert.IsMatch(@"CU-101[^\f]*PASS", text);
+            // The insertion loss section's worst value column stands level with its worst margin.
+            StringAssert.IsMatch(@"Worst margin: +Worst value:", text);
             StringAssert.IsMatch(@"FX-202[^\f]*FAIL", text);
 
             db = new Database_1_0(project);

@@ -25,6 +25,7 @@ namespace eXport.APIs.ReportModule.PDF
         private readonly XPdfFontOptions font_options = new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode);
         private readonly bool unsym_font;
         private double string_height;
+        private XRect last_bottom_corner = XRect.Empty;
 
         public PDFObjWriter()
         {
@@ -75,17 +76,17 @@ namespace eXport.APIs.ReportModule.PDF
         }
 
         /// <summary>
-        /// The corner of rect as the start of what comes next: a top corner keeps rect's size, so
-        /// that the next item beside it can take the same size and the box around both can reach
-        /// its bottom; a bottom corner keeps the width, the height left to the next item.
+        /// The corner of rect as the start of what comes next, keeping rect's size: beside a top
+        /// corner the next item can take the same size, and from a bottom corner the caller can
+        /// step back up by the height of what it wrote.
         /// </summary>
         public XRect getRectRegionPoint(XRect rect, RectRegion rect_region)
         {
             switch (rect_region)
             {
                 case RectRegion.TopRight: return new XRect(new XPoint(rect.Right, rect.Top), rect.Size);
-                case RectRegion.BottomLeft: return new XRect(new XPoint(rect.Left, rect.Bottom), new XSize(rect.Width, 0));
-                case RectRegion.BottomRight: return new XRect(new XPoint(rect.Right, rect.Bottom), new XSize(rect.Width, 0));
+                case RectRegion.BottomLeft: return last_bottom_corner = new XRect(new XPoint(rect.Left, rect.Bottom), rect.Size);
+                case RectRegion.BottomRight: return last_bottom_corner = new XRect(new XPoint(rect.Right, rect.Bottom), rect.Size);
                 default: return rect;
             }
         }
@@ -93,12 +94,14 @@ namespace eXport.APIs.ReportModule.PDF
         /// <summary>
         /// Grows dest_rect so that it reaches what source_rect holds, one margin beyond it:
         /// downwards to its bottom for a bottom corner, rightwards to its location for a right
-        /// corner.
+        /// corner. What the last bottom corner handed back holds (its X may have moved since)
+        /// ends at its Y.
         /// </summary>
         public XRect getIncrementRectBoxSize(XRect source_rect, XRect dest_rect, RectRegion rect_region)
         {
+            double bottom = source_rect.Y == last_bottom_corner.Y && source_rect.Size == last_bottom_corner.Size ? source_rect.Y : source_rect.Bottom;
             if (rect_region == RectRegion.BottomLeft || rect_region == RectRegion.BottomRight)
-                dest_rect.Height = Math.Max(dest_rect.Height, source_rect.Y + source_rect.Height - dest_rect.Y + StringSpaceMargin);
+                dest_rect.Height = Math.Max(dest_rect.Height, bottom - dest_rect.Y + StringSpaceMargin);
             if (rect_region == RectRegion.TopRight || rect_region == RectRegion.BottomRight)
                 dest_rect.Width = Math.Max(dest_rect.Width, source_rect.X - dest_rect.X + StringSpaceMargin);
             return dest_rect;
@@ -239,10 +242,19 @@ namespace eXport.APIs.ReportModule.PDF
             return getRectRegionPoint(new XRect(rect.X, rect.Y, width, texts.Length * row_height), rect_region);
         }
 
+        /// <summary>
+        /// Draws img at rect's top-left corner in its own proportions, no larger than its art or
+        /// than rect, and returns the chosen corner of rect narrowed to the drawn width, so that the
+        /// next image of a row follows it and a row keeps rect's height.
+        /// </summary>
         public XRect insertImage(Image img, XGraphics gfx, XRect rect, RectRegion rect_region)
         {
-            if (img != null)
-                gfx.DrawImage(img, rect);
+            if (img == null)
+                return getRectRegionPoint(rect, rect_region);
+            XImage image = img.ToXImage();
+            double scale = Math.Min(1, Math.Min(rect.Width / image.PointWidth, rect.Height / image.PointHeight));
+            gfx.DrawImage(image, new XRect(rect.Location, new XSize(image.PointWidth * scale, image.PointHeight * scale)));
+            rect.Width = image.PointWidth * scale;
             return getRectRegionPoint(rect, rect_region);
         }
 
