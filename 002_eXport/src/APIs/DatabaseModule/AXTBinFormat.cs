@@ -263,13 +263,13 @@ namespace eXport.APIs.DatabaseModule
             
             axt_test_result.limit_data.limit_name = bin_reader.ReadString();
             axt_test_result.limit_data.max_no_freq_point = bin_reader.ReadInt32();
-            // The limit arrays are read using the count stored with the limits, so that count must
-            // equal max_no_freq_point for the following fields to line up.
-            for (int i = 0; i < axt_test_result.limit_data.max_no_freq_point; ++i)
+            // The limit arrays are read using the overall max_no_freq_point, the same count the
+            // writer uses, so the following fields line up.
+            for (int i = 0; i < axt_test_result.max_no_freq_point; ++i)
             {
                 axt_test_result.limit_data.PSANEXT_limit.Add(bin_reader.ReadSingle());
             }
-            for (int i = 0; i < axt_test_result.limit_data.max_no_freq_point; ++i)
+            for (int i = 0; i < axt_test_result.max_no_freq_point; ++i)
             {
                 axt_test_result.limit_data.PSAACRF_limit.Add(bin_reader.ReadSingle());
             }
