@@ -144,6 +144,13 @@ namespace eXport.Tests
         }
 
         [Test]
+        public void AStreamThatDeflateCannotShrinkIsPackedAndUnpackedWhole()
+        {
+            byte[] data = { 1, 2, 3, 4, 5, 6, 7, 8 };
+            CollectionAssert.AreEqual(data, DataCompression.unCompressByteStream(DataCompression.compressByteStream(data)));
+        }
+
+        [Test]
         public void EachResultTypeIsInsertedAndReadBack()
         {
             Database_1_0 db = NewProject();

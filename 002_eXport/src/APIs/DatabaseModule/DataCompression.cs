@@ -33,12 +33,15 @@ namespace eXport.APIs.DatabaseModule
 
         public static byte[] compressByteStream(byte[] uncompress_bytes)
         {
-            // The output buffer is only as large as the input, so data that deflate cannot shrink
-            // has no extra room.
-            var compressedArray = new byte[uncompress_bytes.Length];
+            // The output buffer is sized to the worst-case deflate bound, so data that deflate cannot shrink
+            // still has room.
+            var compressedArray = new byte[Math.Max(128L + (uncompress_bytes.Length * 110L) / 100, 128L + uncompress_bytes.Length + ((uncompress_bytes.Length / (31 * 1024)) + 1) * 5L)];
             uint compress_size = 0;
             // Level 9 is the strongest setting; only compress_size bytes of the buffer are kept.
-            compress(compressedArray, (uint)compressedArray.Length, uncompress_bytes, (uint)uncompress_bytes.Length, ref compress_size, 9);
+            if (compress(compressedArray, (uint)compressedArray.Length, uncompress_bytes, (uint)uncompress_bytes.Length, ref compress_size, 9) != 0)
+            {
+                return null;
+            }
             // Layout is two ASCII bytes "Mz", then the original length as 4 little-endian bytes,
             // then the deflate stream; 100 input bytes packing to 40 give 46 bytes.
             var resultBytes = new byte[compress_size + Marshal.SizeOf(typeof(uint)) + Encoding.ASCII.GetByteCount(MAGIC_WORD)];
@@ -70,7 +73,11 @@ namespace eXport.APIs.DatabaseModule
                 var uncompressed_array = new byte[uncompress_size];
                 // The header is stripped so the native call sees only the deflate bytes.
                 Array.Copy(compressed_bytes, Marshal.SizeOf(typeof(uint)) + Encoding.ASCII.GetByteCount(MAGIC_WORD), temp, 0, temp.Length);
-                uncompress(uncompressed_array, (uint)uncompressed_array.Length, temp, (uint)temp.Length, ref uncompress_size);
+                if (uncompress(uncompressed_array, (uint)uncompressed_array.Length, temp, (uint)temp.Length, ref uncompress_size) != 0
+                    || uncompress_size != (uint)uncompressed_array.Length)
+                {
+                    return null;
+                }
                 return uncompressed_array;
             }
             return null;
