@@ -69,7 +69,7 @@ namespace eXport.APIs.DatabaseModule
             Array.Copy(pair4578, 0, float_data, pair3678.Length + pair3645.Length + pair1278.Length + 
                                                     pair1245.Length + pair1236.Length, pair4578.Length);
 
-            byte[] data = new byte[float_data.Length * 2];
+            byte[] data = new byte[float_data.Length * 4];
 
             Buffer.BlockCopy(float_data, 0, data, 0, data.Length);
 
@@ -591,8 +591,7 @@ namespace eXport.APIs.DatabaseModule
 
 
         /// <summary>
-        /// Only the j == 0 slot of each block is filled here. Index then steps 2 bytes per block,
-        /// not per value.
+        /// Every slot of each block is filled from the raw layout. Index steps 2 bytes per value.
         /// </summary>
         private static short[] byteArrayToShortArray(byte[] b_arr, int total_freq_pts)
         {
@@ -604,11 +603,8 @@ namespace eXport.APIs.DatabaseModule
             {
                 for (int j = 0; j < total_freq_pts; j++)
                 {
-                    if (j == 0)
-                    {
-                        data[j + (i * total_freq_pts)] = (BitConverter.ToInt16(b_arr, index));
-                        index += 2;
-                    }
+                    data[j + (i * total_freq_pts)] = (BitConverter.ToInt16(b_arr, index));
+                    index += 2;
                 }
             }
             return (data);
