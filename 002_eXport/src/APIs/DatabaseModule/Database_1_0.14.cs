@@ -131,7 +131,7 @@ namespace eXport.APIs.DatabaseModule
                     // The "_BURN_IN" marker is stripped from the version text so it does not show
                     // in the report.
                     result.MpoTestInfo.commonMPOInfo.localsoftver = dr.IsDBNull(dr.GetOrdinal(LOCAL_SOFTWARE_VER.Split(' ')[0])) 
-                        ?  dr.GetString(dr.GetOrdinal(LOCAL_SOFTWARE_VER.Split(' ')[0])) :  (dr.GetString(dr.GetOrdinal(LOCAL_SOFTWARE_VER.Split(' ')[0]))).Replace("_BURN_IN", "");
+                        ?  string.Empty :  (dr.GetString(dr.GetOrdinal(LOCAL_SOFTWARE_VER.Split(' ')[0]))).Replace("_BURN_IN", "");
                     result.MpoTestInfo.commonMPOInfo.localprobename = dr.GetString(dr.GetOrdinal(LOCAL_PROBE_NAME.Split(' ')[0]));
                     result.MpoTestInfo.commonMPOInfo.localprobesn = dr.GetString(dr.GetOrdinal(LOCAL_PROBE_SN.Split(' ')[0]));
                     result.MpoTestInfo.commonMPOInfo.localprobecount = dr.GetInt16(dr.GetOrdinal(LOCAL_PROBE_COUNT.Split(' ')[0]));
