@@ -133,8 +133,8 @@ namespace eXport.APIs.DatabaseModule
                     {
                     }
                     // The "_BURN_IN" marker is removed from a non-null version string. The DBNull
-                    // branch calls GetString on a null column.
-                    rtn.MpoTestInfo.commonMPOInfo.localsoftver = readerCommonResult.GetValue(readerCommonResult.GetOrdinal(LOCAL_SOFTWARE_VER.Split(' ')[0])) is DBNull ? readerCommonResult.GetString(readerCommonResult.GetOrdinal(LOCAL_SOFTWARE_VER.Split(' ')[0])) : readerCommonResult.GetString(readerCommonResult.GetOrdinal(LOCAL_SOFTWARE_VER.Split(' ')[0])).Replace("_BURN_IN", "");
+                    // branch gives an empty version.
+                    rtn.MpoTestInfo.commonMPOInfo.localsoftver = readerCommonResult.GetValue(readerCommonResult.GetOrdinal(LOCAL_SOFTWARE_VER.Split(' ')[0])) is DBNull ? String.Empty : readerCommonResult.GetString(readerCommonResult.GetOrdinal(LOCAL_SOFTWARE_VER.Split(' ')[0])).Replace("_BURN_IN", "");
                     rtn.MpoTestInfo.commonMPOInfo.building = readerCommonResult.GetString(readerCommonResult.GetOrdinal(BUILDING.Split(' ')[0]));
                     rtn.MpoTestInfo.commonMPOInfo.floor = readerCommonResult.GetString(readerCommonResult.GetOrdinal(FLOOR.Split(' ')[0]));
                     rtn.MpoTestInfo.commonMPOInfo.room = readerCommonResult.GetString(readerCommonResult.GetOrdinal(ROOM.Split(' ')[0]));
