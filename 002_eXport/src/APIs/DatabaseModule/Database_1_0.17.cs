@@ -57,7 +57,7 @@ namespace eXport.APIs.DatabaseModule
                 while (reader.Read())
                 {
                     // The stored trace blob is written to a temporary file because parseSORFile
-                    // reads from a path. The file is not deleted here.
+                    // reads from a path. The file is deleted once it has been parsed.
                     string TEMP_FILENAME = Path.GetTempFileName();
                     byte[] NLResults = (byte[])(reader.GetValue(reader.GetOrdinal(NETWORK_LIMIT_RESULTS.Split(' ')[0])));
 
@@ -69,6 +69,7 @@ namespace eXport.APIs.DatabaseModule
                     // The parsed trace data is replaced with the database's location and cable
                     // fields below, so these fields come from the row, not from the trace file.
                     otdr_data = eXport.APIs.PostProcessingModule.OTDRPostProcessing.parseSORFile(TEMP_FILENAME);
+                    File.Delete(TEMP_FILENAME);
 
                     otdr_data.autotest_common_info.cablelabel = reader.GetString(reader.GetOrdinal(CABLE_LABEL.Split(' ')[0]));
                     // The cable name and operator columns may be NULL and are read as empty
@@ -98,10 +99,11 @@ namespace eXport.APIs.DatabaseModule
 
         public Database_1_0.ErrorCodeDB insertOTDRResult(string otdr_filename, string cableid)
         {
-            // The incompatibility message is shown here, but the insert still goes ahead.
+            // The incompatibility message is shown here, and the insert does not go ahead.
             if (!this.checkDatabaseVersionCompatibility().Compatible)
             {
                 CustomMessageBox.Show(GlobalStrings.MessageBox_Export_File_Incompatible, GlobalStrings.MessageBox_Version_Incompatible, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
+                return Database_1_0.ErrorCodeDB.VERSION_INCOMPATIBLE;
             }
             lock (_lock_db)
             {

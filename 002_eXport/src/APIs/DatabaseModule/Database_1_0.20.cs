@@ -18,6 +18,7 @@ namespace eXport.APIs.DatabaseModule
             if (!checkDatabaseVersionCompatibility().Compatible)
             {
                 CustomMessageBox.Show(Localization.GlobalStrings.MessageBox_Export_File_Incompatible, Localization.GlobalStrings.MessageBox_Version_Incompatible, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
+                return ErrorCodeDB.VERSION_INCOMPATIBLE;
             }
 
             // Opening a connection, writing and closing all happen under _lock_db. This keeps
