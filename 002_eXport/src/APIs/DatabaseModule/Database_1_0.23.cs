@@ -248,12 +248,12 @@ namespace eXport.APIs.DatabaseModule
 								if (decimal_count > 0)
 								{
 									decimal_pos = LOCAL_SOFTWARE_VER_temp.IndexOf('.');
-									// A dot anywhere but the second character keeps only the first
-									// character, so "10.5" becomes "1" and compares as 1, below
-									// 8.1.
+									// A dot anywhere but the second character keeps only the
+									// characters before it, so "10.5" becomes "10" and compares as
+									// 10.
 									if (decimal_pos != 1)
 									{
-										LOCAL_SOFTWARE_VER_temp = LOCAL_SOFTWARE_VER_temp.Substring(0, 1);
+										LOCAL_SOFTWARE_VER_temp = LOCAL_SOFTWARE_VER_temp.Substring(0, decimal_pos);
 									}
 								}
 								// Copper records from software below 8.1 have their five DC
@@ -276,8 +276,10 @@ namespace eXport.APIs.DatabaseModule
 					}
 				}
 			}
-			catch
+			catch (Exception e)
 			{
+				Console.WriteLine(e.Message);
+				return ErrorCodeDB.SQL_ERROR;
 			}
 
 			return ErrorCodeDB.SUCCESSFUL;
@@ -295,9 +297,9 @@ namespace eXport.APIs.DatabaseModule
 				int decimal_pos = 0;
 				int decimal_count = 0;
 
-				// isNumber uses Decimal.Parse, which rejects strings with more than one dot such
-				// as "8.2.1"; those return 0 before the truncation below is reached.
-				if (LOCAL_SOFTWARE_VER.ToString().Trim().Length > 0 && isNumber(LOCAL_SOFTWARE_VER.ToString()))
+				// isNumber is given the string without its dots, so versions with more than one
+				// dot such as "8.2.1" reach the truncation below.
+				if (LOCAL_SOFTWARE_VER.ToString().Trim().Length > 0 && isNumber(LOCAL_SOFTWARE_VER.ToString().Replace(".", "")))
 				{
 					decimal_count = LOCAL_SOFTWARE_VER.Split('.').Length - 1;
 					if (decimal_count > 1)
@@ -310,7 +312,7 @@ namespace eXport.APIs.DatabaseModule
 						decimal_pos = LOCAL_SOFTWARE_VER.IndexOf('.');
 						if (decimal_pos != 1)
 						{
-							LOCAL_SOFTWARE_VER = LOCAL_SOFTWARE_VER.Substring(0, 1);
+							LOCAL_SOFTWARE_VER = LOCAL_SOFTWARE_VER.Substring(0, decimal_pos);
 						}
 					}
 					return Convert.ToDouble(LOCAL_SOFTWARE_VER, CultureInfo.InvariantCulture);
