@@ -277,6 +277,23 @@ namespace eXport.Tests
         }
 
         [Test]
+        public void CopiesOfAResultAreNumberedAfterTheHighestStoredCopy()
+        {
+            Database_1_0 db = NewProject();
+            foreach (string id in new[] { "A1", "A1~~9", "A1~~10" })
+                Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertAXTResult(Axt(Common(id, "2020-01-07 08:00:00"), id), id));
+
+            DataTable import = new DataTable();
+            import.Columns.Add("Autotest_ID");
+            import.Columns.Add("Duplicate_Order");
+            import.Rows.Add("A1", "9999");
+            import.Rows.Add("A1", "9999");
+            db.UpdateDuplicateDataOrder(import);
+            Assert.AreEqual("A1~~11", import.Rows[0]["Autotest_ID"]);
+            Assert.AreEqual("A1~~12", import.Rows[1]["Autotest_ID"]);
+        }
+
+        [Test]
         public void LimitDatabaseIsCreatedAndRead()
         {
             string file = Path.Combine(dir, "limits.ldb");

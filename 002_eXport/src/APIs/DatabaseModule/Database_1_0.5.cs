@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Collections.Generic;
 
 
 using System.Xml.Serialization;
@@ -84,7 +85,7 @@ namespace eXport.APIs.DatabaseModule
                     // One output row is added per stored row with the same autoTest_ID. An input
                     // row with no match adds nothing, and one that matches n stored rows is added
                     // n times. Values come from the input row, not from the database.
-                    foreach (DataRow dr_tmp in all_Table_tmp.Select("autoTest_ID='" + dr["autoTest_ID"] + "'"))
+                    foreach (DataRow dr_tmp in all_Table_tmp.Select("autoTest_ID='" + dr["autoTest_ID"].ToString().Replace("'", "''") + "'"))
                     {
                         new_row = dtDuplicateData.NewRow();
                         // Only these fifteen columns are copied, so DUPLICATE_ORDER, software
@@ -136,6 +137,7 @@ namespace eXport.APIs.DatabaseModule
                 SqlCeCommand SqlCeCmd = SqlCeCn.CreateCommand();
                 SqlCeDataReader SqlCeReader = null;
                 int nOrder = 0;
+                Dictionary<string, int> assignedOrders = new Dictionary<string, int>();
                 // Only rows marked with Duplicate_Order '9999' get a sequence number. Every other
                 // row is returned unchanged.
                 foreach (DataRow dr in all_table.Select("Duplicate_Order= '9999'"))
@@ -144,7 +146,7 @@ namespace eXport.APIs.DatabaseModule
                     // Takes up to 10 characters from the "~~" onward in every stored ID that
                     // starts with this ID, then removes the "~~". For example, "A1~~2" gives "2",
                     // so the next copy becomes "A1~~3" with order 3.
-                    SqlCeCmd.CommandText = string.Format("SELECT MAX(REPLACE(SUBSTRING({0}, CHARINDEX('~~',{0}),10), '~~','')) as SeqNo FROM {1} WHERE {0} LIKE @AutotestPrefix AND CHARINDEX('~~',{0})>0",
+                    SqlCeCmd.CommandText = string.Format("SELECT REPLACE(SUBSTRING({0}, CHARINDEX('~~',{0}),10), '~~','') as SeqNo FROM {1} WHERE {0} LIKE @AutotestPrefix AND CHARINDEX('~~',{0})>0",
                                                                         AUTOTEST_ID.Split(' ')[0], TEST_RESULT_TABLE);
                     SqlCeCmd.Parameters.Clear();
                     // The ID is used as a LIKE prefix, so stored IDs that merely start with it
@@ -157,11 +159,18 @@ namespace eXport.APIs.DatabaseModule
                         {
                             // Convert.ToInt16 throws if the suffix is not a number or is above
                             // 32767.
-                            nOrder = Convert.ToInt16(SqlCeReader.GetString(SqlCeReader.GetOrdinal("SeqNo")));
+                            nOrder = Math.Max(nOrder, Convert.ToInt16(SqlCeReader.GetString(SqlCeReader.GetOrdinal("SeqNo"))));
                         }
                     }
                     // With no suffixed ID stored, nOrder stays 0, so the first copy is numbered 1.
+                    string baseId = dr[AUTOTEST_ID.Split(' ')[0]].ToString();
+                    int lastAssigned;
+                    if (assignedOrders.TryGetValue(baseId, out lastAssigned) && lastAssigned > nOrder)
+                    {
+                        nOrder = lastAssigned;
+                    }
                     nOrder = nOrder + 1;
+                    assignedOrders[baseId] = nOrder;
                     dr[AUTOTEST_ID.Split(' ')[0]] = dr[AUTOTEST_ID.Split(' ')[0]] + "~~" + nOrder;
                     dr[DUPLICATE_ORDER.Split(' ')[0]] = nOrder;
                     // The reader is closed in each pass before the same command opens the next
