@@ -163,7 +163,10 @@ namespace eXport.APIs.DatabaseModule
                             {
                                 // The cast needs a non-null device type; a DBNull value here
                                 // raises InvalidCastException.
-                                dt.Rows[i][GlobalStrings.Database_Device_Type] = (String)dt.Rows[i][DEVICE_TYPE.Split(' ')[0]];
+                                if (dt.Rows[i][DEVICE_TYPE.Split(' ')[0]] != DBNull.Value)
+                                {
+                                    dt.Rows[i][GlobalStrings.Database_Device_Type] = (String)dt.Rows[i][DEVICE_TYPE.Split(' ')[0]];
+                                }
                             }
                 }
                 // A "LinkWare" device type overrides any model derived from the serial prefix, so
