@@ -256,6 +256,21 @@ namespace eXport.Tests
         }
 
         [Test]
+        public void ABranchWithAnEmptyLevelIsShownAndRemovedUnderItsPlaceholder()
+        {
+            Database_1_0 db = NewProject();
+            CopperStructure.CopperTestResult copper = Copper("C1", "2020-01-03 09:00:00");
+            copper.autotest_info_common.building = null;
+            db.insertCopperResult(copper);
+            CommonStructure.Hierarchy node = db.getFullHierarchyTree()[0];
+            Assert.AreEqual("Unspecified-Building", node.building);
+            Assert.IsTrue(db.hierarchyExist(node));
+            Assert.AreEqual(1, db.getSummaryResult(node).Rows.Count);
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.removeHierachryTree(node));
+            Assert.AreEqual(0, db.getFullHierarchyTree().Length);
+        }
+
+        [Test]
         public void HierarchyIsBuiltFromResultsAndNodesAreAddedAndRemoved()
         {
             Database_1_0 db = NewProject();

@@ -32,17 +32,17 @@ namespace eXport.APIs.DatabaseModule
 				if (hierarchy.site == null)
 					cmd.CommandText = string.Format("SELECT {0} FROM {1}", SITE.Split(' ')[0], TEST_RESULT_TABLE);
 				else if (hierarchy.building == null)
-					cmd.CommandText = string.Format("SELECT {0} FROM {2} WHERE {1}=@site", BUILDING.Split(' ')[0], SITE.Split(' ')[0], TEST_RESULT_TABLE);
+					cmd.CommandText = string.Format("SELECT {0} FROM {2} WHERE COALESCE({1},'Unspecified-Site')=@site", BUILDING.Split(' ')[0], SITE.Split(' ')[0], TEST_RESULT_TABLE);
 				else if (hierarchy.floor == null)
-					cmd.CommandText = string.Format("SELECT {0} FROM {3} WHERE {1}=@site AND {2}=@building", FLOOR.Split(' ')[0], SITE.Split(' ')[0], BUILDING.Split(' ')[0], TEST_RESULT_TABLE);
+					cmd.CommandText = string.Format("SELECT {0} FROM {3} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building", FLOOR.Split(' ')[0], SITE.Split(' ')[0], BUILDING.Split(' ')[0], TEST_RESULT_TABLE);
 				else if (hierarchy.room == null)
-					cmd.CommandText = string.Format("SELECT {0} FROM {4} WHERE {1}=@site AND {2}=@building AND {3}=@floor", ROOM.Split(' ')[0], SITE.Split(' ')[0], BUILDING.Split(' ')[0], FLOOR.Split(' ')[0], TEST_RESULT_TABLE);
+					cmd.CommandText = string.Format("SELECT {0} FROM {4} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building AND COALESCE({3},'Unspecified-Floor')=@floor", ROOM.Split(' ')[0], SITE.Split(' ')[0], BUILDING.Split(' ')[0], FLOOR.Split(' ')[0], TEST_RESULT_TABLE);
 				else if (hierarchy.rack == null)
-					cmd.CommandText = string.Format("SELECT {0} FROM {5} WHERE {1}=@site AND {2}=@building AND {3}=@floor AND {4}=@room", RACK.Split(' ')[0], SITE.Split(' ')[0], BUILDING.Split(' ')[0], FLOOR.Split(' ')[0], ROOM.Split(' ')[0], TEST_RESULT_TABLE);
+					cmd.CommandText = string.Format("SELECT {0} FROM {5} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building AND COALESCE({3},'Unspecified-Floor')=@floor AND COALESCE({4},'Unspecified-Room')=@room", RACK.Split(' ')[0], SITE.Split(' ')[0], BUILDING.Split(' ')[0], FLOOR.Split(' ')[0], ROOM.Split(' ')[0], TEST_RESULT_TABLE);
 				else if (hierarchy.panel == null)
-					cmd.CommandText = string.Format("SELECT {0} FROM {6} WHERE {1}=@site AND {2}=@building AND {3}=@floor AND {4}=@room AND {5}=@rack", PATCH_PANEL.Split(' ')[0], SITE.Split(' ')[0], BUILDING.Split(' ')[0], FLOOR.Split(' ')[0], ROOM.Split(' ')[0], RACK.Split(' ')[0], TEST_RESULT_TABLE);
+					cmd.CommandText = string.Format("SELECT {0} FROM {6} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building AND COALESCE({3},'Unspecified-Floor')=@floor AND COALESCE({4},'Unspecified-Room')=@room AND COALESCE({5},'Unspecified-Rack')=@rack", PATCH_PANEL.Split(' ')[0], SITE.Split(' ')[0], BUILDING.Split(' ')[0], FLOOR.Split(' ')[0], ROOM.Split(' ')[0], RACK.Split(' ')[0], TEST_RESULT_TABLE);
 				else
-					cmd.CommandText = string.Format("SELECT {0} FROM {7} WHERE {1}=@site AND {2}=@building AND {3}=@floor AND {4}=@room AND {5}=@rack AND {6}=@panel", PATCH_PANEL.Split(' ')[0], SITE.Split(' ')[0], BUILDING.Split(' ')[0], FLOOR.Split(' ')[0], ROOM.Split(' ')[0], RACK.Split(' ')[0], PATCH_PANEL.Split(' ')[0], TEST_RESULT_TABLE);
+					cmd.CommandText = string.Format("SELECT {0} FROM {7} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building AND COALESCE({3},'Unspecified-Floor')=@floor AND COALESCE({4},'Unspecified-Room')=@room AND COALESCE({5},'Unspecified-Rack')=@rack AND COALESCE({6},'Unspecified-Panel')=@panel", PATCH_PANEL.Split(' ')[0], SITE.Split(' ')[0], BUILDING.Split(' ')[0], FLOOR.Split(' ')[0], ROOM.Split(' ')[0], RACK.Split(' ')[0], PATCH_PANEL.Split(' ')[0], TEST_RESULT_TABLE);
 
 				// Parameters are bound in order and stop at the first null, so exactly the
 				// placeholders used by the chosen query are added. A null in the middle leaves the

@@ -96,8 +96,8 @@ namespace eXport.APIs.DatabaseModule
 				             	
 				             	// A NULL level is replaced by a fixed placeholder label, so a row
 				             	// with no site shows up as "Unspecified-Site". Passing these
-				             	// labels back to the delete or exists methods matches only rows
-				             	// that store that literal text, not NULL rows.
+				             	// labels back to the delete or exists methods matches the NULL
+				             	// rows as well as rows that store that literal text.
 				             	if (dt.Rows[row_pointer][SITE.Split(' ')[0]] != DBNull.Value)
 				             		node.site = (string)dt.Rows[row_pointer][SITE.Split(' ')[0]];
 				             	else
@@ -175,7 +175,7 @@ namespace eXport.APIs.DatabaseModule
 				// Levels below the first null one are ignored, even if they are set.
 				if (hierarchy.building == null)
 				{
-					cmd.CommandText = string.Format("DELETE FROM {0} WHERE {1}=@site",
+					cmd.CommandText = string.Format("DELETE FROM {0} WHERE COALESCE({1},'Unspecified-Site')=@site",
 					                                TEST_RESULT_TABLE,
 					                                SITE.Split(' ')[0]);
 					// A null site becomes an empty string. It then matches only rows whose site is
@@ -184,7 +184,7 @@ namespace eXport.APIs.DatabaseModule
 				}
 				else if (hierarchy.floor == null)
 				{
-					cmd.CommandText = string.Format("DELETE FROM {0} WHERE {1}=@site AND {2}=@building",
+					cmd.CommandText = string.Format("DELETE FROM {0} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building",
 					                                TEST_RESULT_TABLE,
 					                                SITE.Split(' ')[0],
 					                                BUILDING.Split(' ')[0]);
@@ -193,7 +193,7 @@ namespace eXport.APIs.DatabaseModule
 				}
 				else if (hierarchy.room == null)
 				{
-					cmd.CommandText = string.Format("DELETE FROM {0} WHERE {1}=@site AND {2}=@building AND {3}=@floor",
+					cmd.CommandText = string.Format("DELETE FROM {0} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building AND COALESCE({3},'Unspecified-Floor')=@floor",
 					                                TEST_RESULT_TABLE,
 					                                SITE.Split(' ')[0],
 					                                BUILDING.Split(' ')[0],
@@ -204,7 +204,7 @@ namespace eXport.APIs.DatabaseModule
 				}
 				else if (hierarchy.rack == null)
 				{
-					cmd.CommandText = string.Format("DELETE FROM {0} WHERE {1}=@site AND {2}=@building AND {3}=@floor AND {4}=@room",
+					cmd.CommandText = string.Format("DELETE FROM {0} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building AND COALESCE({3},'Unspecified-Floor')=@floor AND COALESCE({4},'Unspecified-Room')=@room",
 					                                TEST_RESULT_TABLE,
 					                                SITE.Split(' ')[0],
 					                                BUILDING.Split(' ')[0],
@@ -217,7 +217,7 @@ namespace eXport.APIs.DatabaseModule
 				}
 				else if (hierarchy.panel == null)
 				{
-					cmd.CommandText = string.Format("DELETE FROM {0} WHERE {1}=@site AND {2}=@building AND {3}=@floor AND {4}=@room AND {5}=@rack",
+					cmd.CommandText = string.Format("DELETE FROM {0} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building AND COALESCE({3},'Unspecified-Floor')=@floor AND COALESCE({4},'Unspecified-Room')=@room AND COALESCE({5},'Unspecified-Rack')=@rack",
 					                                TEST_RESULT_TABLE,
 					                                SITE.Split(' ')[0],
 					                                BUILDING.Split(' ')[0],
@@ -232,7 +232,7 @@ namespace eXport.APIs.DatabaseModule
 				}
 				else
 				{
-					cmd.CommandText = string.Format("DELETE FROM {0} WHERE {1}=@site AND {2}=@building AND {3}=@floor AND {4}=@room AND {5}=@rack AND {6}=@panel",
+					cmd.CommandText = string.Format("DELETE FROM {0} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building AND COALESCE({3},'Unspecified-Floor')=@floor AND COALESCE({4},'Unspecified-Room')=@room AND COALESCE({5},'Unspecified-Rack')=@rack AND COALESCE({6},'Unspecified-Panel')=@panel",
 					                                TEST_RESULT_TABLE,
 					                                SITE.Split(' ')[0],
 					                                BUILDING.Split(' ')[0],
@@ -286,14 +286,14 @@ namespace eXport.APIs.DatabaseModule
 				// remove.
 				if (hierarchy.building == null)
 				{
-					cmd.CommandText = string.Format("SELECT * FROM {0} WHERE {1}=@site",
+					cmd.CommandText = string.Format("SELECT * FROM {0} WHERE COALESCE({1},'Unspecified-Site')=@site",
 					                                TEST_RESULT_TABLE,
 					                                SITE.Split(' ')[0]);
 					cmd.Parameters.AddWithValue("@site", (object)hierarchy.site ?? string.Empty);
 				}
 				else if (hierarchy.floor == null)
 				{
-					cmd.CommandText = string.Format("SELECT * FROM {0} WHERE {1}=@site AND {2}=@building",
+					cmd.CommandText = string.Format("SELECT * FROM {0} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building",
 					                                TEST_RESULT_TABLE,
 					                                SITE.Split(' ')[0],
 					                                BUILDING.Split(' ')[0]);
@@ -302,7 +302,7 @@ namespace eXport.APIs.DatabaseModule
 				}
 				else if (hierarchy.room == null)
 				{
-					cmd.CommandText = string.Format("SELECT * FROM {0} WHERE {1}=@site AND {2}=@building AND {3}=@floor",
+					cmd.CommandText = string.Format("SELECT * FROM {0} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building AND COALESCE({3},'Unspecified-Floor')=@floor",
 					                                TEST_RESULT_TABLE,
 					                                SITE.Split(' ')[0],
 					                                BUILDING.Split(' ')[0],
@@ -313,7 +313,7 @@ namespace eXport.APIs.DatabaseModule
 				}
 				else if (hierarchy.rack == null)
 				{
-					cmd.CommandText = string.Format("SELECT * FROM {0} WHERE {1}=@site AND {2}=@building AND {3}=@floor AND {4}=@room",
+					cmd.CommandText = string.Format("SELECT * FROM {0} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building AND COALESCE({3},'Unspecified-Floor')=@floor AND COALESCE({4},'Unspecified-Room')=@room",
 					                                TEST_RESULT_TABLE,
 					                                SITE.Split(' ')[0],
 					                                BUILDING.Split(' ')[0],
@@ -326,7 +326,7 @@ namespace eXport.APIs.DatabaseModule
 				}
 				else if (hierarchy.panel == null)
 				{
-					cmd.CommandText = string.Format("SELECT * FROM {0} WHERE {1}=@site AND {2}=@building AND {3}=@floor AND {4}=@room AND {5}=@rack",
+					cmd.CommandText = string.Format("SELECT * FROM {0} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building AND COALESCE({3},'Unspecified-Floor')=@floor AND COALESCE({4},'Unspecified-Room')=@room AND COALESCE({5},'Unspecified-Rack')=@rack",
 					                                TEST_RESULT_TABLE,
 					                                SITE.Split(' ')[0],
 					                                BUILDING.Split(' ')[0],
@@ -341,7 +341,7 @@ namespace eXport.APIs.DatabaseModule
 				}
 				else
 				{
-					cmd.CommandText = string.Format("SELECT * FROM {0} WHERE {1}=@site AND {2}=@building AND {3}=@floor AND {4}=@room AND {5}=@rack AND {6}=@panel",
+					cmd.CommandText = string.Format("SELECT * FROM {0} WHERE COALESCE({1},'Unspecified-Site')=@site AND COALESCE({2},'Unspecified-Building')=@building AND COALESCE({3},'Unspecified-Floor')=@floor AND COALESCE({4},'Unspecified-Room')=@room AND COALESCE({5},'Unspecified-Rack')=@rack AND COALESCE({6},'Unspecified-Panel')=@panel",
 					                                TEST_RESULT_TABLE,
 					                                SITE.Split(' ')[0],
 					                                BUILDING.Split(' ')[0],

@@ -18,12 +18,13 @@ namespace eXport.APIs.DatabaseModule
         public DataTable getSummaryResult(CommonStructure.Hierarchy hierarchy)
         {
             string[] columns = { SITE, BUILDING, FLOOR, ROOM, RACK, PATCH_PANEL };
+            string[] placeholders = { "Unspecified-Site", "Unspecified-Building", "Unspecified-Floor", "Unspecified-Room", "Unspecified-Rack", "Unspecified-Panel" };
             object[] values = { hierarchy.site, hierarchy.building, hierarchy.floor, hierarchy.room, hierarchy.rack, hierarchy.panel };
             string where = String.Empty;
             SqlCeCommand cmd = new SqlCeCommand();
             for (int i = 0; i < values.Length && values[i] != null; i++)
             {
-                where += String.Format("{0}{1}=@p{2}", where.Length == 0 ? " WHERE " : " AND ", columns[i].Split(' ')[0], i);
+                where += String.Format("{0}COALESCE({1},'{3}')=@p{2}", where.Length == 0 ? " WHERE " : " AND ", columns[i].Split(' ')[0], i, placeholders[i]);
                 cmd.Parameters.AddWithValue("@p" + i, values[i]);
             }
             return selectSummary(cmd, where);
