@@ -155,7 +155,7 @@ namespace eXport.APIs.DatabaseModule
                     // For a non-null value the "_BURN_IN" marker is removed from the software
                     // version before it is shown.
                     copper_test_result.autotest_info_common.localsoftver
-                        = reader.GetValue(reader.GetOrdinal(LOCAL_SOFTWARE_VER.Split()[0])) is DBNull ? reader.GetString(reader.GetOrdinal(LOCAL_SOFTWARE_VER.Split()[0])) : reader.GetString(reader.GetOrdinal(LOCAL_SOFTWARE_VER.Split()[0])).Replace("_BURN_IN", "");
+                        = reader.GetValue(reader.GetOrdinal(LOCAL_SOFTWARE_VER.Split()[0])) is DBNull ? "" : reader.GetString(reader.GetOrdinal(LOCAL_SOFTWARE_VER.Split()[0])).Replace("_BURN_IN", "");
 
                     copper_test_result.autotest_info_common.localprobename
                         = reader.GetString(reader.GetOrdinal(LOCAL_PROBE_NAME.Split()[0]));
