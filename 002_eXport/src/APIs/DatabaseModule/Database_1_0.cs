@@ -167,6 +167,8 @@ namespace eXport.APIs.DatabaseModule
             SqlCeConnection connection = new SqlCeConnection(engine.LocalConnectionString);
             connection.Open();
             SqlCeCommand command = connection.CreateCommand();
+            try
+            {
 
             // The database was created just above, so a Version table found here means the file is
             // not empty. That case is reported as SQL_ERROR instead of writing into an existing
@@ -287,12 +289,14 @@ namespace eXport.APIs.DatabaseModule
             // The unique index on AUTOTEST_ID is what getHierarchyFromTestResult seeks through by
             // name. Without it, the seek cannot run and duplicate test ids could be inserted.
             command.CommandText = string.Format("CREATE UNIQUE INDEX {0} ON {1} ({2});", AUTOTEST_IDX.Split(' ')[0], TEST_RESULT_TABLE.Split(' ')[0], AUTOTEST_ID.Split(' ')[0]);
-            // A DDL statement reports zero affected rows, so this check returns SQL_ERROR even
-            // when the index was created successfully.
-            count = command.ExecuteNonQuery();
-            if (count == 0)
+            // A DDL statement reports zero affected rows, so a failure here is reported by the
+            // exception it throws.
+            command.ExecuteNonQuery();
+            }
+            finally
             {
-                return ErrorCodeDB.SQL_ERROR;
+                command.Dispose();
+                connection.Close();
             }
 
             // The connection must be closed before Shrink and Verify, because these engine
