@@ -136,7 +136,7 @@ namespace eXport.APIs.DatabaseModule
             // The return value is discarded. The call only throws early when the path is
             // malformed.
             Path.GetFullPath(file_path);
-            if (!Directory.Exists(Path.GetDirectoryName(file_path)))
+            if (!String.IsNullOrEmpty(Path.GetDirectoryName(file_path)) && !Directory.Exists(Path.GetDirectoryName(file_path)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(file_path));
             }

@@ -179,7 +179,7 @@ namespace eXport.APIs.DatabaseModule
 
             // A bare file name gives an empty directory name, and Directory.Exists returns false
             // for it, so CreateDirectory would throw on such a path.
-            if (!Directory.Exists(Path.GetDirectoryName(file_path)))
+            if (!String.IsNullOrEmpty(Path.GetDirectoryName(file_path)) && !Directory.Exists(Path.GetDirectoryName(file_path)))
                 Directory.CreateDirectory(Path.GetDirectoryName(file_path));
 
             if (overwrite)
