@@ -149,10 +149,14 @@ namespace eXport.APIs
                 // the end of the source.
                 for (row = 0, srcRow = startRow - height / 4; (row < height) && (srcRow < height); row += 2, srcRow++)
                 {
+                    if (srcRow < 0)
+                        continue;
                     // The same windowing is applied to columns. For width 640 and center column
                     // 320, source columns 160 to 479 fill output columns 0 to 639.
                     for (col = 0, srcCol = startCol - width / 4; (col < width) && (srcCol < width); col += 2, srcCol++)
                     {
+                        if (srcCol < 0)
+                            continue;
                         UInt16 value = featuremapL[srcRow * width + srcCol];
                         featuremapH[row * width + col] = value;
                         featuremapH[row * width + col + 1] = value;
