@@ -639,8 +639,8 @@ namespace eXport.APIs.PostProcessingModule
                     i_limit_ColNo = 0;
 					// The frequency column is scaled by 1000 and stored as an integer, for example
 					// "250.5" gives 250500. Readers multiply by 0.001 to get it back.
-					// Convert.ToDecimal uses the current culture.
-					coltest_all_limit_freq = Convert.ToInt32(Convert.ToDecimal(rowDetails[0].ToString()) * 1000);
+					// The frequency is read with the invariant culture, like every other value.
+					coltest_all_limit_freq = Convert.ToInt32(Convert.ToDecimal(rowDetails[0].ToString(), CultureInfo.InvariantCulture) * 1000);
                     if (rowDetails.Length > i_limit_ColNo)
                     {
                         copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[i_test_limit] = coltest_all_limit_freq;
@@ -1219,10 +1219,10 @@ namespace eXport.APIs.PostProcessingModule
                 copper_test_result.limit_ldi.Limit_delay_skew = 50;
                 copper_test_result.limit_ldi.Limit_loop_resistance = 21;
                 copper_test_result.limit_ldi.Limit_delay = 555;
-                // The point count is one less than the number of rows stored. For example, 500
-                // sweep rows give 499, so index 499 is stored but sits beyond the count.
-                copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts_display = i_test_limit - 1;
-                copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts = i_test_limit - 1;
+                // The point count equals the number of rows stored. For example, 500
+                // sweep rows give 500.
+                copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts_display = i_test_limit;
+                copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts = i_test_limit;
             }
             // The reader is closed only on a normal return. Any parse exception above leaves the
             // file stream open.
@@ -1246,7 +1246,7 @@ namespace eXport.APIs.PostProcessingModule
             }
             else
             {
-                checkNull = (float)(float.Parse(test_result_values));
+                checkNull = (float)(float.Parse(test_result_values, CultureInfo.InvariantCulture));
             }
 
             return checkNull;
@@ -1336,17 +1336,21 @@ namespace eXport.APIs.PostProcessingModule
         {
             int i_worst_margin = 0;
             float worst_margin = float.MaxValue;
+            object sync_root = new object();
             Uk.Org.Adcock.Parallel.Parallel.For(0, no_pairwise, delegate(int no_pair)
             {
-                if (worst_result.Local.f_worst_margin_per_plot[no_pair] < worst_margin)
+                lock (sync_root)
                 {
-                    worst_margin = worst_result.Local.f_worst_margin_per_plot[no_pair];
-                    i_worst_margin = worst_result.Local.i_worst_margin_freq_per_plot[no_pair];
-                }
-                if (worst_result.Remote.f_worst_margin_per_plot[no_pair] < worst_margin)
-                {
-                    worst_margin = worst_result.Remote.f_worst_margin_per_plot[no_pair];
-                    i_worst_margin = worst_result.Remote.i_worst_margin_freq_per_plot[no_pair];
+                    if (worst_result.Local.f_worst_margin_per_plot[no_pair] < worst_margin)
+                    {
+                        worst_margin = worst_result.Local.f_worst_margin_per_plot[no_pair];
+                        i_worst_margin = worst_result.Local.i_worst_margin_freq_per_plot[no_pair];
+                    }
+                    if (worst_result.Remote.f_worst_margin_per_plot[no_pair] < worst_margin)
+                    {
+                        worst_margin = worst_result.Remote.f_worst_margin_per_plot[no_pair];
+                        i_worst_margin = worst_result.Remote.i_worst_margin_freq_per_plot[no_pair];
+                    }
                 }
             });
             // Trips when no plot had a margin below float.MaxValue, for example when no_pairwise
@@ -1363,12 +1367,16 @@ namespace eXport.APIs.PostProcessingModule
         {
             int i_worst_margin = 0;
             float worst_margin = float.MaxValue;
+            object sync_root = new object();
             Uk.Org.Adcock.Parallel.Parallel.For(0, no_pairwise, delegate(int no_pair)
             {
-                if (worst_result.f_worst_margin_per_plot[no_pair] < worst_margin)
+                lock (sync_root)
                 {
-                    worst_margin = worst_result.f_worst_margin_per_plot[no_pair];
-                    i_worst_margin = worst_result.i_worst_margin_freq_per_plot[no_pair];
+                    if (worst_result.f_worst_margin_per_plot[no_pair] < worst_margin)
+                    {
+                        worst_margin = worst_result.f_worst_margin_per_plot[no_pair];
+                        i_worst_margin = worst_result.i_worst_margin_freq_per_plot[no_pair];
+                    }
                 }
             });
             System.Diagnostics.Trace.Assert(worst_margin != float.MaxValue, "No worst margin data available");
