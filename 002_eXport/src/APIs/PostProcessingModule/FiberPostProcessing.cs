@@ -318,7 +318,7 @@ namespace eXport.APIs.PostProcessingModule
             }
             else
             {
-                data = float.Parse(test_result_values);
+                data = float.Parse(test_result_values, System.Globalization.CultureInfo.InvariantCulture);
             }
 
 
