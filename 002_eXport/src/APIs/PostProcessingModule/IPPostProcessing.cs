@@ -124,7 +124,7 @@ namespace eXport.APIs.PostProcessingModule
 
         /// <summary>
         /// Returns exactly NumberofZones entries. Zones missing from the report keep null name and
-        /// result arrays, which getIPOverallPassFail does not handle.
+        /// result arrays, which getIPOverallPassFail skips.
         /// </summary>
         public static InspectionProbeStructure.ZoneDetail[] getZoneDetailsFromReportXML(byte[] xml_stream, int NumberofZones)
         {
@@ -210,7 +210,7 @@ namespace eXport.APIs.PostProcessingModule
         {
            foreach (InspectionProbeStructure.ZoneDetail zone in zone_details)
            {
-               if (Encoding.ASCII.GetString(zone.result).Contains("FAIL"))
+               if (zone.result != null && Encoding.ASCII.GetString(zone.result).Contains("FAIL"))
                {
                     return CommonStructure.ResultType.FAIL;
                }

@@ -556,7 +556,7 @@ namespace eXport.APIs.ReportModule
             {
                 // The zone result is a fixed byte buffer. Trailing NUL padding is trimmed before
                 // the text is compared.
-                resultList[i] = System.Text.Encoding.UTF8.GetString(ip_test_result.zone[i].result).TrimEnd('\0');
+                resultList[i] = System.Text.Encoding.UTF8.GetString(ip_test_result.zone[i].result ?? new byte[0]).TrimEnd('\0');
                 // Any zone whose text contains the FAIL name marks the whole report as failed.
                 // This is a substring check, not an exact match.
                 if (resultList[i].ToString().Contains(ResultType.FAIL.ToString()))

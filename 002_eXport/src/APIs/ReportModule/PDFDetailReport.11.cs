@@ -81,8 +81,8 @@ namespace eXport.APIs.ReportModule
             {
                 // The name and result are fixed-size byte buffers, so trailing NUL padding is
                 // stripped before drawing.
-                zones = System.Text.Encoding.UTF8.GetString(ip_test_result.zone[num_zone].name).TrimEnd('\0');
-                results = System.Text.Encoding.UTF8.GetString(ip_test_result.zone[num_zone].result).TrimEnd('\0');
+                zones = System.Text.Encoding.UTF8.GetString(ip_test_result.zone[num_zone].name ?? new byte[0]).TrimEnd('\0');
+                results = System.Text.Encoding.UTF8.GetString(ip_test_result.zone[num_zone].result ?? new byte[0]).TrimEnd('\0');
                 detail_unit_column_1_string_zone = new XRect(detail_unit_column_1_string_zone.X, detail_unit_column_1_string_zone.Y + zone_ystep, width_gap, 0);
                 detail_unit_column_2_string_zone = new XRect(detail_unit_column_2_string_zone.X, detail_unit_column_2_string_zone.Y + zone_ystep, width_gap, 0);
                 gfx.DrawString(String.Format(zones), regular_font, black_brush, detail_unit_column_1_string_zone);

@@ -58,8 +58,8 @@ namespace eXport.APIs.ReportModule.PDF
             {
                 // Names and results are fixed-size ASCII byte fields padded with NULs; trimming
                 // keeps the padding out of the printed text.
-                columnA.Add(Encoding.ASCII.GetString(IPTestResult.zone[i].name).TrimEnd('\0'));
-                columnB.Add(Encoding.ASCII.GetString(IPTestResult.zone[i].result).TrimEnd('\0'));
+                columnA.Add(Encoding.ASCII.GetString(IPTestResult.zone[i].name ?? new byte[0]).TrimEnd('\0'));
+                columnB.Add(Encoding.ASCII.GetString(IPTestResult.zone[i].result ?? new byte[0]).TrimEnd('\0'));
             }
             inner_rect = writeMultiRowsString(gfx, RegularFont, BlackBrush, LeftJustified, inner_rect, RectRegion.TopRight, columnA.ToArray());
             anchor_rect = getIncrementRectBoxSize(inner_rect, anchor_rect, RectRegion.BottomLeft);
