@@ -37,10 +37,10 @@ namespace eXport.Tests
             cm600.CM600_file_type.mode = (ushort)CM600Structure.Mode.METERS;
             Assert.AreEqual(32.8, CM600PostProcessing.getCableLength(cm600), 0.001);
 
-            // OTDR: with alarms active, an event over the connector loss limit fails the trace.
+            // OTDR: with alarms active, an event over the connector loss limit (1 dB, kept in hundredths) fails the trace.
             OTDRStructure.OTDRData otdr = new OTDRStructure.OTDRData();
             otdr.acterna_config_block.active = "FAIL";
-            otdr.acterna_config_block.connector_loss_limit = 1;
+            otdr.acterna_config_block.connector_loss_limit = 100;
             otdr.fxd_params_block.group_index = 146800;
             otdr.key_events_block.data_per_event = new List<OTDRStructure.Event> { new OTDRStructure.Event { event_no = 1, event_loss = 1500 } };
             Assert.AreEqual(CommonStructure.ResultType.FAIL, OTDRPostProcessing.getEVTARAPassFail(otdr));

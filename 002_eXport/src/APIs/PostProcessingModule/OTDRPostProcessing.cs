@@ -543,11 +543,11 @@ namespace eXport.APIs.PostProcessingModule
                     {
                         return ResultType.FAIL;
                     }
-                    else if (ev.event_loss != 0 && otdr_test_result.acterna_config_block.connector_loss_limit != 0 && (double)ev.event_loss * 0.001 > (double)otdr_test_result.acterna_config_block.connector_loss_limit)
+                    else if (ev.event_loss != 0 && otdr_test_result.acterna_config_block.connector_loss_limit != 0 && (double)ev.event_loss * 0.001 > (double)otdr_test_result.acterna_config_block.connector_loss_limit * 0.01)
                     {
                         return ResultType.FAIL;
                     }
-                    else if (ev.event_loss != 0 && otdr_test_result.acterna_config_block.splice_loss_limit != 0 && (double)ev.event_loss * 0.001 > (double)otdr_test_result.acterna_config_block.splice_loss_limit)
+                    else if (ev.event_loss != 0 && otdr_test_result.acterna_config_block.splice_loss_limit != 0 && (double)ev.event_loss * 0.001 > (double)otdr_test_result.acterna_config_block.splice_loss_limit * 0.01)
                     {
                         return ResultType.FAIL;
                         
