@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using eXport.Structure;
 using eXport.APIs.DatabaseModule;
 using eXport.GUIs.Main;
@@ -148,6 +150,10 @@ namespace eXport.APIs.ReportModule
                 length_m = Convert.ToString(length_m1);
 
             
+            CultureInfo savedCulture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
             #region Local
 
             // Each parameter is tested as a bit in the copper_parameters flag set. When the bit is
@@ -466,7 +472,7 @@ namespace eXport.APIs.ReportModule
 
             //convert params separated by , into array
             rowIL = localIL.Split(',');
-            // Numbers are turned into text with the current culture before this split. Any number
+            // Numbers are turned into text with the invariant culture before this split. Any number
             // whose text contains a comma would add extra elements and shift every later column in
             // the group. The trailing comma on each group leaves one unused empty element at the
             // end.
@@ -477,6 +483,11 @@ namespace eXport.APIs.ReportModule
             rowRL = localRL.Split(',');
             rowACRF = localACRF.Split(',');
             rowPSACRF = localPSACRF.Split(',');
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = savedCulture;
+            }
          
 
             // Layout 2 with a copper-only export uses the compact row, which includes the
