@@ -233,9 +233,9 @@ namespace eXport.APIs.ReportModule
 
                 // Worst margin per combination on the remote end.
                 Structure.CopperStructure.WorstMarginPerPlot worstMarginNRRemote = PostProcessingModule.CopperPostProcessing.calculateWorstValueForPairWise(limitNext, startIndexNext, stopIndexNext, sortedNext, dataPointsNRRemote);
-                // This remote call passes TWISTED_QUAD_PAIRS as the count while the local call
-                // passes PAIR_COMBINATIONS for the same six arrays.
-                PDF.WorstCaseValues worstValueRemoteNext = PostProcessingModule.CopperPostProcessing.getWorstValueForPairWise(worstMarginNRRemote, copper_test_result.updated_limit.Limits_Next.f_pair_data_points, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq, Structure.CommonStructure.Definition.TWISTED_QUAD_PAIRS, true, psvalidity);
+                // This remote call passes PAIR_COMBINATIONS as the count, like the local call, for
+                // the same six arrays.
+                PDF.WorstCaseValues worstValueRemoteNext = PostProcessingModule.CopperPostProcessing.getWorstValueForPairWise(worstMarginNRRemote, copper_test_result.updated_limit.Limits_Next.f_pair_data_points, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq, Structure.CommonStructure.Definition.PAIR_COMBINATIONS, true, psvalidity);
 
 
                 //Getting the worst values
