@@ -223,6 +223,9 @@ namespace eXport.APIs.ReportModule
             for (int i = 0; i < ins_result.numEvents; ++i)
             {
                 fnWriteTitle(ins_result.result[i], String.Format("{0:F2}", ins_result.distance[i] / 3.28084f), String.Format("{0:F2}", ins_result.reflection[i] / (double)100), String.Format("{0:F2}", ins_result.distance[ins_result.numEvents - 1 - i] / 3.28084f), String.Format("{0:F2}", ins_result.reflection[ins_result.numEvents - 1 - i] / (double)100));
+                ImageConnectorPerDistance mapEntry = lstimgconnDist[lstimgconnDist.Count - 1];
+                mapEntry.resultType = (ResultType)ins_result.result[ins_result.numEvents - 1 - i];
+                lstimgconnDist[lstimgconnDist.Count - 1] = mapEntry;
             }
             gfx.DrawLine(Vpen, tableX, tableY, tableX, y);
             x = firsLineInsideX;
