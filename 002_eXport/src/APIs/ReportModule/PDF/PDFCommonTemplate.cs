@@ -677,8 +677,6 @@ namespace eXport.APIs.ReportModule.PDF
 														 string.Format("{0}", "-"),
 														 string.Format("{0}", "-"),
 														 string.Format("{0}", "-"),
-														 string.Format("{0}", "-"),
-														 string.Format("{0}", "-"),
 														 string.Format("{0}", common_data.reporting_software_ver) });
                 }
             }
@@ -765,6 +763,7 @@ namespace eXport.APIs.ReportModule.PDF
 
 			// The returned rectangle is the footer area passed in, unchanged. The footer does not
 			// measure its own height.
+			x_graph.Dispose();
 			return getRectRegionPoint(origin_rect, rect_region);
 
 			
