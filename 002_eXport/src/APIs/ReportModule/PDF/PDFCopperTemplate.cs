@@ -1159,7 +1159,7 @@ namespace eXport.APIs.ReportModule.PDF
                                                                                                       copper_test_result.copper_measurement_data.remote_meas_data.NEXT.pair_combo[5].f_pair_data_points});
 
             worstRemFreq = CopperPostProcessing.getWorstValueForPairWise(wrstFreq, copper_test_result.updated_limit.Limits_Next.f_pair_data_points,
-                copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq, CopperPlot.RLPlot, true, validity);
+                copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq, CopperPlot.NEXTPlot, true, validity);
 
             rrect.X += StringSpaceMargin;
             if ((copper_test_result.copper_summary.copper_parameters & CopperParameterInfo.COPPER_OPTION_LTR) <= 0)
