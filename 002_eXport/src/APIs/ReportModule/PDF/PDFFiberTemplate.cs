@@ -632,14 +632,13 @@ namespace eXport.APIs.ReportModule.PDF
             reference_text_size = cursor_point.Size;
             tmp_cursor_point.X += reference_text_size.Width;
 
-            // The OLTS85 limit here is still chosen from wavelength1 and the Lambda1 limits, the
-            // same as in the first wavelength area.
+            // The OLTS85 limit here is chosen from wavelength2 and the Lambda2 limits.
             if (fiber_test_result.autotest_info_common.testerType == "OLTS85")
             {
-                if (FiberTestResult.autotest_info_fiber.wavelength1 == 850 || FiberTestResult.autotest_info_fiber.wavelength1 == 1300)
-                    CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda1MM)) * 0.01;
-                if (FiberTestResult.autotest_info_fiber.wavelength1 == 1310 || FiberTestResult.autotest_info_fiber.wavelength1 == 1550)
-                    CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda1SM)) * 0.01;
+                if (FiberTestResult.autotest_info_fiber.wavelength2 == 850 || FiberTestResult.autotest_info_fiber.wavelength2 == 1300)
+                    CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda2MM)) * 0.01;
+                if (FiberTestResult.autotest_info_fiber.wavelength2 == 1310 || FiberTestResult.autotest_info_fiber.wavelength2 == 1550)
+                    CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda2SM)) * 0.01;
 
                 /* L2R */
                 cursor_point = writeMultiRowsString(draw_surface, RegularFont, (fiber_test_result.fiber1.Wavelength2_LocalToRemote.margin < 0) ? RedBrush : BlackBrush, LeftJustified, cursor_point, RectRegion.TopRight, UnsymFont, StringHeight,
@@ -715,10 +714,10 @@ namespace eXport.APIs.ReportModule.PDF
 
                 if (fiber_test_result.autotest_info_common.testerType == "OLTS85")
                 {
-                    if (FiberTestResult.autotest_info_fiber.wavelength1 == 850 || FiberTestResult.autotest_info_fiber.wavelength1 == 1300)
-                        CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda1MM)) * 0.01;
-                    if (FiberTestResult.autotest_info_fiber.wavelength1 == 1310 || FiberTestResult.autotest_info_fiber.wavelength1 == 1550)
-                        CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda1SM)) * 0.01;
+                    if (FiberTestResult.autotest_info_fiber.wavelength2 == 850 || FiberTestResult.autotest_info_fiber.wavelength2 == 1300)
+                        CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda2MM)) * 0.01;
+                    if (FiberTestResult.autotest_info_fiber.wavelength2 == 1310 || FiberTestResult.autotest_info_fiber.wavelength2 == 1550)
+                        CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda2SM)) * 0.01;
 
                     /* R2L */
                     cursor_point = writeMultiRowsString(draw_surface, RegularFont, (fiber_test_result.fiber1.Wavelength2_RemoteToLocal.margin < 0) ? RedBrush : BlackBrush, LeftJustified, cursor_point, RectRegion.TopRight, UnsymFont, StringHeight,
@@ -777,10 +776,10 @@ namespace eXport.APIs.ReportModule.PDF
 
                 if (fiber_test_result.autotest_info_common.testerType == "OLTS85")
                 {
-                    if (FiberTestResult.autotest_info_fiber.wavelength1 == 850 || FiberTestResult.autotest_info_fiber.wavelength1 == 1300)
-                        CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda1MM)) * 0.01;
-                    if (FiberTestResult.autotest_info_fiber.wavelength1 == 1310 || FiberTestResult.autotest_info_fiber.wavelength1 == 1550)
-                        CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda1SM)) * 0.01;
+                    if (FiberTestResult.autotest_info_fiber.wavelength2 == 850 || FiberTestResult.autotest_info_fiber.wavelength2 == 1300)
+                        CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda2MM)) * 0.01;
+                    if (FiberTestResult.autotest_info_fiber.wavelength2 == 1310 || FiberTestResult.autotest_info_fiber.wavelength2 == 1550)
+                        CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda2SM)) * 0.01;
 
                     /* L2R */
                     cursor_point = writeMultiRowsString(draw_surface, RegularFont, (fiber_test_result.fiber2.Wavelength2_LocalToRemote.margin < 0) ? RedBrush : BlackBrush, LeftJustified, cursor_point, RectRegion.TopRight, UnsymFont, StringHeight,
@@ -825,10 +824,10 @@ namespace eXport.APIs.ReportModule.PDF
             // Fibre 2's R->L column for the second wavelength is drawn in every mode.
             if (fiber_test_result.autotest_info_common.testerType == "OLTS85")
             {
-                if (FiberTestResult.autotest_info_fiber.wavelength1 == 850 || FiberTestResult.autotest_info_fiber.wavelength1 == 1300)
-                    CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda1MM)) * 0.01;
-                if (FiberTestResult.autotest_info_fiber.wavelength1 == 1310 || FiberTestResult.autotest_info_fiber.wavelength1 == 1550)
-                    CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda1SM)) * 0.01;
+                if (FiberTestResult.autotest_info_fiber.wavelength2 == 850 || FiberTestResult.autotest_info_fiber.wavelength2 == 1300)
+                    CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda2MM)) * 0.01;
+                if (FiberTestResult.autotest_info_fiber.wavelength2 == 1310 || FiberTestResult.autotest_info_fiber.wavelength2 == 1550)
+                    CalLimit = ((double)(fiber_test_result.updatedFiberLimit.lossPerKmLimitLambda2SM)) * 0.01;
 
                 /* R2L */
                 cursor_point = writeMultiRowsString(draw_surface, RegularFont, (fiber_test_result.fiber2.Wavelength2_RemoteToLocal.margin < 0) ? RedBrush : BlackBrush, LeftJustified, cursor_point, RectRegion.TopRight, UnsymFont, StringHeight,
