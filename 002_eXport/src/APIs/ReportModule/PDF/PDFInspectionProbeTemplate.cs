@@ -128,7 +128,7 @@ namespace eXport.APIs.ReportModule.PDF
                 // strict, so with equal values the L image is used for both.
                 if (IPTestResult.NMPerPixelH > IPTestResult.NMPerPixelL)
                 {
-                    lowImg   = IPPostProcessing.getIPFeaturedImage(temp_particles, IPTestResult.imageH.data, IPTestResult.featuremaplow.data, IPTestResult.claddingDiam, IPTestResult.coreDiam, IPTestResult.centerXL, IPTestResult.centerYL, IPTestResult.NMPerPixelH, IPTestResult.widthL,  IPTestResult.heightL,  IPTestResult.sizeFeatureL, IPTestResult.zone);
+                    lowImg   = IPPostProcessing.getIPFeaturedImage(temp_particles, IPTestResult.imageH.data, IPTestResult.featuremaphigh.data, IPTestResult.claddingDiam, IPTestResult.coreDiam, IPTestResult.centerXH, IPTestResult.centerYH, IPTestResult.NMPerPixelH, IPTestResult.widthH,  IPTestResult.heightH,  IPTestResult.sizeFeatureH, IPTestResult.zone);
                 }
                 else
                 {
@@ -140,7 +140,7 @@ namespace eXport.APIs.ReportModule.PDF
                 }
                 else
                 {
-                    hightImg = IPPostProcessing.getIPFeaturedImage(temp_particles, IPTestResult.imageL.data, IPTestResult.featuremaphigh.data, IPTestResult.claddingDiam, IPTestResult.coreDiam, IPTestResult.centerXH, IPTestResult.centerYH, IPTestResult.NMPerPixelL, IPTestResult.widthH, IPTestResult.heightH, IPTestResult.sizeFeatureH, IPTestResult.zone);
+                    hightImg = IPPostProcessing.getIPFeaturedImage(temp_particles, IPTestResult.imageL.data, IPTestResult.featuremaplow.data, IPTestResult.claddingDiam, IPTestResult.coreDiam, IPTestResult.centerXL, IPTestResult.centerYL, IPTestResult.NMPerPixelL, IPTestResult.widthL, IPTestResult.heightL, IPTestResult.sizeFeatureL, IPTestResult.zone);
                 }
 
             }
