@@ -62,9 +62,6 @@ namespace eXport.APIs.ReportModule.PDF
                     string.Format("{0}",sLengthResult),
                     
             });
-            // The box height is grown from the first column only. The columns written after it
-            // must be no taller, or they spill past the drawn border.
-            base_rect = getIncrementRectBoxSize(point_xy, base_rect, RectRegion.BottomLeft);
             point_xy.X += StringSpaceMargin;
             point_xy = writeMultiRowsString(gfx, RegularFont, BlackBrush, LeftJustified, point_xy, RectRegion.TopRight, new string[] {
                     string.Format("{0}: ",GlobalStrings.MPO_No_of_Connections),
@@ -83,6 +80,9 @@ namespace eXport.APIs.ReportModule.PDF
 					string.Format("{0}",MPOLPTestResult.Fiber_Loss_W1 == null?"-":Math.Round((double)MPOLPTestResult.Fiber_Loss_W1,2).ToString()),
 					string.Format("{0}",MPOLPTestResult.Fiber_Loss_W2 == null?"-":Math.Round((double)MPOLPTestResult.Fiber_Loss_W2,2).ToString())
             });
+            // The box height is grown from the six-row columns. The columns written after them
+            // must be no taller, or they spill past the drawn border.
+            base_rect = getIncrementRectBoxSize(point_xy, base_rect, RectRegion.BottomLeft);
 
 			point_xy.X += StringSpaceMargin;
 			point_xy = writeMultiRowsString(gfx, RegularFont, BlackBrush, LeftJustified, point_xy, RectRegion.TopRight, new string[] {
@@ -492,9 +492,10 @@ namespace eXport.APIs.ReportModule.PDF
             base_rect = getIncrementRectBoxSize(point_xy, base_rect, RectRegion.BottomLeft);
             #endregion
 
-            // origin_rect keeps its incoming size here, so the returned corner point is worked out
-            // from that size and not from the drawn box.
+            // origin_rect takes the drawn box size here, so the returned corner point is worked out
+            // from the drawn box.
             drawRectangleBox(RegularBlackPen, gfx, base_rect, RectRegion.BottomLeft);
+            origin_rect.Size = base_rect.Size;
             gfx.Dispose();
             return getRectRegionPoint(origin_rect, rect_region);
         }
