@@ -344,7 +344,7 @@ namespace eXport.APIs.ReportModule
             Point line_to_pt = new Point((int)(title_locchannel_left.Width + title_measureresult_left.Width - 70), (int)title_locchannel_left.Y - 13);
             draw_graphic.DrawLine(pen, line_from_pt, line_to_pt);
 
-            short channel_mask = 1;
+            int channel_mask = 1;
             // There is one table row per entry in loss. ConnectionMap is indexed with the same
             // ch_idx, so it must hold at least loss.Length entries.
             for (int ch_idx = 0; ch_idx < mpo_test_result.loss.Length; ch_idx++)
@@ -353,7 +353,7 @@ namespace eXport.APIs.ReportModule
 
                 // channel_mask holds bit ch_idx, so index 2 (channel 3) tests mask 4 against
                 // ChannelsUnderTest.
-                short is_selected = Convert.ToInt16(mpo_test_result.MpoTestInfo.ChannelsUnderTest & channel_mask);
+                int is_selected = mpo_test_result.MpoTestInfo.ChannelsUnderTest & channel_mask;
                 // A channel whose bit is set gets an empty mark. A channel whose bit is clear is
                 // flagged with "*" in the middle column.
                 if (is_selected > 0)
@@ -365,8 +365,7 @@ namespace eXport.APIs.ReportModule
                     draw_graphic.DrawString(string.Format("{0}", "*"), font_body, cupstyle_font, title_remotechannel_left.X, local_ch_y);
                 }
                 // The mask is shifted left once per row so it stays aligned with ch_idx.
-                // Convert.ToInt16 throws OverflowException for any value above 32767.
-                channel_mask = Convert.ToInt16(channel_mask << 1);
+                channel_mask = channel_mask << 1;
 
                 // ConnectionMap holds 0-based remote channel indices and is printed 1-based. An
                 // entry of 15 is printed as a dash instead of a number.

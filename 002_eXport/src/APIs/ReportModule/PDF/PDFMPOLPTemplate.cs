@@ -264,7 +264,7 @@ namespace eXport.APIs.ReportModule.PDF
             XRect base_rect, point_xy;
 
             #region show channels mapping
-			short nChannelMask = 0x0001;
+			int nChannelMask = 0x0001;
             List<string> lstRemote = new List<string>();
             List<string> lstLocal = new List<string>();
 
@@ -289,8 +289,8 @@ namespace eXport.APIs.ReportModule.PDF
             // must be at least as long as wavelength_W1.loss.
             for (int nLoop = 0; nLoop < mpolp_test_result.wavelength_W1.loss.Length; nLoop++)
 			{
-                short nUnderTest = Convert.ToInt16(mpolp_test_result.MpoTestInfo.ChannelsUnderTest & nChannelMask);
-                nChannelMask = Convert.ToInt16(nChannelMask << 1);                
+                int nUnderTest = mpolp_test_result.MpoTestInfo.ChannelsUnderTest & nChannelMask;
+                nChannelMask = nChannelMask << 1;                
                 // Entries marked Pass_NoFirstChannel get no row at all. Channels whose bit is
                 // clear still get a row, with a trailing asterisk.
                 if (mpolp_test_result.ConnectionMap[nLoop] != (int)ResultType.Pass_NoFirstChannel)
@@ -347,7 +347,7 @@ namespace eXport.APIs.ReportModule.PDF
         {
             XGraphics gfx = XGraphics.FromPdfPage(pdf_page);
             XRect base_rect, point_xy;
-			short nChannelMask = 0x0001;
+			int nChannelMask = 0x0001;
             #region show abs-loss (1)
             List<string> chnl_no = new List<string>();
             List<string> remote_chnl = new List<string>();
@@ -377,8 +377,8 @@ namespace eXport.APIs.ReportModule.PDF
             polarity_3.Add(string.Format(" {0}", GlobalStrings.TestResult_Result));
             for (int nLoop = 0; nLoop < mpolp_test_result.wavelength_W1.loss.Length; nLoop++)
             {
-                short nUnderTest = Convert.ToInt16(mpolp_test_result.MpoTestInfo.ChannelsUnderTest & nChannelMask);
-                nChannelMask = Convert.ToInt16(nChannelMask << 1);                
+                int nUnderTest = mpolp_test_result.MpoTestInfo.ChannelsUnderTest & nChannelMask;
+                nChannelMask = nChannelMask << 1;                
                 if (mpolp_test_result.ConnectionMap[nLoop] != (int)ResultType.Pass_NoFirstChannel)
                 {
                     if (nUnderTest > 0)
@@ -455,8 +455,8 @@ namespace eXport.APIs.ReportModule.PDF
             // ConnectionMap must be at least as long as wavelength_W2.loss.
             for (int nLoop = 0; nLoop < mpolp_test_result.wavelength_W2.loss.Length; nLoop++)
             {
-                short nUnderTest = Convert.ToInt16(mpolp_test_result.MpoTestInfo.ChannelsUnderTest & nChannelMask);
-                nChannelMask = Convert.ToInt16(nChannelMask << 1);
+                int nUnderTest = mpolp_test_result.MpoTestInfo.ChannelsUnderTest & nChannelMask;
+                nChannelMask = nChannelMask << 1;
                 if (mpolp_test_result.ConnectionMap[nLoop] != (int)ResultType.Pass_NoFirstChannel)
                 {
                     if (nUnderTest > 0)

@@ -99,7 +99,7 @@ namespace eXport.APIs.ReportModule.PDF
             XRect rbox, rpoint;
             // Bit mask walked in step with the channel index: bit 0 for channel 1, bit 1 for
             // channel 2, and so on.
-            short sample_bit = 1;
+            int sample_bit = 1;
             List<string> remote, local;
             remote = new List<string>();
             local = new List<string>();
@@ -121,10 +121,9 @@ namespace eXport.APIs.ReportModule.PDF
             {
                 // Nonzero when channel i+1 is among ChannelsUnderTest, e.g. mask 0x0005 selects
                 // channels 1 and 3.
-                short bit_value = Convert.ToInt16(mpo_test_result.MpoTestInfo.ChannelsUnderTest & sample_bit);
-                // The mask is a short, so Convert.ToInt16 throws an OverflowException once the
-                // shift passes bit 15, which limits the loop to 15 channels.
-                sample_bit = Convert.ToInt16(sample_bit << 1);
+                long bit_value = Convert.ToInt64(mpo_test_result.MpoTestInfo.ChannelsUnderTest & sample_bit);
+                // The mask is an int, so the shift does not overflow for channels past bit 15.
+                sample_bit = sample_bit << 1;
                 // A map value of 15 drops the channel from the table entirely.
                 if (mpo_test_result.ConnectionMap[i] != 15)
                 {
@@ -172,7 +171,7 @@ namespace eXport.APIs.ReportModule.PDF
         {
             XGraphics graphics = XGraphics.FromPdfPage(pdf_page);
             XRect rbox, rpoint;
-            short sample_bit = 1;
+            int sample_bit = 1;
             List<string> remote, local, power, loss, limit, margin;
             remote = new List<string>();
             local = new List<string>();
@@ -201,8 +200,8 @@ namespace eXport.APIs.ReportModule.PDF
             margin.Add(string.Format(" {0} (dB)", GlobalStrings.TestResult_Margin));
             for (int i = 0; i < mpo_test_result.loss.Length; i++)
             {
-                short bit_value = Convert.ToInt16(mpo_test_result.MpoTestInfo.ChannelsUnderTest & sample_bit);
-                sample_bit = Convert.ToInt16(sample_bit << 1);
+                long bit_value = Convert.ToInt64(mpo_test_result.MpoTestInfo.ChannelsUnderTest & sample_bit);
+                sample_bit = sample_bit << 1;
                 // The same map value 15 filter as the polarity table, so both tables list the same
                 // channels.
                 if (mpo_test_result.ConnectionMap[i] != 15)
