@@ -182,7 +182,7 @@ namespace eXport.APIs.ReportModule
             gfx.DrawString(string.Format("{0} : ", GlobalStrings.OTDR_Optical_Module_ID), XNormalFont, font_normal, lblOptID);
             gfx.DrawString(string.Format("{0} (ns) :", GlobalStrings.OTDR_Pulse), XNormalFont, font_normal, lblPulse);
             gfx.DrawString(string.Format("{0} : ", GlobalStrings.OTDR_Average), XNormalFont, font_normal, lblAverage);
-            gfx.DrawString(string.Format("{0} ({1}) :", GlobalStrings.OTDR_Range, otdr_test_result.fxd_params_block.distance_unit), XNormalFont, font_normal, lblRange);
+            gfx.DrawString(string.Format("{0} (km) :", GlobalStrings.OTDR_Range), XNormalFont, font_normal, lblRange);
 
             gfx.DrawString(string.Format("{0}", otdr_test_result.sup_params_block.OTDR_mainframe_id), XNormalFont, font_normal, contDevice);
             // The device ID row prints the same mainframe id as the device name row above it.

@@ -46,7 +46,7 @@ namespace eXport.APIs.ReportModule.PDF
                 string.Format("{0} : ",GlobalStrings.OTDR_Optical_Module_ID),
                 string.Format("{0} (ns) :",GlobalStrings.OTDR_Pulse),
                 string.Format("{0} : ",GlobalStrings.OTDR_Average),
-                string.Format("{0} ({1}) :",GlobalStrings.OTDR_Range,OTDRTestResult.fxd_params_block.distance_unit));
+                string.Format("{0} (km) :",GlobalStrings.OTDR_Range));
             // The gap is added after each column so the next column starts to its right and does
             // not touch it.
             tempConfigRect.X = tempConfigRect.X + StringSpaceMargin;
