@@ -81,18 +81,17 @@ namespace eXport.APIs.ReportModule
 
             if (flg_zero_line)
             {
-                // There is one zero-line point per plot sample, and the index i is passed as the X
-                // value. The line therefore spans data units 0 to Count-1, not the real X range of
-                // the trace.
+                // There is one zero-line point per plot sample, placed at that sample's X value,
+                // so the line spans the real X range of the trace.
                 PointF[] zeroLinePoints = new PointF[graph_point_count];
 
-                // The branches are the reverse of the curve loop above. Here the non-inverted case
-                // uses getPixTransfromInverted and the inverted case uses getPixTransfrom.
-                if (!Properties.Settings.Default.IsYAxisInverted)
+                // The branches match the curve loop above. Here the inverted case uses
+                // getPixTransfromInverted and the non-inverted case uses getPixTransfrom.
+                if (Properties.Settings.Default.IsYAxisInverted)
                 {
                     for (int i = 0; i < graph_point_count; i++)
                     {
-                        zeroLinePoints[i].X = DLLInterface.getPixTransfrom(minX, i, xscale, Graph_start.X);
+                        zeroLinePoints[i].X = DLLInterface.getPixTransfrom(minX, (float)plotdata[i].X, xscale, Graph_start.X);
                         zeroLinePoints[i].Y = DLLInterface.getPixTransfromInverted(maxY, 0, yscale, Graph_start.Y);
                     }
                 }
@@ -100,7 +99,7 @@ namespace eXport.APIs.ReportModule
                 {
                     for (int i = 0; i < graph_point_count; i++)
                     {
-                        zeroLinePoints[i].X = DLLInterface.getPixTransfrom(minX, i, xscale, Graph_start.X);
+                        zeroLinePoints[i].X = DLLInterface.getPixTransfrom(minX, (float)plotdata[i].X, xscale, Graph_start.X);
                         zeroLinePoints[i].Y = DLLInterface.getPixTransfrom(Math.Abs(minY), 0, yscale, Graph_start.Y);
                     }
                 }
@@ -295,10 +294,13 @@ namespace eXport.APIs.ReportModule
                 }
                 else
                 {
-                    // Every middle tick is labelled with the same midpoint, (maxY + minY) / 2, not
-                    // with evenly stepped values. Example: maxY 0 and minY -40 label each middle
-                    // tick -20.
-                    yLineValueTick = (maxY + minY) / 2;
+                    // Middle ticks are labelled in even steps between the first and last values.
+                    // Example: maxY 0 and minY -40 with 4 gridlines label the middle ticks -10,
+                    // -20 and -30.
+                    if (Properties.Settings.Default.IsYAxisInverted)
+                        yLineValueTick = minY + (i - 1) * (maxY - minY) / yLineNumber;
+                    else
+                        yLineValueTick = maxY - (i - 1) * (maxY - minY) / yLineNumber;
 
                     // A negative minimum turns on the zero line in drawCurve_otdr, but only if a
                     // middle tick exists, which needs yLineNumber of 2 or more.

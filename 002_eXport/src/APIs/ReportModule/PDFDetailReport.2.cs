@@ -183,8 +183,8 @@ namespace eXport.APIs.ReportModule
             XPen xpenGrid = new XPen(XColor.FromKnownColor(XKnownColor.LightGray), 0.1);
 
             // This loops over YDistance+1 positions. The first label is minY (maxY if the axis is
-            // inverted), the last label is the other end, and every position in between shows the
-            // midpoint (maxY+minY)/2.
+            // inverted), the last label is the other end, and the positions in between step evenly
+            // from one to the other.
             for (int step = 1; step <= YDistance+1; step++)
             {
                 if(step==1)
@@ -228,7 +228,10 @@ namespace eXport.APIs.ReportModule
                 else
                 {
 
-                    yunit1 = ((maxY + minY) / 2);
+                    if (!Properties.Settings.Default.IsYAxisInverted)
+                        yunit1 = minY + (step - 1) * (maxY - minY) / YDistance;
+                    else
+                        yunit1 = maxY - (step - 1) * (maxY - minY) / YDistance;
                         // The zero line is requested only when the range goes below 0 and there is
                         // at least one middle position.
                         if(minY<0)
