@@ -138,10 +138,10 @@ namespace eXport.APIs.ReportModule
                 // equal, imageL is used for both slots.
                 if (ip_test_result.NMPerPixelH > ip_test_result.NMPerPixelL)
                 {
-                    // The image bytes follow the nm-per-pixel comparison, but the centre, width,
-                    // height and feature size always come from the low set. All of them must
+                    // The image bytes follow the nm-per-pixel comparison, and the centre, width,
+                    // height and feature size come from the same set. All of them must
                     // describe the same capture if the overlay is to line up.
-                    imgL = IPPostProcessing.getIPFeaturedImage(report, ip_test_result.imageH.data, ip_test_result.featuremaplow.data, ip_test_result.claddingDiam, ip_test_result.coreDiam, ip_test_result.centerXL, ip_test_result.centerYL, ip_test_result.NMPerPixelH, ip_test_result.widthL, ip_test_result.heightL, ip_test_result.sizeFeatureL, ip_test_result.zone);
+                    imgL = IPPostProcessing.getIPFeaturedImage(report, ip_test_result.imageH.data, ip_test_result.featuremaphigh.data, ip_test_result.claddingDiam, ip_test_result.coreDiam, ip_test_result.centerXH, ip_test_result.centerYH, ip_test_result.NMPerPixelH, ip_test_result.widthH, ip_test_result.heightH, ip_test_result.sizeFeatureH, ip_test_result.zone);
                 }
                 else
                 {
@@ -150,14 +150,14 @@ namespace eXport.APIs.ReportModule
 
                 // This is the mirror test: the capture with fewer nm per pixel fills the
                 // high-magnification slot. Equal values fall to the else branch and reuse imageL.
-                // The centre, size and feature-map arguments still come from the high set.
+                // The centre, size and feature-map arguments come from the same set as the image.
                 if (ip_test_result.NMPerPixelH < ip_test_result.NMPerPixelL)
                 {
                     imgH = IPPostProcessing.getIPFeaturedImage(report, ip_test_result.imageH.data, ip_test_result.featuremaphigh.data, ip_test_result.claddingDiam, ip_test_result.coreDiam, ip_test_result.centerXH, ip_test_result.centerYH, ip_test_result.NMPerPixelH, ip_test_result.widthH, ip_test_result.heightH, ip_test_result.sizeFeatureH, ip_test_result.zone);
                 }
                 else
                 {
-                    imgH = IPPostProcessing.getIPFeaturedImage(report, ip_test_result.imageL.data, ip_test_result.featuremaphigh.data, ip_test_result.claddingDiam, ip_test_result.coreDiam, ip_test_result.centerXH, ip_test_result.centerYH, ip_test_result.NMPerPixelL, ip_test_result.widthH, ip_test_result.heightH, ip_test_result.sizeFeatureH, ip_test_result.zone);
+                    imgH = IPPostProcessing.getIPFeaturedImage(report, ip_test_result.imageL.data, ip_test_result.featuremaplow.data, ip_test_result.claddingDiam, ip_test_result.coreDiam, ip_test_result.centerXL, ip_test_result.centerYL, ip_test_result.NMPerPixelL, ip_test_result.widthL, ip_test_result.heightL, ip_test_result.sizeFeatureL, ip_test_result.zone);
                 }
 
 
