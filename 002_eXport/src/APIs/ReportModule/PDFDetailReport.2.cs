@@ -122,11 +122,11 @@ namespace eXport.APIs.ReportModule
             SF_Ymark.Alignment = XStringAlignment.Center;
             // The pane must be at least 30 points wide. Otherwise this integer division gives 0
             // and the next line throws DivideByZeroException. Example: XDistance 400 gives a
-            // spacing of 13, 30 steps, and a label increment of maxX/13.
+            // spacing of 13, 30 steps, and a label increment of 13/400 of the range minX to maxX.
             int YmarkDist = XDistance / sample_x;
             var no_of_steps = XDistance / YmarkDist;
-            var YScaleDist = maxX/ YmarkDist;
-            float yunit = 0;
+            var YScaleDist = (maxX - minX) * YmarkDist / XDistance;
+            float yunit = minX;
             float X1_Ymark = X1_Axis;
             float X2_Ymark = X1_YPoint;
             float Y1_Ymark = Y_Axis - 8 + 5;
