@@ -428,8 +428,8 @@ namespace eXport.APIs.ReportModule
             draw_graphic.DrawString(string.Format("{0:0.00}", (float)(mpo_test_result.MpoTestInfo.LossLimit / 100f)), font_body, cupstyle_font, body_fiberlimit_right);
             draw_graphic.DrawString(string.Format("{0}", mpo_test_result.MpoTestInfo.commonMPOInfo.limitname), font_body, cupstyle_font, body_limitname_right);
 
-            bool is_polarity = true;
-            bool is_insloss = true;
+            bool is_polarity = false;
+            bool is_insloss = false;
 
             // The polarity and margin checks run only when the overall result is not PASS.
             // Otherwise both flags keep their initial values.
