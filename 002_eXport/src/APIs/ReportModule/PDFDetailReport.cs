@@ -621,7 +621,7 @@ namespace eXport.APIs.ReportModule
                                 rl_local_fail.Add(local_freq, ReturnLoss_Limit[i], RED);
                             }
                         }
-                        rl12_local_line.Add(local_freq, ReturnLoss_Local[0][i], RED);
+                        rl12_local_line.Add(local_freq, ReturnLoss_Local[0][i], ORANGE);
                         rl36_local_line.Add(local_freq, ReturnLoss_Local[1][i], THISTLE);
                         rl45_local_line.Add(local_freq, ReturnLoss_Local[2][i], BLUE);
                         rl78_local_line.Add(local_freq, ReturnLoss_Local[3][i], YELLOW);
