@@ -393,6 +393,35 @@ namespace eXport.Tests
             StringAssert.Contains(GlobalStrings.Report_Signature + ":______________________", text);
         }
 
+        /// <summary>
+        /// An OLTS-85 fibre result counts in the site totals with the other fibre results.
+        /// </summary>
+        [Test]
+        public void SummaryPdfCountsAnOlts85ResultAsFiber()
+        {
+            DataTable table = new DataTable();
+            foreach (string c in new[] { "Test_Type", "Cable_Label", "Overall_Result", "Limit", "Time_Stamp", "W1_Worst_Margin", "Local_Tester_CalDue", "Remote_Tester_CalDue", "Local_Software_Ver", "Site" })
+                table.Columns.Add(c, typeof(string));
+            foreach (string c in new[] { "Overall_Length", "NEXT_Margin", "RL_Margin" })
+                table.Columns.Add(c, typeof(float));
+            table.Columns.Add("Natural_Cable_Label", typeof(int));
+            table.Rows.Add(CommonStructure.TestType.OLTS85, "OL-303", CommonStructure.ResultType.PASS, "TIA-568", "01/03/2020 09:00:00 AM", "", "", "", "1.0", "Site A", 75f, 0f, 0f, 1);
+            SummaryStructure.SummaryResult s = new SummaryStructure.SummaryResult();
+            s.cable_label = "OL-303";
+            s.test_type = CommonStructure.TestType.OLTS85;
+            s.result_type = CommonStructure.ResultType.PASS;
+            s.limit = "TIA-568";
+            s.length = 75f;
+
+            PDFSummaryReport report = new PDFSummaryReport();
+            report.createPDFDocument();
+            report.createSummary(new List<SummaryStructure.SummaryResult> { s }, table);
+            string pdf = Path.Combine(dir, "summary.pdf");
+            report.savePDF(pdf);
+
+            StringAssert.IsMatch(@"PASS\s+FAIL\s+Length \(m\)\s+Fiber\s+1\s+0\s+75", PdfText(pdf));
+        }
+
         [Test]
         public void SummaryAndDetailCsvHoldTheResultsValuesAndVerdicts()
         {

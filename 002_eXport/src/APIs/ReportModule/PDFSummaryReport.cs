@@ -1009,7 +1009,7 @@ namespace eXport.APIs.ReportModule
 							cu_length+=overall_length_;
 							cu_pass_count++;
 						}
-						else if(row["Test_Type"].ToString()==TestType.FIBER_MM.ToString() || row["Test_Type"].ToString()==TestType.FIBER_SM.ToString())
+						else if(row["Test_Type"].ToString()==TestType.FIBER_MM.ToString() || row["Test_Type"].ToString()==TestType.FIBER_SM.ToString() || row["Test_Type"].ToString()==TestType.OLTS85.ToString())
 						{
 							fiber_length+=overall_length_;
 							fiber_pass_count++;
@@ -1061,7 +1061,7 @@ namespace eXport.APIs.ReportModule
 							cu_length+=overall_length_;
 							cu_fail_count++;
 						}
-						else if(row["Test_Type"].ToString()==TestType.FIBER_MM.ToString() || row["Test_Type"].ToString()==TestType.FIBER_SM.ToString())
+						else if(row["Test_Type"].ToString()==TestType.FIBER_MM.ToString() || row["Test_Type"].ToString()==TestType.FIBER_SM.ToString() || row["Test_Type"].ToString()==TestType.OLTS85.ToString())
 						{
 							fiber_length+=overall_length_;
 							fiber_fail_count++;
