@@ -240,6 +240,27 @@ namespace eXport.Tests
         }
 
         [Test]
+        public void CopperRLLocatorPlotsTheReturnLossDistances()
+        {
+            // The RL locator has points of its own; the NEXT locator has none here.
+            CopperStructure.CopperTestResult r = CopperStructure.initStructure();
+            r.autotest_info_common = common("C-12");
+            r.autotest_info_copper.cableNoOfPairs = "P12,P36,P45,P78";
+            r.copper_locator_data.iRLlocator_PtNumber = 2;
+            r.copper_locator_data.RLlocatorPosition[0].f_pair_data_points[0] = 5;
+            r.copper_locator_data.RLlocatorPosition[0].f_pair_data_points[1] = 12.5f;
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertCopperResult(r));
+            Form window = doubleClickTheResult("copper_detail_form");
+            // The project keeps locator points only beside a frequency sweep, so the window takes
+            // the result as the main window hands it over.
+            ((CopperDetailPresentation)window).inputTestResult(r);
+            TabControl tabs = (TabControl)window.Controls.Find("tabControlCableParameters", true)[0];
+            tabs.SelectedIndex = tabs.TabPages.IndexOfKey("tabPageRLLocator");
+            ZedGraph.GraphPane pane = ((ZedGraph.ZedGraphControl)window.Controls.Find("zedGraphControlRLLocator", true)[0]).GraphPane;
+            Assert.AreEqual(12.5, pane.CurveList[0].Points[1].X, 1e-6);
+        }
+
+        [Test]
         public void VictimListListsTheCopperLinks()
         {
             // The victim list offers the project's copper links (test type 1) as AXT victims.

@@ -254,30 +254,30 @@ namespace eXport.GUIs.DataPresentation
                 {
                     // Pair 12
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12"))
-                        RL_locator_pair12.Add(Convert.ToDouble(copper_test_result.copper_locator_data.NEXTlocatorPosition[0].f_pair_data_points[iDataPointCount]),
+                        RL_locator_pair12.Add(Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorPosition[0].f_pair_data_points[iDataPointCount]),
                             Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[0].f_pair_data_points[iDataPointCount]),
-                            generateCurveLineTagDist(L_PAIR_12,Convert.ToDouble(copper_test_result.copper_locator_data.NEXTlocatorPosition[0].f_pair_data_points[iDataPointCount]),
+                            generateCurveLineTagDist(L_PAIR_12,Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorPosition[0].f_pair_data_points[iDataPointCount]),
                                 Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[0].f_pair_data_points[iDataPointCount]))
                         );
                     // Pair 36
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36"))
-                        RL_locator_pair36.Add(Convert.ToDouble(copper_test_result.copper_locator_data.NEXTlocatorPosition[1].f_pair_data_points[iDataPointCount]),
+                        RL_locator_pair36.Add(Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorPosition[1].f_pair_data_points[iDataPointCount]),
                             Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[1].f_pair_data_points[iDataPointCount]),
-                            generateCurveLineTagDist(L_PAIR_36,Convert.ToDouble(copper_test_result.copper_locator_data.NEXTlocatorPosition[1].f_pair_data_points[iDataPointCount]),
+                            generateCurveLineTagDist(L_PAIR_36,Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorPosition[1].f_pair_data_points[iDataPointCount]),
                                 Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[1].f_pair_data_points[iDataPointCount]))
                         );
                     // Pair 45
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
-                        RL_locator_pair45.Add(Convert.ToDouble(copper_test_result.copper_locator_data.NEXTlocatorPosition[2].f_pair_data_points[iDataPointCount]),
+                        RL_locator_pair45.Add(Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorPosition[2].f_pair_data_points[iDataPointCount]),
                             Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[2].f_pair_data_points[iDataPointCount]),
-                            generateCurveLineTagDist(L_PAIR_45,Convert.ToDouble(copper_test_result.copper_locator_data.NEXTlocatorPosition[2].f_pair_data_points[iDataPointCount]),
+                            generateCurveLineTagDist(L_PAIR_45,Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorPosition[2].f_pair_data_points[iDataPointCount]),
                                 Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[2].f_pair_data_points[iDataPointCount]))
                         );
                     // Pair 78
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
-                        RL_locator_pair78.Add(Convert.ToDouble(copper_test_result.copper_locator_data.NEXTlocatorPosition[3].f_pair_data_points[iDataPointCount]),
+                        RL_locator_pair78.Add(Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorPosition[3].f_pair_data_points[iDataPointCount]),
                             Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[3].f_pair_data_points[iDataPointCount]),
-                            generateCurveLineTagDist(L_PAIR_78,Convert.ToDouble(copper_test_result.copper_locator_data.NEXTlocatorPosition[3].f_pair_data_points[iDataPointCount]),
+                            generateCurveLineTagDist(L_PAIR_78,Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorPosition[3].f_pair_data_points[iDataPointCount]),
                                 Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[3].f_pair_data_points[iDataPointCount]))
                         );
                 }
@@ -285,30 +285,30 @@ namespace eXport.GUIs.DataPresentation
                 {
                     // Pair 12
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P12"))
-                        RL_locator_pair12.Add(copper_test_result.copper_locator_data.NEXTlocatorPosition[0].f_pair_data_points[iDataPointCount] * 3.28,
+                        RL_locator_pair12.Add(copper_test_result.copper_locator_data.RLlocatorPosition[0].f_pair_data_points[iDataPointCount] * 3.28,
                             Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[0].f_pair_data_points[iDataPointCount]),
-                             generateCurveLineTagDist(L_PAIR_12,copper_test_result.copper_locator_data.NEXTlocatorPosition[0].f_pair_data_points[iDataPointCount] * 3.28,
+                             generateCurveLineTagDist(L_PAIR_12,copper_test_result.copper_locator_data.RLlocatorPosition[0].f_pair_data_points[iDataPointCount] * 3.28,
                                 Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[0].f_pair_data_points[iDataPointCount]))
                         );
                     // Pair 36
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P36"))
-                        RL_locator_pair36.Add(copper_test_result.copper_locator_data.NEXTlocatorPosition[1].f_pair_data_points[iDataPointCount] * 3.28,
+                        RL_locator_pair36.Add(copper_test_result.copper_locator_data.RLlocatorPosition[1].f_pair_data_points[iDataPointCount] * 3.28,
                             Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[1].f_pair_data_points[iDataPointCount]),
-                             generateCurveLineTagDist(L_PAIR_36,copper_test_result.copper_locator_data.NEXTlocatorPosition[1].f_pair_data_points[iDataPointCount] * 3.28,
+                             generateCurveLineTagDist(L_PAIR_36,copper_test_result.copper_locator_data.RLlocatorPosition[1].f_pair_data_points[iDataPointCount] * 3.28,
                                 Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[1].f_pair_data_points[iDataPointCount]))
                         );
                     // Pair 45
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P45"))
-                        RL_locator_pair45.Add(copper_test_result.copper_locator_data.NEXTlocatorPosition[2].f_pair_data_points[iDataPointCount] * 3.28,
+                        RL_locator_pair45.Add(copper_test_result.copper_locator_data.RLlocatorPosition[2].f_pair_data_points[iDataPointCount] * 3.28,
                             Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[2].f_pair_data_points[iDataPointCount]),
-                             generateCurveLineTagDist(L_PAIR_45,copper_test_result.copper_locator_data.NEXTlocatorPosition[2].f_pair_data_points[iDataPointCount] * 3.28,
+                             generateCurveLineTagDist(L_PAIR_45,copper_test_result.copper_locator_data.RLlocatorPosition[2].f_pair_data_points[iDataPointCount] * 3.28,
                                 Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[2].f_pair_data_points[iDataPointCount]))
                         );
                     // Pair 78
                     if (copper_test_result.autotest_info_copper.cableNoOfPairs.Contains("P78"))
-                        RL_locator_pair78.Add(copper_test_result.copper_locator_data.NEXTlocatorPosition[3].f_pair_data_points[iDataPointCount] * 3.28,
+                        RL_locator_pair78.Add(copper_test_result.copper_locator_data.RLlocatorPosition[3].f_pair_data_points[iDataPointCount] * 3.28,
                             Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[3].f_pair_data_points[iDataPointCount]),
-                            generateCurveLineTagDist(L_PAIR_78,copper_test_result.copper_locator_data.NEXTlocatorPosition[3].f_pair_data_points[iDataPointCount] * 3.28,
+                            generateCurveLineTagDist(L_PAIR_78,copper_test_result.copper_locator_data.RLlocatorPosition[3].f_pair_data_points[iDataPointCount] * 3.28,
                                 Convert.ToDouble(copper_test_result.copper_locator_data.RLlocatorData[3].f_pair_data_points[iDataPointCount]))
                         );
                 }
