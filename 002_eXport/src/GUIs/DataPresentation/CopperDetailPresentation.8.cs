@@ -400,7 +400,7 @@ namespace eXport.GUIs.DataPresentation
         /// <summary>
         /// This merges two verdicts where both must hold. FAIL in either argument always gives
         /// FAIL. INFO takes no part: INFO with X gives X, and X with INFO gives X. The result
-        /// depends on argument order. (PASS, MPAS) gives MPAS, but (MPAS, PASS) gives PASS. Keep
+        /// does not depend on argument order. (PASS, MPAS) and (MPAS, PASS) both give MPAS. Keep
         /// callers' argument order when changing this.
         /// </summary>
         private ResultType GetOverallResultType_AND(ResultType R1,ResultType R2)
@@ -430,7 +430,7 @@ namespace eXport.GUIs.DataPresentation
               switch (R2)
               {
                 case ResultType.PASS:
-                  return ResultType.PASS;
+                  return ResultType.MPAS;
                 case ResultType.FAIL:
                   return ResultType.FAIL;
                 case ResultType.MPAS:
