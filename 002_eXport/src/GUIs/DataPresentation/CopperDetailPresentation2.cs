@@ -120,9 +120,11 @@ namespace eXport.GUIs.DataPresentation
         private void dataGridViewOverviewTable_DoubleClick(object sender, EventArgs e)
         {
             DataGridView senderGrid = (DataGridView)sender;
-            // This requires a selected row and a non-null value in column 1. With an empty
-            // selection, SelectedRows[0] throws ArgumentOutOfRangeException, and a null value
-            // throws on ToString.
+            // With no selected row, or a null value in column 1, the double-click does nothing.
+            if (senderGrid.SelectedRows.Count == 0 || senderGrid.SelectedRows[0].Cells[1].Value == null)
+            {
+                return;
+            }
             switch (senderGrid.SelectedRows[0].Cells[1].Value.ToString())
             {
                 case INSERTION_LOSS:
@@ -193,7 +195,7 @@ namespace eXport.GUIs.DataPresentation
 
             // Cell 0 holds the pair name. A null name skips the switch, but the boxes stay cleared
             // and the zoom still resets.
-            if (senderGrid.SelectedRows[0].Cells[0].Value != null)
+            if (senderGrid.SelectedRows.Count > 0 && senderGrid.SelectedRows[0].Cells[0].Value != null)
             {
                 // The pair names are matched exactly against the constants. Any difference in case
                 // or spacing hits default and leaves nothing ticked.
@@ -271,7 +273,7 @@ namespace eXport.GUIs.DataPresentation
             checkBoxACRFRemotePair4578.Checked = false;
 
             // A null pair name leaves everything cleared but still zooms out.
-            if (senderGrid.SelectedRows[0].Cells[0].Value != null)
+            if (senderGrid.SelectedRows.Count > 0 && senderGrid.SelectedRows[0].Cells[0].Value != null)
             {
                 switch (senderGrid.SelectedRows[0].Cells[0].Value.ToString())
                 {
@@ -377,7 +379,7 @@ namespace eXport.GUIs.DataPresentation
             checkBoxPSACRNRemotePair45.Checked = false;
             checkBoxPSACRNRemotePair78.Checked = false;
 
-            if (senderGrid.SelectedRows[0].Cells[0].Value != null)
+            if (senderGrid.SelectedRows.Count > 0 && senderGrid.SelectedRows[0].Cells[0].Value != null)
             {
                 switch (senderGrid.SelectedRows[0].Cells[0].Value.ToString())
                 {
@@ -438,7 +440,7 @@ namespace eXport.GUIs.DataPresentation
             checkBoxACRNRemotePair3678.Checked = false;
             checkBoxACRNRemotePair4578.Checked = false;
 
-            if (senderGrid.SelectedRows[0].Cells[0].Value != null)
+            if (senderGrid.SelectedRows.Count > 0 && senderGrid.SelectedRows[0].Cells[0].Value != null)
             {
                 switch (senderGrid.SelectedRows[0].Cells[0].Value.ToString())
                 {
@@ -506,7 +508,7 @@ namespace eXport.GUIs.DataPresentation
             checkBoxPSNEXTRemotePair45.Checked = false;
             checkBoxPSNEXTRemotePair78.Checked = false;
 
-            if (senderGrid.SelectedRows[0].Cells[0].Value != null)
+            if (senderGrid.SelectedRows.Count > 0 && senderGrid.SelectedRows[0].Cells[0].Value != null)
             {
                 switch (senderGrid.SelectedRows[0].Cells[0].Value.ToString())
                 {
@@ -566,7 +568,7 @@ namespace eXport.GUIs.DataPresentation
             checkBoxNEXTRemotePair3678.Checked = false;
             checkBoxNEXTRemotePair4578.Checked = false;
 
-            if (senderGrid.SelectedRows[0].Cells[0].Value != null)
+            if (senderGrid.SelectedRows.Count > 0 && senderGrid.SelectedRows[0].Cells[0].Value != null)
             {
                 switch (senderGrid.SelectedRows[0].Cells[0].Value.ToString())
                 {
@@ -634,7 +636,7 @@ namespace eXport.GUIs.DataPresentation
             checkBoxReturnLossRemotePair45.Checked = false;
             checkBoxReturnLossRemotePair78.Checked = false;
             
-            if (senderGrid.SelectedRows[0].Cells[0].Value != null)
+            if (senderGrid.SelectedRows.Count > 0 && senderGrid.SelectedRows[0].Cells[0].Value != null)
             {
                 switch (senderGrid.SelectedRows[0].Cells[0].Value.ToString())
                 {
@@ -684,7 +686,7 @@ namespace eXport.GUIs.DataPresentation
             checkBoxInsertionLossPair78.Checked = false;
 
             // A null pair name leaves all four boxes cleared.
-            if (senderGrid.SelectedRows[0].Cells[0].Value != null)
+            if (senderGrid.SelectedRows.Count > 0 && senderGrid.SelectedRows[0].Cells[0].Value != null)
             {
                 switch (senderGrid.SelectedRows[0].Cells[0].Value.ToString())
                 {
