@@ -415,6 +415,10 @@ namespace eXport.GUIs.Main
         void buttonRecertify_Click(object sender, EventArgs e)
         {
             DataRowView row = (DataRowView)comboBoxCopperLimits.SelectedItem;
+            if (row == null || this.lmx_db == null)
+            {
+                return;
+            }
             this.recertify_limit = this.lmx_db.getCopperLimit((String)row.Row["Copper_Limit_Name nvarchar(50)".Split(' ')[0]]);
             this.recertify_limit.chLimitName = (String)row.Row["Copper_Limit_Name nvarchar(50)".Split(' ')[0]];
             this.DialogResult = DialogResult.OK;
@@ -423,6 +427,13 @@ namespace eXport.GUIs.Main
 
         public CopperTestResult CopperTestResult { get => copper_test_result; set => copper_test_result = value; }
 
+        private class LockedRandom : System.Random
+        {
+            private readonly object sync = new object();
+            public override int Next(int maxValue) { lock (sync) { return base.Next(maxValue); } }
+            public override int Next(int minValue, int maxValue) { lock (sync) { return base.Next(minValue, maxValue); } }
+        }
+
         private void trackBarNoiseMagnitude_Scroll(object sender, EventArgs e)
         {
             this.textBoxNoiseMagnitude.Text = this.trackBarNoiseMagnitude.Value.ToString();
@@ -430,7 +441,7 @@ namespace eXport.GUIs.Main
 
         private void injectRandomNoise(CopperTestResult copper_test_result)
         {
-            System.Random noise = new System.Random();
+            System.Random noise = new LockedRandom();
             
             Parallel.For(0, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts,
                 (num_freq) =>
@@ -539,7 +550,7 @@ namespace eXport.GUIs.Main
         private void injectImpulseNoise(CopperTestResult copper_test_result)
         {
             
-            System.Random noise = new System.Random();
+            System.Random noise = new LockedRandom();
 
             Parallel.For(0, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts,
                 (num_freq) =>
@@ -653,7 +664,7 @@ namespace eXport.GUIs.Main
         private void injectHighFreqNoise(CopperTestResult copper_test_result)
         {
 
-            System.Random noise = new System.Random();
+            System.Random noise = new LockedRandom();
             float total_points = copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts;
 
 
@@ -763,7 +774,7 @@ namespace eXport.GUIs.Main
 
         private void injectLowFreqNoise(CopperTestResult copper_test_result)
         {
-            System.Random noise = new System.Random();
+            System.Random noise = new LockedRandom();
             float total_points = copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts;
 
             Parallel.For(0, copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_total_freq_pts,
