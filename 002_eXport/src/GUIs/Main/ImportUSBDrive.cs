@@ -62,7 +62,9 @@ namespace eXport.GUIs.Main
         private bool CheckUSBType(string driveInfo)
         {
             string[] USBListDirectory;
-            USBListDirectory = Directory.GetFiles(driveInfo, Database_1_0.DEVICE_WP_DRIVE_FILETYPE, SearchOption.AllDirectories);
+            List<string> found = new List<string>();
+            CollectFiles(driveInfo, Database_1_0.DEVICE_WP_DRIVE_FILETYPE, found);
+            USBListDirectory = found.ToArray();
             foreach (string file in USBListDirectory)
             {
                 if (file.Replace(driveInfo, "").ToUpper() == Database_1_0.DEVICE_WP_DRIVE_FILE_1.ToUpper() 
@@ -73,6 +75,20 @@ namespace eXport.GUIs.Main
                 }
             }
             return false;
+        }
+        private static void CollectFiles(string dir, string pattern, List<string> files)
+        {
+            try
+            {
+                files.AddRange(Directory.GetFiles(dir, pattern));
+                foreach (string sub in Directory.GetDirectories(dir))
+                {
+                    CollectFiles(sub, pattern, files);
+                }
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
         }
         #region Controls
         private void buttonExit_Click(object sender, EventArgs e)
