@@ -76,6 +76,11 @@ namespace eXport.GUIs.Main
         /// </summary>
         private void listViewSite_Click(object sender, EventArgs e)
         {
+            var hit = this.listViewSite.HitTest(this.listViewSite.PointToClient(Control.MousePosition));
+            if (hit.Location == ListViewHitTestLocations.StateImage)
+            {
+                return;
+            }
             if (this.listViewSite.SelectedItems.Count > 0)
             {
                 foreach (ListViewItem i in this.listViewSite.SelectedItems)
