@@ -122,11 +122,11 @@ namespace eXport.GUIs.Main
         private void dataGridViewSetRowNumber()
         {
             //set values to row headers
-            Parallel.For(0, this.dataGridViewVictimList.Rows.Count, delegate(int row_pointer)
+            for (int row_pointer = 0; row_pointer < this.dataGridViewVictimList.Rows.Count; row_pointer++)
             {
                 // Numbering is 1-based, so row 0 shows "1".
                 this.dataGridViewVictimList.Rows[row_pointer].HeaderCell.Value = Convert.ToString(row_pointer + 1);
-            });
+            }
         }
         
     }
