@@ -418,6 +418,7 @@ namespace eXport.GUIs.Main
             {
                 try
                 {
+                    current_driveinfo = null;
                     DriveInfo[] drives = DriveInfo.GetDrives();
                     foreach (DriveInfo drive in drives)
                     {
@@ -428,9 +429,9 @@ namespace eXport.GUIs.Main
                             if (drive.DriveType == DriveType.Removable || drive.DriveType == DriveType.Fixed)
                             {
                                 // The first ready drive whose root path contains the selected
-                                // drive text is used. current_driveinfo is a field and is not
-                                // cleared here, so a drive found on an earlier run stays set when
-                                // nothing matches.
+                                // drive text is used. current_driveinfo is a field and is
+                                // cleared before the search, so it stays null when nothing
+                                // matches.
                                 if (drive.RootDirectory.FullName.Contains(export_usb_drive.SelectedUSBDrive))
                                 {
                                     current_driveinfo = drive;
@@ -541,7 +542,7 @@ namespace eXport.GUIs.Main
         private void labelListGeneratorToolStripMenuItem_Click(object sender, EventArgs e)
         {
             LabelListGenerator label_list = new LabelListGenerator();
-            if (label_list.ShowDialog() == DialogResult.Cancel)
+            if (label_list.ShowDialog() == DialogResult.OK)
             {
                 backgroundWorker1.RunWorkerAsync(label_list);
             }
