@@ -213,6 +213,31 @@ namespace eXport.Tests
             Assert.AreEqual(2, Grid.Rows.Count);
         }
 
+        [Test]
+        public void E4_LengthSearchBeyond3276MetresFindsTheLongerResult()
+        {
+            string file = ProjectWithResults("Lengths");
+            Database_1_0 db = new Database_1_0(file);
+            FiberStructure.FiberTier1TestResult fiber = FiberStructure.initStructure();
+            Place(ref fiber.autotest_info_common, "F2", "2020-01-04 10:00:00", "K3");
+            fiber.autotest_info_common.localprobename = "OLTS SM";
+            fiber.fiberLength = 40000;
+            db.insertFiberResult(fiber);
+            db.closeDatabase();
+            Open(file);
+            Get<ToolStripComboBox>("toolStripComboBoxSearch").SelectedIndex = (int)Database_1_0.SearchType.LENGTH_LONGER;
+            ToolStripTextBox text = Get<ToolStripTextBox>("toolStripTextBoxSearch");
+
+            text.Text = "3500";
+            Click("toolStripButtonSearch_Click");
+            Assert.AreEqual(1, Grid.Rows.Count);
+            Assert.AreEqual("F2", Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
+
+            text.Text = "4500";
+            Click("toolStripButtonSearch_Click");
+            Assert.AreEqual(0, Grid.Rows.Count);
+        }
+
         private static string GlobalStringsText(string key)
         {
             return eXport.Localization.GlobalStrings.ResourceManager.GetString(key);

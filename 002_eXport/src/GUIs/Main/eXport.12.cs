@@ -144,12 +144,12 @@ namespace eXport.GUIs.Main
                         {
                             // The typed length is scaled by 10 before searching, so lengths are
                             // compared in tenths of a unit. For example, 12.34 becomes 123.4,
-                            // which Convert.ToInt16 rounds to 123. Input above 3276.7 or below
-                            // -3276.8 makes Convert.ToInt16 throw OverflowException.
+                            // which Convert.ToInt32 rounds to 123. Input beyond the Int32 range
+                            // of the int length column is held at its nearest limit.
                             dbl = dbl * 10.0;
                             db = (Database_1_0)getCurrentProjectNode().Tag;
                             dataGridViewTestResults.Columns.Clear();
-                            dgv_summary_table = db.searchSummaryResult(Convert.ToInt16(dbl).ToString(), Database_1_0.SearchType.LENGTH_LONGER);
+                            dgv_summary_table = db.searchSummaryResult(Convert.ToInt32(Math.Max(int.MinValue, Math.Min(int.MaxValue, dbl))).ToString(), Database_1_0.SearchType.LENGTH_LONGER);
                             dataGridViewTestResults.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
                             dgv_summary_table.DefaultView.Sort = "AUTOTEST_ID ASC";
                             dgv_summary_table = dgv_summary_table.DefaultView.ToTable();
@@ -174,7 +174,7 @@ namespace eXport.GUIs.Main
                             dbl = dbl * 10.0;
                             db = (Database_1_0)getCurrentProjectNode().Tag;
                             dataGridViewTestResults.Columns.Clear();
-                            dgv_summary_table = db.searchSummaryResult(Convert.ToInt16(dbl).ToString(), Database_1_0.SearchType.LENGTH_SHORTER);
+                            dgv_summary_table = db.searchSummaryResult(Convert.ToInt32(Math.Max(int.MinValue, Math.Min(int.MaxValue, dbl))).ToString(), Database_1_0.SearchType.LENGTH_SHORTER);
                             dataGridViewTestResults.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
                             dgv_summary_table.DefaultView.Sort = "AUTOTEST_ID ASC";
                             dgv_summary_table = dgv_summary_table.DefaultView.ToTable();
@@ -442,7 +442,8 @@ namespace eXport.GUIs.Main
 
             updateDeviceStatusIndication(global::eXport.Structure.DeviceInfoStatus.Status.CONNECTED);
             // Attaching the disconnect handler here puts it on the manager created after the last
-            // disconnect.
+            // disconnect. Any earlier subscription is removed first so the handler runs once.
+            activesync.DeviceDisconnected -= new EventHandler<RemoteDeviceConnectEventArgs>(activesync_DeviceDisconnected);
             activesync.DeviceDisconnected += new EventHandler<RemoteDeviceConnectEventArgs>(activesync_DeviceDisconnected);
         }
         #endregion
