@@ -136,6 +136,12 @@ namespace eXport.GUIs.Main
                     rowindex = dataGridViewTestResults.CurrentCell.RowIndex;
                     limitType = dataGridViewTestResults.Rows[rowindex].Cells[4].Value.ToString();
                     testtype = dataGridViewTestResults.Rows[rowindex].Cells[0].Value.ToString();
+                    if ((this.dataGridViewTestResults.SelectedRows).Count == 1)
+                    {
+                        string autotest_id = (string)this.dgv_summary_table.Rows[this.dataGridViewTestResults.SelectedRows[0].Index].ItemArray[this.dgv_summary_table.Columns.IndexOf("Autotest_ID nvarchar(50) NOT NULL".Split(new char[] { ' ' })[0])];
+                        Database_1_0 database_1_ = (Database_1_0)this.dataGridViewTestResults.Tag;
+                        this.copper_test_result = database_1_.getDetailCopperResult(autotest_id);
+                    }
                     // The non-short-circuit | evaluates both comparisons. The match is an exact
                     // combined value, so bLength|bDealy|bDelayskew matches only when no other flag
                     // is set.
@@ -146,13 +152,14 @@ namespace eXport.GUIs.Main
                         this.reCertificationToolStripMenuItem.Enabled = false;
                         this.toolStripForNVPValue.Enabled = false;
                     }
-                    if (this.copper_test_result.copper_summary.copper_parameters == CopperStructure.CopperTestParameter.bLength)
+                    else if (this.copper_test_result.copper_summary.copper_parameters == CopperStructure.CopperTestParameter.bLength)
                     {
                         this.reCertificationToolStripMenuItem.Enabled = true;
+                        this.toolStripForNVPValue.Enabled = true;
                     }
                     // This is a bitwise test, so any result that includes crossover disables
                     // recertification, whatever other flags are set.
-                    if ((this.copper_test_result.copper_summary.copper_parameters & CopperStructure.CopperTestParameter.bCrossover) > 0)
+                    else if ((this.copper_test_result.copper_summary.copper_parameters & CopperStructure.CopperTestParameter.bCrossover) > 0)
                     {
                         this.reCertificationToolStripMenuItem.Enabled = false;
                         this.toolStripForNVPValue.Enabled = true;
@@ -165,14 +172,11 @@ namespace eXport.GUIs.Main
 
                     this.conversionToolStripMenuItem.Enabled = true;
 
-                    // Conversion needs exactly one result. Its copper details are loaded here, and
-                    // this becomes the copper_test_result used by the following clicks.
+                    // Conversion needs exactly one result. Its copper details are loaded above, and
+                    // this stays the copper_test_result used by the following clicks.
                     if ((this.dataGridViewTestResults.SelectedRows).Count == 1)
                     {
                         this.conversionToolStripMenuItem.Enabled = true;
-                        string autotest_id = (string)this.dgv_summary_table.Rows[this.dataGridViewTestResults.SelectedRows[0].Index].ItemArray[this.dgv_summary_table.Columns.IndexOf("Autotest_ID nvarchar(50) NOT NULL".Split(new char[] { ' ' })[0])];
-                        Database_1_0 database_1_ = (Database_1_0)this.dataGridViewTestResults.Tag;
-                        this.copper_test_result = database_1_.getDetailCopperResult(autotest_id);
                         // Only the direction that converts away from the stored pairing is shown.
                         // Any other pairing leaves both items as they were.
                         if (this.copper_test_result.autotest_info_copper.cablepairing == "T568A")
