@@ -110,14 +110,13 @@ namespace eXport.GUIs.Main
                     {
                         CustomMessageBox.Show(GlobalStrings.MsgBox_CableLabel_CharFilter, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
                         // After an invalid entry the same dialog opens one more time. The retry is
-                        // checked once more by RenameAfterErrorMessage, and if it fails again the
+                        // checked once more by ReplaceAfterErrorMessage, and if it fails again the
                         // action ends with a message. There is no third attempt.
                         if (replaceForm.ShowDialog() == DialogResult.OK)
                         {
                             tobeRename = replaceForm.NewReplacement;
-                            // The retry always goes through the rename path and its rename worker,
-                            // even though this handler began as a replacement.
-                            RenameAfterErrorMessage(tobeRename);
+                            // The retry goes through the same replace worker as the first attempt.
+                            ReplaceAfterErrorMessage(replaceForm, GlobalStrings.MsgBox_CableLabel_CharFilter, backgroundWorkerReplaceCableLabel);
                         }
                         return;
                     }
@@ -127,7 +126,7 @@ namespace eXport.GUIs.Main
                         if (replaceForm.ShowDialog() == DialogResult.OK)
                         {
                             tobeRename = replaceForm.NewReplacement;
-                            RenameAfterErrorMessage(tobeRename);
+                            ReplaceAfterErrorMessage(replaceForm, GlobalStrings.MsgBox_CableLabel_CharFilter, backgroundWorkerReplaceCableLabel);
                         }
                         return;
                     }
@@ -139,6 +138,23 @@ namespace eXport.GUIs.Main
                     backgroundWorkerReplaceCableLabel.RunWorkerAsync(replaceForm);
                 }
             }
+        }
+
+        private void ReplaceAfterErrorMessage(ReplaceLabel replaceForm, string char_filter_message, BackgroundWorker worker)
+        {
+            if (replaceForm.NewReplacement.IndexOfAny(new char[] { '\\', '/', ':', '*', '?', '\"', '<', '>', '|' }) != -1)
+            {
+                CustomMessageBox.Show(char_filter_message, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
+                return;
+            }
+            if (replaceForm.NewReplacement.IndexOfAny(new char[] { '\'' }) != -1)
+            {
+                CustomMessageBox.Show(GlobalStrings.MsgBox_ProjectName_CharFilter2, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
+                return;
+            }
+            updateAppStatus(AppStatus.Processing);
+            replaceForm.Tag = dataGridViewTestResults;
+            worker.RunWorkerAsync(replaceForm);
         }
 
         /// <summary>
@@ -177,9 +193,8 @@ namespace eXport.GUIs.Main
         }
 
         /// <summary>
-        /// Renames a cable label. Both branches below do the same thing. Only the first checks for
-        /// a selection; the else branch reads SelectedRows[0] directly and so needs at least one
-        /// selected row.
+        /// Renames a cable label. Both branches below do the same thing, and both check for a
+        /// selection before reading SelectedRows[0].
         /// </summary>
         private void cableLabelRenameToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -218,9 +233,9 @@ namespace eXport.GUIs.Main
                     }
                 }
             }
-            else
+            else if (dataGridViewTestResults.SelectedRows.Count > 0)
             {
-                // Without a selected row, SelectedRows[0] throws here.
+                // Only reached with a selected row, so SelectedRows[0] exists here.
                 ReplaceLabel replaceForm = new ReplaceLabel(ReplaceLabel.ReplaceDialogType.Rename, (string)dataGridViewTestResults.SelectedRows[0].Cells[GlobalStrings.Database_Cable_Label].Value, "CableLabel");
                 RowIndex = Convert.ToInt32(dataGridViewTestResults.SelectedRows[0].Index);
                 if (replaceForm.ShowDialog() == DialogResult.OK)

@@ -59,16 +59,16 @@ namespace eXport.GUIs.Main
                 if (replaceLabel.ShowDialog() == DialogResult.OK)
                 {
                     // A name containing any of these characters is rejected. The dialog is shown
-                    // once more, and a second answer goes to RenameOperatorAfterErrorMsg instead
-                    // of the background worker.
+                    // once more, and a second answer goes to ReplaceAfterErrorMessage, which checks
+                    // it again before starting the same worker.
                     if (replaceLabel.NewReplacement.IndexOfAny(new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' }) != -1)
                     {
                         CustomMessageBox.Show(GlobalStrings.MsgBox_OperatorName_CharFilter, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
 
                         if (replaceLabel.ShowDialog() == DialogResult.OK)
                         {
-                             // pass the returned text again when it shows the messagebox 
-                            RenameOperatorAfterErrorMsg(replaceLabel.NewReplacement);
+                             // pass the returned dialog again when it shows the messagebox 
+                            ReplaceAfterErrorMessage(replaceLabel, GlobalStrings.MsgBox_OperatorName_CharFilter, backgroundWorkerReplaceOperatorName);
                         }
                         return;
                     }
@@ -80,8 +80,8 @@ namespace eXport.GUIs.Main
 
                         if (replaceLabel.ShowDialog() == DialogResult.OK)
                         {
-                             // pass the returned text again when it shows the messagebox 
-                            RenameOperatorAfterErrorMsg(replaceLabel.NewReplacement);
+                             // pass the returned dialog again when it shows the messagebox 
+                            ReplaceAfterErrorMessage(replaceLabel, GlobalStrings.MsgBox_OperatorName_CharFilter, backgroundWorkerReplaceOperatorName);
                         }
                         return;
                     }
