@@ -171,21 +171,21 @@ namespace eXport.GUIs.Main
         }
 
         /// <summary>
-        /// Runs on a worker thread and touches every selected grid row. The rows are read through
-        /// dgv, the grid stored in replaceForm.Tag, while the total comes from
-        /// dataGridViewTestResults. Both are the same grid because the click handlers set that Tag
-        /// before starting the worker.
+        /// Runs on a worker thread and touches every selected grid row. The rows, and the total,
+        /// come from a copy of the selection of dgv, the grid stored in replaceForm.Tag, taken on
+        /// the UI thread when the worker starts.
         /// </summary>
         private void backgroundWorkerReplaceCableLabel_DoWork(object sender, DoWorkEventArgs e)
         {
             ReplaceLabel replaceForm = (ReplaceLabel)e.Argument;
             DataGridView dgv = (DataGridView)replaceForm.Tag;
+            DataGridViewRow[] selectedRows = getSelectedRowsSnapshot(dgv);
             int count = 0;
-            foreach (DataGridViewRow r in dgv.SelectedRows)
+            foreach (DataGridViewRow r in selectedRows)
             {
                 // The bar is updated before each row is processed, so it shows the number of rows
                 // already done. The last row finishes while the bar still shows count-1.
-                updateProgressBar(count++, dataGridViewTestResults.SelectedRows.Count);
+                updateProgressBar(count++, selectedRows.Length);
                 string autotest_id = (string)dgv_summary_table.Rows[r.Index].ItemArray[dgv_summary_table.Columns.IndexOf("Autotest_ID nvarchar(50) NOT NULL".Split(' ')[0])];
                 Database_1_0 db = (Database_1_0)dgv.Tag;
                 db.replaceLabelName(autotest_id, replaceForm.OldReplacement, replaceForm.NewReplacement, Database_1_0.ReplaceType.CABLE_NAME);
@@ -351,10 +351,11 @@ namespace eXport.GUIs.Main
         {
             ReplaceLabel replaceForm = (ReplaceLabel)e.Argument;
             DataGridView dgv = (DataGridView)replaceForm.Tag;
+            DataGridViewRow[] selectedRows = getSelectedRowsSnapshot(dgv);
             int count = 0;
-            foreach (DataGridViewRow r in dgv.SelectedRows)
+            foreach (DataGridViewRow r in selectedRows)
             {
-                updateProgressBar(count++, dataGridViewTestResults.SelectedRows.Count);
+                updateProgressBar(count++, selectedRows.Length);
                 string autotest_id = (string)dgv_summary_table.Rows[r.Index].ItemArray[dgv_summary_table.Columns.IndexOf("Autotest_ID nvarchar(50) NOT NULL".Split(' ')[0])];
 
                 Database_1_0 db = (Database_1_0)dgv.Tag;
@@ -484,10 +485,11 @@ namespace eXport.GUIs.Main
         {
             ReplaceLabel replaceForm = (ReplaceLabel)e.Argument;
             DataGridView dgv = (DataGridView)replaceForm.Tag;
+            DataGridViewRow[] selectedRows = getSelectedRowsSnapshot(dgv);
             int count = 0;
-            foreach (DataGridViewRow r in dgv.SelectedRows)
+            foreach (DataGridViewRow r in selectedRows)
             {
-                updateProgressBar(count++, dataGridViewTestResults.SelectedRows.Count);
+                updateProgressBar(count++, selectedRows.Length);
                 string autotest_id = (string)dgv_summary_table.Rows[r.Index].ItemArray[dgv_summary_table.Columns.IndexOf("Autotest_ID nvarchar(50) NOT NULL".Split(' ')[0])];
                 Database_1_0 db = (Database_1_0)dgv.Tag;
                 db.replaceLabelName(autotest_id, replaceForm.OldReplacement, replaceForm.NewReplacement, Database_1_0.ReplaceType.OPERATOR_NAME);

@@ -14,7 +14,8 @@ namespace eXport.GUIs.Main
             string operatorname = string.Empty;
             // The first selected row's index is kept so the selection can be restored once the
             // background rename has finished and the tree has been refreshed.
-            RowIndex = Convert.ToInt16(dataGridViewTestResults.SelectedRows[0].Index);
+            if (dataGridViewTestResults.SelectedRows.Count > 0)
+                RowIndex = Convert.ToInt16(dataGridViewTestResults.SelectedRows[0].Index);
             foreach (DataGridViewRow item in dataGridViewTestResults.SelectedRows)
             {
                 // Summary-table rows are looked up by the grid row index, so the table and the
@@ -110,11 +111,12 @@ namespace eXport.GUIs.Main
         {
             ReplaceLabel replaceLabel = (ReplaceLabel)e.Argument;
             DataGridView dgv = (DataGridView)replaceLabel.Tag;
+            DataGridViewRow[] selectedRows = getSelectedRowsSnapshot(dgv);
             int i = 0;
-            foreach (DataGridViewRow item in dgv.SelectedRows)
+            foreach (DataGridViewRow item in selectedRows)
             {
                 // The progress bar counts up from 0 against the number of selected rows.
-                updateProgressBar(i++, dataGridViewTestResults.SelectedRows.Count);
+                updateProgressBar(i++, selectedRows.Length);
                 /**Replace OperatorName*/
                 String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
                 Database_1_0 prx_db = (Database_1_0)dgv.Tag;
@@ -158,13 +160,24 @@ namespace eXport.GUIs.Main
             updateAppStatus(AppStatus.Ready);
         }
 
+        private static DataGridViewRow[] getSelectedRowsSnapshot(DataGridView dgv)
+        {
+            return (DataGridViewRow[])dgv.Invoke(new Func<DataGridViewRow[]>(() =>
+            {
+                DataGridViewRow[] selected = new DataGridViewRow[dgv.SelectedRows.Count];
+                dgv.SelectedRows.CopyTo(selected, 0);
+                return selected;
+            }));
+        }
+
         private void backgroundWorkerDeleteTestResults_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             DataGridView dgv = (DataGridView)e.Argument;
+            DataGridViewRow[] selectedRows = getSelectedRowsSnapshot(dgv);
             int i = 0;
-            foreach (DataGridViewRow item in dgv.SelectedRows)
+            foreach (DataGridViewRow item in selectedRows)
             {
-                updateProgressBar(i++, dataGridViewTestResults.SelectedRows.Count);
+                updateProgressBar(i++, selectedRows.Length);
                 /**Delete*/
             String autotest_id = (String)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.AUTOTEST_ID.Split(' ')[0])];
             Database_1_0 prx_db = (Database_1_0)dgv.Tag;
@@ -239,7 +252,8 @@ namespace eXport.GUIs.Main
             Recertification recert = new Recertification();
             recert.ShowDialog();
             // Kept so the same row can be reselected after the summary view is reloaded.
-            RowIndex = Convert.ToInt32(dataGridViewTestResults.SelectedRows[0].Index);
+            if (dataGridViewTestResults.SelectedRows.Count > 0)
+                RowIndex = Convert.ToInt32(dataGridViewTestResults.SelectedRows[0].Index);
             foreach (DataGridViewRow item in dataGridViewTestResults.SelectedRows)
             {
                 if (Common.getTestTypeFromString((string)dgv_summary_table.Rows[item.Index].ItemArray[dgv_summary_table.Columns.IndexOf(Database_1_0.TEST_TYPE.Split(' ')[0])]) == Common.TestType.COPPER)
