@@ -32,7 +32,7 @@ namespace eXport.GUIs.Main
             dataGridViewTestResults.SuspendLayout();
 
             //set formats
-            Parallel.For(0, dataGridViewTestResults.Rows.Count, (row_pointer) =>
+            for (int row_pointer = 0; row_pointer < dataGridViewTestResults.Rows.Count; row_pointer++)
             {
                 //language
                 initLocalization(false);
@@ -98,7 +98,7 @@ namespace eXport.GUIs.Main
                         }
                     }
                 }
-            });
+            }
 
             //culture
             Thread.CurrentThread.CurrentCulture = new CultureInfo("zh-SG");
@@ -117,7 +117,7 @@ namespace eXport.GUIs.Main
         private void dataGridViewSetRowNumber()
         {
             // Header numbers start at 1, so grid row 0 is shown as "1" and row 9 as "10".
-            Parallel.For(0, dataGridViewTestResults.Rows.Count, row_pointer => dataGridViewTestResults.Rows[row_pointer].HeaderCell.Value = Convert.ToString(row_pointer + 1));
+            for (int row_pointer = 0; row_pointer < dataGridViewTestResults.Rows.Count; row_pointer++) dataGridViewTestResults.Rows[row_pointer].HeaderCell.Value = Convert.ToString(row_pointer + 1);
         }
 
         /// <summary>
