@@ -238,6 +238,27 @@ namespace eXport.Tests
             Assert.AreEqual(0, Grid.Rows.Count);
         }
 
+        [Test]
+        public void E3_SelectedLengthIsTheSumOfTheSelectedResults()
+        {
+            string file = ProjectWithResults("Sum");
+            Database_1_0 db = new Database_1_0(file);
+            FiberStructure.FiberTier1TestResult fiber = FiberStructure.initStructure();
+            Place(ref fiber.autotest_info_common, "F2", "2020-01-04 10:00:00", "K3");
+            fiber.autotest_info_common.localprobename = "OLTS SM";
+            fiber.fiberLength = 1250;
+            db.insertFiberResult(fiber);
+            Place(ref fiber.autotest_info_common, "F3", "2020-01-05 10:00:00", "K3");
+            fiber.fiberLength = 500;
+            db.insertFiberResult(fiber);
+            db.closeDatabase();
+            Open(file);
+            foreach (DataGridViewRow row in Grid.Rows)
+                row.Selected = (string)row.Cells[GlobalStringsText("Database_Cable_Label")].Value != "C1";
+            Call("updateRecordNoIndicator", 3);
+            StringAssert.Contains(": 175 ", Get<ToolStripStatusLabel>("toolStripTotSelectedRecordLength").Text);
+        }
+
         private static string GlobalStringsText(string key)
         {
             return eXport.Localization.GlobalStrings.ResourceManager.GetString(key);

@@ -85,6 +85,7 @@ namespace eXport.GUIs.Main
 
 
                 int selectedcount = this.dataGridViewTestResults.SelectedRows.Count;
+                this.totalSelectedLength = 0;
 
                 for (int a = 0; a <= selectedcount - 1; a++)
                 {
@@ -96,7 +97,6 @@ namespace eXport.GUIs.Main
                         {
                             this.totalSelectedLength = this.totalSelectedLength + Convert.ToDecimal(this.dataGridViewTestResults.SelectedRows[a].Cells[5].Value);
                             this.toolStripTotSelectedRecordLength.Text = string.Format("  {0}: {1}  {2}", GlobalStrings.Statusbar_TotalSelectedLength, this.totalSelectedLength, this.lenthUnit);
-                            this.totalSelectedLength = 0;
 
                             this.toolStripStatusLabelSelectedRow.Text = string.Format("  {0}: {1}", GlobalStrings.Statusbar_Selected_Records, current);
                         }
@@ -284,8 +284,8 @@ namespace eXport.GUIs.Main
                     CeRapiInit();
                 }
 
-                // A failure here shows an error and returns before CeRapiUninit, the temp-file
-                // delete and the reset to CONNECTED, so the status stays BUSYING after this path.
+                // A failure here shows an error, ends the RAPI session, deletes the temp file and
+                // resets the status to CONNECTED before returning.
                 try
                 {
                     if (!Database_1_0.IS_DEVICE_WP_CONNECTED)
@@ -314,6 +314,13 @@ namespace eXport.GUIs.Main
                 catch
                 {
                     CustomMessageBox.Show(GlobalStrings.MessageBox_File_Object_Not_Found, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
+                    if (!Database_1_0.IS_DEVICE_WP_CONNECTED)
+                    {
+                        CeRapiUninit();
+                    }
+
+                    System.IO.File.Delete(temp_file_path);
+                    updateDeviceStatusIndication(DeviceInfoStatus.Status.CONNECTED);
                     return;
                 }
 
@@ -388,6 +395,13 @@ namespace eXport.GUIs.Main
                 catch
                 {
                     CustomMessageBox.Show(GlobalStrings.MessageBox_File_Object_Not_Found, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
+                    if (!Database_1_0.IS_DEVICE_WP_CONNECTED)
+                    {
+                        CeRapiUninit();
+                    }
+
+                    System.IO.File.Delete(temp_file_path);
+                    updateDeviceStatusIndication(DeviceInfoStatus.Status.CONNECTED);
                     return;
                 }
 
