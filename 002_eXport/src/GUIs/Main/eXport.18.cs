@@ -45,6 +45,8 @@ namespace eXport.GUIs.Main
         }
         [DllImport("advapi32.DLL", SetLastError = true)]
         extern static int LogonUser(string lpszUsername, string lpszDomain, string lpszPassword, int dwLogonType, int dwLogonProvider, ref IntPtr phToken);
+        [DllImport("kernel32.dll", SetLastError = true)]
+        extern static bool CloseHandle(IntPtr hObject);
 
         /* drag and drop for treeview */
         private void treeViewProject_DragDrop(object sender, DragEventArgs e)
@@ -66,6 +68,8 @@ namespace eXport.GUIs.Main
 
                 Point DropPoint = tempTreeView2.PointToClient(new Point(e.X, e.Y));
                 TreeNode DropNode = tempTreeView2.GetNodeAt(DropPoint);
+                if (DropNode == null)
+                    return;
                 Hierarchy hierarchy = new Hierarchy();
                 TreeNode node = DropNode;
                 // Walks up from the drop node to the project root (level 0), filling each location
@@ -132,12 +136,12 @@ namespace eXport.GUIs.Main
                             // stored it locally too
                             UserCredentialsDialog dlg = new UserCredentialsDialog(Path.GetPathRoot(temp));
 
+                            IntPtr tokenHandle = new IntPtr(0);
+                            WindowsIdentity tempWindowsIdentity = null;
+                            WindowsImpersonationContext impersonatedUser = null;
                             try
                             {
-                                IntPtr tokenHandle = new IntPtr(0);
                                 WindowsIdentity.GetCurrent();
-                                WindowsIdentity tempWindowsIdentity = null;
-                                WindowsImpersonationContext impersonatedUser = null;
 
                                 // directory not exist
                                 if (!Directory.Exists(Path.GetDirectoryName(temp)))
@@ -177,8 +181,8 @@ namespace eXport.GUIs.Main
                                 else
                                 {
                                     CustomMessageBox.Show(GlobalStrings.MessageBox_Logon_Fail, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error); ;
-                                    // Impersonation is undone only on this failure path; on the
-                                    // success path the context stays as it is after the copy.
+                                    // Impersonation is undone on this failure path; on the
+                                    // success path it is undone in the finally block.
                                     if (impersonatedUser != null)
                                         impersonatedUser.Undo();
                                     return;
@@ -186,6 +190,12 @@ namespace eXport.GUIs.Main
                             }
                             finally
                             {
+                                if (impersonatedUser != null)
+                                    impersonatedUser.Undo();
+                                if (tempWindowsIdentity != null)
+                                    tempWindowsIdentity.Dispose();
+                                if (tokenHandle != IntPtr.Zero)
+                                    CloseHandle(tokenHandle);
                                 if (dlg != null)
                                     dlg.Dispose();
                             }
@@ -206,6 +216,8 @@ namespace eXport.GUIs.Main
                 Hierarchy target_hierarchy = new Hierarchy();
                 Point DropPoint = tempTreeView2.PointToClient(new Point(e.X, e.Y));
                 TreeNode NewTarget = tempTreeView2.GetNodeAt(DropPoint);
+                if (NewTarget == null)
+                    return;
                 // The source is the node chosen by the last click, which MouseDown sets just
                 // before it starts this drag, not a node read from the drag data.
                 TreeNode source = prev_nodeclick_arg.Node;
