@@ -35,10 +35,13 @@ namespace eXport.GUIs.Main
 			// back to true.
 			this.treeViewProject.Enabled = false;
 			TreeView view = (TreeView)sender;
-            // This check comes after the tree has been disabled, so a null node leaves the tree
-            // disabled.
+            // This check comes after the tree has been disabled, so a null node enables the tree
+            // again before returning.
             if (e.Node == null)
+            {
+                this.treeViewProject.Enabled = true;
                 return;
+            }
             TreeNode treeNode = e.Node;
 			// Clearing this before the reload means an older node-click argument is never replayed
 			// against the new grid contents.
