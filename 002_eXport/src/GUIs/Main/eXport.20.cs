@@ -32,7 +32,7 @@ namespace eXport.GUIs.Main
 			TreeNode currTN = treeViewProject.SelectedNode;
 			
 			// Show the context menu if it was the Right mouse button
-            if (e.Button == System.Windows.Forms.MouseButtons.Right)
+            if (e.Button == System.Windows.Forms.MouseButtons.Right && currTN != null)
 			{      
             
                 // Figure out what type of node was right-clicked.
@@ -46,8 +46,7 @@ namespace eXport.GUIs.Main
                 }
                 else
                 {
-                    // A null SelectedNode would already have thrown at Level above. This handler
-                    // assumes a node is selected when the tree is clicked.
+                    // A null node never reaches here, because the branch above requires one.
                     type = (CommonStructure.HierarchyType)currTN.Tag;
                 }
                 // Modify what's available in the context menu depending on node.
@@ -229,7 +228,8 @@ namespace eXport.GUIs.Main
 			Database_1_0 currdb;
             CommonStructure.Hierarchy hier = new CommonStructure.Hierarchy();
             // Process each type of node individually.
-            if (treeViewProject.SelectedNode != null)
+            // Nothing is deleted while an earlier hierarchy delete is still running.
+            if (treeViewProject.SelectedNode != null && !backgroundWorkerDeleteHierarchy.IsBusy)
             {
                 // Figure out what type of node right-clicked (based off nesting level).
                 CommonStructure.HierarchyType type = (CommonStructure.HierarchyType)treeNode.Level;
