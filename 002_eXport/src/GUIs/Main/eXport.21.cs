@@ -116,13 +116,6 @@ namespace eXport.GUIs.Main
                             // The new path is that folder, then the label, then the project
                             // database extension.
                             data = data.Insert(data.Length, e.Label.Replace("'","\"") + Resources.EXPORT_PROJECT_DATABASE_EXT); // constructs the new path
-
-                            // If the renamed project is the default one, default_prx is moved to
-                            // the new path so it keeps pointing at this file.
-                            if(tempDatabase.filepath == default_prx)
-                            {
-                                default_prx = data;
-                            }
                             
                             // The database is closed before the move, because File.Move cannot
                             // move a file that is still held open.
@@ -138,22 +131,43 @@ namespace eXport.GUIs.Main
                                     {
                                         try
                                         {
-                                            File.Move(tempDatabase.filepath, data); // move database to the new path
+                                            File.Copy(tempDatabase.filepath, data, true); // copy database over the existing path
+                                            File.Delete(tempDatabase.filepath); // remove database from the previous path
                                         }
                                         catch
                                         {
                                             CustomMessageBox.Show(GlobalStrings.MessageBox_File_Not_Accessible, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
+                                            e.CancelEdit = true;
+                                            editedNode.Tag = new Database_1_0(tempDatabase.filepath); // reopen the previous database
+                                            if (dataGridViewTestResults.Tag == tempDatabase)
+                                            {
+                                                dataGridViewTestResults.Tag = editedNode.Tag;
+                                            }
+                                            return;
                                         }
                                     }
                                 }
                                 else
                                 {
                                     e.CancelEdit = true;
+                                    editedNode.Tag = new Database_1_0(tempDatabase.filepath); // reopen the previous database
+                                    if (dataGridViewTestResults.Tag == tempDatabase)
+                                    {
+                                        dataGridViewTestResults.Tag = editedNode.Tag;
+                                    }
+                                    return;
                                 }
                             }
                             else // if the path doesn't exist
                             {
                                 File.Move(tempDatabase.filepath, data); // move database to the new path
+                            }
+
+                            // If the renamed project is the default one, default_prx is moved to
+                            // the new path so it keeps pointing at this file.
+                            if(tempDatabase.filepath == default_prx)
+                            {
+                                default_prx = data;
                             }
 
                             // Hierarchy lookups read node Name, not Text, so Name must follow the
