@@ -265,7 +265,7 @@ namespace eXport.GUIs.Main
 					}
 					// The summary for this branch is drawn with the test type passed here, which
 					// determines how showSummaryView treats the result.
-					this.showSummaryView(ofdr_test_result, TestType.AXT);
+					this.showSummaryView(ofdr_test_result, TestType.OFDR);
 				}
 			}
 		}
