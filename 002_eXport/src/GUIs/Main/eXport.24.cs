@@ -330,9 +330,16 @@ namespace eXport.GUIs.Main
         {
             dragedItemText = _dragedText;
 
-            sourcePath = gvHeron.Rows[1].Cells[GlobalStrings.TextFilePath].Value.ToString();
+            foreach (DataGridViewRow row in gvHeron.Rows)
+            {
+                if (Convert.ToString(row.Cells[GlobalStrings.TextFileName].Value) == dragedItemText)
+                {
+                    sourcePath = row.Cells[GlobalStrings.TextFilePath].Value.ToString();
+                    break;
+                }
+            }
             string targetPath = "\\\\" + frmLogin._ipaddress + "\\eXportCloud\\HeronWebUI\\AppData";
-            targetPath = targetPath + frmLogin._company +"\\\\" + frmLogin._email + "\\\\" + folderName + "\\\\" + dragedItemText;
+            targetPath = targetPath + "\\" + frmLogin._company + "\\" + frmLogin._email + "\\" + folderName + "\\" + dragedItemText;
             string sourceFile = System.IO.Path.Combine(sourcePath, dragedItemText);
             string destFile1 = targetPath;
 
@@ -659,7 +666,7 @@ namespace eXport.GUIs.Main
                     if (node.Checked)
                     {
                         CheckedNodes.Add(node.Text);
-                        UserNames.Add(tvHeron.Nodes[CheckedIndex[i1 - 1]].Text);
+                        UserNames.Add(tvHeron.Nodes[CheckedIndex[i1]].Text);
                     }
                 }
                 if (CheckedNodes.Count >= 1 && UserNames.Count >= 1)
@@ -703,10 +710,10 @@ namespace eXport.GUIs.Main
                 try
                 {
                     ipfound = frmLogin._ipaddress;
-                    System.IO.File.Create(_dir).Dispose();
+                    System.IO.File.Create(_dirwsd).Dispose();
 
                     url = "http://" + frmLogin._ipaddress + ":" + frmLogin._port + "//AppData//" + _company + "//" + userid + "//FromDevice//" + fileName;
-                    DownloadData(url, _dir);
+                    DownloadData(url, _dirwsd);
                     download_cnt++;
                     if (download_cnt == CheckedNodes.Count)
                     {
