@@ -185,7 +185,16 @@ namespace eXport.GUIs.Main
                 {
                     myParameters.Add("techname", Technicians[k].ToString());
                 }
-                string responsebytes = Encoding.UTF8.GetString(webClient.UploadValues(uri, myParameters));
+                string responsebytes;
+                try
+                {
+                    responsebytes = Encoding.UTF8.GetString(webClient.UploadValues(uri, myParameters));
+                }
+                catch (WebException)
+                {
+                    MessageBox.Show(GlobalStrings.FileTransferFail);
+                    return;
+                }
                 string[] response = SplitStringByLineFeed(responsebytes);
                 // Only the first line of the reply is checked, and only the exact text "1" counts
                 // as success; anything else, including an empty reply, shows the failure message.
@@ -227,7 +236,16 @@ namespace eXport.GUIs.Main
                 {
                     myParameters.Add("techname", TechToTech[k].ToString());
                 }
-                string responsebytes = Encoding.UTF8.GetString(webClient.UploadValues(uri, myParameters));
+                string responsebytes;
+                try
+                {
+                    responsebytes = Encoding.UTF8.GetString(webClient.UploadValues(uri, myParameters));
+                }
+                catch (WebException)
+                {
+                    MessageBox.Show(GlobalStrings.FileTransferFail);
+                    return;
+                }
                 string[] response = SplitStringByLineFeed(responsebytes);
                 string responseVALUE = response[0].ToString();
                 if (responseVALUE == "1")
@@ -389,15 +407,16 @@ namespace eXport.GUIs.Main
         }
 
         /// <summary>
-        /// Adds a Folder_FromDevice node for every top-level node it visits, so the node count
-        /// grows during the loop. The k and y counters are fields and are not reset here, so they
+        /// Adds a Folder_FromDevice node only when no top-level node with that text exists yet.
+        /// The k and y counters are fields and are not reset here, so they
         /// carry over between calls.
         /// </summary>
         public void findsnode(TreeNode nodeMain)
         {
             foreach (TreeNode node in tvHeron.Nodes)
             {
-                tNode = tvHeron.Nodes.Add(GlobalStrings.Folder_FromDevice);
+                if (!tvHeron.Nodes.Cast<TreeNode>().Any(n => n.Text == GlobalStrings.Folder_FromDevice))
+                    tNode = tvHeron.Nodes.Add(GlobalStrings.Folder_FromDevice);
                 if (node.Text == GlobalStrings.Folder_FromDevice)
                 {
                     HideCheckBox(tvHeron.Nodes[1]);
@@ -440,12 +459,11 @@ namespace eXport.GUIs.Main
         /// </summary>
         public Int32 HideBoxForTech(int nodeindex, int nodecnt)
         {
-            if (nodeindex != tvHeron.Nodes.Count)
+            if (nodeindex + 1 < tvHeron.Nodes.Count)
             {
                 HideCheckBox(tvHeron.Nodes[nodeindex + 1]);
 
-                // cnt is offset from nodeindex, so when nodeindex is large it can run past the
-                // node count before the last-node check is reached.
+                // cnt is offset from nodeindex; the walk stops when the last node is reached.
                 for (int nodecount = 0; nodecount < tvHeron.Nodes.Count - 1; nodecount++)
                 {
                     int cnt = nodecount + nodeindex + 1;
@@ -463,9 +481,8 @@ namespace eXport.GUIs.Main
         }
         /// <summary>
         /// For each child of a top-level node, hides the root's checkbox if it is one of the device
-        /// folders, and the child's checkbox if the root is not a technician. Nodes are looked up
-        /// by subRoot.Index in tvHeron.Nodes, which is correct only when subRoot is a top-level
-        /// node.
+        /// folders, and the child's checkbox if the root is not a technician. Nodes are taken from
+        /// subRoot itself, so child nodes are handled at their own level.
         /// </summary>
         private void browseTreeNodes(TreeNode subRoot, int level)
         {
@@ -479,16 +496,16 @@ namespace eXport.GUIs.Main
             {
                 browseTreeNodes(subRoot.Nodes[subRootNodeCount], level + 1);
 
-                Boolean findsTech = tvHeron.Nodes[rootcount].Text.Contains("(TECH)");
-                String nodeName = tvHeron.Nodes[rootcount].Text;
+                Boolean findsTech = subRoot.Text.Contains("(TECH)");
+                String nodeName = subRoot.Text;
 
                 if (nodeName == GlobalStrings.Folder_FromDevice || nodeName == GlobalStrings.Folder_ToDevice)
                 {
-                    HideCheckBox(tvHeron.Nodes[rootcount]);
+                    HideCheckBox(subRoot);
                 }
                 if (findsTech != true)
                 {
-                    HideCheckBox(tvHeron.Nodes[rootcount].Nodes[subRoot.Nodes[subRootNodeCount].Index]);
+                    HideCheckBox(subRoot.Nodes[subRootNodeCount]);
                 }
             }
         }
@@ -504,16 +521,16 @@ namespace eXport.GUIs.Main
             {
                 browseTreeNodeTech(subRoot.Nodes[subRootNodeCount], level + 1);
 
-                Boolean findsTech = tvHeron.Nodes[rootcount].Text.Contains("(TECH)");
-                String nodeName = tvHeron.Nodes[rootcount].Text;
+                Boolean findsTech = subRoot.Text.Contains("(TECH)");
+                String nodeName = subRoot.Text;
 
                 if (nodeName == GlobalStrings.Folder_FromDevice || nodeName == GlobalStrings.Folder_ToDevice)
                 {
-                    HideCheckBox(tvHeron.Nodes[rootcount]);
+                    HideCheckBox(subRoot);
                 }
                 if (findsTech != true)
                 {
-                    HideCheckBox(tvHeron.Nodes[rootcount].Nodes[subRoot.Nodes[subRootNodeCount].Index]);
+                    HideCheckBox(subRoot.Nodes[subRootNodeCount]);
                 }
             }
         }
