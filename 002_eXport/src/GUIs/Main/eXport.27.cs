@@ -99,11 +99,15 @@ namespace eXport.GUIs.Main
             }
 
             updateAppStatus(AppStatus.Processing);
+            try
+            {
             if (m_project.Count > 0)
             {
                 // The tester's active project is captured here and restored after the loop,
                 // because each selected project is made active in turn to read its results.
                 m_DeviceHost.VMPO_getTesterActiveProject();
+                try
+                {
                 foreach (string _project in m_project)
                 {
                     // A project the tester refuses to activate is skipped silently, with no
@@ -582,12 +586,20 @@ namespace eXport.GUIs.Main
                         }
                     }
                 }
-                m_DeviceHost.VMPO_setbackTesterActiveProject();
+                }
+                finally
+                {
+                    m_DeviceHost.VMPO_setbackTesterActiveProject();
+                }
             }
-            // The host is disposed and the project reloaded only after the status returns to
-            // Ready, so the new records appear in the tree.
-            updateAppStatus(AppStatus.Ready);
-            m_DeviceHost.Dispose();
+            }
+            finally
+            {
+                // The host is disposed and the project reloaded only after the status returns to
+                // Ready, so the new records appear in the tree.
+                updateAppStatus(AppStatus.Ready);
+                m_DeviceHost.Dispose();
+            }
             loadCurrentProject();
         }
         /// <summary>
