@@ -370,19 +370,21 @@ namespace eXport.GUIs.Main
                 // the path, not a check on the folder itself.
                 if (database.filepath.Contains(Path.Combine(Path.GetDirectoryName(default_prx), "Network")) && !database.IsSave)
                 {
-                    // The method returns at the first matching project, so at most one prompt is
-                    // shown. Yes lets the close go ahead and No stops it. Projects after that one
-                    // in the tree are not examined.
-                    return CustomMessageBox.Show(
+                    // Each matching project is asked about in turn. Yes moves on to the next
+                    // project in the tree and No stops the close at once.
+                    if (CustomMessageBox.Show(
                         string.Format("{0} {1}", projectNode.Text, GlobalStrings.MessageBox_Check_Default_Project),
                         GlobalStrings.MessageBox_Warning,
                         CustomMessageBox.CustomButtons.YesNo,
-                        CustomMessageBox.CustomIcon.Question) == DialogResult.Yes;
+                        CustomMessageBox.CustomIcon.Question) != DialogResult.Yes)
+                    {
+                        return false;
+                    }
                 }
             }
 
-            // Reached when no project meets the unsaved rule, including when the tree is empty, so
-            // the form may close without asking.
+            // Reached when no project meets the unsaved rule, including when the tree is empty, or
+            // when every prompt was answered Yes, so the form may close.
             return true;
         }
 
