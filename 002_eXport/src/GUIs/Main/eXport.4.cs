@@ -728,6 +728,14 @@ namespace eXport.GUIs.Main
                                 if (!Database_1_0.IS_DEVICE_WP_CONNECTED)
                                     CeRapiUninit();
 
+                                updateProgressBar(0, 0);
+
+                                if (!Database_1_0.IS_DEVICE_WP_CONNECTED)
+                                    launchXSave();
+
+                                updateDeviceStatusIndication(DeviceInfoStatus.Status.CONNECTED);
+                                updateAppStatus(AppStatus.Ready);
+
                                 return;
                             }
                         }
