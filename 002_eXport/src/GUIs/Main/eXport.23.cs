@@ -746,13 +746,14 @@ namespace eXport.GUIs.Main
                             {
                                 //Overwrite every time for latest changes
                                 File.Copy(GetUNCPath(Str), strFileToOpen, true);
+                                EndImpersonation(context, identity, userHandle);
                             }
                             else
                             {
                                 CustomMessageBox.Show(GlobalStrings.MessageBox_Logon_Fail, GlobalStrings.MessageBox_Error,
                                                       CustomMessageBox.CustomButtons.OK,
                                                       CustomMessageBox.CustomIcon.Error);
-                                context.Undo();
+                                EndImpersonation(context, identity, userHandle);
                                 initDefaultProject();
                                 return;
                             }

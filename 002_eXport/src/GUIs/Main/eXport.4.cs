@@ -158,11 +158,12 @@ namespace eXport.GUIs.Main
                         {
                             CustomMessageBox.Show(GlobalStrings.MessageBox_Logon_Fail, GlobalStrings.MessageBox_Error,
                             CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
-                            // ctx is only set when the logon prompt ran. On the path where the
-                            // folder was reachable at first, this Undo is called on null.
-                            ctx.Undo();
+                            // ctx is only set when the logon prompt ran; EndImpersonation skips
+                            // what was never set.
+                            EndImpersonation(ctx, user_ident, token);
                             break;
                         }
+                        EndImpersonation(ctx, user_ident, token);
                     }
                 }
 
@@ -291,10 +292,11 @@ namespace eXport.GUIs.Main
                             {
                                 CustomMessageBox.Show(GlobalStrings.MessageBox_Logon_Fail, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
                                 // ctx is null unless the logon prompt ran before this point.
-                                ctx.Undo();
+                                EndImpersonation(ctx, user_ident, token);
                                 initDefaultProject();
                                 return;
                             }
+                            EndImpersonation(ctx, user_ident, token);
                         }
                     }
                 }

@@ -22,6 +22,7 @@ using eXport.GUIs.Main;
 
 using System.Security.Principal;
 using System.Security;
+using System.Runtime.InteropServices;
 
 
 namespace eXport.GUIs.Main
@@ -256,14 +257,15 @@ namespace eXport.GUIs.Main
                                     if (Directory.Exists(Path.GetDirectoryName(GetUNCPath(filepath))))
                                     {
                                         File.Copy(GetUNCPath(filepath), path, true);
+                                        EndImpersonation(impersonatedUser, newId, tokenHandle);
                                     }
                                     else
                                     {
                                         CustomMessageBox.Show(Localization.GlobalStrings.MessageBox_Logon_Fail, Localization.GlobalStrings.MessageBox_Error,
                                             CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
 
-                                        // Undo ends the impersonation begun above before leaving.
-                                        impersonatedUser.Undo();
+                                        // This ends any impersonation begun above before leaving.
+                                        EndImpersonation(impersonatedUser, newId, tokenHandle);
                                         return;
                                     }
                                 }
@@ -362,6 +364,12 @@ namespace eXport.GUIs.Main
 
             for (int i = 0; i <= selectedFile.Count - 1; i++) 
                { 
+                   // Worker b is started again only after its previous run has completed.
+                   while (b.IsBusy)
+                   {
+                       Application.DoEvents();
+                       System.Threading.Thread.Sleep(10);
+                   }
                    // errordb is static and the constructor sets it on failure, so it is reset
                    // before each file to judge that file alone.
                    Database_1_0.errordb = 0; 
@@ -465,9 +473,16 @@ namespace eXport.GUIs.Main
 
         private void backgroundWorkerImportFromPC_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
+
             loadCurrentProject();
 
             updateProgressBar(0, 0);
+
+            updateAppStatus(AppStatus.Ready);
         }
 
         private void backgroundWorkerImportFromPC_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -518,13 +533,14 @@ namespace eXport.GUIs.Main
                         if (Directory.Exists(Path.GetDirectoryName(GetUNCPath(filepath))))
                         {
                             File.Copy(GetUNCPath(filepath), path, true);
+                            EndImpersonation(impersonatedUser, newId, tokenHandle);
                         }
                         else
                         {
                             CustomMessageBox.Show(Localization.GlobalStrings.MessageBox_Logon_Fail, Localization.GlobalStrings.MessageBox_Error,
                                 CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
 
-                            impersonatedUser.Undo();
+                            EndImpersonation(impersonatedUser, newId, tokenHandle);
                             break;
                         }
                     }
@@ -538,6 +554,19 @@ namespace eXport.GUIs.Main
                 updateProgressBar(iJob++, openfiledialog.FileNames.Length);
             }
         }
+
+        private static void EndImpersonation(WindowsImpersonationContext impersonatedUser, WindowsIdentity newId, IntPtr tokenHandle)
+        {
+            if (impersonatedUser != null)
+                impersonatedUser.Undo();
+            if (newId != null)
+                newId.Dispose();
+            if (tokenHandle != IntPtr.Zero)
+                CloseTokenHandle(tokenHandle);
+        }
+
+        [DllImport("kernel32.dll", EntryPoint = "CloseHandle", SetLastError = true)]
+        private static extern bool CloseTokenHandle(IntPtr handle);
 
         #endregion
         #region OTDR - OTDR button action
