@@ -72,14 +72,13 @@ namespace eXport.GUIs.Main
           {
             summaryResult.worst_next = (float)row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_NEXT_Margin)].Value;
           }
-          else if (row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W1_Worst_Margin)].Value != DBNull.Value && row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W1_Worst_Margin)].Value != DBNull.Value)
+          else if (row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W1_Worst_Margin)].Value != DBNull.Value)
           {
             string _WORST_LM = row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W1_Worst_Margin)].Value.ToString();
             string _WORST_LM_1310 = row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W2_Worst_Margin)].Value.ToString();
-            float dbl_WORST_LM = 0, dbl_WORST_LM_1310 = 0;
-            // Each margin is parsed separately and falls back to 0 when it can't be parsed. A
-            // blank W2 value with W1 = -1.5 therefore yields 0 as the worst value, labelled with
-            // W2.
+            float dbl_WORST_LM = 0, dbl_WORST_LM_1310 = float.MinValue;
+            // Each margin is parsed separately. W1 falls back to 0 when it can't be parsed, and a
+            // blank W2 is left out, so W1 = -1.5 with no W2 yields -1.5, labelled with W1.
             try { dbl_WORST_LM = (float)Convert.ToDouble(_WORST_LM); }
             catch { }
             try { dbl_WORST_LM_1310 = (float)Convert.ToDouble(_WORST_LM_1310); }
@@ -167,11 +166,11 @@ namespace eXport.GUIs.Main
           {
             summaryResult.worst_next = (float)row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_NEXT_Margin)].Value;
           }
-          else if (row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W1_Worst_Margin)].Value != DBNull.Value && row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W1_Worst_Margin)].Value != DBNull.Value)
+          else if (row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W1_Worst_Margin)].Value != DBNull.Value)
           {
             string _WORST_LM = row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W1_Worst_Margin)].Value.ToString();
             string _WORST_LM_1310 = row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W2_Worst_Margin)].Value.ToString();
-            float dbl_WORST_LM = 0, dbl_WORST_LM_1310 = 0;
+            float dbl_WORST_LM = 0, dbl_WORST_LM_1310 = float.MinValue;
             try { dbl_WORST_LM = (float)Convert.ToDouble(_WORST_LM); }
             catch { }
             try { dbl_WORST_LM_1310 = (float)Convert.ToDouble(_WORST_LM_1310); }
