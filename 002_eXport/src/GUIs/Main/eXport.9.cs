@@ -349,8 +349,9 @@ namespace eXport.GUIs.Main
                             // path, and the worker has to tell the two apart through
                             // IndividualPDF.
                             exportOption.Tag = (String)folderBrowserDialog.SelectedPath;
-                            // The worker runs without the processing status being set on this
-                            // path. The completion handler still sets the status to ready.
+                            // The status is set to processing before the worker starts. The
+                            // completion handler sets it back to ready.
+                            updateAppStatus(AppStatus.Processing);
                             backgroundWorkerDetailPDF.RunWorkerAsync(exportOption);
                         }
                     }
