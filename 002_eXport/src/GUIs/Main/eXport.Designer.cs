@@ -70,13 +70,13 @@ namespace eXport.GUIs.Main
                         tvHeron.Nodes.Clear();
                         tNode = tvHeron.Nodes.Add(EMAIL + "(PM)");
 
-                        tNode = tvHeron.Nodes.Add(GlobalStrings.Folder_FromDevice);
+                        tNode = tvHeron.Nodes[0].Nodes.Add(GlobalStrings.Folder_FromDevice);
 
                         PMFromDevice(99, Company, EMAIL);
 
 
 
-                        tNode = tvHeron.Nodes.Add(GlobalStrings.Folder_ToDevice);
+                        tNode = tvHeron.Nodes[0].Nodes.Add(GlobalStrings.Folder_ToDevice);
 
 
                         PMFToDevice(99, Company, EMAIL);
