@@ -507,18 +507,28 @@ namespace eXport.GUIs.Miscellaneous
             }
 
             this.wsd_db = new APIs.DatabaseModule.Database_1_0( Path.Combine( this.temp_path, Path.GetFileName( temp_wsd_path ) ) );
-            DataTable auto_test_results = this.wsd_db.getAllResults();
-
-            // Only the first row's autotest is shown and printed. An empty table throws here.
-            this.copper_test_result = this.wsd_db.getDetailCopperResult( ( String ) auto_test_results.Rows[ 0 ][ "Autotest_ID" ] );
-
-            if ( this.checkBoxSaveToPRX.Checked )
+            try
             {
-                // Send the autotest results to the current site
-                this.prx_db.mergeTableResults( auto_test_results );
+                DataTable auto_test_results = this.wsd_db.getAllResults();
+
+                // Only the first row's autotest is shown and printed. An empty table throws here.
+                this.copper_test_result = this.wsd_db.getDetailCopperResult( ( String ) auto_test_results.Rows[ 0 ][ "Autotest_ID" ] );
+
+                if ( this.checkBoxSaveToPRX.Checked )
+                {
+                    // Send the autotest results to the current site
+                    this.prx_db.mergeTableResults( auto_test_results );
+                }
             }
-            // Close WSD database
-            this.wsd_db.closeDatabase();
+            catch
+            {
+                return;
+            }
+            finally
+            {
+                // Close WSD database
+                this.wsd_db.closeDatabase();
+            }
 
             // MPAS and MFAI show the same text as PASS and FAIL and differ only in the image. Any
             // other value leaves the previous result on screen.
