@@ -675,6 +675,7 @@ namespace eXport.GUIs.Miscellaneous {
         }
         public void checkedDestinatioUsers()
         {
+            DestUsers.Clear();
             foreach (TreeNode DestU in tvDestinationUsers.Nodes)
             {
                 if (DestU.Checked == true)
@@ -715,7 +716,17 @@ namespace eXport.GUIs.Miscellaneous {
                 {
                     post1.Add("fileowner", FileOwner[m].ToString());
                 }
-                string outputTech = System.Text.Encoding.UTF8.GetString(client3.UploadValues(Tech1, post1));
+                string outputTech;
+                try
+                {
+                    outputTech = System.Text.Encoding.UTF8.GetString(client3.UploadValues(Tech1, post1));
+                }
+                catch (Exception ex)
+                {
+                    writtenPath = LogForDB4new(ex.ToString());
+                    CustomMessageBox.Show(eXport.Localization.GlobalStrings.DBLogfile, eXport.Localization.GlobalStrings.MessageBox_Information, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Information);
+                    return;
+                }
                 string[] outputArrayTech = SplitStringByLineFeed(outputTech);
                 string result = outputArrayTech[0].ToString();
 
@@ -817,7 +828,17 @@ namespace eXport.GUIs.Miscellaneous {
                 {
                     post1.Add("fileowner", FileOwner[m].ToString());
                 }
-                string outputTech = System.Text.Encoding.UTF8.GetString(client3.UploadValues(Tech1, post1));
+                string outputTech;
+                try
+                {
+                    outputTech = System.Text.Encoding.UTF8.GetString(client3.UploadValues(Tech1, post1));
+                }
+                catch (Exception ex)
+                {
+                    writtenPath = LogForDB4new(ex.ToString());
+                    CustomMessageBox.Show(eXport.Localization.GlobalStrings.DBLogfile, eXport.Localization.GlobalStrings.MessageBox_Information, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Information);
+                    return;
+                }
                 string[] outputArrayTech = SplitStringByLineFeed(outputTech);
                 string result = outputArrayTech[0].ToString();
 
