@@ -63,6 +63,7 @@ namespace eXport.GUIs.Miscellaneous
         string strPath;
         List<string> Downloadwsd = new List<string>();
         private static System.Net.WebClient client = null;
+        private List<System.Net.WebClient> clients = new List<System.Net.WebClient>();
         public static int cancelDownload = 0;
         string url;
         String ipfound = frmLogin._ipaddress;
@@ -278,6 +279,10 @@ namespace eXport.GUIs.Miscellaneous
                                         {
                                             WSDDte_pmTech_email.Add(result_pm[3] + "-" + result_pm[4]);
                                         }
+                                        else
+                                        {
+                                            WSDDte_pmTech_email.Add(result_pm[3]);
+                                        }
 
                                     }
                                     else
@@ -286,6 +291,10 @@ namespace eXport.GUIs.Miscellaneous
                                     }
                                 }
 
+                            }
+                            else
+                            {
+                                WSDDte_pmTech_email.Add(String.Empty);
                             }
 
                         }
@@ -307,9 +316,10 @@ namespace eXport.GUIs.Miscellaneous
                     }
                     else
                     {
+                        TEChFirstLastName = null;
                         FetchFirstNameLname(WSDDte_pmTech_email[i]);
-                        tbl_Row[GlobalStrings.Text_Fname] = TEChFirstLastName[0];
-                        tbl_Row[GlobalStrings.Text_Lname] = TEChFirstLastName[1];
+                        tbl_Row[GlobalStrings.Text_Fname] = TEChFirstLastName != null ? TEChFirstLastName[0] : String.Empty;
+                        tbl_Row[GlobalStrings.Text_Lname] = TEChFirstLastName != null ? TEChFirstLastName[1] : String.Empty;
                         tbl_Row[GlobalStrings.Text_UserName] = WSDDte_pmTech_email[i];
                     }
 
@@ -829,6 +839,10 @@ namespace eXport.GUIs.Miscellaneous
                     else
                     {
                         userid = dataGridView1.Rows[i].Cells[GlobalStrings.Text_UserName].Value.ToString();
+                        if (i >= TechpmEmails.Length)
+                        {
+                            Array.Resize(ref TechpmEmails, dataGridView1.Rows.Count);
+                        }
                         TechpmEmails[i] = userid;
                         if (userid != frmLogin._email)
                         {
@@ -960,13 +974,14 @@ namespace eXport.GUIs.Miscellaneous
         {
             InteruptedPath = localPath;
             client = new System.Net.WebClient();
+            clients.Add(client);
             client.DownloadFileCompleted +=
                 new System.ComponentModel.AsyncCompletedEventHandler(Completed);
             client.DownloadProgressChanged += new System.Net.DownloadProgressChangedEventHandler(ProgressChanged);
 
             Uri url_2 = strFileUrlToDownload.StartsWith("http://", StringComparison.OrdinalIgnoreCase) ? new Uri(strFileUrlToDownload) : new Uri("http://" + strFileUrlToDownload);
             sw.Start();
-            client.DownloadFileAsync(url_2, localPath);
+            client.DownloadFileAsync(url_2, localPath, localPath);
             System.GC.Collect();
             System.GC.WaitForPendingFinalizers();
             DirectoryInfo di = new DirectoryInfo(drivenamewsd);
@@ -1012,6 +1027,24 @@ namespace eXport.GUIs.Miscellaneous
         #region When download is successfull onCompleted method is fires
         private void Completed(Object sender, AsyncCompletedEventArgs e)
         {
+            System.Net.WebClient done = sender as System.Net.WebClient;
+            if (done != null)
+            {
+                clients.Remove(done);
+                done.Dispose();
+            }
+            if (e.Error != null || e.Cancelled)
+            {
+                string failedPath = e.UserState as string;
+                if (failedPath != null && File.Exists(failedPath))
+                {
+                    File.Delete(failedPath);
+                }
+                if (e.Error != null && !e.Cancelled)
+                {
+                    MessageBox.Show(e.Error.Message);
+                }
+            }
             total_DownloadComplete++;
             sw.Reset();
             if (total_SelFileCount == total_DownloadComplete)
@@ -1027,10 +1060,12 @@ namespace eXport.GUIs.Miscellaneous
             if (CheckedWSD != 0)
             {
 
-                client.CancelAsync();
-                client.Dispose();
+                foreach (System.Net.WebClient c in clients.ToArray())
+                {
+                    c.CancelAsync();
+                }
                 cancelDownload = 1;
-                if (File.Exists(InteruptedPath))
+                if (clients.Count == 0 && File.Exists(InteruptedPath))
                 {
                     File.Delete(InteruptedPath);
                 }
