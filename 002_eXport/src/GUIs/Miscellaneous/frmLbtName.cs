@@ -67,6 +67,7 @@ namespace eXport.GUIs.Miscellaneous
 
         private void frmLbtName_Load(object sender, EventArgs e)
         {
+            fileName = GlobalStrings.textEmpty;
             // ApplicationData usually ends in a "Roaming" folder; cutting at the last backslash
             // keeps its parent, e.g. "C:\Users\<user>\AppData\Roaming" becomes
             // "C:\Users\<user>\AppData".
