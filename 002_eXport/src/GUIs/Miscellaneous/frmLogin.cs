@@ -237,7 +237,7 @@ namespace eXport.GUIs.Miscellaneous
             }
 
             UTF8Encoding ecnodingtoString = new UTF8Encoding();
-            return ecnodingtoString.GetString(ms.ToArray());
+            return ms == null ? string.Empty : ecnodingtoString.GetString(ms.ToArray());
         }
 
         public bool CheckFileExist()

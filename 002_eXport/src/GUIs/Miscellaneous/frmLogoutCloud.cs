@@ -105,7 +105,7 @@ namespace eXport.GUIs.Miscellaneous
                 Console.Write(ex.Message);
             }
             System.Text.Encoding encoding = System.Text.Encoding.UTF8;
-            return encoding.GetString(memoryStream.ToArray());
+            return memoryStream == null ? string.Empty : encoding.GetString(memoryStream.ToArray());
         }
 
         public string ReadPath(string path)
