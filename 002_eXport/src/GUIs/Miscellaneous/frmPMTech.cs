@@ -1261,6 +1261,20 @@ namespace eXport.GUIs.Miscellaneous
                 }
             }
 
+            if (noTech == "Yes")
+            {
+                for (int n = 1; n <= 2; n++)
+                {
+                    foreach (TreeNode files in tvServerFiles.Nodes[n].Nodes)
+                    {
+                        if (files.Checked)
+                        {
+                            PMCheckedNodes.Add(files.Text);
+                        }
+                    }
+                }
+            }
+
             PMselectedfileDel = PMCheckedNodes.Count;
             if (CustomMessageBox.Show(string.Format("{0}", GlobalStrings.DeleteConfirmServer), GlobalStrings.MessageBox_Confirmation, CustomMessageBox.CustomButtons.YesNo, CustomMessageBox.CustomIcon.Warning) == DialogResult.Yes)
             {
@@ -1398,6 +1412,7 @@ namespace eXport.GUIs.Miscellaneous
         private void btnUpload_Click(object sender, EventArgs e)
         {
             LBTPath.Clear();
+            copiedcnt = 0;
             checked_nodes = CheckedLBTNodes(tvLocalFiles);
             if (checked_nodes.Count > 0)
             {
@@ -1418,13 +1433,19 @@ namespace eXport.GUIs.Miscellaneous
                 {
                     readTechFiles(frmLogin._email);
                     readFiles(frmLogin._company, frmLogin._email);
-                    CustomMessageBox.Show(GlobalStrings.FileUpload, GlobalStrings.MessageBox_Information, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Information);
+                    if (copiedcnt == LBTPath.Count)
+                        CustomMessageBox.Show(GlobalStrings.FileUpload, GlobalStrings.MessageBox_Information, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Information);
+                    else
+                        CustomMessageBox.Show(GlobalStrings.ErrorMSG, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
                 }
                 else
                 {
                     readTechFiles(frmLogin._email);
                     readFilesForPM(frmLogin._company, frmLogin._email);
-                    CustomMessageBox.Show(GlobalStrings.FileUpload, GlobalStrings.MessageBox_Information, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Information);
+                    if (copiedcnt == LBTPath.Count)
+                        CustomMessageBox.Show(GlobalStrings.FileUpload, GlobalStrings.MessageBox_Information, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Information);
+                    else
+                        CustomMessageBox.Show(GlobalStrings.ErrorMSG, GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
 
                 }
             }
@@ -1812,6 +1833,7 @@ namespace eXport.GUIs.Miscellaneous
 
             if (CheckedNodesTechDld.Count > 0)
             {
+                DownloadedCnt = 0;
                 for (int k = 0; k <= CheckedNodesTechDld.Count - 1; k++)
                 {
                     downloadFiles(CheckedNodesTechDld[k], frmLogin._email, frmLogin._company);
@@ -1868,6 +1890,7 @@ namespace eXport.GUIs.Miscellaneous
 
                 if (CheckedNodesToUpload.Count > 0)
                 {
+                    DownloadedCnt = 0;
                     for (int k = 0; k <= CheckedNodesToUpload.Count - 1; k++)
                     {
                         string me = CheckedNodesToUpload[k].ToString();
@@ -1891,9 +1914,10 @@ namespace eXport.GUIs.Miscellaneous
             }
             else
             {
-                // In the flat layout only Nodes[1], the FromDevice folder, is scanned, and files
-                // are fetched under the PM's own address.
-                foreach (TreeNode node in tvServerFiles.Nodes[1].Nodes)
+                // In the flat layout Nodes[1] and Nodes[2], the FromDevice and ToDevice folders,
+                // are scanned, and files are fetched under the PM's own address.
+                for (int n = 1; n <= 2; n++)
+                foreach (TreeNode node in tvServerFiles.Nodes[n].Nodes)
                 {
                     if (node.Checked == true)
                     {
@@ -1904,6 +1928,7 @@ namespace eXport.GUIs.Miscellaneous
                
                 if (CheckedNodesToUpload.Count > 0)
                 {
+                    DownloadedCnt = 0;
                     for (int k = 0; k <= CheckedNodesToUpload.Count - 1; k++)
                     {
                         string item = CheckedNodesToUpload[k].ToString();
@@ -1974,11 +1999,6 @@ namespace eXport.GUIs.Miscellaneous
                             return;
                         }
                         ipfound = frmLogin._ipaddress;
-                        // Creating the file first truncates any earlier copy to zero bytes.
-                        // SaveMemoryStream opens it with File.OpenWrite, which does not truncate,
-                        // so without this step a shorter download would keep the old file's
-                        // trailing bytes.
-                        System.IO.File.Create(_dir).Dispose();
 
                         // The server folder follows the name: anything containing ".wsd" is
                         // fetched from FromDevice, everything else from ToDevice. Contains matches
@@ -1995,6 +2015,8 @@ namespace eXport.GUIs.Miscellaneous
                     }
                     catch (Exception error)
                     {
+                        DownloadedCnt--;
+                        CustomMessageBox.Show(error.ToString(), GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
                     }
                 }
 
@@ -2006,13 +2028,18 @@ namespace eXport.GUIs.Miscellaneous
         }
         /// <summary>
         /// The static client is replaced on each call, and the whole file is held in memory as both
-        /// a byte array and a MemoryStream. Errors propagate to downloadFiles, whose catch discards
+        /// a byte array and a MemoryStream. Errors propagate to downloadFiles, whose catch reports
         /// them.
         /// </summary>
         public static void DownloadData(string strFileUrlToDownload, string localPath)
         {
             client = new WebClient();
             byte[] bytes = client.DownloadData(new Uri(strFileUrlToDownload));
+            // Creating the file once the data has arrived truncates any earlier copy to zero bytes.
+            // SaveMemoryStream opens it with File.OpenWrite, which does not truncate,
+            // so without this step a shorter download would keep the old file's
+            // trailing bytes.
+            System.IO.File.Create(localPath).Dispose();
             MemoryStream ms = new MemoryStream();
             ms.SetLength(bytes.Length);
             ms.Write(bytes, 0, (int)ms.Length);
@@ -2021,7 +2048,7 @@ namespace eXport.GUIs.Miscellaneous
         }
         public static void SaveMemoryStream(MemoryStream ms, string FileName)
         {
-            // File.OpenWrite keeps existing bytes past the written length, so downloadFiles
+            // File.OpenWrite keeps existing bytes past the written length, so DownloadData
             // empties the file beforehand.
             FileStream outStream = System.IO.File.OpenWrite(FileName);
             ms.WriteTo(outStream);
