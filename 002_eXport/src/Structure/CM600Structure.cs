@@ -249,11 +249,11 @@ namespace eXport.Structure
 			int size = System.Runtime.InteropServices.Marshal.SizeOf( typeof(CM600FileType) );
 			IntPtr ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal( size );  
 
-			// Records are read back to back, so arr needs at least arr_size times size bytes. One
-			// buffer is reused for every record.
+			// Records start FILE_SIZE bytes apart, so arr needs at least arr_size times FILE_SIZE
+			// bytes. One buffer is reused for every record.
 			for(int i = 0; i < arr_size; i++)
 			{
-				System.Runtime.InteropServices.Marshal.Copy( arr, size*i, ptr, size );  
+				System.Runtime.InteropServices.Marshal.Copy( arr, FILE_SIZE*i, ptr, size );  
   
 				structure[i] = (CM600FileType) System.Runtime.InteropServices.Marshal.PtrToStructure(ptr,  typeof(CM600FileType) );  
 			}
