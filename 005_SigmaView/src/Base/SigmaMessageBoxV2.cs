@@ -50,14 +50,17 @@ namespace Sigma.View.Base
             {
                 CloseAsync();
             }
-            timeoutModal.Dispose();
+            ((Timer[])state)[0].Dispose();
         }
 
         public void ShowModalMode(string title, string description, int delay)
         {
             // Set before the timer starts, so the callback compares against this title.
             guititle = title;
-            timeoutModal = new Timer(OntimerelapsedModal, null, delay, -1);
+            Timer[] holder = new Timer[1];
+            holder[0] = new Timer(OntimerelapsedModal, holder, Timeout.Infinite, -1);
+            timeoutModal = holder[0];
+            holder[0].Change(delay, -1);
             ShowModalMode(title, description);
         }
 
@@ -143,13 +146,16 @@ namespace Sigma.View.Base
 			{
 			    CloseAsync();
 			}
-			timeout.Dispose();
+			((Timer[])state)[0].Dispose();
 		}
 		public void ShowMessageBoxOk(string title, string description, int delay)
 		{
 		    gtitle = title;
             
-			timeout = new Timer(Ontimerelapsed, null, delay, -1);
+			Timer[] holder = new Timer[1];
+			holder[0] = new Timer(Ontimerelapsed, holder, Timeout.Infinite, -1);
+			timeout = holder[0];
+			holder[0].Change(delay, -1);
 			ShowMessageBox(title, description);
 		}
 
