@@ -59,7 +59,7 @@ namespace Sigma.View.Base
       {
         CloseAsync();
       }
-      timeoutModal.Dispose();
+      ((System.Threading.Timer)state).Dispose();
     }
 
     /// <summary>
@@ -69,8 +69,8 @@ namespace Sigma.View.Base
     public void ShowModalMode(String title, String description, int delay)
     {
       guititle = title;
-      timeoutModal = new System.Threading.Timer(new TimerCallback(OntimerelapsedModal),
-                               null, delay, Timeout.Infinite);
+      timeoutModal = new System.Threading.Timer(new TimerCallback(OntimerelapsedModal));
+      timeoutModal.Change(delay, Timeout.Infinite);
       ShowModalMode(title, description);
     }
     public void ShowModalMode(String description)
@@ -204,7 +204,7 @@ namespace Sigma.View.Base
       {
         CloseAsync();
       }
-      timeout.Dispose();
+      ((System.Threading.Timer)state).Dispose();
     }
 
     /// <summary>
@@ -213,8 +213,8 @@ namespace Sigma.View.Base
     public void ShowMessageBoxOk(String title, String description, int delay)
     {
       gtitle = title;
-      timeout = new System.Threading.Timer(new TimerCallback(Ontimerelapsed),
-                          null, delay, Timeout.Infinite);
+      timeout = new System.Threading.Timer(new TimerCallback(Ontimerelapsed));
+      timeout.Change(delay, Timeout.Infinite);
       ShowMessageBoxOk(title, description);
     }
 
