@@ -25,6 +25,7 @@ namespace Sigma.View.Base
         private Control mParentForm;
         private AbstractSkinTemplate mTheme;
         private bool mIsDialogBox;
+        private DialogResult mModelessResult = DialogResult.OK;
 
         public WXMessageBox(Control parentForm, AbstractSkinTemplate theme, bool isDialogBox)
         {
@@ -68,6 +69,7 @@ namespace Sigma.View.Base
             }
             else
             {
+                mModelessResult = dr;
                 CloseAsync();
             }
         }
@@ -161,7 +163,8 @@ namespace Sigma.View.Base
                             // The parent is enabled again before the hide, so it can take focus at
                             // once.
                             mParentForm.Enabled = true;
-                            DialogResult = DialogResult.OK;
+                            DialogResult = mModelessResult;
+                            mModelessResult = DialogResult.OK;
                             this.Hide();
                             mParentForm.Focus();
                             mManualResetEventCloseAsyncElse.Set();

@@ -19,6 +19,7 @@ namespace Sigma.View.Base
     private AbstractSkinTemplate mTheme;
     private bool isShowDialogRes;
     private string gtitle = "";
+    private DialogResult mModelessResult = DialogResult.OK;
     /// <summary>
     /// Held while the box is shown by ShowModalMode and released by CloseAsync, so a second
     /// ShowModalMode does nothing until the box is closed.
@@ -96,6 +97,7 @@ namespace Sigma.View.Base
       }
       else
       {
+        mModelessResult = dr;
         this.CloseAsync();
       }
     }
@@ -208,7 +210,8 @@ namespace Sigma.View.Base
                   // mParentForm is re-enabled because ShowModalMode disabled it. The form is
                   // hidden rather than closed so the same instance can be shown again.
                   mParentForm.Enabled = true;
-                  this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                  this.DialogResult = mModelessResult;
+                  mModelessResult = System.Windows.Forms.DialogResult.OK;
                   this.Hide();
                   mParentForm.Focus();
 
