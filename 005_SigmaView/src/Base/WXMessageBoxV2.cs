@@ -134,6 +134,7 @@ namespace Sigma.View.Base
         {
           if (GetShowDialogFlag())
           {
+            manualresentEventOVerAll.Set();
             return;
           }
           // if no one has enter the WINFORM environment. 
@@ -167,7 +168,14 @@ namespace Sigma.View.Base
           manualresentEventOVerAll.Set();
         };
       manualresentEventOVerAll.Reset();
-      ThreadPoolHelper.StaticStart(callme);
+      if (this.InvokeRequired)
+      {
+        ThreadPoolHelper.StaticStart(callme);
+      }
+      else
+      {
+        callme();
+      }
       manualresentEventOVerAll.WaitOne();
     }
 
