@@ -70,7 +70,14 @@ namespace Sigma
         {
           foreach (string fileName in fileList)
           {
-            tempDateTime = DateTime.ParseExact(fileName, "yyyy_MM_dd HH_mm_ss", null);
+            try
+            {
+              tempDateTime = DateTime.ParseExact(fileName, "yyyy_MM_dd HH_mm_ss", null);
+            }
+            catch (FormatException)
+            {
+              continue;
+            }
             tempTimeSpane = DateTime.Now.Subtract(tempDateTime);
             // Counts log files whose names are timestamps under 9 minutes old. Three or more, for
             // example logs from 1, 4 and 7 minutes ago, create the loop-recovery flag.
