@@ -14,6 +14,7 @@ namespace ZALRONEX.Device
         BinaryWriter writer;
         BinaryReader reader;
         TcpClient tcpClient;
+        bool streamEnded;
         
 
         public CommTcp(string ipAddress, int port)
@@ -78,6 +79,10 @@ namespace ZALRONEX.Device
                     b.Append(reader.ReadChar());
                 }
             }
+            catch (EndOfStreamException)
+            {
+                streamEnded = true;
+            }
             catch
             {
             }            
@@ -93,7 +98,7 @@ namespace ZALRONEX.Device
             
             // Polls every 100 ms until CRLF appears. The result includes the terminator and
             // anything received after it.
-            while (!b.ToString().Contains("\r\n"))
+            while (reader != null && !streamEnded && !b.ToString().Contains("\r\n"))
             {
                 System.Threading.Thread.Sleep(100);
                 b.Append(readString());
