@@ -66,7 +66,7 @@ namespace ZALRONEX.Device
             write(":SYSTEM:PROJ:LIST?");
             // Quotes are stripped before splitting: "A","B" gives [A, B], but a name containing a
             // comma splits into two entries.
-            string p = read().Replace("\"", string.Empty);
+            string p = read().Trim().Replace("\"", string.Empty);
 
             List<string> projects = new List<string>(p.Split(','));
             return projects;
@@ -101,7 +101,7 @@ namespace ZALRONEX.Device
         public override void getTesterActiveProject()
         {
             write(":SYSTEM:PROJ:NAME?");
-            testerActiveProject = read().Replace("\"", string.Empty);
+            testerActiveProject = read().Trim().Replace("\"", string.Empty);
         }
 
 
@@ -119,7 +119,7 @@ namespace ZALRONEX.Device
         private string getCurrentStorageGroup()
         {
             write(":SYSTEM:PROJ:NAME?");
-            String result = read().Replace("\"", string.Empty);
+            String result = read().Trim().Replace("\"", string.Empty);
             return result;
         }
 
