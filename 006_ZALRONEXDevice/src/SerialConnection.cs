@@ -95,6 +95,13 @@ namespace ZALRONEX.Device
 			{
                 if (ourports.Contains(comport))
 				{
+					if (_serial != null && _serial.IsOpen && _serial.PortName == comport)
+						return true;
+					if (_serial != null)
+					{
+						_serial.Close();
+						_serial.Dispose();
+					}
 					_serial = new SerialPort(comport);
 
                     _serial.ReadBufferSize = 100000;
