@@ -91,7 +91,7 @@ namespace ZALRONEX.MPO
 	    {
 		    // Input must be exactly "yyyy-MM-dd" and "HH:mm:ss", e.g. "2020-03-05" and "14:07:09"
 		    // gives "05/03/2020 02:07:09 PM".
-		    return DateTime.ParseExact(date + ' ' + time, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture).ToString("dd/MM/yyyy hh:mm:ss tt");
+		    return DateTime.ParseExact(date + ' ' + time, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture).ToString("dd/MM/yyyy hh:mm:ss tt", CultureInfo.InvariantCulture);
 	    }
 
 	    public static Int16 ParseShort(String value, Int16 divider) //Throws FormatException
@@ -292,7 +292,7 @@ namespace ZALRONEX.MPO
 					String nextval=nextkv[0];
 					// When the value itself holds commas, everything up to the last comma is kept,
 					// since that last part is the next key; the final pair keeps its whole text.
-					if(nextkv.Length>2)
+					if(nextkv.Length>2 || i+2==keyvalmap.Length)
 					{
 						if(i+2<keyvalmap.Length)
 							nextval = keyvalmap[i+1].Remove(keyvalmap[i+1].LastIndexOf(','));

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using NUnit.Framework;
 using ZALRONEX.Device;
 
@@ -70,6 +72,26 @@ namespace ZALRONEX.Tests
             {
                 olts.Dispose();
             }
+        }
+
+        /// <summary>
+        /// E14: the MPO set-reference date keeps the dd/MM/yyyy hh:mm:ss tt form the reports read,
+        /// whatever the machine's culture, and a map list's last value keeps its whole text.
+        /// </summary>
+        [Test]
+        public void MpoDateAndLastMapValueKeepTheirText()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.AreEqual("05/03/2020 02:07:09 PM", ZALRONEX.MPO.Utils.ParseDateTime("2020-03-05", "14:07:09"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.AreEqual("-20.10,-20.09", ZALRONEX.MPO.Utils.parseMapList("{\"Ref-Wlen1\":[-20.10,-20.09]}")["Ref-Wlen1"].Trim('[', ']'));
         }
     }
 }
