@@ -9,6 +9,7 @@ using Sigma.Model;
 using Sigma.Model.Data;
 using Interface = Sigma.Model.Interfaces;
 using Sigma.Model.Localization;
+using Sigma.Model.Mediator;
 using Sigma.Model.Utilities;
 using Sigma.View.Common;
 using Sigma.View.Base;
@@ -317,10 +318,10 @@ namespace Sigma.View.Setup.SystemSettings
                 // A stored sleep interval of 100 shows only the localized minutes string instead
                 // of a number. Any other value is printed as a plain integer, for example 10
                 // becomes "10".
-                strInterval = (sleepInterval == 100) ? minString : String.Format("{0:d}", sleepInterval);
+                strInterval = (sleepInterval == SystemSettingsOps.NEVER_SLEEP) ? minString : String.Format("{0:d}", sleepInterval);
                 // For power-off the special value is 0, not 100. Zero shows only the minutes
                 // string, and other values print as integers, for example 30 becomes "30".
-                strPowerOffInterval = (powerOffInterval == 0) ? minString : String.Format("{0:d}", powerOffInterval);
+                strPowerOffInterval = (powerOffInterval == SystemSettingsOps.NEVER_POWER_OFF) ? minString : String.Format("{0:d}", powerOffInterval);
                 this.optionBasePageAutoPowerOff.Label = strPowerOffInterval;
                 this.optionBasePageSleepInterval.Label = strInterval;
 

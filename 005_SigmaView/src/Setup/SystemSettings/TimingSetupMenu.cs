@@ -3,6 +3,7 @@ namespace Sigma.View.Setup.SystemSettings
     using Sigma.Model.Data;
     using Sigma.Model.Interfaces;
     using Sigma.Model.Localization;
+    using Sigma.Model.Mediator;
     using Sigma.Model.Utilities;
     using Sigma.View.Common;
     using Sigma.View.Skins;
@@ -358,7 +359,7 @@ namespace Sigma.View.Setup.SystemSettings
         {
             List<SleepAutoPowerIntervalData> lst = new List<SleepAutoPowerIntervalData>()
             {
-                new SleepAutoPowerIntervalData(IDX_SLEEP_NEVER_SLEEP, 100),
+                new SleepAutoPowerIntervalData(IDX_SLEEP_NEVER_SLEEP, SystemSettingsOps.NEVER_SLEEP),
                 new SleepAutoPowerIntervalData(IDX_SLEEP_10_MINS, 10),
                 new SleepAutoPowerIntervalData(IDX_SLEEP_5_MINS, 5),
                 new SleepAutoPowerIntervalData(IDX_SLEEP_3_MINS, 3),
@@ -380,7 +381,7 @@ namespace Sigma.View.Setup.SystemSettings
         {
             List<SleepAutoPowerIntervalData> lst = new List<SleepAutoPowerIntervalData>()
             {
-                new SleepAutoPowerIntervalData(IDX_POWER_NEVER_SLEEP, 0),
+                new SleepAutoPowerIntervalData(IDX_POWER_NEVER_SLEEP, SystemSettingsOps.NEVER_POWER_OFF),
                 new SleepAutoPowerIntervalData(IDX_POWER_30_MINS, 30),
                 new SleepAutoPowerIntervalData(IDX_POWER_20_MINS, 20),
                 new SleepAutoPowerIntervalData(IDX_POWER_10_MINS, 10),
