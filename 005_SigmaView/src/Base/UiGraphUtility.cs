@@ -311,7 +311,7 @@ namespace Sigma.View.Base
             {
                 crossLineVal = (float)(uiChart.AxisX.Series.TotalRange.Max - 1);
             }
-            p.X = (float)crossLineVal;
+            p.X = crossLineVal;
 
             return p;
         }
@@ -322,7 +322,7 @@ namespace Sigma.View.Base
             float crossLineVal = (float)uiChart.AxisX.CrossLineValue;
 
             int idx = uiChart.AxisX.Series.ToIndex(crossLineVal);
-            p.X = (float)idx;
+            p.X = idx;
 
             return p;
         }
