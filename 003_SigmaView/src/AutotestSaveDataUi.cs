@@ -37,8 +37,7 @@ namespace Sigma.View
         /// </summary>
         public static AutotestSaveDataUi GetContainer()
         {
-            var UiSave = new AutotestSaveDataUi();
-            return UiSave;
+            return new AutotestSaveDataUi();
         } 
     }
 }

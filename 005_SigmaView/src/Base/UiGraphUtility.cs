@@ -381,8 +381,7 @@ namespace Sigma.View.Base
             {
                 crosslineIdx = chart.AxisX.Series.Count-1;
             }
-            bool b = SetCrossLineValueFromIndex(chart, crosslineIdx);
-            return b;
+            return SetCrossLineValueFromIndex(chart, crosslineIdx);
         }
         /// <summary>
         /// Truncates to int. Values outside 0..TotalRange.Max leave the chart unchanged and return
