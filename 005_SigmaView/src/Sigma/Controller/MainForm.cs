@@ -1870,7 +1870,7 @@ namespace Sigma.Controller
             UINetworkLimitTemplate.SetAbstractSkinTemplate(mSkinTemplate);
 
             //Init Sigma Message Box
-            ISigmaMessageBox mSigmaMessageBox = new SigmaMessageBoxZZ(this, mSkinTemplate);
+            ISigmaMessageBox mSigmaMessageBox = new SigmaMessageBox(this, mSkinTemplate);
             mAbstractActionController.ModelMediatorFacade.SigmaMessageBox = mSigmaMessageBox;
 
             mAbstractActionController.StrategyChanger.ChangeMasterView(this);

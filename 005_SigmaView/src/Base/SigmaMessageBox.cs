@@ -7,7 +7,7 @@ using Sigma.View.Skins;
 namespace Sigma.View.Base
 {
 
-  public class SigmaMessageBoxZZ : ISigmaMessageBox, IDisposable
+  public class SigmaMessageBox : ISigmaMessageBox, IDisposable
   {
     /// <summary>
     /// Callers that find this lock already held skip their work instead of waiting. A show or close
@@ -23,7 +23,7 @@ namespace Sigma.View.Base
     System.Threading.Timer timeoutModal;
     private String gtitle = "";
     System.Threading.Timer timeout;
-    public SigmaMessageBoxZZ(Control parent, AbstractSkinTemplate theme)
+    public SigmaMessageBox(Control parent, AbstractSkinTemplate theme)
     {
       mNonBlockingMessageBox = new WXMessageBox(parent, theme, false);
       mShowDialogBox = new WXMessageBox(parent, theme, true);
@@ -32,7 +32,7 @@ namespace Sigma.View.Base
 
     }
 
-    ~SigmaMessageBoxZZ()
+    ~SigmaMessageBox()
     {
       Dispose();
     }
