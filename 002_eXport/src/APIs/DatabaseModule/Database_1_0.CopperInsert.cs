@@ -300,11 +300,11 @@ namespace eXport.APIs.DatabaseModule
 
                 // The delay fields are converted to float before rounding. The result is then
                 // stored ×10 as a short, so 25.06 becomes 25.1 and is stored as 251.
-                updatableRecord.SetValue(updatableRecord.GetOrdinal(RTDELAY_PAIR_12.Split(' ')[0]),(short)(DataConversion.roundOneDecimal((float)copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_12)*10));
-                updatableRecord.SetValue(updatableRecord.GetOrdinal(RTDELAY_PAIR_36.Split(' ')[0]),(short)(DataConversion.roundOneDecimal((float)copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_36)*10));
-                updatableRecord.SetValue(updatableRecord.GetOrdinal(RTDELAY_PAIR_45.Split(' ')[0]),(short)(DataConversion.roundOneDecimal((float)copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_45)*10));
-                updatableRecord.SetValue(updatableRecord.GetOrdinal(RTDELAY_PAIR_78.Split(' ')[0]),(short)(DataConversion.roundOneDecimal((float)copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_78)*10));
-                updatableRecord.SetValue(updatableRecord.GetOrdinal(RTDELAY_SKEW.Split(' ')[0]),(short)(DataConversion.roundOneDecimal((float)copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew)*10));
+                updatableRecord.SetValue(updatableRecord.GetOrdinal(RTDELAY_PAIR_12.Split(' ')[0]),(short)(DataConversion.roundOneDecimal(copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_12)*10));
+                updatableRecord.SetValue(updatableRecord.GetOrdinal(RTDELAY_PAIR_36.Split(' ')[0]),(short)(DataConversion.roundOneDecimal(copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_36)*10));
+                updatableRecord.SetValue(updatableRecord.GetOrdinal(RTDELAY_PAIR_45.Split(' ')[0]),(short)(DataConversion.roundOneDecimal(copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_45)*10));
+                updatableRecord.SetValue(updatableRecord.GetOrdinal(RTDELAY_PAIR_78.Split(' ')[0]),(short)(DataConversion.roundOneDecimal(copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_78)*10));
+                updatableRecord.SetValue(updatableRecord.GetOrdinal(RTDELAY_SKEW.Split(' ')[0]),(short)(DataConversion.roundOneDecimal(copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew)*10));
 
                 // Delay results are likewise stored without ToString.
                 updatableRecord.SetValue(updatableRecord.GetOrdinal(RTDELAY_PAIR_RESULT_12.Split(' ')[0]),copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay_result.pair_12);

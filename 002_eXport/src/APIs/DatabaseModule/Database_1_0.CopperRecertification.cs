@@ -198,11 +198,11 @@ namespace eXport.APIs.DatabaseModule
                      // The round-trip delay is cast to float before rounding, so it follows the
                      // same tenths scaling as the lengths. For example, a delay of 512 is stored
                      // as 5120 and needs to stay under about 3276 to fit an Int16.
-                     rs.SetValue(rs.GetOrdinal(RTDELAY_PAIR_12.Split(' ')[0]), (Int16)(DataConversion.roundOneDecimal((float)copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_12) * 10.0f));
-                     rs.SetValue(rs.GetOrdinal(RTDELAY_PAIR_36.Split(' ')[0]), (Int16)(DataConversion.roundOneDecimal((float)copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_36) * 10.0f));
-                     rs.SetValue(rs.GetOrdinal(RTDELAY_PAIR_45.Split(' ')[0]), (Int16)(DataConversion.roundOneDecimal((float)copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_45) * 10.0f));
-                     rs.SetValue(rs.GetOrdinal(RTDELAY_PAIR_78.Split(' ')[0]), (Int16)(DataConversion.roundOneDecimal((float)copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_78) * 10.0f));
-                     rs.SetValue(rs.GetOrdinal(RTDELAY_SKEW.Split(' ')[0]), (Int16)(DataConversion.roundOneDecimal((float)copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew) * 10.0f));
+                     rs.SetValue(rs.GetOrdinal(RTDELAY_PAIR_12.Split(' ')[0]), (Int16)(DataConversion.roundOneDecimal(copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_12) * 10.0f));
+                     rs.SetValue(rs.GetOrdinal(RTDELAY_PAIR_36.Split(' ')[0]), (Int16)(DataConversion.roundOneDecimal(copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_36) * 10.0f));
+                     rs.SetValue(rs.GetOrdinal(RTDELAY_PAIR_45.Split(' ')[0]), (Int16)(DataConversion.roundOneDecimal(copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_45) * 10.0f));
+                     rs.SetValue(rs.GetOrdinal(RTDELAY_PAIR_78.Split(' ')[0]), (Int16)(DataConversion.roundOneDecimal(copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.u_pair_78) * 10.0f));
+                     rs.SetValue(rs.GetOrdinal(RTDELAY_SKEW.Split(' ')[0]), (Int16)(DataConversion.roundOneDecimal(copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew) * 10.0f));
 
                      rs.SetValue(rs.GetOrdinal(RTDELAY_PAIR_RESULT_12.Split(' ')[0]), copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay_result.pair_12);
                      rs.SetValue(rs.GetOrdinal(RTDELAY_PAIR_RESULT_36.Split(' ')[0]), copper_test_result.copper_measurement_data.mis_meas_data.round_trip_delay_result.pair_36);

@@ -246,7 +246,7 @@ namespace eXport.APIs.DatabaseModule
                 // throws IndexOutOfRangeException.
                 for (int i = 0; i < dummy_result_stream.Length; i += Marshal.SizeOf(typeof(FiberNetworkResults)))
                 {
-                    dummy_result_stream[72 + i] = (byte)1; //byte offset 72 = Result
+                    dummy_result_stream[72 + i] = 1; //byte offset 72 = Result
                 }
                 rec.SetValue(rec.GetOrdinal(NETWORK_LIMIT_RESULTS.Split(' ')[0]), dummy_result_stream);
 
@@ -276,12 +276,12 @@ namespace eXport.APIs.DatabaseModule
                 // stores single precision.
                 if (!String.IsNullOrEmpty(fiber_test_result.autotest_info_fiber.Fiber_Loss_W1.ToString()))
                 {
-                    rec.SetValue(rec.GetOrdinal(FIBER_LOSS_W1.Split(' ')[0]), (float)(fiber_test_result.autotest_info_fiber.Fiber_Loss_W1.Value));
+                    rec.SetValue(rec.GetOrdinal(FIBER_LOSS_W1.Split(' ')[0]), fiber_test_result.autotest_info_fiber.Fiber_Loss_W1.Value);
                 }
 
                 if (!String.IsNullOrEmpty(fiber_test_result.autotest_info_fiber.Fiber_Loss_W2.ToString()))
                 {
-                    rec.SetValue(rec.GetOrdinal(FIBER_LOSS_W2.Split(' ')[0]), (float)(fiber_test_result.autotest_info_fiber.Fiber_Loss_W2.Value));
+                    rec.SetValue(rec.GetOrdinal(FIBER_LOSS_W2.Split(' ')[0]), fiber_test_result.autotest_info_fiber.Fiber_Loss_W2.Value);
                 }
                 
                 //Write the record

@@ -89,7 +89,7 @@ namespace eXport.APIs.Misc
             QueryPerformanceFrequency(out nFrequency);
             // The tick difference divided by ticks per second gives seconds, and times 1000000
             // gives microseconds; for example 3000 ticks at a 3000000 Hz frequency gives 1000.
-            return ((double)(endTime - ltime) / (double)nFrequency) * 1000000;
+            return ((double)(endTime - ltime) / nFrequency) * 1000000;
         }
 
         public static ProcessorArchitecture GetProcessorArchitecture()

@@ -72,10 +72,10 @@ namespace eXport.APIs.Misc
                 tmpCh2 = (char)(ch & 0xFF); // Get Lower 8 Bits
                 // If either of the characters if 0 we break to avoid including terminating
                 // null and garbage character        
-                if (tmpCh1 == (int)0x0)
+                if (tmpCh1 == 0x0)
                     break;
                 sb.Append(tmpCh1);
-                if (tmpCh2 == (int)0x0)
+                if (tmpCh2 == 0x0)
                     break;
                 sb.Append(tmpCh2);
             }

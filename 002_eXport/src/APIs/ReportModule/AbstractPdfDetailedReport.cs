@@ -1795,9 +1795,9 @@ namespace eXport.APIs.ReportModule
                             //delay_skew
                             gfx.DrawString(string.Format(GlobalStrings.TestResult_Delay_Skew + " (ns):", ""), nexusFont, brush, prop_distance_xrect);
                             gfx.DrawString(string.Format("{0:0.0#}", copperTestResult.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew), nexusFont,
-                                getPassFailColorFromMargin((double)copperTestResult.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew, (double)copperTestResult.limit_ldi.Limit_delay_skew), prop_distance_value_xrect);
-                            gfx.DrawString(string.Format("{0:0.0#}", copperTestResult.limit_ldi.Limit_delay_skew - (float)copperTestResult.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew), nexusFont,
-                                getPassFailColorFromMargin((double)copperTestResult.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew, (double)copperTestResult.limit_ldi.Limit_delay_skew), prop_distance_image_xrect);
+                                getPassFailColorFromMargin(copperTestResult.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew, copperTestResult.limit_ldi.Limit_delay_skew), prop_distance_value_xrect);
+                            gfx.DrawString(string.Format("{0:0.0#}", copperTestResult.limit_ldi.Limit_delay_skew - copperTestResult.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew), nexusFont,
+                                getPassFailColorFromMargin(copperTestResult.copper_measurement_data.mis_meas_data.round_trip_delay.ui_delay_skew, copperTestResult.limit_ldi.Limit_delay_skew), prop_distance_image_xrect);
                             gfx.DrawString(string.Format("{0:0.0#}", copperTestResult.limit_ldi.Limit_delay_skew), nexusFont, brush, prop_distance_unit_xrect);
                         }
 

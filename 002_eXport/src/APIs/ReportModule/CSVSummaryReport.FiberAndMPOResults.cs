@@ -65,7 +65,7 @@ namespace eXport.APIs.ReportModule
             rowData += Convert.ToString(fiber_test_result.fiberLength / 10) + cellData;
             // The length is scaled by 3.33 in double precision with no truncation. For example,
             // 1237 gives 1237 * 3.33 / 10 = 411.921.
-            rowData += Convert.ToString(((double)fiber_test_result.fiberLength * 3.33) / 10) + cellData;/* Fiber_Loss_Factor*/
+            rowData += Convert.ToString((fiber_test_result.fiberLength * 3.33) / 10) + cellData;/* Fiber_Loss_Factor*/
             rowData += Convert.ToString(fiber_test_result.resultPassFail_fiberLength) + cellData;
             // propDelay is stored in tenths and divided the same way as the length above.
             rowData += Convert.ToString(fiber_test_result.propDelay / 10) + cellData;

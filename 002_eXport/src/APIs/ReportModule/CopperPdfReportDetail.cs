@@ -422,11 +422,11 @@ namespace eXport.APIs.ReportModule
                     // The pass/fail colour always compares the metre value with Limit_length,
                     // whichever unit is displayed. The argument is already a string, so the text
                     // shown is the rounded number's own ToString plus the unit.
-                    xGraphics.DrawString(String.Format("{0:0.##}", (Math.Round(copperTestResult.copper_summary.length.f_pair_12, 1, MidpointRounding.AwayFromZero) + " m")), font1, getPassFailColorFromMargin((double)copperTestResult.copper_summary.length.f_pair_12, (double)copperTestResult.limit_ldi.Limit_length), stringPositionInsertionLoss);
+                    xGraphics.DrawString(String.Format("{0:0.##}", (Math.Round(copperTestResult.copper_summary.length.f_pair_12, 1, MidpointRounding.AwayFromZero) + " m")), font1, getPassFailColorFromMargin(copperTestResult.copper_summary.length.f_pair_12, copperTestResult.limit_ldi.Limit_length), stringPositionInsertionLoss);
                 }
                 else
                 {
-                    xGraphics.DrawString(String.Format("{0:0.##}", (Math.Round((copperTestResult.copper_summary.length.f_pair_12 * 3.28), 1, MidpointRounding.AwayFromZero) + " ft")), font1, getPassFailColorFromMargin((double)copperTestResult.copper_summary.length.f_pair_12, (double)copperTestResult.limit_ldi.Limit_length), stringPositionInsertionLoss);
+                    xGraphics.DrawString(String.Format("{0:0.##}", (Math.Round((copperTestResult.copper_summary.length.f_pair_12 * 3.28), 1, MidpointRounding.AwayFromZero) + " ft")), font1, getPassFailColorFromMargin(copperTestResult.copper_summary.length.f_pair_12, copperTestResult.limit_ldi.Limit_length), stringPositionInsertionLoss);
                 }
 
             }
@@ -434,11 +434,11 @@ namespace eXport.APIs.ReportModule
             {
                 if (Settings.Default.LengthUnit == (int)LengthUnit.METRIC)
                 {
-                    xGraphics.DrawString(String.Format("{0:0.##}", ((Math.Round(copperTestResult.copper_summary.length.f_overall_length, 1, MidpointRounding.AwayFromZero) + " m"))), font1, getPassFailColorFromMargin((double)copperTestResult.copper_summary.length.f_overall_length, (double)copperTestResult.limit_ldi.Limit_length), stringPositionInsertionLoss);
+                    xGraphics.DrawString(String.Format("{0:0.##}", ((Math.Round(copperTestResult.copper_summary.length.f_overall_length, 1, MidpointRounding.AwayFromZero) + " m"))), font1, getPassFailColorFromMargin(copperTestResult.copper_summary.length.f_overall_length, copperTestResult.limit_ldi.Limit_length), stringPositionInsertionLoss);
                 }
                 else
                 {
-                    xGraphics.DrawString(String.Format("{0:0.##}", (Math.Round((copperTestResult.copper_summary.length.f_overall_length * 3.28), 1, MidpointRounding.AwayFromZero) + " ft")), font1, getPassFailColorFromMargin((double)copperTestResult.copper_summary.length.f_overall_length, (double)copperTestResult.limit_ldi.Limit_length), stringPositionInsertionLoss);
+                    xGraphics.DrawString(String.Format("{0:0.##}", (Math.Round((copperTestResult.copper_summary.length.f_overall_length * 3.28), 1, MidpointRounding.AwayFromZero) + " ft")), font1, getPassFailColorFromMargin(copperTestResult.copper_summary.length.f_overall_length, copperTestResult.limit_ldi.Limit_length), stringPositionInsertionLoss);
                 }
             }
 

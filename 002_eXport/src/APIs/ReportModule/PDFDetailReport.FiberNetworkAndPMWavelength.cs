@@ -98,8 +98,8 @@ namespace eXport.APIs.ReportModule
 				if ((int)tag_test_RECT2.Y >= (int)main_page.Height.Point - 50 || (int)tag_limit_RECT.Y >= (int)main_page.Height.Point - 50)
 				{
 					edit_yes = true;
-					Point l2_start = new Point((int)rect_loc_x, gap2 + 10);
-					Point l2_end = new Point((int)width, gap2 + 10);
+					Point l2_start = new Point(rect_loc_x, gap2 + 10);
+					Point l2_end = new Point(width, gap2 + 10);
 
 					gfx.DrawLine(line1_pen, l2_start, l2_end);
 
@@ -114,7 +114,7 @@ namespace eXport.APIs.ReportModule
 					else
 						gap = (int)network_criteria_rect.Y;
 
-					Point l3_start = new Point((int)network_criteria_rect4.X - 5, (int)gap);
+					Point l3_start = new Point((int)network_criteria_rect4.X - 5, gap);
 					Point l3_end = new Point((int)network_criteria_rect4.X - 5, gap2 + 10);
 
 					gfx.DrawLine(line2_pen, l3_start, l3_end);
@@ -256,13 +256,13 @@ namespace eXport.APIs.ReportModule
 
 				gfx.DrawLine(line2_pen, l3_start, l3_end);
 
-				Point l1_start2 = new Point((int)rect_loc_x, 10);
-				Point l1_end2 = new Point((int)width, 10);
+				Point l1_start2 = new Point(rect_loc_x, 10);
+				Point l1_end2 = new Point(width, 10);
 
 				gfx.DrawLine(line1_pen, l1_start2, l1_end2);
 
-				Point l4_start = new Point((int)rect_loc_x, (int)gap2 + 10);
-				Point l4_end = new Point((int)width, (int)gap2 + 10);
+				Point l4_start = new Point(rect_loc_x, gap2 + 10);
+				Point l4_end = new Point(width, gap2 + 10);
 
 				gfx.DrawLine(line1_pen, l4_start, l4_end);
 			}
@@ -279,8 +279,8 @@ namespace eXport.APIs.ReportModule
 				gfx.DrawLine(line1_pen, l3_start, l3_end);
 				gfx.DrawLine(line1_pen, l8_start, l8_end);
 
-				Point l6_start = new Point((int)rect_loc_x, gap2 + 15);
-				Point l6_end = new Point((int)width, gap2 + 15);
+				Point l6_start = new Point(rect_loc_x, gap2 + 15);
+				Point l6_end = new Point(width, gap2 + 15);
 
 				gfx.DrawLine(line1_pen, l6_start, l6_end);
 
@@ -309,7 +309,7 @@ namespace eXport.APIs.ReportModule
 			gfx.DrawString(string.Format(Localization.GlobalStrings.Report_Signature + " : "), normal_font, black_brush, sign_RECT);
 
 			Point l2_start1 = new Point((int)date_RECT.X - 8, (int)date_RECT.Y + 5);
-			Point l2_end1 = new Point((int)width, (int)date_RECT.Y + 5);
+			Point l2_end1 = new Point(width, (int)date_RECT.Y + 5);
 			gfx.DrawLine(line2_pen, l2_start1, l2_end1);
 
 			XRect software_RECT = new XRect(date_RECT.X, date_RECT.Y + 15, date_RECT.Width, date_RECT.Height);
@@ -332,19 +332,19 @@ namespace eXport.APIs.ReportModule
 			gfx.DrawString(string.Format(Properties.Settings.Default.eXportVer), normal_font, black_brush, software_val_RECT3);
 
 			Point l2_start2 = new Point((int)software_RECT.X - 8, (int)software_RECT.Y + 5);
-			Point l2_end2 = new Point((int)width, (int)software_RECT.Y + 5);
+			Point l2_end2 = new Point(width, (int)software_RECT.Y + 5);
 			gfx.DrawLine(line2_pen, l2_start2, l2_end2);
 
 
 
-			Point v3_start1 = new Point((int)width, 10);
-			Point v3_end1 = new Point((int)width, (int)software_RECT.Y + 5);
+			Point v3_start1 = new Point(width, 10);
+			Point v3_end1 = new Point(width, (int)software_RECT.Y + 5);
 
 			Point v4_start1 = new Point(10, 10);
 			Point v4_end1 = new Point(10, (int)software_RECT.Y + 5);
 
 
-			XRect pdf_page_id_RECT = new XRect((int)(width - 40), (double)main_page.Height - 5, 0, 0);
+			XRect pdf_page_id_RECT = new XRect(width - 40, (double)main_page.Height - 5, 0, 0);
 
 
 			FooterPageAndTextOrImageSectionInfo _rpt_footer_pg;
@@ -362,8 +362,8 @@ namespace eXport.APIs.ReportModule
 			_rpt_footer_pg.Vpen = line2_pen;
 			_rpt_footer_pg.VLineStart1 = new Point(10, 10);
 			_rpt_footer_pg.VlineEnd1 = new Point(10, (int)software_RECT.Y + 5);
-			_rpt_footer_pg.VLineStart2 = new Point((int)(width), 10);
-			_rpt_footer_pg.VLineEnd2 = new Point((int)(width), (int)software_RECT.Y + 5);
+			_rpt_footer_pg.VLineStart2 = new Point(width, 10);
+			_rpt_footer_pg.VLineEnd2 = new Point(width, (int)software_RECT.Y + 5);
 			_rpt_footer_pg.RectLocX = 10;
 			_rpt_footer_pg.EllpRadius = 7;
 

@@ -122,8 +122,8 @@ namespace eXport.APIs.ReportModule
                     }
                     // Power and loss are stored in hundredths of a dB. For example, a stored -235
                     // prints as -2.35.
-                    gfx.DrawString(string.Format("{0:0.00}", (float)mpo_test_result.power[i] / 100f), normalFont, blackBrush, readingLabel.X, powerLine);
-                    gfx.DrawString(string.Format("{0:0.00}", (float)mpo_test_result.loss[i] / 100f), normalFont, blackBrush, lossLabel.X, lossLine);
+                    gfx.DrawString(string.Format("{0:0.00}", mpo_test_result.power[i] / 100f), normalFont, blackBrush, readingLabel.X, powerLine);
+                    gfx.DrawString(string.Format("{0:0.00}", mpo_test_result.loss[i] / 100f), normalFont, blackBrush, lossLabel.X, lossLine);
                     // The separator sits at the previous row's baseline plus 5, so each line is
                     // drawn above the text of its row.
                     VLine_Start = new Point(rect_loc_x, VLineYPoint);
@@ -142,8 +142,8 @@ namespace eXport.APIs.ReportModule
             }
             // Closing line under the last row. With no mapped channels it lands on the header
             // underline.
-            VLine_Start = new Point(rect_loc_x, (int)VLineYPoint);
-            VLine_End = new Point(width, (int)VLineYPoint);
+            VLine_Start = new Point(rect_loc_x, VLineYPoint);
+            VLine_End = new Point(width, VLineYPoint);
             gfx.DrawLine(HLinePen, VLine_Start, VLine_End);
             // The column separators run from 13 points above the header baseline to 10 points
             // above the next free row position. They therefore stretch with the number of rows
@@ -417,7 +417,7 @@ namespace eXport.APIs.ReportModule
                 logoImg = CompanyDetails.byteArrayToImage(CompanyDetails.objectToByteArray(Properties.Settings.Default.CompanyLogo.ToArray()));
                 // Logos narrower than 1.2 to 1 are fitted into a 32 by 32 box. Wider ones are
                 // fitted into a 128 by 32 box, so wide logos are not shrunk to a square.
-                if (((float)logoImg.Width / (float)logoImg.Height) < 1.2)
+                if (((float)logoImg.Width / logoImg.Height) < 1.2)
                 {
                     double scale = getScalingFactorInFrame(logoImg.Width, logoImg.Height, 32, 32);
                     // Dividing by the scale factor keeps the aspect ratio. For example, a 64 by 64

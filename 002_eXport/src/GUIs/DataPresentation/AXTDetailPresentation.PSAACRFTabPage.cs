@@ -131,16 +131,16 @@ namespace eXport.GUIs.DataPresentation
 			// limit point count, so it only scans frequencies that have a limit value; the indices
 			// it writes back into PSAACRF_worst_margin are used below to read the pair and limit
 			// lists.
-			AXTPostProcessing.getWorstCaseMargin(((PointPairList)PSAACRF_local_pair12).ToArray(),
-				((PointPairList)PSAACRF_local_pair36).ToArray(),
-				((PointPairList)PSAACRF_local_pair45).ToArray(),
-				((PointPairList)PSAACRF_local_pair78).ToArray(),
-				((PointPairList)PSAACRF_remote_pair12).ToArray(),
-				((PointPairList)PSAACRF_remote_pair36).ToArray(),
-				((PointPairList)PSAACRF_remote_pair45).ToArray(),
-				((PointPairList)PSAACRF_remote_pair78).ToArray(),
-				((PointPairList)PSAACRF_limit).ToArray(),
-				((PointPairList)PSAACRF_limit).Count,
+			AXTPostProcessing.getWorstCaseMargin(PSAACRF_local_pair12.ToArray(),
+				PSAACRF_local_pair36.ToArray(),
+				PSAACRF_local_pair45.ToArray(),
+				PSAACRF_local_pair78.ToArray(),
+				PSAACRF_remote_pair12.ToArray(),
+				PSAACRF_remote_pair36.ToArray(),
+				PSAACRF_remote_pair45.ToArray(),
+				PSAACRF_remote_pair78.ToArray(),
+				PSAACRF_limit.ToArray(),
+				PSAACRF_limit.Count,
 				ref axt_test_result.PSAACRF_worst_margin);
 
 			dataGridViewPSAACRF.Rows.Clear();
@@ -149,21 +149,21 @@ namespace eXport.GUIs.DataPresentation
 			// Each row reads the pair value and the limit value at the worst-margin index, so that
 			// index must lie within both lists; the frequency column adds 1 because list index 0
 			// is plotted at 1 MHz.
-			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], LOCAL_PAIR_12, L_LOCAL_PAIR_12, ((PointPairList)PSAACRF_local_pair12)[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[0]].Y, ((PointPairList)PSAACRF_limit)[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[0]].Y, axt_test_result.PSAACRF_worst_margin.Local.f_worst_margin_per_plot[0], axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[0] + 1);
+			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], LOCAL_PAIR_12, L_LOCAL_PAIR_12, PSAACRF_local_pair12[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[0]].Y, PSAACRF_limit[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[0]].Y, axt_test_result.PSAACRF_worst_margin.Local.f_worst_margin_per_plot[0], axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[0] + 1);
 			dataGridViewPSAACRF.Rows.Add();
-			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], LOCAL_PAIR_36, L_LOCAL_PAIR_36, ((PointPairList)PSAACRF_local_pair36)[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[1]].Y, ((PointPairList)PSAACRF_limit)[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[1]].Y, axt_test_result.PSAACRF_worst_margin.Local.f_worst_margin_per_plot[1], axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[1] + 1);
+			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], LOCAL_PAIR_36, L_LOCAL_PAIR_36, PSAACRF_local_pair36[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[1]].Y, PSAACRF_limit[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[1]].Y, axt_test_result.PSAACRF_worst_margin.Local.f_worst_margin_per_plot[1], axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[1] + 1);
 			dataGridViewPSAACRF.Rows.Add();
-			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], LOCAL_PAIR_45, L_LOCAL_PAIR_45, ((PointPairList)PSAACRF_local_pair45)[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[2]].Y, ((PointPairList)PSAACRF_limit)[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[2]].Y, axt_test_result.PSAACRF_worst_margin.Local.f_worst_margin_per_plot[2], axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[2] + 1);
+			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], LOCAL_PAIR_45, L_LOCAL_PAIR_45, PSAACRF_local_pair45[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[2]].Y, PSAACRF_limit[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[2]].Y, axt_test_result.PSAACRF_worst_margin.Local.f_worst_margin_per_plot[2], axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[2] + 1);
 			dataGridViewPSAACRF.Rows.Add();
-			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], LOCAL_PAIR_78, L_LOCAL_PAIR_78, ((PointPairList)PSAACRF_local_pair78)[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[3]].Y, ((PointPairList)PSAACRF_limit)[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[3]].Y, axt_test_result.PSAACRF_worst_margin.Local.f_worst_margin_per_plot[3], axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[3] + 1);
+			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], LOCAL_PAIR_78, L_LOCAL_PAIR_78, PSAACRF_local_pair78[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[3]].Y, PSAACRF_limit[axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[3]].Y, axt_test_result.PSAACRF_worst_margin.Local.f_worst_margin_per_plot[3], axt_test_result.PSAACRF_worst_margin.Local.i_worst_margin_freq_per_plot[3] + 1);
 			dataGridViewPSAACRF.Rows.Add();
-			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], REMOTE_PAIR_12, L_REMOTE_PAIR_12, ((PointPairList)PSAACRF_remote_pair12)[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[0]].Y, ((PointPairList)PSAACRF_limit)[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[0]].Y, axt_test_result.PSAACRF_worst_margin.Remote.f_worst_margin_per_plot[0], axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[0] + 1);
+			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], REMOTE_PAIR_12, L_REMOTE_PAIR_12, PSAACRF_remote_pair12[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[0]].Y, PSAACRF_limit[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[0]].Y, axt_test_result.PSAACRF_worst_margin.Remote.f_worst_margin_per_plot[0], axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[0] + 1);
 			dataGridViewPSAACRF.Rows.Add();
-			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], REMOTE_PAIR_36, L_REMOTE_PAIR_36, ((PointPairList)PSAACRF_remote_pair36)[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[1]].Y, ((PointPairList)PSAACRF_limit)[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[1]].Y, axt_test_result.PSAACRF_worst_margin.Remote.f_worst_margin_per_plot[1], axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[1] + 1);
+			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], REMOTE_PAIR_36, L_REMOTE_PAIR_36, PSAACRF_remote_pair36[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[1]].Y, PSAACRF_limit[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[1]].Y, axt_test_result.PSAACRF_worst_margin.Remote.f_worst_margin_per_plot[1], axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[1] + 1);
 			dataGridViewPSAACRF.Rows.Add();
-			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], REMOTE_PAIR_45, L_REMOTE_PAIR_45, ((PointPairList)PSAACRF_remote_pair45)[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[2]].Y, ((PointPairList)PSAACRF_limit)[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[2]].Y, axt_test_result.PSAACRF_worst_margin.Remote.f_worst_margin_per_plot[2], axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[2] + 1);
+			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], REMOTE_PAIR_45, L_REMOTE_PAIR_45, PSAACRF_remote_pair45[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[2]].Y, PSAACRF_limit[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[2]].Y, axt_test_result.PSAACRF_worst_margin.Remote.f_worst_margin_per_plot[2], axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[2] + 1);
 			dataGridViewPSAACRF.Rows.Add();
-			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], REMOTE_PAIR_78, L_REMOTE_PAIR_78, ((PointPairList)PSAACRF_remote_pair78)[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[3]].Y, ((PointPairList)PSAACRF_limit)[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[3]].Y, axt_test_result.PSAACRF_worst_margin.Remote.f_worst_margin_per_plot[3], axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[3] + 1);
+			inputWorstValues2Row(dataGridViewPSAACRF.Rows[dataGridViewPSAACRF.Rows.Count - 1], REMOTE_PAIR_78, L_REMOTE_PAIR_78, PSAACRF_remote_pair78[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[3]].Y, PSAACRF_limit[axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[3]].Y, axt_test_result.PSAACRF_worst_margin.Remote.f_worst_margin_per_plot[3], axt_test_result.PSAACRF_worst_margin.Remote.i_worst_margin_freq_per_plot[3] + 1);
 
 			// Rows are added in a fixed pair order and then sorted by margin, so the table order
 			// shown does not follow the insertion order.

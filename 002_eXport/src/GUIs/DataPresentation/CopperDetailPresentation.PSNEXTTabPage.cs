@@ -226,7 +226,7 @@ namespace eXport.GUIs.DataPresentation
                 inputWorstValues2Row(dataGridViewPSNEXT.Rows[dataGridViewPSNEXT.Rows.Count - 1],
                         LOCAL_PAIR_12, L_LOCAL_PAIR_12, Math.Round(copper_test_result.copper_measurement_data.local_meas_data.PSNEXT.pair_wise[0].f_pair_data_points[local_worst_margin.i_worst_margin_freq_per_plot[0]], 2, MidpointRounding.AwayFromZero),
                         copper_test_result.updated_limit.Limits_PsNext.f_pair_data_points[local_worst_margin.i_worst_margin_freq_per_plot[0]],
-                        Convert.ToDouble(Math.Round((double)local_worst_margin.f_worst_margin_per_plot[0], 2, MidpointRounding.AwayFromZero)),
+                        Convert.ToDouble(Math.Round(local_worst_margin.f_worst_margin_per_plot[0], 2, MidpointRounding.AwayFromZero)),
                         (float)copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[local_worst_margin.i_worst_margin_freq_per_plot[0]] / 1000
                     );
             }
@@ -236,7 +236,7 @@ namespace eXport.GUIs.DataPresentation
                 inputWorstValues2Row(dataGridViewPSNEXT.Rows[dataGridViewPSNEXT.Rows.Count - 1],
                         LOCAL_PAIR_36, L_LOCAL_PAIR_36, Math.Round(copper_test_result.copper_measurement_data.local_meas_data.PSNEXT.pair_wise[1].f_pair_data_points[local_worst_margin.i_worst_margin_freq_per_plot[1]], 2, MidpointRounding.AwayFromZero),
                         copper_test_result.updated_limit.Limits_PsNext.f_pair_data_points[local_worst_margin.i_worst_margin_freq_per_plot[1]],
-                        Convert.ToDouble(Math.Round((double)local_worst_margin.f_worst_margin_per_plot[1], 2, MidpointRounding.AwayFromZero)),
+                        Convert.ToDouble(Math.Round(local_worst_margin.f_worst_margin_per_plot[1], 2, MidpointRounding.AwayFromZero)),
                         (float)copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[local_worst_margin.i_worst_margin_freq_per_plot[1]] / 1000
                     );
             }
@@ -246,7 +246,7 @@ namespace eXport.GUIs.DataPresentation
                 inputWorstValues2Row(dataGridViewPSNEXT.Rows[dataGridViewPSNEXT.Rows.Count - 1],
                         LOCAL_PAIR_45, L_LOCAL_PAIR_45, Math.Round(copper_test_result.copper_measurement_data.local_meas_data.PSNEXT.pair_wise[2].f_pair_data_points[local_worst_margin.i_worst_margin_freq_per_plot[2]], 2, MidpointRounding.AwayFromZero),
                         copper_test_result.updated_limit.Limits_PsNext.f_pair_data_points[local_worst_margin.i_worst_margin_freq_per_plot[2]],
-                        Convert.ToDouble(Math.Round((double)local_worst_margin.f_worst_margin_per_plot[2], 2, MidpointRounding.AwayFromZero)),
+                        Convert.ToDouble(Math.Round(local_worst_margin.f_worst_margin_per_plot[2], 2, MidpointRounding.AwayFromZero)),
                         (float)copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[local_worst_margin.i_worst_margin_freq_per_plot[2]] / 1000
                     );
             }
@@ -256,7 +256,7 @@ namespace eXport.GUIs.DataPresentation
                 inputWorstValues2Row(dataGridViewPSNEXT.Rows[dataGridViewPSNEXT.Rows.Count - 1],
                         LOCAL_PAIR_78, L_LOCAL_PAIR_78, Math.Round(copper_test_result.copper_measurement_data.local_meas_data.PSNEXT.pair_wise[3].f_pair_data_points[local_worst_margin.i_worst_margin_freq_per_plot[3]], 2, MidpointRounding.AwayFromZero),
                         copper_test_result.updated_limit.Limits_PsNext.f_pair_data_points[local_worst_margin.i_worst_margin_freq_per_plot[3]],
-                        Convert.ToDouble(Math.Round((double)local_worst_margin.f_worst_margin_per_plot[3], 2, MidpointRounding.AwayFromZero)),
+                        Convert.ToDouble(Math.Round(local_worst_margin.f_worst_margin_per_plot[3], 2, MidpointRounding.AwayFromZero)),
                         (float)copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[local_worst_margin.i_worst_margin_freq_per_plot[3]] / 1000
                     );
             }
@@ -268,7 +268,7 @@ namespace eXport.GUIs.DataPresentation
                 inputWorstValues2Row(dataGridViewPSNEXT.Rows[dataGridViewPSNEXT.Rows.Count - 1],
                         REMOTE_PAIR_12, L_REMOTE_PAIR_12, Math.Round(copper_test_result.copper_measurement_data.remote_meas_data.PSNEXT.pair_wise[0].f_pair_data_points[remote_worst_margin.i_worst_margin_freq_per_plot[0]], 2, MidpointRounding.AwayFromZero),
                         copper_test_result.updated_limit.Limits_PsNext.f_pair_data_points[remote_worst_margin.i_worst_margin_freq_per_plot[0]],
-                        Convert.ToDouble(Math.Round((double)remote_worst_margin.f_worst_margin_per_plot[0], 2, MidpointRounding.AwayFromZero)),
+                        Convert.ToDouble(Math.Round(remote_worst_margin.f_worst_margin_per_plot[0], 2, MidpointRounding.AwayFromZero)),
                         (float)copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[remote_worst_margin.i_worst_margin_freq_per_plot[0]] / 1000
                     );
             }
@@ -278,7 +278,7 @@ namespace eXport.GUIs.DataPresentation
                 inputWorstValues2Row(dataGridViewPSNEXT.Rows[dataGridViewPSNEXT.Rows.Count - 1],
                         REMOTE_PAIR_36, L_REMOTE_PAIR_36, Math.Round(copper_test_result.copper_measurement_data.remote_meas_data.PSNEXT.pair_wise[1].f_pair_data_points[remote_worst_margin.i_worst_margin_freq_per_plot[1]], 2, MidpointRounding.AwayFromZero),
                         copper_test_result.updated_limit.Limits_PsNext.f_pair_data_points[remote_worst_margin.i_worst_margin_freq_per_plot[1]],
-                        Convert.ToDouble(Math.Round((double)remote_worst_margin.f_worst_margin_per_plot[1], 2, MidpointRounding.AwayFromZero)),
+                        Convert.ToDouble(Math.Round(remote_worst_margin.f_worst_margin_per_plot[1], 2, MidpointRounding.AwayFromZero)),
                         (float)copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[remote_worst_margin.i_worst_margin_freq_per_plot[1]] / 1000
                     );
             }
@@ -288,7 +288,7 @@ namespace eXport.GUIs.DataPresentation
                 inputWorstValues2Row(dataGridViewPSNEXT.Rows[dataGridViewPSNEXT.Rows.Count - 1],
                         REMOTE_PAIR_45, L_REMOTE_PAIR_45, Math.Round(copper_test_result.copper_measurement_data.remote_meas_data.PSNEXT.pair_wise[2].f_pair_data_points[remote_worst_margin.i_worst_margin_freq_per_plot[2]], 2, MidpointRounding.AwayFromZero),
                         copper_test_result.updated_limit.Limits_PsNext.f_pair_data_points[remote_worst_margin.i_worst_margin_freq_per_plot[2]],
-                        Convert.ToDouble(Math.Round((double)remote_worst_margin.f_worst_margin_per_plot[2], 2, MidpointRounding.AwayFromZero)),
+                        Convert.ToDouble(Math.Round(remote_worst_margin.f_worst_margin_per_plot[2], 2, MidpointRounding.AwayFromZero)),
                         (float)copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[remote_worst_margin.i_worst_margin_freq_per_plot[2]] / 1000
                     );
             }
@@ -298,7 +298,7 @@ namespace eXport.GUIs.DataPresentation
                 inputWorstValues2Row(dataGridViewPSNEXT.Rows[dataGridViewPSNEXT.Rows.Count - 1],
                         REMOTE_PAIR_78, L_REMOTE_PAIR_78, Math.Round(copper_test_result.copper_measurement_data.remote_meas_data.PSNEXT.pair_wise[3].f_pair_data_points[remote_worst_margin.i_worst_margin_freq_per_plot[3]], 2, MidpointRounding.AwayFromZero),
                         copper_test_result.updated_limit.Limits_PsNext.f_pair_data_points[remote_worst_margin.i_worst_margin_freq_per_plot[3]],
-                        Convert.ToDouble(Math.Round((double)remote_worst_margin.f_worst_margin_per_plot[3], 2, MidpointRounding.AwayFromZero)),
+                        Convert.ToDouble(Math.Round(remote_worst_margin.f_worst_margin_per_plot[3], 2, MidpointRounding.AwayFromZero)),
                         (float)copper_test_result.copper_measurement_data.mis_meas_data.RF_sweep_freq.i_sweep_freq[remote_worst_margin.i_worst_margin_freq_per_plot[3]] / 1000
                     );
             }

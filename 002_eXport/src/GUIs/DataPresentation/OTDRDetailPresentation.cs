@@ -907,7 +907,7 @@ namespace eXport.GUIs.DataPresentation
                     // what IsShowPointValues displays.
                     spd.Add(new PointPair(
                     (double)OTDRPostProcessing.getDistFromPoint(i, otdr_test_result.fxd_params_block.data_spacing[index], otdr_test_result.fxd_params_block.group_index) * 0.001,
-                    ((double)((double)otdr_test_result.data_pts_block.data_per_scale[index].data_points[i] * 0.001) / (otdr_test_result.data_pts_block.data_per_scale[index].scale_factor * 0.001)), generateCurveLineTagDistance(Math.Round((double)OTDRPostProcessing.getDistFromPoint(i, otdr_test_result.fxd_params_block.data_spacing[index], otdr_test_result.fxd_params_block.group_index) * 0.001, 3, MidpointRounding.AwayFromZero), Math.Round(((double)((double)otdr_test_result.data_pts_block.data_per_scale[index].data_points[i] * 0.001) / (otdr_test_result.data_pts_block.data_per_scale[index].scale_factor * 0.001)), 3, MidpointRounding.AwayFromZero))));
+                    ((double)otdr_test_result.data_pts_block.data_per_scale[index].data_points[i] * 0.001 / (otdr_test_result.data_pts_block.data_per_scale[index].scale_factor * 0.001)), generateCurveLineTagDistance(Math.Round((double)OTDRPostProcessing.getDistFromPoint(i, otdr_test_result.fxd_params_block.data_spacing[index], otdr_test_result.fxd_params_block.group_index) * 0.001, 3, MidpointRounding.AwayFromZero), Math.Round(((double)otdr_test_result.data_pts_block.data_per_scale[index].data_points[i] * 0.001 / (otdr_test_result.data_pts_block.data_per_scale[index].scale_factor * 0.001)), 3, MidpointRounding.AwayFromZero))));
                     // The check runs after the Add, so the first point beyond the limit is still
                     // plotted. zTotalDistance is not scaled by 0.001, so the margin is 10 in
                     // getDistFromPoint units. For example, with the last event at 5000, points are
@@ -1373,7 +1373,7 @@ namespace eXport.GUIs.DataPresentation
             foreach (CurveItem inCurveItem in gp.CurveList)
             {
                 if (inCurveItem.Label.Text.Contains(marker))
-                    return (double)inCurveItem.Points[0].X;
+                    return inCurveItem.Points[0].X;
             } 
 
             return 0d;

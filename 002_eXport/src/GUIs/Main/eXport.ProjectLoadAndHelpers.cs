@@ -529,7 +529,7 @@ namespace eXport.GUIs.Main
 
                         using (StreamReader r = File.OpenText(fullZipToPath))
                         {
-                            ver = (string) r.ReadLine();
+                            ver = r.ReadLine();
                         }
                         
                         // Only the first matching entry is read, and later entries are not
