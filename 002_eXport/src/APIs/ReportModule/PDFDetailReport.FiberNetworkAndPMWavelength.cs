@@ -183,9 +183,9 @@ namespace eXport.APIs.ReportModule
 					if (temp_gap == 0)
 					{
 						// A network counts as compliant only when both its loss and its
-						// fibre-length results are 0. Non-compliant entries are skipped but still
+						// fibre-length results are PASS. Non-compliant entries are skipped but still
 						// counted in net_cnt.
-						if ((int)Fiber_test_result.Results[i2].resultPassFailLoss == 0 && (int)Fiber_test_result.Results[i2].resultPassFail_fiberLength == 0)
+						if (Fiber_test_result.Results[i2].resultPassFailLoss == CommonStructure.ResultType.PASS && Fiber_test_result.Results[i2].resultPassFail_fiberLength == CommonStructure.ResultType.PASS)
 						{
 							gfx.DrawString(string.Format("{0}", System.Text.Encoding.ASCII.GetString(Fiber_test_result.Results[i2].limit_name).TrimEnd('\0')), normal_font, black_brush, tag_limit_RECT);
 
@@ -202,7 +202,7 @@ namespace eXport.APIs.ReportModule
 					}
 					else if (temp_gap % 2 == 0)
 					{
-						if ((int)Fiber_test_result.Results[i2].resultPassFailLoss == 0 && (int)Fiber_test_result.Results[i2].resultPassFail_fiberLength == 0)
+						if (Fiber_test_result.Results[i2].resultPassFailLoss == CommonStructure.ResultType.PASS && Fiber_test_result.Results[i2].resultPassFail_fiberLength == CommonStructure.ResultType.PASS)
 						{
 							gfx.DrawString(string.Format("{0}", System.Text.Encoding.ASCII.GetString(Fiber_test_result.Results[i2].limit_name).TrimEnd('\0')), normal_font, black_brush, tag_limit_RECT);
 
@@ -216,7 +216,7 @@ namespace eXport.APIs.ReportModule
 					}
 					else
 					{
-						if ((int)Fiber_test_result.Results[i2].resultPassFailLoss == 0 && (int)Fiber_test_result.Results[i2].resultPassFail_fiberLength == 0)
+						if (Fiber_test_result.Results[i2].resultPassFailLoss == CommonStructure.ResultType.PASS && Fiber_test_result.Results[i2].resultPassFail_fiberLength == CommonStructure.ResultType.PASS)
 						{
 							gfx.DrawString(string.Format("{0}", System.Text.Encoding.ASCII.GetString(Fiber_test_result.Results[i2].limit_name).TrimEnd('\0')), normal_font, black_brush, tag_limit_RECT);
 
@@ -520,8 +520,8 @@ namespace eXport.APIs.ReportModule
 			{
 				gfx.DrawString(string.Format("{0}", (Fiber_test_result.autotest_info_fiber.wavelength1) + " nm"), normal_font, black_brush, tag_wave1_RECT);
 
-				// A resultPassFailType of 0 is shown as pass. Any other value is shown as fail.
-				if ((int)Fiber_test_result.powerMeter.PowerMeterResultLambda1.resultPassFailType == 0)
+				// A resultPassFailType of PASS is shown as pass. Any other value is shown as fail.
+				if (Fiber_test_result.powerMeter.PowerMeterResultLambda1.resultPassFailType == CommonStructure.ResultType.PASS)
 				{
 					gfx.DrawString(string.Format("{0}", Localization.GlobalStrings.TestResult_Pass), normal_font, green_brush, tag_PM_TestResult1_RECT);
 				}
@@ -565,7 +565,7 @@ namespace eXport.APIs.ReportModule
 			{
 				gfx.DrawString(string.Format("{0}", (Fiber_test_result.autotest_info_fiber.wavelength2) + " nm"), normal_font, black_brush, tag_wave1_RECT);
 
-				if ((int)Fiber_test_result.powerMeter.PowerMeterResultLambda2.resultPassFailType == 0)
+				if (Fiber_test_result.powerMeter.PowerMeterResultLambda2.resultPassFailType == CommonStructure.ResultType.PASS)
 				{
 					gfx.DrawString(string.Format("{0}", Localization.GlobalStrings.TestResult_Pass), normal_font, green_brush, tag_PM_TestResult1_RECT);
 				}
