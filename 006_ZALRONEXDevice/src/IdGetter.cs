@@ -13,14 +13,14 @@ namespace ZALRONEX.Device
 
         public void parseIDs(string data)
         {
-            var pair = Utils.parseFields(data, new[] { "," });
+            var fields = Utils.parseFields(data, new[] { "," });
             // Each parse replaces earlier results rather than merging into them.
             mDictionary = new Dictionary<string, List<string>>();
             List<string> li;
             string newS;
             int bound;
             string key, value;
-            foreach (string s in pair)
+            foreach (string s in fields)
             {
                 if (s.Trim() != string.Empty)
                 {

@@ -66,20 +66,20 @@ namespace ZALRONEX.Device
         public static IDictionary<string, string> parseMapList(string value)
         {
 
-            Dictionary<string, string> MacIDasKeyValue = new Dictionary<string, string>();
-            MatchCollection BracketMatcheList = MatchedBracesRegex.Matches(value);
-            foreach (Match k in BracketMatcheList)
+            Dictionary<string, string> map = new Dictionary<string, string>();
+            MatchCollection braceGroups = MatchedBracesRegex.Matches(value);
+            foreach (Match group in braceGroups)
             {
-                string employees = k.Value.Replace("{", "").Replace("}", "");
+                string pair = group.Value.Replace("{", "").Replace("}", "");
                 
-                List<string> abc = parseFields(employees, new string[] { ","});
+                List<string> fields = parseFields(pair, new string[] { ","});
                 // Groups without exactly two fields are skipped, e.g. "{a,b}{c}" gives only a to
                 // b. A repeated key throws.
-                if(abc.Count==2)
-                MacIDasKeyValue.Add(abc[0], abc[1]);
+                if(fields.Count==2)
+                map.Add(fields[0], fields[1]);
             }
 
-            return MacIDasKeyValue;
+            return map;
         }
 
         #endregion
