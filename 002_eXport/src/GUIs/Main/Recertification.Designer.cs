@@ -273,7 +273,7 @@ namespace eXport.GUIs.Main
             Marshal.StructureToPtr(CopperTestResult, pointer, true);
 
             if (!validateInterface() ||
-                !validateGrade() ||(int) CopperTestResult.copper_summary.wiremap_result != 0)
+                !validateGrade() || CopperTestResult.copper_summary.wiremap_result != CommonStructure.ResultType.PASS)
             {
                 CustomMessageBox.Show(string.Format("{0}\n{1}\n{2}", CopperTestResult.autotest_info_common.cablelabel,CopperTestResult.autotest_info_common.limitname ,
                     global::eXport.Localization.GlobalStrings.MessageBox_Recertification_Invalid_Interface_Grade),
