@@ -16,7 +16,7 @@ namespace eXport.Tests
     public class CM600Tests
     {
         [Test]
-        public void E14_CM600ResultsAreImportedIntoTheOpenProject()
+        public void CM600ResultsAreImportedIntoTheOpenProject()
         {
             string dir = Path.Combine(Path.GetTempPath(), "eXportCM600" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);

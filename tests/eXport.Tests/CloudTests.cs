@@ -107,7 +107,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E18_SignInReadsTheUserAndSavesTheAccess()
+        public void SignInReadsTheUserAndSavesTheAccess()
         {
             SignIn("tom@acme.test");
             Assert.AreEqual("Acme", frmLogin._company);
@@ -120,7 +120,7 @@ namespace eXport.Tests
         }
     
         [Test]
-        public void E18_PMCopiesATechniciansSiteToAnotherTechnician()
+        public void PMCopiesATechniciansSiteToAnotherTechnician()
         {
             SignIn("pat@acme.test");
             using (frmFileTransfer transfer = new frmFileTransfer())
@@ -138,7 +138,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E18_SignOutShowsTheSavedAccessAndConfirms()
+        public void SignOutShowsTheSavedAccessAndConfirms()
         {
             SignIn("tom@acme.test");
             using (frmLogoutCloud logout = new frmLogoutCloud())
@@ -172,7 +172,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E18_ListAndImportASiteIntoTheOpenProject()
+        public void ListAndImportASiteIntoTheOpenProject()
         {
             SignIn("tom@acme.test");
             OpenEmptyProject();
@@ -185,7 +185,7 @@ namespace eXport.Tests
 
         /// <summary>E15: the generated list saved as a label list file and sent up to the cloud server stand-in.</summary>
         [Test]
-        public void E15_GeneratedListGoesUpToTheCloud()
+        public void GeneratedListGoesUpToTheCloud()
         {
             SignIn("tom@acme.test");
             using (LabelListGenerator form = Generator.Open())

@@ -134,7 +134,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E1_StartShowsTheDefaultProjectAndClosingSavesTheLayout()
+        public void StartShowsTheDefaultProjectAndClosingSavesTheLayout()
         {
             Assert.AreEqual(1, Tree.Nodes.Count);
             Assert.IsInstanceOf<Database_1_0>(Grid.Tag);
@@ -147,7 +147,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E2_ProjectOpensFromTheRecentListAndProjectsClose()
+        public void ProjectOpensFromTheRecentListAndProjectsClose()
         {
             string file = ProjectWithResults("Job");
             Call("storeRecentOpen", file);
@@ -174,7 +174,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E3_TreeHoldsTheHierarchyAndTheSummaryFollowsTheSelectedRow()
+        public void TreeHoldsTheHierarchyAndTheSummaryFollowsTheSelectedRow()
         {
             Open(ProjectWithResults("Browse"));
             TreeNode project = Tree.Nodes[Tree.Nodes.Count - 1];
@@ -193,7 +193,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E4_SearchByCableNameKeepsTheMatchingResult()
+        public void SearchByCableNameKeepsTheMatchingResult()
         {
             Open(ProjectWithResults("Search"));
             ToolStripComboBox search = Get<ToolStripComboBox>("toolStripComboBoxSearch");
@@ -205,7 +205,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E4_TestTypeAllListsEveryResult()
+        public void TestTypeAllListsEveryResult()
         {
             Open(ProjectWithResults("Types"));
             Get<ToolStripComboBox>("toolStripComboBoxSearch").SelectedIndex = (int)Database_1_0.SearchType.TEST_TYPE;
@@ -214,7 +214,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E4_LengthSearchBeyond3276MetresFindsTheLongerResult()
+        public void LengthSearchBeyond3276MetresFindsTheLongerResult()
         {
             string file = ProjectWithResults("Lengths");
             Database_1_0 db = new Database_1_0(file);
@@ -239,7 +239,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E3_SelectedLengthIsTheSumOfTheSelectedResults()
+        public void SelectedLengthIsTheSumOfTheSelectedResults()
         {
             string file = ProjectWithResults("Sum");
             Database_1_0 db = new Database_1_0(file);
@@ -265,7 +265,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E5_NewSiteIsAddedAndNamed()
+        public void NewSiteIsAddedAndNamed()
         {
             Open(ProjectWithResults("Edit"));
             TreeNode project = Tree.Nodes[Tree.Nodes.Count - 1];
@@ -282,7 +282,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E6_CableLabelIsRenamedThroughTheRenameWorker()
+        public void CableLabelIsRenamedThroughTheRenameWorker()
         {
             Open(ProjectWithResults("Rename"));
             Grid.ClearSelection();
@@ -299,7 +299,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E11_ReportSettingsAreKept()
+        public void ReportSettingsAreKept()
         {
             Click("feetftToolStripMenuItem_Click");
             Assert.AreEqual(1, Settings.Default.LengthUnit);
@@ -314,7 +314,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E11_CompanyLogoIsKeptInTheSettingsAndReadBack()
+        public void CompanyLogoIsKeptInTheSettingsAndReadBack()
         {
             GUIs.Main.CompanyDetails details = new GUIs.Main.CompanyDetails();
             details.textBoxCompanyName.Text = "Acme";
@@ -332,7 +332,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E19_LanguageAndPreferencesAreKept()
+        public void LanguageAndPreferencesAreKept()
         {
             Click("deutschToolStripMenuItem1_Click");
             Assert.AreEqual((int)APIs.Misc.LocalizationFonts.Language.Deutsch, Settings.Default.CurrentLanguage);
@@ -349,7 +349,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E20_HelpMenuShowsAboutAndTheLicenceAgreement()
+        public void HelpMenuShowsAboutAndTheLicenceAgreement()
         {
             Assert.IsInstanceOf<GUIs.Main.AboutBox>(CloseDialogOf("aboutToolStripMenuItem_Click"));
             Form eula = CloseDialogOf("endUserLicenseAgreementToolStripMenuItem_Click");

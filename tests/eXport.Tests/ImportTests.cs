@@ -220,7 +220,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E12_ImportFromTheTesterBackupAndAskOnARepeat()
+        public void ImportFromTheTesterBackupAndAskOnARepeat()
         {
             MakeTester("1");
             SiteFile(Path.Combine(device, "ResidentFlash2/Data/North.wsd"), "C7");

@@ -112,7 +112,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E15_ALabelWithAForbiddenCharacterIsRefusedInWords()
+        public void ALabelWithAForbiddenCharacterIsRefusedInWords()
         {
             Generator.Fill(form);
             Generator.Control<TextBox>(form, "textBoxBuilding").Text = "B/1";
@@ -121,7 +121,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E15_GeneratedListIsSavedAndItsTemplateLoadsBack()
+        public void GeneratedListIsSavedAndItsTemplateLoadsBack()
         {
             Run("labelListGeneratorToolStripMenuItem_Click");
             CollectionAssert.Contains(shown, typeof(LabelListGenerator));
@@ -142,7 +142,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E15_ListIsExportedToCsvAndImportedBack()
+        public void ListIsExportedToCsvAndImportedBack()
         {
             Generator.Fill(form);
             Generator.Generate(form);
@@ -159,7 +159,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E15_ImportedListGoesToTheTesterUnderItsName()
+        public void ImportedListGoesToTheTesterUnderItsName()
         {
             MakeTester("0");
             Run("connectToDeviceToolStripMenuItem_Click");
@@ -176,7 +176,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E15_ImportedListGoesToTheInstrumentOverTheSerialLink()
+        public void ImportedListGoesToTheInstrumentOverTheSerialLink()
         {
             // The MPO instrument stand-in on a pseudo-terminal of its own, found as a USB serial port.
             string instrument = Path.Combine(dir, "instrument");

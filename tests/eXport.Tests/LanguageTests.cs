@@ -87,7 +87,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E19_ChosenLanguageIsReadInTheMenusAndMessages()
+        public void ChosenLanguageIsReadInTheMenusAndMessages()
         {
             // With every project closed the results grid is empty, and the CSV summary says so.
             Click("closeAllProjectsToolStripMenuItem_Click");
@@ -120,7 +120,7 @@ namespace eXport.Tests
         /// serial number and calibration date in its own words.
         /// </summary>
         [Test]
-        public void E19_EveryLanguageHoldsTheTextsTheCodeReads()
+        public void EveryLanguageHoldsTheTextsTheCodeReads()
         {
             System.Resources.ResourceManager texts = Localization.GlobalStrings.ResourceManager;
             string[] german = Keys(texts, "de-DE");

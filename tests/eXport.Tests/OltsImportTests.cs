@@ -82,7 +82,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E14_Olts85ImportFromTheWindow()
+        public void Olts85ImportFromTheWindow()
         {
             Import("OLTS85", "oLTS85ToolStripMenuItem_Click");
             // A-01 comes as one record a wavelength; the two are joined into one fiber result.
@@ -101,7 +101,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E14_MpoLpImportFromTheWindow()
+        public void MpoLpImportFromTheWindow()
         {
             Import("MPOLP", "mPOLPToolStripMenuItem_Click");
             CollectionAssert.AreEqual(new[] { "B-01", "P-02" }, Column("Database_Cable_Label"));

@@ -30,7 +30,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E13_ImportASiteFileAndAskOnARepeat()
+        public void ImportASiteFileAndAskOnARepeat()
         {
             string site = Path.Combine(dir, "pc", "East.wsd");
             SiteFile(site, "C9");
@@ -68,7 +68,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E13_ImportOTDRTracesReportingOneThatIsNotATrace()
+        public void ImportOTDRTracesReportingOneThatIsNotATrace()
         {
             string bad = Path.Combine(dir, "pc", "Bad.sor");
             OpenEmptyProject();
@@ -82,7 +82,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E13_ImportAFlukeFileThroughLinkWare()
+        public void ImportAFlukeFileThroughLinkWare()
         {
             // The LinkWare stand-in cannot read Fluke's format: the .flw holds the summary XML it
             // exports as index.xml.

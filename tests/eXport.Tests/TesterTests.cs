@@ -21,7 +21,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E17_ConnectReadDeviceInfoAndFollowTheTesterAcrossACableChange()
+        public void ConnectReadDeviceInfoAndFollowTheTesterAcrossACableChange()
         {
             MakeTester("0");
             Run("connectToDeviceToolStripMenuItem_Click");

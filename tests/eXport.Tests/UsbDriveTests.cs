@@ -78,7 +78,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E13_ImportFromAUsbDriveAndAskOnARepeat()
+        public void ImportFromAUsbDriveAndAskOnARepeat()
         {
             // The tester writes each site to the stick as Data\<site>\<site>.wsd.
             SiteFile(Path.Combine(stick, "Data/North/North.wsd"), "C7");
@@ -89,7 +89,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E16_UpdateTheTesterSoftwareOntoAUsbDrive()
+        public void UpdateTheTesterSoftwareOntoAUsbDrive()
         {
             // The firmware folders sit beside the executable, here the test host.
             string app = Path.GetDirectoryName(Application.ExecutablePath);

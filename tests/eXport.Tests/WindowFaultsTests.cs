@@ -164,7 +164,7 @@ namespace eXport.Tests
         // E1 / E19: the settings menus at start.
 
         [Test]
-        public void E1_MenusAreTickedAsTheSettingsWereSaved()
+        public void MenusAreTickedAsTheSettingsWereSaved()
         {
             Settings.Default.LengthUnit = 1;
             Settings.Default.CheckDuplicate = false;
@@ -187,7 +187,7 @@ namespace eXport.Tests
         // E3: browse, summary panel and quick view.
 
         [Test]
-        public void E3_SummaryPanelShowsTheNVPAsStoredAndTheLengthCaptionFollowsTheUnitMenu()
+        public void SummaryPanelShowsTheNVPAsStoredAndTheLengthCaptionFollowsTheUnitMenu()
         {
             db.insertCopperResult(copper("C-1"));
             doubleClickTheResult("copper_detail_form");
@@ -215,7 +215,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E3_QuickViewOnShowsAllAndOffLeavesMoreThan2000Unlisted([Values(true, false)] bool quick_view)
+        public void QuickViewOnShowsAllAndOffLeavesMoreThan2000Unlisted([Values(true, false)] bool quick_view)
         {
             twoThousandAndFiveResults();
             Settings.Default.QuickView_2000 = quick_view;
@@ -227,7 +227,7 @@ namespace eXport.Tests
         // E6: recertify against another limit of the firmware folder.
 
         [Test]
-        public void E6_ResultIsRecertifiedAgainstAnotherLimitOfTheFirmwareFolder()
+        public void ResultIsRecertifiedAgainstAnotherLimitOfTheFirmwareFolder()
         {
             // The firmware folder sits beside the executable, here the test host; the build copies
             // the project's own RXPERT beside eXport.exe.
@@ -267,7 +267,7 @@ namespace eXport.Tests
         /// writes its result as PDF.
         /// </summary>
         [Test]
-        public void E7_CopperWindowShowsItsValuesPlotsAndWritesItsPdf()
+        public void CopperWindowShowsItsValuesPlotsAndWritesItsPdf()
         {
             Settings.Default.CurrentLanguage = (int)APIs.Misc.LocalizationFonts.Language.Deutsch;
             CopperStructure.CopperTestResult r = copper("C-1");
@@ -317,7 +317,7 @@ namespace eXport.Tests
 
         /// <summary>Layout A (csvLayout 0) and layout B (1) of the copper summary.</summary>
         [Test]
-        public void E10_CopperSummaryCsvHasEachValueUnderItsHeader([Values(0, 1)] int layout)
+        public void CopperSummaryCsvHasEachValueUnderItsHeader([Values(0, 1)] int layout)
         {
             Settings.Default.csvLayout = layout;
             db.insertCopperResult(copper("C-1"));
@@ -346,7 +346,7 @@ namespace eXport.Tests
         [TestCase(0, ExportOptionSumCsv.ExportOptions.ALLFIBER)]
         [TestCase(1, ExportOptionSumCsv.ExportOptions.ALLFIBER)]
         [TestCase(1, ExportOptionSumCsv.ExportOptions.ALL)]
-        public void E10_FiberSummaryCsvHasEachValueUnderItsHeader(int layout, ExportOptionSumCsv.ExportOptions option)
+        public void FiberSummaryCsvHasEachValueUnderItsHeader(int layout, ExportOptionSumCsv.ExportOptions option)
         {
             Settings.Default.csvLayout = layout;
             db.insertCopperResult(copper("C-1"));
@@ -381,7 +381,7 @@ namespace eXport.Tests
         // E21: the inspection probe's feature map, as the MPO-LP import stores it.
 
         [Test]
-        public void E21_FeatureMapKeepsAFinalRunOfOnePixel()
+        public void FeatureMapKeepsAFinalRunOfOnePixel()
         {
             ushort[] map = { 9, 9, 9, 4, 4, 6 };
             int size = 0;
@@ -406,7 +406,7 @@ namespace eXport.Tests
         }
 
         [Test]
-        public void E12_IgnoringNoneOfARepeatHeldTwiceSaysDuplicatesWereFound()
+        public void IgnoringNoneOfARepeatHeldTwiceSaysDuplicatesWereFound()
         {
             MakeTester("1");
             SiteFile(Path.Combine(device, "ResidentFlash2/Data/North.wsd"), "C7");
