@@ -22,7 +22,7 @@ namespace Sigma.Tests
             return Controller.ModelMediatorFacade.Db.GetRows(DataViewFilteringE.ShowAllTestResults, DataViewSortingE.Nothing).Length;
         }
 
-        // S14: Set Reference on the fiber tools menu measures the reference cords; the reference
+        // Set Reference on the fiber tools menu measures the reference cords; the reference
         // page shows it per wavelength and direction and saves it.
         [Test]
         public void S14_FiberReferenceShownAndSaved()
@@ -51,7 +51,7 @@ namespace Sigma.Tests
             Assert.IsFalse(save.Enabled, "a saved reference is not saved twice");
         }
 
-        // S15: the network-limit row of a fiber result shows the margin left under the limit's
+        // The network-limit row of a fiber result shows the margin left under the limit's
         // loss budget at each wavelength.
         [Test]
         public void S15_FiberNetworkLimitMargins()
@@ -72,7 +72,7 @@ namespace Sigma.Tests
     {
         public AutoTestCopperTests() : base("copper-local") { }
 
-        // S15: F2 runs the autotest on the unit's cable behind the progress screen; the result
+        // F2 runs the autotest on the unit's cable behind the progress screen; the result
         // screen shows the measured result and saves it; the unit's own test button runs the next.
         [Test]
         public void S15_AutotestFromF2AndDeviceEventShownAndSaved()
@@ -106,7 +106,7 @@ namespace Sigma.Tests
             Assert.IsFalse(Controller.AutoTestOps.AutoTestOpsStatus.ResultSaved);
         }
 
-        // S15: the locator chart shows each pair's reflection where the pair ends, on the
+        // The locator chart shows each pair's reflection where the pair ends, on the
         // distance range of the length limit: two cable lengths give two charts.
         [Test]
         public void S15_LocatorShowsEachPairsEnd()

@@ -49,7 +49,7 @@ namespace Sigma.Tests
             File.WriteAllText((string)OrioleUtility.GetJsonFullPath("Floor 2", false), "{}");
         }
 
-        // The label lists put in use here (S10, S13) would turn the autotest key of the next
+        // The label lists put in use here would turn the autotest key of the next
         // run's autotest fixtures into the label list: the factory labeling is put back.
         [OneTimeTearDown]
         public void LabelingBack()
@@ -70,7 +70,7 @@ namespace Sigma.Tests
             return grid.Rows.Cast<Row>().Select(r => r.StringData[3]).ToArray();
         }
 
-        // S9: the results come a page at a time and sort by cable id; one is opened in the
+        // The results come a page at a time and sort by cable id; one is opened in the
         // details view, one is renamed and two are deleted from the store.
         [Test]
         public void S09_SavedResultsPageSortRenameDelete()
@@ -130,7 +130,7 @@ namespace Sigma.Tests
             Tap(list, "uiButtonRight_Click");
         }
 
-        // S10: operators are picked from their list; on the manage page sites are selected all
+        // Operators are picked from their list; on the manage page sites are selected all
         // at once and the checked one is deleted; the label list picked labels the next test.
         [Test]
         public void S10_ListsPickSelectAllDelete()
@@ -156,7 +156,7 @@ namespace Sigma.Tests
             Pick(list, "Floor 3");
             Assert.AreEqual("C1", Controller.ModelMediatorFacade.LabelManagerController.GetCurrentTrimmedLabel());
 
-            // S9 test-next mode: the list's untested label, tapped, is tested under that label.
+            // Test-next mode: the list's untested label, tapped, is tested under that label.
             Controller.DataViewList.ForceReloadOfList();
             TestDataMenuPagination next = Show<TestDataMenuPagination>(UIStates.DataMenuResults);
             SmartGrid grid = (SmartGrid)Field(next, "smartGridTestData");
@@ -168,7 +168,7 @@ namespace Sigma.Tests
             Assert.AreEqual("C2", Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult().autotestInfoCommonManaged.cableLabel);
         }
 
-        // S10: a deleted custom limit's .lmt file goes with it.
+        // A deleted custom limit's .lmt file goes with it.
         [Test]
         public void S10_CustomLimitDeleteRemovesItsFile()
         {
@@ -179,7 +179,7 @@ namespace Sigma.Tests
             Assert.IsFalse(File.Exists(CheckBoxList.CUSTOM_LIMIT_FOLDER + "Mine.lmt"));
         }
 
-        // S11: the custom fiber cable in use is deleted and the test settings fall back to the
+        // The custom fiber cable in use is deleted and the test settings fall back to the
         // default cable of the unit's (multimode) probe.
         [Test]
         public void S11_CustomFiberCableDeletedFallsBack()
@@ -196,7 +196,7 @@ namespace Sigma.Tests
             Assert.AreEqual("OM1_50", Controller.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsFx.fiber_cable.Name);
         }
 
-        // S12: the licence list shows only licences in force: a file whose key the licence check
+        // The licence list shows only licences in force: a file whose key the licence check
         // refuses is not listed, so it is neither shown nor counted.
         [Test]
         public void S12_RefusedLicenceNotListed()
@@ -208,7 +208,7 @@ namespace Sigma.Tests
             StringAssert.EndsWith("(key not valid)", Controller.ModelMediatorFacade.LicensingOps.GetLicFileDetails("Copy.lic", SettingsFiles.FEATURES_FOLDER));
         }
 
-        // S13: a workflow task is loaded after confirming (its label list comes into use) and
+        // A workflow task is loaded after confirming (its label list comes into use) and
         // another is deleted with its file.
         [Test]
         public void S13_WorkflowTasksLoadAndDelete()

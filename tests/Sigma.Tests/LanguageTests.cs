@@ -33,7 +33,7 @@ namespace Sigma.Tests
             Controller.ControllerFacade.LanguageChange.ChangeLanguage(LanguageID.English, true, true);
         }
 
-        // S21: Deutsch, chosen under System settings > Language, is kept; the setup menu, the tools
+        // Deutsch, chosen under System settings > Language, is kept; the setup menu, the tools
         // menu, a plain screen's Back button and the factory reset's question then read in German.
         [Test]
         public void S21_GermanChosenSetupMenuAndMessageReadInGerman()
@@ -72,7 +72,7 @@ namespace Sigma.Tests
             return string.Join("\n", ((Control)Field(screen, "uiPanelBody")).Controls.Cast<Control>().Select(c => c.Text).ToArray());
         }
 
-        // S21: the added screens follow the language: the test settings, shown before the change,
+        // The added screens follow the language: the test settings, shown before the change,
         // read in Japanese at once; battery, device info, chart options, the NVP screen, a list's
         // title, Learn NVP, the MPO polarity and an autotest's status, wiremap and lengths read in
         // Japanese when shown, audio and the status in German.

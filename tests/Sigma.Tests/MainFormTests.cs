@@ -75,7 +75,7 @@ namespace Sigma.Tests
             get { return (AbstractGenericActionController)typeof(MainForm).GetField("mAbstractActionController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mForm); }
         }
 
-        // S1: after the splash the 272 x 480 form shows the EULA on the first start, else the
+        // After the splash the 272 x 480 form shows the EULA on the first start, else the
         // setup menu; the header stays on top.
         [Test]
         public void S1_StartShowsEulaOrSetupMenu()
@@ -86,7 +86,7 @@ namespace Sigma.Tests
             Assert.IsTrue(mForm.Controls.OfType<HeaderStatusBar>().Single().Visible);
         }
 
-        // S2: F1 setup, F3 data, F4 tools, F6 about (allowed from tools) reach their screens;
+        // F1 setup, F3 data, F4 tools, F6 about (allowed from tools) reach their screens;
         // Back returns along the way taken.
         [Test]
         public void S2_FrontKeysReachTheirScreens()
@@ -103,7 +103,7 @@ namespace Sigma.Tests
             Assert.IsInstanceOf<ToolsMenu>(VisibleScreen());
         }
 
-        // S19: a timed notice shows over the disabled form and closes itself.
+        // A timed notice shows over the disabled form and closes itself.
         [Test]
         public void S19_TimedNoticeClosesItself()
         {
@@ -116,7 +116,7 @@ namespace Sigma.Tests
             Assert.IsTrue(mForm.Enabled);
         }
 
-        // S20: text typed into the input box comes back trimmed once accepted with OK.
+        // Text typed into the input box comes back trimmed once accepted with OK.
         [Test]
         public void S20_TextEntryReturnsTheTypedText()
         {
@@ -126,7 +126,7 @@ namespace Sigma.Tests
             Assert.AreEqual("Site 7", data.DataStringTrimmed);
         }
 
-        // S21: a local unit wears the light gray skin; a language change gives the skin its font.
+        // A local unit wears the light gray skin; a language change gives the skin its font.
         [Test]
         public void S21_SkinAndLanguageFont()
         {

@@ -88,7 +88,7 @@ namespace Sigma.Tests
             Controller.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(new ConsolidatedSettings());
         }
 
-        // S15: after F2 the status, wiremap and length screens show the cable's own values, in
+        // After F2 the status, wiremap and length screens show the cable's own values, in
         // the length unit of the system settings; the saved result opened from Data shows them
         // again, and Data > Results lists it under its limit's category.
         [Test]
@@ -126,7 +126,7 @@ namespace Sigma.Tests
             Assert.AreEqual("Cat6", grid.Rows[0].StringData[2], "the Cat column of a TIA Cat 6 Channel result");
         }
 
-        // S15: the resistance screen shows the table of the type MainForm gives it: loop
+        // The resistance screen shows the table of the type MainForm gives it: loop
         // resistance against its limit, the unbalance in each pair, or between the pairs.
         [Test]
         public void S15_ResistanceTablesPerType()
@@ -155,7 +155,7 @@ namespace Sigma.Tests
             return ((NumericSeries)chart.Series[series]).Values;
         }
 
-        // S15: the chart draws the cable's frequency sweep through UiGraphUtility: the options
+        // The chart draws the cable's frequency sweep through UiGraphUtility: the options
         // choose the measurement and the limit line; another cable gives other curves; a saved
         // result draws the same curves again.
         [Test]
@@ -190,7 +190,7 @@ namespace Sigma.Tests
             CollectionAssert.AreEqual(il50, Curve(Show<AutotestCharting>(UIStates.AutoTestCharts), 3));
         }
 
-        // S22: the copper limit picked grades by its own length limit and limit lines: a 95 m
+        // The copper limit picked grades by its own length limit and limit lines: a 95 m
         // link passes the Cat 6A channel and fails its permanent link, whose 90 m the saved result
         // keeps.
         [Test]
@@ -208,7 +208,7 @@ namespace Sigma.Tests
             Assert.AreEqual(90f, Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult().cuTestResultFullManaged.lengthLimitMeters);
         }
 
-        // S22: a Cat 5e limit draws the Cat 5e channel lines: NEXT 23.2 dB at 250 MHz (Cat 6:
+        // A Cat 5e limit draws the Cat 5e channel lines: NEXT 23.2 dB at 250 MHz (Cat 6:
         // 33.1 dB).
         [Test]
         public void S22_Cat5eLimitDrawsCat5eLines()
@@ -218,7 +218,7 @@ namespace Sigma.Tests
             Assert.AreEqual(23.2f, Controller.StrategyAutotestDataToGuiManager.IStrategyAutotestDataToGui.GetSigmaTestResult().cuTestResultFullManaged.nextLimitDb[99], 0.05f);
         }
 
-        // S22: a custom copper limit keeps the values of the limit in use.
+        // A custom copper limit keeps the values of the limit in use.
         [Test]
         public void S22_CustomCopperLimitKeepsTheLimitInUse()
         {
@@ -241,7 +241,7 @@ namespace Sigma.Tests
             Controller.ModelMediatorFacade.ManagedTestSetting.PushDataToMemoryAndFile(new ConsolidatedSettings());
         }
 
-        // S15: the loss result shows each fiber's loss, limit and margin per direction and
+        // The loss result shows each fiber's loss, limit and margin per direction and
         // wavelength; the power meter result the reference, the power received and the loss;
         // the saved result opened from Data shows the same. A standard limit's budget grows with
         // the link: 2000 m, four connectors and two splices under TIA-568 give 7.0 + 3.0 + 0.6 dB
@@ -276,7 +276,7 @@ namespace Sigma.Tests
             StringAssert.Contains("1     L>R 1300   3.40  6.60   3.20 Pass", values);
         }
 
-        // S15: the fiber cable picked (a custom one with its refractive index) is the result's:
+        // The fiber cable picked (a custom one with its refractive index) is the result's:
         // the loss result and the saved result show it, the length follows its index.
         [Test]
         public void S15_PickedFiberCableShownAndSaved()
@@ -302,7 +302,7 @@ namespace Sigma.Tests
             SimulatedUnit.Instance.Fixture = new CableFixture();
         }
 
-        // S15: after F2 an MPO unit shows each channel's far-end fiber and loss, the loss and
+        // After F2 an MPO unit shows each channel's far-end fiber and loss, the loss and
         // margin per wavelength, and the polarity map. (The results list takes no MPO unit: its
         // SetupBeforeShow supports copper and fiber only.)
         [Test]

@@ -100,7 +100,7 @@ namespace Sigma.Tests
             return text;
         }
 
-        // S22: the limit, cable and connector picked from the profile's lists and the NVP typed
+        // The limit, cable and connector picked from the profile's lists and the NVP typed
         // are the next autotest's: its result shows and stores them, its lengths follow the NVP.
         [Test]
         public void S22_PickedLimitCableConnectorAndNvpUsedByNextAutotest()
@@ -146,7 +146,7 @@ namespace Sigma.Tests
             Assert.AreEqual(0.75, Controller.ModelMediatorFacade.ManagedTestSetting.FetchData().TestSettingsCu.Nvp, 0.0001);
         }
 
-        // S10: an operator is added on the keyboard, a site on the site screen, a custom cable
+        // An operator is added on the keyboard, a site on the site screen, a custom cable
         // and connector on their screens; each is then picked from its list.
         [Test]
         public void S10_AddedOperatorSiteCableAndConnectorArePicked()
@@ -189,7 +189,7 @@ namespace Sigma.Tests
             Click(ListControlTypeB.ON_MARK + "Plenum 6"); // the custom cable follows the unit's own
         }
 
-        // S10: the operator and site picked go into the next saved result.
+        // The operator and site picked go into the next saved result.
         [Test]
         public void S10_SavedResultCarriesOperatorAndSite()
         {
@@ -204,7 +204,7 @@ namespace Sigma.Tests
             Assert.AreEqual("North", saved.autotestInfoCommonManaged.siteName);
         }
 
-        // S9: each save moves the memory label on, so two saves get two labels.
+        // Each save moves the memory label on, so two saves get two labels.
         [Test]
         public void S09_TwoSavesGetTwoLabels()
         {
@@ -221,7 +221,7 @@ namespace Sigma.Tests
             Assert.AreEqual("K9", Controller.ModelMediatorFacade.LabelManagerController.GetCurrentTrimmedLabel());
         }
 
-        // S9: of three results under one label and result, the ticked one is deleted and the
+        // Of three results under one label and result, the ticked one is deleted and the
         // renamed one renamed; the others keep their label.
         [Test]
         public void S09_TickedOrRenamedResultIsThatRowsOwn()
@@ -269,7 +269,7 @@ namespace Sigma.Tests
                 .Where(r => (DateTime)r[TestResultDatabase.COL_TIME] >= t).Select(r => (int)r[TestResultDatabase.COL_ID]).ToArray());
         }
 
-        // S9 test-next: the label tested from the label list and saved is marked with its result
+        // Test-next: the label tested from the label list and saved is marked with its result
         // and its limit's category, and the next untested label becomes the current one.
         [Test]
         public void S09_TestNextMarksSavedLabelAndMovesOn()
@@ -294,7 +294,7 @@ namespace Sigma.Tests
             CollectionAssert.AreEqual(new[] { string.Empty, "Cat6", string.Empty }, grid.Rows.Cast<Row>().Select(r => r.StringData[2]), "the saved label's Cat column holds its limit's category, an untested one stays empty");
         }
 
-        // S10: an operator name already in the list is refused with the reason.
+        // An operator name already in the list is refused with the reason.
         [Test]
         public void S10_RepeatedOperatorRefusedWithReason()
         {
@@ -308,7 +308,7 @@ namespace Sigma.Tests
             Assert.AreEqual("Type an operator name that is not in the list yet.", Notice());
         }
 
-        // S8: the firmware question says a newer firmware is on the stick, an older one is told
+        // The firmware question says a newer firmware is on the stick, an older one is told
         // as not installed, and a refused licence's reason shows with the copy count.
         [Test]
         public void S08_UsbTextsReadAsTheirSituation()
@@ -380,7 +380,7 @@ namespace Sigma.Tests
             Pump(100);
         }
 
-        // S22: a network limit picked from the configuration's Ethernet list, with link
+        // A network limit picked from the configuration's Ethernet list, with link
         // validation on, is the limit the next fiber autotest judges its loss by and keeps.
         [Test]
         public void S22_PickedFiberLimitUsedByNextAutotest()
@@ -406,7 +406,7 @@ namespace Sigma.Tests
             Assert.AreEqual(1, result.fxTestResultFullManaged.fiber_test_result_configuration.updatedFiberLimit.linkValidationActive);
         }
 
-        // S22: the inspection probe's profile list lists its grading profiles, the first until
+        // The inspection probe's profile list lists its grading profiles, the first until
         // one is picked; the one picked is the next inspection's profile; the tip picked is kept
         // in the settings.
         [Test]

@@ -32,7 +32,7 @@ namespace Sigma.Tests
             if (Directory.Exists(UsbStorage.USB_ROOT)) { Directory.Delete(UsbStorage.USB_ROOT, true); }
         }
 
-        // S4: the bar shows the unit's time and battery (no percent sign when full, none on
+        // The bar shows the unit's time and battery (no percent sign when full, none on
         // mains); a tap on the battery opens the battery screen.
         [Test]
         public void S04_StatusBarClockBatteryAndIcon()
@@ -55,7 +55,7 @@ namespace Sigma.Tests
             Assert.IsInstanceOf<BatteryMenu>(VisibleScreen());
         }
 
-        // S5: length unit and plot direction are saved when the screen is left; the timing row
+        // Length unit and plot direction are saved when the screen is left; the timing row
         // opens the timing screen.
         [Test]
         public void S05_SystemSettingsSavedOnLeaving()
@@ -74,7 +74,7 @@ namespace Sigma.Tests
             Assert.IsInstanceOf<TimingSetupMenu>(VisibleScreen());
         }
 
-        // S6: the picked sleep interval and auto power-off are saved on Confirm.
+        // The picked sleep interval and auto power-off are saved on Confirm.
         [Test]
         public void S06_TimingSaved()
         {
@@ -89,7 +89,7 @@ namespace Sigma.Tests
             Assert.IsInstanceOf<SystemSettingMenu>(VisibleScreen());
         }
 
-        // S7: a confirmed factory restore puts the saved settings back to their defaults; a
+        // A confirmed factory restore puts the saved settings back to their defaults; a
         // refused one leaves them.
         [Test]
         public void S07_RestoreFactorySettings()
@@ -108,7 +108,7 @@ namespace Sigma.Tests
             Assert.AreEqual(LengthUnit.Meter, Saved().LengthMetricUnit);
         }
 
-        // S8: a folder plays the USB stick, reached from the status bar's icon: its label list is imported into the unit's label
+        // A folder plays the USB stick, reached from the status bar's icon: its label list is imported into the unit's label
         // lists, the results are exported onto it, and a licence on it is refused by
         // the licence check and not copied.
         [Test]

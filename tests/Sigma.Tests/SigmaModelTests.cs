@@ -34,7 +34,7 @@ namespace Sigma.Tests
             Directory.Delete(mTemp, true);
         }
 
-        // S1: a crash is logged under Logs by SigmaViewProgram, with three logs of the last nine
+        // A crash is logged under Logs by SigmaViewProgram, with three logs of the last nine
         // minutes it sets the loop-recovery flag and reboots the unit; the next start only clears
         // the flag.
         [Test]
@@ -76,7 +76,7 @@ namespace Sigma.Tests
             }
         }
 
-        // S8: the USB firmware is compared by version number (1.10 is newer than 1.9), and a
+        // The USB firmware is compared by version number (1.10 is newer than 1.9), and a
         // licence file for this unit is still refused: no key passes the check.
         [Test]
         public void FirmwareVersionCheckAndLicenceRefused()

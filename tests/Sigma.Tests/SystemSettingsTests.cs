@@ -56,7 +56,7 @@ namespace Sigma.Tests
             Pump(300);
         }
 
-        // S3: the first start writes the agreement text where the EULA screen reads it; the
+        // The first start writes the agreement text where the EULA screen reads it; the
         // screen shows it, the wheel scrolls it down to its end; accepting it opens the system
         // settings and is kept; Device Info leads to it again, and Back leaves it.
         [Test]
@@ -86,7 +86,7 @@ namespace Sigma.Tests
             Assert.IsInstanceOf<DeviceInfoMenu>(VisibleScreen());
         }
 
-        // S5: the system settings' section headers read as words in English.
+        // The system settings' section headers read as words in English.
         [Test]
         public void S05_SectionHeadersReadAsWords()
         {
@@ -95,7 +95,7 @@ namespace Sigma.Tests
             Assert.AreEqual("Timing settings", ((OptionSection)Field(settings, "optionSectionTimingSettings")).Text);
         }
 
-        // S5: Device Info shows the unit's model and serial (its device file), its software
+        // Device Info shows the unit's model and serial (its device file), its software
         // version and its calibration date.
         [Test]
         public void S05_DeviceInfoShowsTheUnitsValues()
@@ -108,7 +108,7 @@ namespace Sigma.Tests
             StringAssert.Contains("Calibration date: " + File.ReadAllText(SettingsFiles.CALIBRATION_FILE).Trim(), lines);
         }
 
-        // S5: the date and time set on the clock screen become the unit's clock, and the status
+        // The date and time set on the clock screen become the unit's clock, and the status
         // bar's clock shows them.
         [Test]
         public void S05_DateAndTimeSetTheClockTheBarShows()
@@ -129,7 +129,7 @@ namespace Sigma.Tests
             }
         }
 
-        // S5: the battery screen and the bar show the level and charging of the unit's Battery.dat
+        // The battery screen and the bar show the level and charging of the unit's Battery.dat
         // (42 %, on mains: see BeforeStart) and follow the unit's battery events; storage shows
         // the flash's used and free space and the saved results.
         [Test]
@@ -151,7 +151,7 @@ namespace Sigma.Tests
             StringAssert.Contains("Saved results: " + Controller.ModelMediatorFacade.DataViewDataManager.Count, storage);
         }
 
-        // S5: the audio screen switches the sound; the unit sounds the end of a test only while
+        // The audio screen switches the sound; the unit sounds the end of a test only while
         // it is on.
         [Test]
         public void S05_AudioSwitchesTheEndOfTestSound()
@@ -200,7 +200,7 @@ namespace Sigma.Tests
             public void showLoadingCursor(bool show) { }
         }
 
-        // S4: the bar counts the saved results (a saved test adds one), shows the Wi-Fi and
+        // The bar counts the saved results (a saved test adds one), shows the Wi-Fi and
         // Bluetooth icons while the unit is on a network or has Bluetooth on, the talk set's
         // state, and its busy cursor while a test holds the unit.
         [Test]
@@ -256,7 +256,7 @@ namespace Sigma.Tests
             Assert.IsFalse(busy.Visible);
         }
 
-        // S6: with a one-minute sleep interval the unit sleeps after a minute without a tap or
+        // With a one-minute sleep interval the unit sleeps after a minute without a tap or
         // key (its LCD off, the screen dark) and a tap wakes it; past the auto power-off the
         // program ends. The idle clock is set back rather than waited on.
         [Test]

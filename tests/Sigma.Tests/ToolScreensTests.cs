@@ -125,7 +125,7 @@ namespace Sigma.Tests
     {
         public ToolScreensCopperTests() : base("copper-local") { }
 
-        // S18: every copper tool opens its screen (Wiremap, Length delay and Factory calibration
+        // Every copper tool opens its screen (Wiremap, Length delay and Factory calibration
         // in their own tests below); Learn NVP and Set Reference show once; the tone button opens
         // the tone generator.
         [Test]
@@ -171,7 +171,7 @@ namespace Sigma.Tests
             }
         }
 
-        // S20: a tap on a typed-in field, which holds the mouse as a press does, opens one
+        // A tap on a typed-in field, which holds the mouse as a press does, opens one
         // keyboard, the numeric keypad of a number field titled with its caption and starting
         // with its text, whose OK puts the text in the field.
         [Test]
@@ -190,7 +190,7 @@ namespace Sigma.Tests
             Assert.AreEqual(Controller.ModelMediatorFacade.LanguageMgrController.GetString(LanguageKey.KNOWN_CABLE_LENGTH), ((UILabel)Field(mKeyboard, "uiLabelTitle")).Text);
         }
 
-        // S18: Wiremap (a wiremap test) and Length delay measure the fixture's cable on the unit,
+        // Wiremap (a wiremap test) and Length delay measure the fixture's cable on the unit,
         // with no autotest result held; Length delay shows the length unit chosen (feet here).
         [Test]
         public void S18_WiremapAndLengthDelayMeasure()
@@ -214,7 +214,7 @@ namespace Sigma.Tests
             }
         }
 
-        // S18: Factory calibration calibrates the unit: the calibration date becomes today.
+        // Factory calibration calibrates the unit: the calibration date becomes today.
         [Test]
         public void S18_FactoryCalibrationSetsTheDate()
         {
@@ -260,7 +260,7 @@ namespace Sigma.Tests
             Assert.IsFalse(icon.Visible);
         }
 
-        // S2: F6 shows the unit's model, serial number and software version.
+        // F6 shows the unit's model, serial number and software version.
         [Test]
         public void S2_AboutShowsTheUnit()
         {
@@ -346,7 +346,7 @@ namespace Sigma.Tests
             }
         }
 
-        // S17: the scan lists the unit's networks; a secured one joins with its key and stays
+        // The scan lists the unit's networks; a secured one joins with its key and stays
         // stored with it, and a restart joins it again; forget leaves it.
         [Test]
         public void S17_WifiScanConnectRememberForget()
@@ -392,7 +392,7 @@ namespace Sigma.Tests
             return -20f - 0.3f - SimulatedUnit.Instance.Fixture.MeasureFiber(false).LossDb[index];
         }
 
-        // S18: the fiber unit's menu holds the fiber buttons, no copper one; every fiber tool
+        // The fiber unit's menu holds the fiber buttons, no copper one; every fiber tool
         // opens its screen (MPO/MTP adapters too); Set Reference shows once.
         [Test]
         public void S18_EveryFiberToolOpensAScreen()
@@ -501,7 +501,7 @@ namespace Sigma.Tests
     {
         public ToolScreensFiberRemoteTests() : base("fiber-remote") { }
 
-        // S18: the remote fiber unit has no set reference, power meter or MPO/MTP tool (its
+        // The remote fiber unit has no set reference, power meter or MPO/MTP tool (its
         // other tools are the local unit's).
         [Test]
         public void S18_RemoteFiberUnitHasNoReferenceOrMeterTools()
@@ -519,7 +519,7 @@ namespace Sigma.Tests
     {
         public ToolScreensEvtaraTests() : base("evtara-local") { }
 
-        // S18: Upgrade and Cloud setup stay off the units other than Dalrovo.
+        // Upgrade and Cloud setup stay off the units other than Dalrovo.
         [Test]
         public void S18_NoUpgradeOffDalrovo()
         {
@@ -548,7 +548,7 @@ namespace Sigma.Tests
     {
         public ToolScreensMpoRemoteTests() : base("mpo-remote") { }
 
-        // S18: F4 on the remote MPO unit opens its tool, the MPO light source, which goes on and
+        // F4 on the remote MPO unit opens its tool, the MPO light source, which goes on and
         // sends on the channel picked.
         [Test]
         public void S18_MpoRemoteLightSourcePerChannel()
@@ -571,7 +571,7 @@ namespace Sigma.Tests
     {
         public ToolScreensMpoTests() : base("mpo-local") { }
 
-        // S18: the MPO unit's menu holds the MPO tools (their screens are tried below), none of
+        // The MPO unit's menu holds the MPO tools (their screens are tried below), none of
         // the fiber unit's.
         [Test]
         public void S18_MpoUnitHasTheMpoTools()

@@ -11,7 +11,7 @@ namespace Sigma.Tests
     {
         public ToolsCopperTests() : base("copper-local") { }
 
-        // S16: the tone generator switches the unit's tone on, and off again from Back.
+        // The tone generator switches the unit's tone on, and off again from Back.
         [Test]
         public void S16_ToneOnAndOff()
         {

@@ -9,7 +9,7 @@ using ZALRONEX.Device;
 namespace ZALRONEX.Tests
 {
     /// <summary>
-    /// E14: the OLTS-85 import's instrument check, against the serial instrument stand-in
+    /// The OLTS-85 import's instrument check, against the serial instrument stand-in
     /// (stubs/SerialInstrument) on a socat pseudo-terminal found through Mono's registry.
     /// </summary>
     [TestFixture, NonParallelizable]
@@ -75,7 +75,7 @@ namespace ZALRONEX.Tests
         }
 
         /// <summary>
-        /// E14: the MPO set-reference date keeps the dd/MM/yyyy hh:mm:ss tt form the reports read,
+        /// The MPO set-reference date keeps the dd/MM/yyyy hh:mm:ss tt form the reports read,
         /// whatever the machine's culture, and a map list's last value keeps its whole text.
         /// </summary>
         [Test]

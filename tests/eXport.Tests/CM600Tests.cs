@@ -11,7 +11,7 @@ using MainWindow = eXport.GUIs.Main.eXport;
 
 namespace eXport.Tests
 {
-    /// <summary>The CM600 import (E14) from the meter stand-in (stubs/CM600Device) on the HID stand-in bus.</summary>
+    /// <summary>The CM600 import from the meter stand-in (stubs/CM600Device) on the HID stand-in bus.</summary>
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
     public class CM600Tests
     {

@@ -12,7 +12,7 @@ using eXport.GUIs.Miscellaneous;
 namespace eXport.Tests
 {
     /// <summary>
-    /// The cloud job (E18) against the server stand-in (stubs/CloudServer) on 127.0.0.1: a PM,
+    /// The cloud job against the server stand-in (stubs/CloudServer) on 127.0.0.1: a PM,
     /// Pat, with technicians Tom (who has a site on the server) and Tia. The main window and the
     /// context its downloads report back through come from <see cref="DeviceWindowFixture"/>.
     /// </summary>
@@ -183,7 +183,7 @@ namespace eXport.Tests
             Assert.AreEqual("CLOUD-1", Grid.Rows[0].Cells[GlobalStringsText("Database_Cable_Label")].Value);
         }
 
-        /// <summary>E15: the generated list saved as a label list file and sent up to the cloud server stand-in.</summary>
+        /// <summary>The generated list saved as a label list file and sent up to the cloud server stand-in.</summary>
         [Test]
         public void GeneratedListGoesUpToTheCloud()
         {

@@ -14,7 +14,7 @@ using static eXport.Tests.MainWindowHelpers;
 namespace eXport.Tests
 {
     /// <summary>
-    /// Job E7: each detail window opens from a double click on its result in the main window's
+    /// Each detail window opens from a double click on its result in the main window's
     /// grid (a result type the project cannot store opens on the result itself) and shows that
     /// result's values.
     /// </summary>

@@ -13,7 +13,7 @@ using MainWindow = eXport.GUIs.Main.eXport;
 namespace eXport.Tests
 {
     /// <summary>
-    /// The main window's jobs (E1-E6, E11, E19, E20), driven through its own handlers on a
+    /// The main window's jobs, driven through its own handlers on a
     /// project holding a copper and a fiber result.
     /// </summary>
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]

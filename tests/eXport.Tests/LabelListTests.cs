@@ -82,7 +82,7 @@ namespace eXport.Tests
         }
     }
 
-    /// <summary>E15: the label list generator, opened from the eXport window, with a tester played by a folder.</summary>
+    /// <summary>The label list generator, opened from the eXport window, with a tester played by a folder.</summary>
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
     public class LabelListTests : DeviceWindowFixture
     {

@@ -10,7 +10,7 @@ using MainWindow = eXport.GUIs.Main.eXport;
 namespace eXport.Tests
 {
     /// <summary>
-    /// The language menu (E19): the language chosen through its handler is the one the main
+    /// The language menu: the language chosen through its handler is the one the main
     /// window's menus and the program's messages read in.
     /// </summary>
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]

@@ -11,7 +11,7 @@ using eXport.Structure;
 namespace eXport.Tests
 {
     /// <summary>
-    /// E14: the OLTS-85 and MPO-LP imports from the main window's menu, from the serial instrument
+    /// The OLTS-85 and MPO-LP imports from the main window's menu, from the serial instrument
     /// stand-in (stubs/SerialInstrument) answering from its sample result folders. The test host
     /// runs with the stand-in's MONO_CONFIG (tests/serial.targets).
     /// </summary>

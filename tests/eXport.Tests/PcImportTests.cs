@@ -8,7 +8,7 @@ using eXport.Properties;
 namespace eXport.Tests
 {
     /// <summary>
-    /// Imports from files on the PC (E13): a .wsd site file, OTDR .sor traces and a Fluke .flw
+    /// Imports from files on the PC: a .wsd site file, OTDR .sor traces and a Fluke .flw
     /// file, each picked in the window's own file dialog and landing in the open project.
     /// </summary>
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]

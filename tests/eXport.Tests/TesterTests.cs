@@ -6,7 +6,7 @@ using MainWindow = eXport.GUIs.Main.eXport;
 
 namespace eXport.Tests
 {
-    /// <summary>E17: tester control from the main window over the ActiveSync stand-in.</summary>
+    /// <summary>Tester control from the main window over the ActiveSync stand-in.</summary>
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
     public class TesterTests : DeviceWindowFixture
     {

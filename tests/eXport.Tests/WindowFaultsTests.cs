@@ -161,7 +161,7 @@ namespace eXport.Tests
             return r;
         }
 
-        // E1 / E19: the settings menus at start.
+        // The settings menus at start.
 
         [Test]
         public void MenusAreTickedAsTheSettingsWereSaved()
@@ -184,7 +184,7 @@ namespace eXport.Tests
             StringAssert.EndsWith("(ft)", field<ToolStripStatusLabel>(main, "toolStripStatusLabelLength").Text);
         }
 
-        // E3: browse, summary panel and quick view.
+        // Browse, summary panel and quick view.
 
         [Test]
         public void SummaryPanelShowsTheNVPAsStoredAndTheLengthCaptionFollowsTheUnitMenu()
@@ -224,7 +224,7 @@ namespace eXport.Tests
             Assert.AreEqual(quick_view ? "" : GlobalStrings.QuickView_2000_FlashMsg, field<ToolStripStatusLabel>(main, "toolStripStatusLabelFlashMsg").Text);
         }
 
-        // E6: recertify against another limit of the firmware folder.
+        // Recertify against another limit of the firmware folder.
 
         [Test]
         public void ResultIsRecertifiedAgainstAnotherLimitOfTheFirmwareFolder()
@@ -259,7 +259,7 @@ namespace eXport.Tests
             }
         }
 
-        // E7: the detail windows.
+        // The detail windows.
 
         /// <summary>
         /// The copper window, in German, shows the result's NVP, delays, manufacturer and worst
@@ -313,7 +313,7 @@ namespace eXport.Tests
             Assert.IsTrue(File.Exists(file_to_pick));
         }
 
-        // E10: summary CSV.
+        // Summary CSV.
 
         /// <summary>Layout A (csvLayout 0) and layout B (1) of the copper summary.</summary>
         [Test]
@@ -378,7 +378,7 @@ namespace eXport.Tests
             return File.ReadAllLines(csv, Encoding.Unicode);
         }
 
-        // E21: the inspection probe's feature map, as the MPO-LP import stores it.
+        // The inspection probe's feature map, as the MPO-LP import stores it.
 
         [Test]
         public void FeatureMapKeepsAFinalRunOfOnePixel()
@@ -393,7 +393,7 @@ namespace eXport.Tests
     }
 
     /// <summary>
-    /// E12: a repeated import from the tester whose site files hold the same result twice.
+    /// A repeated import from the tester whose site files hold the same result twice.
     /// </summary>
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
     public class WindowFaultsImportTests : DeviceWindowFixture
