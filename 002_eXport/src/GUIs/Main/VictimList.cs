@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using eXport.Localization;
 using eXport.APIs.PostProcessingModule;
-using Uk.Org.Adcock.Parallel;
 
 namespace eXport.GUIs.Main
 {
