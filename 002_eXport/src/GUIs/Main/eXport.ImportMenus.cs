@@ -22,7 +22,6 @@ using eXport.GUIs.Main;
 
 using System.Security.Principal;
 using System.Security;
-using System.Runtime.InteropServices;
 
 
 namespace eXport.GUIs.Main
@@ -562,11 +561,8 @@ namespace eXport.GUIs.Main
             if (newId != null)
                 newId.Dispose();
             if (tokenHandle != IntPtr.Zero)
-                CloseTokenHandle(tokenHandle);
+                CloseHandle(tokenHandle);
         }
-
-        [DllImport("kernel32.dll", EntryPoint = "CloseHandle", SetLastError = true)]
-        private static extern bool CloseTokenHandle(IntPtr handle);
 
         #endregion
         #region OTDR - OTDR button action

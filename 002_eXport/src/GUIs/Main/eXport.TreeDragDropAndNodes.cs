@@ -190,12 +190,7 @@ namespace eXport.GUIs.Main
                             }
                             finally
                             {
-                                if (impersonatedUser != null)
-                                    impersonatedUser.Undo();
-                                if (tempWindowsIdentity != null)
-                                    tempWindowsIdentity.Dispose();
-                                if (tokenHandle != IntPtr.Zero)
-                                    CloseHandle(tokenHandle);
+                                EndImpersonation(impersonatedUser, tempWindowsIdentity, tokenHandle);
                                 if (dlg != null)
                                     dlg.Dispose();
                             }
