@@ -261,6 +261,22 @@ namespace eXport.Tests
         }
 
         [Test]
+        public void CopperResistancePageShowsThePairUnbalanceThatWasMeasured()
+        {
+            CopperStructure.CopperTestResult r = CopperStructure.initStructure();
+            r.autotest_info_common = common("C-7");
+            r.autotest_info_copper.cableNoOfPairs = "P12,P36,P45,P78";
+            r.copper_summary.copper_parameters = CopperStructure.CopperTestParameter.bPairResistUnbal;
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertCopperResult(r));
+            Form window = doubleClickTheResult("copper_detail_form");
+            TabControl tabs = (TabControl)window.Controls.Find("tabControlCableParameters", true)[0];
+            tabs.SelectedIndex = tabs.TabPages.IndexOfKey("tabPageResistance");
+            DataGridView pairs = (DataGridView)window.Controls.Find("dataGridViewDCRUInP", true)[0];
+            Assert.IsTrue(pairs.Visible);
+            Assert.AreEqual(4, pairs.Rows.Count);
+        }
+
+        [Test]
         public void VictimListListsTheCopperLinks()
         {
             // The victim list offers the project's copper links (test type 1) as AXT victims.

@@ -584,7 +584,7 @@ namespace eXport.GUIs.DataPresentation
             loadDCResistanceTable();
 
             //DC RU in Pairs
-            if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.PreScanMode) > 0)
+            if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.CopperTestParameter.bPairResistUnbal) > 0)
             {
                 // This loads only the detail table. The overview grid dgDCRU_IP is filled
                 // separately through loadDCRUIPforPlotOverView.
