@@ -277,6 +277,23 @@ namespace eXport.Tests
         }
 
         [Test]
+        public void CopperResistancePageShowsTheUnbalanceOfAResultAfterOneWithout()
+        {
+            CopperStructure.CopperTestResult r = CopperStructure.initStructure();
+            r.autotest_info_common = common("C-8");
+            r.autotest_info_copper.cableNoOfPairs = "P12,P36,P45,P78";
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertCopperResult(r));
+            Form window = doubleClickTheResult("copper_detail_form");
+            TabControl tabs = (TabControl)window.Controls.Find("tabControlCableParameters", true)[0];
+            tabs.SelectedIndex = tabs.TabPages.IndexOfKey("tabPageResistance");
+            // The open window takes the next result the main window hands over.
+            r.copper_summary.copper_parameters = CopperStructure.CopperTestParameter.bPairResistUnbal | CopperStructure.CopperTestParameter.bP2PResistUnbal;
+            ((CopperDetailPresentation)window).inputTestResult(r);
+            Assert.IsTrue(window.Controls.Find("dataGridViewDCRUInP", true)[0].Visible);
+            Assert.IsTrue(window.Controls.Find("dataGridViewDCRUP2P", true)[0].Visible);
+        }
+
+        [Test]
         public void VictimListListsTheCopperLinks()
         {
             // The victim list offers the project's copper links (test type 1) as AXT victims.

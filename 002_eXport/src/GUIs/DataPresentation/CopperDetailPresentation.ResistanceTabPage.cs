@@ -576,8 +576,8 @@ namespace eXport.GUIs.DataPresentation
         }
 
         /// <summary>
-        /// Fills the resistance tab. The DC resistance table always loads. Each unbalance section
-        /// loads only when its flag is set in copper_parameters, and is hidden otherwise.
+        /// Fills the resistance tab. The DC resistance table always loads. Each unbalance section is
+        /// shown and loaded only when its flag is set in copper_parameters, and is hidden otherwise.
         /// </summary>
         private void loadResistanceTabPage()
         {
@@ -588,6 +588,8 @@ namespace eXport.GUIs.DataPresentation
             {
                 // This loads only the detail table. The overview grid dgDCRU_IP is filled
                 // separately through loadDCRUIPforPlotOverView.
+                this.dataGridViewDCRUInP.Visible = true;
+                grpBxDCRUIP.Visible = true;
                 loadDCRUIPTable();
             }
             else
@@ -601,6 +603,8 @@ namespace eXport.GUIs.DataPresentation
             //DC RU Pair 2 Pair
             if ((copper_test_result.copper_summary.copper_parameters & eXport.Structure.CopperStructure.Parameters.DCRUPair2Pair) > 0)
             {
+                this.dataGridViewDCRUP2P.Visible = true;
+                grpBxDCRUP2P.Visible = true;
                 loadDCRUP2PTable();
             }
             else
