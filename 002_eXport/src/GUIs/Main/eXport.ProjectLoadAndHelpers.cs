@@ -217,7 +217,7 @@ namespace eXport.GUIs.Main
                                         "Test_Type nvarchar(20)".Split(' ')[0])].ToString()) ==
                             CommonStructure.TestType.MPOLP_IP)
                     {
-                        dataGridViewColumnsVisible(CommonStructure.TestType.MPOLP);
+                        dataGridViewColumnsVisible(CommonStructure.TestType.MPOLP_IP);
                     }
                     else if (
                             CommonStructure.getTestTypeFromString(
@@ -226,7 +226,7 @@ namespace eXport.GUIs.Main
                                         "Test_Type nvarchar(20)".Split(' ')[0])].ToString()) ==
                             CommonStructure.TestType.MPOLP)
                     {
-                        dataGridViewColumnsVisible(CommonStructure.TestType.MPOLP_IP);
+                        dataGridViewColumnsVisible(CommonStructure.TestType.MPOLP);
                     }
                 }
 
