@@ -299,6 +299,20 @@ namespace eXport.Tests
         }
 
         /// <summary>
+        /// The AXT page's PSAACRF section plots and measures against the PSAACRF limit
+        /// (39 dB at the last point), not the PSANEXT one (59 dB).
+        /// </summary>
+        [Test]
+        public void AxtPagePsaacrfSectionUsesThePsaacrfLimit()
+        {
+            PDFDetailReport report = new PDFDetailReport();
+            report.createPDFDocument();
+            report.createAXTTestReport(DataLayerTests.Axt(Common(FiberStructure.initStructure().autotest_info_common, "AX-606"), "AX-606"));
+            report.savePDF(Path.Combine(dir, "axt.pdf"), false);
+            StringAssert.IsMatch(@"PSAACRF :[^\f]*Limit \(dB\) :\s+39.0\s+39.0\s+Margin \(dB\) :\s+20.5\s+20.5", PdfText(Path.Combine(dir, "axt.pdf")));
+        }
+
+        /// <summary>
         /// A copper page whose plot data are all zero (the copper window writes its PDF this way)
         /// draws its curves without coordinates a PDF reader cannot read.
         /// </summary>

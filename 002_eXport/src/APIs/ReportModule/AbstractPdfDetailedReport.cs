@@ -1498,11 +1498,10 @@ namespace eXport.APIs.ReportModule
 
                         AxtSummationData axtSumData = AXTPostProcessing.getAxtSummationData(axtTestResult, AxtSummationType.PSAACRF);
 
-                        // PSAACRF also plots the PSANEXT limit table here.
                         for (int en = 0; en < axtTestResult.limit_data.max_no_freq_point; en++)
                         {
                             float freq = en;
-                            plot_limit.Add(freq, axtTestResult.limit_data.PSANEXT_limit[en], legends_1);
+                            plot_limit.Add(freq, axtTestResult.limit_data.PSAACRF_limit[en], legends_1);
                         }
 
                         for (int un = 0; un < axtTestResult.max_no_freq_point; un++)
