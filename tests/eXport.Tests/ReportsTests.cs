@@ -436,6 +436,29 @@ namespace eXport.Tests
             StringAssert.IsMatch(@"PASS\s+FAIL\s+Length \(m\)\s+Fiber\s+1\s+0\s+75", PdfText(pdf));
         }
 
+        /// <summary>
+        /// The window's summary PDF gives a fibre row the smaller of its two wavelength margins
+        /// as its worst margin.
+        /// </summary>
+        [Test]
+        public void SummaryPdfGivesTheSmallerWavelengthMarginAsTheWorst()
+        {
+            FiberStructure.FiberTier1TestResult fiber = Fiber("FX-202", CommonStructure.ResultType.PASS);
+            fiber.wavelength1_WorstMargin = 45;
+            fiber.wavelength2_WorstMargin = 300;
+            db.insertFiberResult(fiber);
+            string pdf = Path.Combine(dir, "summary.pdf");
+            // The worker ends by opening the PDF with the desktop's handler, which a test machine
+            // lacks, and says so in a message box.
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += (sender, e) => { foreach (Form f in Application.OpenForms) if (f is CustomMessageBox) { f.Close(); return; } };
+                closer.Start();
+                RunWindowWorker("backgroundWorkerSummaryPDF_DoWork", new ExportOption(false) { ExportOptionResult = ExportOption.ExportOptions.ALL }, pdf);
+            }
+            StringAssert.IsMatch(@"FX-202 +TIA Cat 6 Channel +100 +0.45", PdfText(pdf));
+        }
+
         [Test]
         public void SummaryAndDetailCsvHoldTheResultsValuesAndVerdicts()
         {

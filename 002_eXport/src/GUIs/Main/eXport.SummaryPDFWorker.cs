@@ -76,16 +76,16 @@ namespace eXport.GUIs.Main
           {
             string _WORST_LM = row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W1_Worst_Margin)].Value.ToString();
             string _WORST_LM_1310 = row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W2_Worst_Margin)].Value.ToString();
-            float dbl_WORST_LM = 0, dbl_WORST_LM_1310 = float.MinValue;
+            float dbl_WORST_LM = 0, dbl_WORST_LM_1310 = float.MaxValue;
             // Each margin is parsed separately. W1 falls back to 0 when it can't be parsed, and a
             // blank W2 is left out, so W1 = -1.5 with no W2 yields -1.5, labelled with W1.
             try { dbl_WORST_LM = (float)Convert.ToDouble(_WORST_LM); }
             catch { }
             try { dbl_WORST_LM_1310 = (float)Convert.ToDouble(_WORST_LM_1310); }
             catch { }
-            // The larger of the two wavelength margins wins, and ties go to W2. With W1 = 2.3 and
-            // W2 = 1.8, worst_next is 2.3 and the label names the W1 column.
-            if (dbl_WORST_LM > dbl_WORST_LM_1310)
+            // The smaller of the two wavelength margins wins, and ties go to W2. With W1 = 2.3 and
+            // W2 = 1.8, worst_next is 1.8 and the label names the W2 column.
+            if (dbl_WORST_LM < dbl_WORST_LM_1310)
             {
               summaryResult.worst_next = dbl_WORST_LM;
               // Str_worst_lamda is set only on this path and is never cleared. Because
@@ -170,12 +170,12 @@ namespace eXport.GUIs.Main
           {
             string _WORST_LM = row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W1_Worst_Margin)].Value.ToString();
             string _WORST_LM_1310 = row.Cells[string.Format("{0} (dB)", GlobalStrings.Database_W2_Worst_Margin)].Value.ToString();
-            float dbl_WORST_LM = 0, dbl_WORST_LM_1310 = float.MinValue;
+            float dbl_WORST_LM = 0, dbl_WORST_LM_1310 = float.MaxValue;
             try { dbl_WORST_LM = (float)Convert.ToDouble(_WORST_LM); }
             catch { }
             try { dbl_WORST_LM_1310 = (float)Convert.ToDouble(_WORST_LM_1310); }
             catch { }
-            if (dbl_WORST_LM > dbl_WORST_LM_1310)
+            if (dbl_WORST_LM < dbl_WORST_LM_1310)
             {
               summaryResult.worst_next = dbl_WORST_LM;
               summaryResult.Str_worst_lamda = string.Format("{0} (dB)", GlobalStrings.Database_W1_Worst_Margin);
