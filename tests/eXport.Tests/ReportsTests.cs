@@ -299,6 +299,27 @@ namespace eXport.Tests
         }
 
         /// <summary>
+        /// Both OTDR page writers show the trace's mainframe and module ids as the names and
+        /// their serial numbers as the IDs, as the OTDR window does.
+        /// </summary>
+        [Test]
+        public void OtdrPagesShowTheDeviceNameAndItsId()
+        {
+            Assert.AreEqual(Database_1_0.ErrorCodeDB.SUCCESSFUL, db.insertOTDRResult(Sor(dir, "OT-808"), "OT-808"));
+            OTDRStructure.OTDRData otdr = db.getDetailOTDRResult(IdOfType("OTDR"));
+            PDFReport report = new PDFReport();
+            report.createPDFDocument();
+            report.createPDFReport(otdr);
+            report.savePDFDocument(Path.Combine(dir, "otdr.pdf"));
+            PDFDetailReport detail = new PDFDetailReport();
+            detail.createPDFDocument();
+            detail.createOTDRTestReport(otdr);
+            detail.savePDF(Path.Combine(dir, "detail.pdf"), false);
+            foreach (string pdf in new[] { "otdr.pdf", "detail.pdf" })
+                StringAssert.IsMatch(@"Device name : +OTDR-X\b[^\n]*\nDevice ID : +SN1\b[^\n]*\n[^\n]*: +M1\b[^\n]*\n[^\n]*: +SN2\b", PdfText(Path.Combine(dir, pdf)));
+        }
+
+        /// <summary>
         /// The AXT page's PSAACRF section plots and measures against the PSAACRF limit
         /// (39 dB at the last point), not the PSANEXT one (59 dB).
         /// </summary>

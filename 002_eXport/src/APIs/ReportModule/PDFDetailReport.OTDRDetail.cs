@@ -185,10 +185,9 @@ namespace eXport.APIs.ReportModule
             gfx.DrawString(string.Format("{0} (km) :", GlobalStrings.OTDR_Range), XNormalFont, font_normal, lblRange);
 
             gfx.DrawString(string.Format("{0}", otdr_test_result.sup_params_block.OTDR_mainframe_id), XNormalFont, font_normal, contDevice);
-            // The device ID row prints the same mainframe id as the device name row above it.
-            gfx.DrawString(string.Format("{0}", otdr_test_result.sup_params_block.OTDR_mainframe_id), XNormalFont, font_normal, contDeviceID);
-            gfx.DrawString(string.Format("{0}", otdr_test_result.sup_params_block.optical_module_sn), XNormalFont, font_normal, contOptModule);
-            gfx.DrawString(string.Format("{0}", otdr_test_result.sup_params_block.optical_module_id), XNormalFont, font_normal, contOptID);
+            gfx.DrawString(string.Format("{0}", otdr_test_result.sup_params_block.OTDR_mainframe_sn), XNormalFont, font_normal, contDeviceID);
+            gfx.DrawString(string.Format("{0}", otdr_test_result.sup_params_block.optical_module_id), XNormalFont, font_normal, contOptModule);
+            gfx.DrawString(string.Format("{0}", otdr_test_result.sup_params_block.optical_module_sn), XNormalFont, font_normal, contOptID);
             // Only the first pulse width is shown, so pulse_widths_used must hold at least one
             // entry.
             gfx.DrawString(string.Format("{0}", otdr_test_result.fxd_params_block.pulse_widths_used[0]), XNormalFont, font_normal, contPulse);

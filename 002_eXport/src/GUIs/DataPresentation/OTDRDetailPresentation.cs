@@ -850,7 +850,7 @@ namespace eXport.GUIs.DataPresentation
             #region test settings
             dataGridViewTestSettings.Rows.Clear();
             dataGridViewTestSettings.Rows.Add(new object[] { GlobalStrings.OTDR_Device_Name, otdr_test_result.sup_params_block.OTDR_mainframe_id });
-            dataGridViewTestSettings.Rows.Add(new object[] { GlobalStrings.OTDR_Device_ID, otdr_test_result.sup_params_block.OTDR_mainframe_id });
+            dataGridViewTestSettings.Rows.Add(new object[] { GlobalStrings.OTDR_Device_ID, otdr_test_result.sup_params_block.OTDR_mainframe_sn });
             dataGridViewTestSettings.Rows.Add(new object[] { GlobalStrings.OTDR_Optical_Module_Name, otdr_test_result.sup_params_block.optical_module_id });
             dataGridViewTestSettings.Rows.Add(new object[] { GlobalStrings.OTDR_Optical_Module_ID, otdr_test_result.sup_params_block.optical_module_sn });
             dataGridViewTestSettings.Rows.Add(new object[] { GlobalStrings.Report_Version, otdr_test_result.sup_params_block.software_revision });

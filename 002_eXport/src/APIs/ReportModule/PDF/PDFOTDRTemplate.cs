@@ -60,9 +60,9 @@ namespace eXport.APIs.ReportModule.PDF
             tempConfigRect = writeMultiRowsString(devicegraph, RegularFont, BlackBrush, LeftJustified,
                 tempConfigRect, RectRegion.TopRight, UnsymFont, StringHeight,
                 string.Format("{0}", OTDRTestResult.sup_params_block.OTDR_mainframe_id),
-                string.Format("{0}", OTDRTestResult.sup_params_block.OTDR_mainframe_id),
-                string.Format("{0}", OTDRTestResult.sup_params_block.optical_module_sn),
+                string.Format("{0}", OTDRTestResult.sup_params_block.OTDR_mainframe_sn),
                 string.Format("{0}", OTDRTestResult.sup_params_block.optical_module_id),
+                string.Format("{0}", OTDRTestResult.sup_params_block.optical_module_sn),
                 string.Format("{0}", OTDRTestResult.fxd_params_block.pulse_widths_used[0]),
                 string.Format("{0}", OTDRTestResult.fxd_params_block.no_of_avg),
                 string.Format("{0}", Math.Round(
