@@ -320,5 +320,12 @@ namespace eXport.Tests
             Assert.AreEqual(LimitDatabase.ErrorCodeDB.SUCCESSFUL, limits.insertCopperLimit(limit, "Cat6.lmt", "CAT6"));
             Assert.AreEqual(1, limits.getCopperLimits().Rows.Count);
         }
+
+        [Test]
+        public void EachLimitGradeIsFoundByItsMemberName()
+        {
+            foreach (CopperLimit.TestLimitGrade grade in Enum.GetValues(typeof(CopperLimit.TestLimitGrade)))
+                Assert.AreEqual(grade, CopperLimit.getTestLimitGradeFromString(grade.ToString()));
+        }
     }
 }

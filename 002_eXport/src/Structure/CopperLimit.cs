@@ -77,6 +77,8 @@ namespace eXport.Structure
                 return TestLimitGrade.Limit_CLASS_F;
             else if (value == TestLimitGrade.Limit_CLASS_FA.ToString())
                 return TestLimitGrade.Limit_CLASS_FA;
+            else if (value == TestLimitGrade.Limit_CLASS_FA_1600.ToString())
+                return TestLimitGrade.Limit_CLASS_FA_1600;
             else if (value == TestLimitGrade.Limit_CLASS_I.ToString())
                 return TestLimitGrade.Limit_CLASS_I;
             else if (value == TestLimitGrade.Limit_CLASS_II.ToString())
