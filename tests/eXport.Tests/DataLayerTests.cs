@@ -327,5 +327,17 @@ namespace eXport.Tests
             foreach (CopperLimit.TestLimitGrade grade in Enum.GetValues(typeof(CopperLimit.TestLimitGrade)))
                 Assert.AreEqual(grade, CopperLimit.getTestLimitGradeFromString(grade.ToString()));
         }
+
+        [Test]
+        public void ZoneResultsAreWrittenInTheLayoutTheyAreReadFrom()
+        {
+            InspectionProbeStructure.ZoneDetail[] zones = new InspectionProbeStructure.ZoneDetail[2];
+            zones[0].result = System.Text.Encoding.ASCII.GetBytes("PASS");
+            zones[1].result = System.Text.Encoding.ASCII.GetBytes("FAIL");
+            byte[] bytes = InspectionProbeStructure.getBytesZoneDetailStr(zones, 2);
+            InspectionProbeStructure.ZoneDetail[] read = InspectionProbeStructure.setBytesZoneDetailStr_OLTS85(bytes, 2);
+            Assert.AreEqual("PASS", System.Text.Encoding.ASCII.GetString(read[0].result));
+            Assert.AreEqual("FAIL", System.Text.Encoding.ASCII.GetString(read[1].result));
+        }
     }
 }

@@ -181,10 +181,13 @@ namespace eXport.Structure
             byte[] rawDataZoneDetail = new byte[(NumberofZones * sizeof(byte) *4) + (sizeof(ushort) * NumberofZones) + sizeof(ushort)];
             byte[] mark = new byte[2];
 
+            // Each zone takes a 2-byte mark and then its 4 result bytes, the layout that
+            // setBytesZoneDetailStr_OLTS85 reads back.
             for (int i = 0; i < NumberofZones; i++)
             {
-                Array.Copy(mark, mark, sizeof(ushort));
-                arr_zone_details[i].result.CopyTo(rawDataZoneDetail, rawDataZoneDetail.Length);
+                int offset = i * (sizeof(byte) * 4 + sizeof(ushort));
+                Array.Copy(mark, 0, rawDataZoneDetail, offset, sizeof(ushort));
+                Array.Copy(arr_zone_details[i].result, 0, rawDataZoneDetail, offset + sizeof(ushort), sizeof(byte) * 4);
             }
             return rawDataZoneDetail;
         }
