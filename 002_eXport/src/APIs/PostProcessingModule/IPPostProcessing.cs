@@ -233,9 +233,11 @@ namespace eXport.APIs.PostProcessingModule
                 int bufferSize = (int)(width * height);
                 System.IntPtr ptrGrayImage = System.Runtime.InteropServices.Marshal.AllocHGlobal(bufferSize);
                 System.Runtime.InteropServices.Marshal.Copy(img_stream, 0, ptrGrayImage, Math.Min(img_stream.Length, bufferSize));
-                // The bitmap reads the unmanaged buffer directly, so the buffer has to live as
-                // long as the bitmap does.
-                grayScale = new Bitmap(width, height, width, System.Drawing.Imaging.PixelFormat.Format8bppIndexed, ptrGrayImage);
+                // A bitmap built on the unmanaged buffer reads it directly, so a copy that owns its
+                // pixels is returned and the buffer is freed.
+                using (Bitmap onBuffer = new Bitmap(width, height, width, System.Drawing.Imaging.PixelFormat.Format8bppIndexed, ptrGrayImage))
+                    grayScale = onBuffer.Clone(new Rectangle(0, 0, width, height), System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(ptrGrayImage);
             }
             else
             {
