@@ -59,8 +59,9 @@ namespace eXport.Tests
             Control<TextBox>(form, "textBoxEndPort").Text = "2";
         }
 
-        /// <summary>The Generate button; its worker fills the list on the UI thread.</summary>
-        public static void Generate(LabelListGenerator form)
+        /// <summary>The Generate button; its worker fills the list on the UI thread. The list
+        /// must be labels, or Labels when none are given.</summary>
+        public static void Generate(LabelListGenerator form, params string[] labels)
         {
             On(form, "buttonGenerate_Click", form, EventArgs.Empty);
             BackgroundWorker worker = Control<BackgroundWorker>(form, "backgroundWorkerGenerateLables");
@@ -70,7 +71,7 @@ namespace eXport.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
             }
-            CollectionAssert.AreEqual(Labels, List(form));
+            CollectionAssert.AreEqual(labels.Length > 0 ? labels : Labels, List(form));
         }
 
         /// <summary>A label list as the tester takes it: the header line, then one label a line.</summary>
@@ -118,6 +119,16 @@ namespace eXport.Tests
             Generator.Control<TextBox>(form, "textBoxBuilding").Text = "B/1";
             Run("buttonGenerate_Click", form);
             CollectionAssert.Contains(messages, "The label cannot contain any of these characters: \\ / : * ? \" < > |");
+        }
+
+        [Test]
+        public void ADigitStartingAboveItsEndCountsOnFromNineToZero()
+        {
+            Generator.Fill(form);
+            Generator.Control<TextBox>(form, "textBoxEndFloor").Text = "01";
+            Generator.Control<TextBox>(form, "textBoxStartPort").Text = "A8";
+            Generator.Control<TextBox>(form, "textBoxEndPort").Text = "B1";
+            Generator.Generate(form, "B1-01_A8", "B1-01_A9", "B1-01_A0", "B1-01_A1", "B1-01_B8", "B1-01_B9", "B1-01_B0", "B1-01_B1");
         }
 
         [Test]

@@ -873,9 +873,10 @@ namespace eXport.GUIs.Main
         /// string once start_index has moved past the left end. Letters count up only as far as the
         /// end string's letter at that position, then reset to the start letter and carry left.
         /// Digits carry in decimal (9 rolls to 0) while a digit further left in the same run has
-        /// not reached its end value. Otherwise digits count up to the end digit and reset like
-        /// letters. Any other character, or a letter whose case differs from the end string's, is
-        /// skipped, so delimiters and fixed text never change.
+        /// not reached its end value. Otherwise digits count up to the end digit (from 9 on to 0
+        /// when the start digit is above it) and reset like letters. Any other character, or a
+        /// letter whose case differs from the end string's, is skipped, so delimiters and fixed
+        /// text never change.
         /// </summary>
         private String incrementCharArray(int start_index, char[] c_arr_incre, char[] c_arr_start, char[] c_arr_end)
         {
@@ -921,10 +922,11 @@ namespace eXport.GUIs.Main
                 else
                 {
                     // No digit to the left can take a carry, so this position is bounded by the
-                    // end digit, the same way letters are.
+                    // end digit, the same way letters are. A start digit above the end digit goes
+                    // on from 9 to 0, as in "08".."12", so A8..B1 gives A8, A9, A0, A1, B8, ...
                     if (c_arr_incre[start_index].Equals(c_arr_end[start_index]) == false)
                     {
-                        c_arr_incre[start_index]++;
+                        c_arr_incre[start_index] = c_arr_incre[start_index] == '9' ? '0' : (char)(c_arr_incre[start_index] + 1);
                         sb_result.Append(new String(c_arr_incre));                      
                     }
                     else
