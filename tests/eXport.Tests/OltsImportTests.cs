@@ -1,8 +1,10 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 using eXport.APIs.DatabaseModule;
@@ -76,6 +78,23 @@ namespace eXport.Tests
             CollectionAssert.AreEqual(new[] { "Building 1" }, project.Nodes.Cast<TreeNode>().Select(n => n.Text));
         }
 
+        /// <summary>
+        /// Runs an import on a PC whose decimal separator is the comma (the window sets no
+        /// culture of its own before it formats a project's grid); the tester sends dot decimals.
+        /// Gives the detail id of the result with this label.
+        /// </summary>
+        string ImportUnderACommaCulture(string sample, string menu_handler, string label)
+        {
+            PlugIn(sample);
+            OpenEmptyProject();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try { Run(menu_handler); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+            DataRow row = ((Database_1_0)Grid.Tag).getSummaryResult().Rows.Cast<DataRow>().Single(r => (string)r[GlobalStringsText("Database_Cable_Label")] == label);
+            return (string)row[Database_1_0.AUTOTEST_ID.Split(' ')[0]];
+        }
+
         string[] Column(string key, string suffix = "")
         {
             return Grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[GlobalStringsText(key) + suffix].Value)).OrderBy(v => v).ToArray();
@@ -98,6 +117,15 @@ namespace eXport.Tests
             Properties.Settings.Default.CheckDuplicate = true;
             Run("oLTS85ToolStripMenuItem_Click");
             Assert.AreEqual(2, Grid.Rows.Count);
+        }
+
+        [Test]
+        public void Olts85ImportReadsTheTestersDotDecimalsUnderACommaCulture()
+        {
+            string id = ImportUnderACommaCulture("OLTS85", "oLTS85ToolStripMenuItem_Click", "A-01");
+            FiberStructure.FiberTier1TestResult fiber = ((Database_1_0)Grid.Tag).getDetailFiberResult(id);
+            Assert.AreEqual(3.5f, fiber.autotest_info_fiber.Fiber_Loss_W1);
+            Assert.AreEqual(1.5f, fiber.autotest_info_fiber.Fiber_Loss_W2);
         }
 
         [Test]

@@ -498,12 +498,12 @@ namespace eXport.GUIs.Main
 
                                         if (testStepListData.ContainsKey("CableLossWlen1") && !string.IsNullOrEmpty(testStepListData["CableLossWlen1"]))
                                         {
-                                            newTier1TR.autotest_info_fiber.Fiber_Loss_W1 = float.Parse(testStepListData["CableLossWlen1"]);
+                                            newTier1TR.autotest_info_fiber.Fiber_Loss_W1 = float.Parse(testStepListData["CableLossWlen1"], CultureInfo.InvariantCulture);
                                         }
 
                                         if (testStepListData.ContainsKey("CableLossWlen2") && !string.IsNullOrEmpty(testStepListData["CableLossWlen2"]))
                                         {
-                                            newTier1TR.autotest_info_fiber.Fiber_Loss_W2 = float.Parse(testStepListData["CableLossWlen2"]);
+                                            newTier1TR.autotest_info_fiber.Fiber_Loss_W2 = float.Parse(testStepListData["CableLossWlen2"], CultureInfo.InvariantCulture);
                                         }
 
                                         // 850 and 1310 fill the wavelength 1 slot, and any other
@@ -551,7 +551,7 @@ namespace eXport.GUIs.Main
                                         }
 
                                         // limits
-                                        newTier1TR.updatedFiberLimit.lengthLimit = (int)(float.Parse(testStepListData["LengthLimit"]));
+                                        newTier1TR.updatedFiberLimit.lengthLimit = (int)(float.Parse(testStepListData["LengthLimit"], CultureInfo.InvariantCulture));
 
                                         // The overall verdict is the second comma field of
                                         // THRS_EVAL. Only "PASS" passes, and anything else is
