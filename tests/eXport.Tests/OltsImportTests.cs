@@ -135,5 +135,14 @@ namespace eXport.Tests
             CollectionAssert.AreEqual(new[] { "B-01", "P-02" }, Column("Database_Cable_Label"));
             CollectionAssert.AreEqual(new[] { "PASS", "PASS" }, Column("Database_Overall_Result"));
         }
+
+        [Test]
+        public void MpoLpImportReadsTheTestersDotDecimalsUnderACommaCulture()
+        {
+            string id = ImportUnderACommaCulture("MPOLP", "mPOLPToolStripMenuItem_Click", "B-01");
+            MPOLPStructure.MpolpTestResult mpo = ((Database_1_0)Grid.Tag).getDetailMPOLPResult(id);
+            Assert.AreEqual(0.75f, mpo.MPO_Loss_per_Connections);
+            Assert.AreEqual(3.0f, mpo.Fiber_Loss_W1);
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -518,15 +519,16 @@ namespace eXport.GUIs.Main
 
                                             if (limits.ContainsKey("connectorNumb") && !string.IsNullOrEmpty(limits["connectorNumb"]))
                                             {
-                                                // Convert.ToInt16 and Convert.ToSingle use the
-                                                // current culture and throw on bad text. That fails
-                                                // the whole record through the per-record catch.
+                                                // Convert.ToInt16 uses the current culture, and
+                                                // Convert.ToSingle the invariant one the tester
+                                                // writes; both throw on bad text. That fails the
+                                                // whole record through the per-record catch.
                                                 dbr.MPO_No_of_Connections = Convert.ToInt16(limits["connectorNumb"]);
                                             }
 
                                             if (limits.ContainsKey("connectorLoss") && !string.IsNullOrEmpty(limits["connectorLoss"]))
                                             {
-                                                dbr.MPO_Loss_per_Connections = Convert.ToSingle(limits["connectorLoss"]);
+                                                dbr.MPO_Loss_per_Connections = Convert.ToSingle(limits["connectorLoss"], CultureInfo.InvariantCulture);
                                             }
 
                                             if (limits.ContainsKey("spliceNumb") && !string.IsNullOrEmpty(limits["spliceNumb"]))
@@ -536,7 +538,7 @@ namespace eXport.GUIs.Main
 
                                             if (limits.ContainsKey("spliceLoss") && !string.IsNullOrEmpty(limits["spliceLoss"]))
                                             {
-                                                dbr.MPO_Loss_per_Splices = Convert.ToSingle(limits["spliceLoss"]);
+                                                dbr.MPO_Loss_per_Splices = Convert.ToSingle(limits["spliceLoss"], CultureInfo.InvariantCulture);
                                             }
 
                                             if (limits.ContainsKey("referenceConnectorGrade") && !string.IsNullOrEmpty(limits["referenceConnectorGrade"]))
@@ -556,12 +558,12 @@ namespace eXport.GUIs.Main
 
                                             if (limits.ContainsKey("cableLossWlen1") && !string.IsNullOrEmpty(limits["cableLossWlen1"]))
                                             {
-                                                dbr.Fiber_Loss_W1 = Convert.ToSingle(limits["cableLossWlen1"]);
+                                                dbr.Fiber_Loss_W1 = Convert.ToSingle(limits["cableLossWlen1"], CultureInfo.InvariantCulture);
                                             }
 
                                             if (limits.ContainsKey("cableLossWlen2") && !string.IsNullOrEmpty(limits["cableLossWlen2"]))
                                             {
-                                                dbr.Fiber_Loss_W2 = Convert.ToSingle(limits["cableLossWlen2"]);
+                                                dbr.Fiber_Loss_W2 = Convert.ToSingle(limits["cableLossWlen2"], CultureInfo.InvariantCulture);
                                             }
 
                                             if (limits.ContainsKey("expectedPolarity") && !string.IsNullOrEmpty(limits["expectedPolarity"]))
