@@ -110,12 +110,16 @@ namespace ErikEJ.SqlCe
     /// <summary>
     /// Stands in for ErikEJ's SqlCeBulkCopy: writes all rows of a table into DestinationTableName
     /// in one transaction, column by column name (columns the destination lacks are left out); a
-    /// row that breaks a unique index ends the copy with SQL CE's SqlCeException.
+    /// row that breaks a unique index ends the copy with SQL CE's SqlCeException. Given a
+    /// connection and its transaction, it writes in that transaction and leaves commit or
+    /// rollback to the caller.
     /// </summary>
     public sealed class SqlCeBulkCopy : IDisposable
     {
         private readonly string connectionString;
         private readonly SqlCeBulkCopyOptions options;
+        private readonly SqlCeConnection connection;
+        private readonly SqlCeTransaction transaction;
 
         public SqlCeBulkCopy(string connectionString) : this(connectionString, SqlCeBulkCopyOptions.None) { }
 
@@ -125,13 +129,22 @@ namespace ErikEJ.SqlCe
             this.options = options;
         }
 
+        public SqlCeBulkCopy(SqlCeConnection connection, SqlCeBulkCopyOptions options, SqlCeTransaction transaction)
+        {
+            this.connection = connection;
+            this.options = options;
+            this.transaction = transaction;
+        }
+
         public string DestinationTableName { get; set; }
 
         public void WriteToServer(DataTable table)
         {
-            using (SQLiteConnection c = new SQLiteConnection(SqlCeConnection.ToSQLite(connectionString)))
+            using (SQLiteConnection own = connection == null ? new SQLiteConnection(SqlCeConnection.ToSQLite(connectionString)) : null)
             {
-                c.Open();
+                SQLiteConnection c = own ?? connection.Inner;
+                if (own != null)
+                    own.Open();
                 var destination = new System.Collections.Generic.HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 using (SQLiteCommand info = new SQLiteCommand(String.Format("PRAGMA table_info([{0}])", DestinationTableName), c))
                 using (SQLiteDataReader r = info.ExecuteReader())
@@ -141,10 +154,10 @@ namespace ErikEJ.SqlCe
                 foreach (DataColumn column in table.Columns)
                     if (destination.Contains(column.ColumnName))
                         columns.Add(column);
-                using (SQLiteTransaction tx = c.BeginTransaction())
+                using (SQLiteTransaction tx = transaction == null ? c.BeginTransaction() : null)
                 using (SQLiteCommand cmd = c.CreateCommand())
                 {
-                    cmd.Transaction = tx;
+                    cmd.Transaction = tx ?? transaction.Inner;
                     var names = new System.Collections.Generic.List<string>();
                     var values = new System.Collections.Generic.List<string>();
                     for (int i = 0; i < columns.Count; i++)
@@ -167,12 +180,14 @@ namespace ErikEJ.SqlCe
                         catch (SQLiteException e)
                         {
                             // The rows before the one that fails stay written, row by row as
-                            // SQL CE inserts them.
-                            tx.Commit();
+                            // SQL CE inserts them (in the caller's transaction, if given).
+                            if (tx != null)
+                                tx.Commit();
                             throw new SqlCeException(duplicateMessage(c, e), e);
                         }
                     }
-                    tx.Commit();
+                    if (tx != null)
+                        tx.Commit();
                 }
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using NUnit.Framework;
 using eXport.APIs.DatabaseModule;
 using eXport.Structure;
@@ -306,6 +307,27 @@ namespace eXport.Tests
             db.UpdateDuplicateDataOrder(import);
             Assert.AreEqual("A1~~11", import.Rows[0]["Autotest_ID"]);
             Assert.AreEqual("A1~~12", import.Rows[1]["Autotest_ID"]);
+        }
+
+        [Test, Apartment(System.Threading.ApartmentState.STA)]
+        public void AMergeThatFailsOnADuplicateKeepsTheStoredRecords()
+        {
+            Database_1_0 db = NewProject();
+            db.insertCopperResult(Copper("C1", "2020-01-03 09:00:00"));
+            db.insertCopperResult(Copper("C2", "2020-01-04 09:00:00"));
+            // The first record twice, then the second: the copy fails on the repeat.
+            DataTable import = db.getAllResults();
+            DataRow twice = import.NewRow();
+            twice.ItemArray = import.Rows[0].ItemArray;
+            import.Rows.InsertAt(twice, 1);
+            using (System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                // The merge reports the duplicate in a message box; it is closed as a user does.
+                close.Tick += delegate { foreach (CustomMessageBox box in System.Windows.Forms.Application.OpenForms.OfType<CustomMessageBox>().ToList()) box.Close(); };
+                close.Start();
+                db.mergeTableResults(import);
+            }
+            CollectionAssert.AreEquivalent(new[] { "C1", "C2" }, db.getAllResults().Rows.Cast<DataRow>().Select(r => r["Cable_Label"]));
         }
 
         [Test]

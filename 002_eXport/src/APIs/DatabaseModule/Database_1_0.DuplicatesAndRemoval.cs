@@ -240,7 +240,7 @@ namespace eXport.APIs.DatabaseModule
             return ErrorCodeDB.SUCCESSFUL;
         }
 
-        public ErrorCodeDB removeTestResults(string[] autotest_ids)
+        public ErrorCodeDB removeTestResults(string[] autotest_ids, SqlCeTransaction transaction = null)
         {
             if (!checkDatabaseVersionCompatibility().Compatible)
             {
@@ -251,9 +251,13 @@ namespace eXport.APIs.DatabaseModule
 
             lock (_lock_db)
             {
-                SqlCeConnection SqlCeCn = new SqlCeConnection(connectionString);
-                SqlCeCn.Open();
+                // Within the caller's transaction the deletes run on its connection, which stays
+                // open for the caller.
+                SqlCeConnection SqlCeCn = transaction != null ? (SqlCeConnection)transaction.Connection : new SqlCeConnection(connectionString);
+                if (transaction == null)
+                    SqlCeCn.Open();
                 SqlCeCommand SqlCeCmd = SqlCeCn.CreateCommand();
+                SqlCeCmd.Transaction = transaction;
                 // Each ID is deleted by exact match on one reused command, with its parameters
                 // cleared each time. Unlike the single-ID overload, this one does not renumber the
                 // remaining copies.
@@ -266,8 +270,11 @@ namespace eXport.APIs.DatabaseModule
                 }
                 IsSave = false; //result is removed. requires a new save
 
-                SqlCeCn.Close();
-                SqlCeCn.Dispose();
+                if (transaction == null)
+                {
+                    SqlCeCn.Close();
+                    SqlCeCn.Dispose();
+                }
 
                 SqlCeCmd.Dispose();
             }

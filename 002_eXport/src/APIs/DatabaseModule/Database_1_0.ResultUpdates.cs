@@ -475,8 +475,10 @@ namespace eXport.APIs.DatabaseModule
                 SqlCeDataAdapter dataAdapter = new SqlCeDataAdapter(selectCommand);
 
                 // KeepIdentity writes the identity values carried in all_table instead of letting
-                // the database assign new ones.
-                SqlCeBulkCopy bulk = new SqlCeBulkCopy(connectionString, SqlCeBulkCopyOptions.KeepIdentity);
+                // the database assign new ones. The deletes and the copy run in one transaction, so
+                // a failed copy puts the deleted records back.
+                SqlCeTransaction transaction = sourceConnection.BeginTransaction();
+                SqlCeBulkCopy bulk = new SqlCeBulkCopy(sourceConnection, SqlCeBulkCopyOptions.KeepIdentity, transaction);
                 try
                 {
                     // The IDs are collected in row order; an empty table gives an empty list, and
@@ -499,15 +501,17 @@ namespace eXport.APIs.DatabaseModule
                     
                     // remove all duplicates
                     // start deleting from the target database all test records with autotestids from the list removing duplicate!
-                    removeTestResults(autotestIDs.ToArray());
+                    removeTestResults(autotestIDs.ToArray(), transaction);
                     IsSave = false;
                     try
                     {
                         // copy the test records to the target database
                         bulk.WriteToServer(all_table);
+                        transaction.Commit();
                     }
                     catch (SqlCeException sqlce)
                     {
+                        transaction.Rollback();
                         // The engine's exception text is matched literally, so a change in its
                         // wording or language sends the error to the generic "Fatal Error" branch
                         // instead of the localized message.
@@ -527,10 +531,12 @@ namespace eXport.APIs.DatabaseModule
                 {
                     if (bulk != null)
                         bulk.Dispose();
+                    transaction.Dispose();
                 }
 
-                // This point is reached even after a failed WriteToServer, and the method then
-                // returns SUCCESSFUL, because the catch only shows a message.
+                // This point is reached even after a failed WriteToServer (its deletes rolled
+                // back), and the method then returns SUCCESSFUL, because the catch only shows a
+                // message.
                 sourceConnection.Close();
                 sourceConnection.Dispose();
 
