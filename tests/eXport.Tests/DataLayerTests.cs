@@ -152,6 +152,20 @@ namespace eXport.Tests
         }
 
         [Test]
+        public unsafe void AMessagePointerFromAnArrayStillHoldsItsBytesAfterACollection()
+        {
+            // Mono pins what the stack points at: the array is held on the heap and the pointer
+            // kept inverted, so the collector may move the array as it may on .NET.
+            byte[][] data = { Enumerable.Range(1, 8).Select(i => (byte)i).ToArray() };
+            long message = ~(long)DataConversion.pMessageFromArray(data[0]);
+            GC.Collect();
+            // New arrays take the place the moved array left.
+            byte[][] others = Enumerable.Range(0, 100000).Select(i => Enumerable.Repeat((byte)0xEE, 64).ToArray()).ToArray();
+            CollectionAssert.AreEqual(data[0], DataConversion.pMessageToArray((void*)~message, 8));
+            GC.KeepAlive(others);
+        }
+
+        [Test]
         public void EachResultTypeIsInsertedAndReadBack()
         {
             Database_1_0 db = NewProject();

@@ -658,19 +658,17 @@ namespace eXport.APIs.DatabaseModule
         }
 
         /// <summary>
-        /// The returned pointer stays fixed only inside the fixed block, so the array may move once
-        /// this returns.
+        /// Returns a copy of the array in unmanaged memory, which the collector does not move; the
+        /// caller frees it with Marshal.FreeHGlobal.
         /// </summary>
         public static unsafe void *pMessageFromArray(byte[] array)
         {
             unsafe
             {
-                fixed (byte* pArray = array)
-                {
-                    IntPtr ptr = new IntPtr(pArray);
-                    void* ptr2 = ptr.ToPointer();
-                    return ptr2;
-                }
+                IntPtr ptr = Marshal.AllocHGlobal(array.Length);
+                Marshal.Copy(array, 0, ptr, array.Length);
+                void* ptr2 = ptr.ToPointer();
+                return ptr2;
             }
         }
 
