@@ -271,6 +271,24 @@ namespace eXport.Tests
         }
 
         [Test]
+        public void APowerMeterResultAtTheSecondWavelengthWithoutStoredPowersIsRead()
+        {
+            Database_1_0 db = NewProject();
+            FiberStructure.FiberTier1TestResult meter = Fiber("PM1", "2020-01-02 10:00:00");
+            meter.autotest_info_fiber.IsPowerMeter = 1;
+            meter.autotest_info_fiber.wavelength1 = 0;
+            meter.autotest_info_fiber.wavelength2 = 1310;
+            meter.powerMeter.PowerMeterResultLambda2.resultData = 250;
+            db.insertFiberResult(meter);
+            // The power columns are left empty, as the lambda 1 read allows.
+            DataTable all = db.getAllResults();
+            all.Rows[0]["ABS_POWER"] = DBNull.Value;
+            all.Rows[0]["REL_POWER"] = DBNull.Value;
+            db.mergeTableResults(all);
+            Assert.AreEqual(250, db.getDetailFiberResult((string)all.Rows[0]["Autotest_ID"]).powerMeter.PowerMeterResultLambda2.resultData);
+        }
+
+        [Test]
         public void ABranchWithAnEmptyLevelIsShownAndRemovedUnderItsPlaceholder()
         {
             Database_1_0 db = NewProject();

@@ -291,10 +291,16 @@ namespace eXport.APIs.DatabaseModule
                         }
                         else
                         {
-                            // In this branch ABS_POWER and REL_POWER are read without a NULL
-                            // check, so a NULL in either column throws.
-                            fiber_test_result.powerMeter.PowerMeterCalDatalamda2.AbsPowdBm = (float)reader.GetDouble(reader.GetOrdinal(ABS_POWER.Split(' ')[0]));
-                            fiber_test_result.powerMeter.PowerMeterCalDatalamda2.RelPowdB = (float)reader.GetDouble(reader.GetOrdinal(REL_POWER.Split(' ')[0]));
+                            // As for lambda 1, absolute and relative power are left unchanged
+                            // when NULL.
+                            if(reader.GetValue(reader.GetOrdinal(ABS_POWER.Split(' ')[0])) != System.DBNull.Value)
+                            {
+                                fiber_test_result.powerMeter.PowerMeterCalDatalamda2.AbsPowdBm = (float)reader.GetDouble(reader.GetOrdinal(ABS_POWER.Split(' ')[0]));
+                            }
+                            if(reader.GetValue(reader.GetOrdinal(REL_POWER.Split(' ')[0])) != System.DBNull.Value)
+                            {
+                                fiber_test_result.powerMeter.PowerMeterCalDatalamda2.RelPowdB = (float)reader.GetDouble(reader.GetOrdinal(REL_POWER.Split(' ')[0]));
+                            }
                             fiber_test_result.powerMeter.PowerMeterResultLambda2.resultData = reader.GetInt16(reader.GetOrdinal(F1_W2_R2L_DATA.Split(' ')[0]));
                             fiber_test_result.powerMeter.PowerMeterResultLambda2.margin = reader.GetInt16(reader.GetOrdinal(F1_W2_R2L_MARGIN.Split(' ')[0]));
                             fiber_test_result.powerMeter.PowerMeterResultLambda2.resultPassFailType = getResultTypeFromString(reader.GetString(reader.GetOrdinal(F1_W2_R2L_RESULT.Split(' ')[0])));
