@@ -289,6 +289,22 @@ namespace eXport.Tests
         }
 
         [Test]
+        public void WorstMarginsOfAFiberResultTestedAgainstNetworkLimitsAreShownAsStored()
+        {
+            Database_1_0 db = NewProject();
+            FiberStructure.FiberTier1TestResult fiber = Fiber("L1", "2020-01-02 10:00:00");
+            fiber.wavelength1_WorstMargin = 345;
+            fiber.wavelength2_WorstMargin = -120;
+            db.insertFiberResult(fiber);
+            DataTable all = db.getAllResults();
+            all.Rows[0]["FIBER_TEST_PARAMS"] = (int)Database_1_0.FiberTestParam.NETWORK_LIMITS;
+            db.mergeTableResults(all);
+            DataRow row = db.getSummaryResult().Rows[0];
+            Assert.AreEqual(3.45f, (float)row[eXport.Localization.GlobalStrings.Database_W1_Worst_Margin + " (dB)"], 1e-4);
+            Assert.AreEqual(-1.2f, (float)row[eXport.Localization.GlobalStrings.Database_W2_Worst_Margin + " (dB)"], 1e-4);
+        }
+
+        [Test]
         public void ABranchWithAnEmptyLevelIsShownAndRemovedUnderItsPlaceholder()
         {
             Database_1_0 db = NewProject();

@@ -354,7 +354,7 @@ namespace eXport.APIs.DatabaseModule
 
                 if (dt.Rows[i][W1_WORST_MARGIN.Split(' ')[0]] != DBNull.Value && bnetworklimit == 0x0001)
                 {
-                    dt.Rows[i][GlobalStrings.Database_W1_Worst_Margin + " (dB)"] = Convert.ToSingle(dt.Rows[i][W1_WORST_MARGIN.Split(' ')[0]]) * 0;
+                    dt.Rows[i][GlobalStrings.Database_W1_Worst_Margin + " (dB)"] = Convert.ToSingle(dt.Rows[i][W1_WORST_MARGIN.Split(' ')[0]]) * 0.01;
                 }
                 if (dt.Rows[i][W1_WORST_MARGIN.Split(' ')[0]] != DBNull.Value && bnetworklimit == 0x0002)
                 {
@@ -367,7 +367,7 @@ namespace eXport.APIs.DatabaseModule
                 }
                 if (dt.Rows[i][W2_WORST_MARGIN.Split(' ')[0]] != DBNull.Value && bnetworklimit == 0x0001)
                 {
-                    dt.Rows[i][GlobalStrings.Database_W2_Worst_Margin + " (dB)"] = Convert.ToSingle(dt.Rows[i][W2_WORST_MARGIN.Split(' ')[0]]) * 0;
+                    dt.Rows[i][GlobalStrings.Database_W2_Worst_Margin + " (dB)"] = Convert.ToSingle(dt.Rows[i][W2_WORST_MARGIN.Split(' ')[0]]) * 0.01;
                 }
                 if (dt.Rows[i][W2_WORST_MARGIN.Split(' ')[0]] != DBNull.Value && bnetworklimit == 0x0002)
                 {
