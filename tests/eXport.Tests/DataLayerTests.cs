@@ -305,6 +305,19 @@ namespace eXport.Tests
         }
 
         [Test]
+        public void AFiberResultWithoutAConnectorGradeShowsNoneAfterOneWithAGrade()
+        {
+            Database_1_0 db = NewProject();
+            FiberStructure.FiberTier1TestResult graded = Fiber("L1", "2020-01-02 10:00:00");
+            graded.autotest_info_fiber.Connector_Grade = "Grade B";
+            db.insertFiberResult(graded);
+            db.insertFiberResult(Fiber("L2", "2020-01-02 11:00:00"));
+            DataRow[] rows = db.getAllResults().Select("", "Cable_Label");
+            Assert.AreEqual("Grade B", db.getDetailFiberResult((string)rows[0]["Autotest_ID"]).autotest_info_fiber.Connector_Grade);
+            Assert.IsNull(db.getDetailFiberResult((string)rows[1]["Autotest_ID"]).autotest_info_fiber.Connector_Grade);
+        }
+
+        [Test]
         public void ABranchWithAnEmptyLevelIsShownAndRemovedUnderItsPlaceholder()
         {
             Database_1_0 db = NewProject();

@@ -200,9 +200,10 @@ namespace eXport.APIs.DatabaseModule
                     fiber_test_result.autotest_info_fiber.wavelength1 = reader.GetInt16(reader.GetOrdinal(WAVELENGTH_1.Split(' ')[0]));
                     fiber_test_result.autotest_info_fiber.wavelength2 = reader.GetInt16(reader.GetOrdinal(WAVELENGTH_2.Split(' ')[0]));
                     fiber_test_result.fRefractiveIndex = (float)reader.GetDouble(reader.GetOrdinal(REFRACTIVE_INDEX.Split(' ')[0]));
-                    // These three nullable fields are cleared before their conditional reads. A
+                    // These four nullable fields are cleared before their conditional reads. A
                     // NULL column then leaves them null instead of keeping a value from an earlier
                     // call.
+                    fiber_test_result.autotest_info_fiber.Connector_Grade = null;
                     fiber_test_result.autotest_info_fiber.Length_Result = null;
                    
                     fiber_test_result.autotest_info_fiber.Fiber_Loss_W1 = null;
