@@ -129,6 +129,25 @@ namespace eXport.Tests
         }
 
         [Test]
+        public void Olts85ImportReadsALongFiberMeasuredInFeet()
+        {
+            // The sample's A-01 measured as 11000 ft: 3352.8 m, stored in tenths as 33528, past an Int16.
+            string sample = Path.Combine(dir, "OLTS85");
+            string stubs = Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "stubs", "SerialInstrument", "samples", "OLTS85");
+            foreach (string file in Directory.GetFiles(stubs, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(sample, file.Substring(stubs.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+                if (file.EndsWith(".txt")) File.WriteAllText(copy, File.ReadAllText(file).Replace("/LNGT_UNIT,m", "/LNGT_UNIT,ft").Replace("/FIB_LNGT,25.3,m", "/FIB_LNGT,11000.0,ft"));
+            }
+            Import(sample, "oLTS85ToolStripMenuItem_Click");
+            Database_1_0 db = (Database_1_0)Grid.Tag;
+            DataRow row = db.getSummaryResult().Rows.Cast<DataRow>().Single(r => (string)r[GlobalStringsText("Database_Cable_Label")] == "A-01");
+            Assert.AreEqual(33528, db.getDetailFiberResult((string)row[Database_1_0.AUTOTEST_ID.Split(' ')[0]]).fiberLength);
+        }
+
+        [Test]
         public void MpoLpImportFromTheWindow()
         {
             Import("MPOLP", "mPOLPToolStripMenuItem_Click");

@@ -544,10 +544,8 @@ namespace eXport.GUIs.Main
                                         {
                                             // Feet are converted to metres while staying in
                                             // tenths. For example, 1000.0 ft is stored as 10000,
-                                            // then becomes 3048, which is 304.8 m. Convert.ToInt16
-                                            // throws OverflowException if the result exceeds
-                                            // 32767, and that aborts this project.
-                                            newTier1TR.fiberLength = Convert.ToInt16(newTier1TR.fiberLength * .3048);
+                                            // then becomes 3048, which is 304.8 m.
+                                            newTier1TR.fiberLength = Convert.ToInt32(newTier1TR.fiberLength * .3048);
                                         }
 
                                         // limits
