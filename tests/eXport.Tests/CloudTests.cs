@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -69,7 +70,9 @@ namespace eXport.Tests
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
-        /// <summary>Closes every message box the forms raise while action runs.</summary>
+        private static readonly List<string> messages = new List<string>();
+
+        /// <summary>Closes every message box the forms raise while action runs, keeping their texts in messages.</summary>
         private static void AnsweringMessages(Action action, Action<Form> onModal = null)
         {
             Timer timer = new Timer { Interval = 100 };
@@ -78,7 +81,10 @@ namespace eXport.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (f is CustomMessageBox || f is CloudMsgBox)
+                    {
+                        messages.AddRange(f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).Select(c => c.Text));
                         f.Close();
+                    }
                     else if (f.Modal && onModal != null)
                         onModal(f);
                 }
@@ -135,6 +141,33 @@ namespace eXport.Tests
             }
             Assert.IsTrue(File.Exists(Path.Combine(server, "AppData", "Acme", "tia@acme.test", "FromDevice", "Tower.wsd")));
             Assert.IsTrue(File.Exists(Path.Combine(server, "AppData", "Acme", "tom@acme.test", "FromDevice", "Tower.wsd")));
+        }
+
+        /// <summary>A technician downloads a site into the folder LBTFilePath.txt names; without that file nothing is reported as downloaded.</summary>
+        [Test]
+        public void DownloadGoesIntoTheSavedFolderAndIsReportedOnlyThen()
+        {
+            SignIn("tom@acme.test");
+            string saved = Path.Combine(dir, "lists");
+            File.WriteAllText(Path.Combine(CloudFolder, "LBTFilePath.txt"), saved);
+            using (frmPMTech pm = new frmPMTech())
+            {
+                AnsweringMessages(() => pm.Show());
+                Field<TreeView>(pm, "tvServerFiles").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Tower.wsd").Checked = true;
+                messages.Clear();
+                AnsweringMessages(() => Invoke(pm, "btnDownload_Click"));
+                CollectionAssert.Contains(messages, GlobalStringsText("FileDownload"));
+                Assert.IsTrue(File.Exists(Path.Combine(saved, "DownloadedFiles", "Tower.wsd")));
+
+                // The folder's file is gone: the download before must not lend its folder, and nothing is done.
+                File.Delete(Path.Combine(CloudFolder, "LBTFilePath.txt"));
+                File.Delete(Path.Combine(saved, "DownloadedFiles", "Tower.wsd"));
+                messages.Clear();
+                AnsweringMessages(() => Invoke(pm, "btnDownload_Click"));
+                CollectionAssert.DoesNotContain(messages, GlobalStringsText("FileDownload"));
+                CollectionAssert.Contains(messages, GlobalStringsText("MsgBox_FolderNotFound"));
+                Assert.IsFalse(File.Exists(Path.Combine(saved, "DownloadedFiles", "Tower.wsd")));
+            }
         }
 
         [Test]

@@ -885,8 +885,7 @@ namespace eXport.GUIs.Miscellaneous
         }
         /// <summary>
         /// Returns only the first line of the file. On any read error the exception goes to the
-        /// console, and the method returns whatever the field line held from the last successful
-        /// read, or null if there was none.
+        /// console, and the method returns null.
         /// </summary>
         public string ReadPath(string path)
         {
@@ -905,6 +904,7 @@ namespace eXport.GUIs.Miscellaneous
                 catch (Exception exx)
                 {
                     Console.WriteLine("Exception: " + exx.Message);
+                    line = null;
 
                 }
             }
@@ -1972,8 +1972,8 @@ namespace eXport.GUIs.Miscellaneous
                 downloadPath = ReadPath(_dir);
 
                 ASCIIEncoding encoding = new ASCIIEncoding();
-                // When ReadPath yields null or empty, nothing is downloaded and no message is
-                // shown.
+                // When ReadPath yields null or empty, nothing is downloaded, the user is told
+                // and the file is not counted as downloaded.
                 if (!string.IsNullOrEmpty(downloadPath))
                 {
                     if (!Directory.Exists(Path.Combine(downloadPath, "DownloadedFiles")))
@@ -1983,10 +1983,11 @@ namespace eXport.GUIs.Miscellaneous
                     _dir = downloadPath + "\\DownloadedFiles";
                     try
                     {
-                        // Adding exactly one trailing backslash makes the prefix test below
-                        // compare whole folder names. Without it, a resolved path such as
-                        // "...\DownloadedFiles2\x" would still start with "...\DownloadedFiles".
-                        string downloadFolder = Path.GetFullPath(_dir).TrimEnd('\\') + "\\";
+                        // Adding exactly one trailing separator, the one GetFullPath gives, makes
+                        // the prefix test below compare whole folder names. Without it, a resolved
+                        // path such as "...\DownloadedFiles2\x" would still start with
+                        // "...\DownloadedFiles".
+                        string downloadFolder = Path.GetFullPath(_dir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                         // GetFullPath resolves any ".." segments in fileName, and Path.Combine
                         // returns fileName unchanged when it is rooted. Either way the result can
                         // land outside the download folder, which the next test checks.
@@ -2018,6 +2019,11 @@ namespace eXport.GUIs.Miscellaneous
                         DownloadedCnt--;
                         CustomMessageBox.Show(error.ToString(), GlobalStrings.MessageBox_Error, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Error);
                     }
+                }
+                else
+                {
+                    DownloadedCnt--;
+                    CustomMessageBox.Show(GlobalStrings.MsgBox_FolderNotFound, GlobalStrings.MessageBox_Information, CustomMessageBox.CustomButtons.OK, CustomMessageBox.CustomIcon.Information);
                 }
 
             }
