@@ -43,11 +43,16 @@ namespace eXport.Tests
             return c.Text + " " + c.Controls.Cast<Control>().Aggregate("", (t, d) => t + Texts(d));
         }
 
+        /// <summary>The stand-in's sample result folders, one an instrument.</summary>
+        static string Samples
+        {
+            get { return Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "stubs", "SerialInstrument", "samples"); }
+        }
+
         void PlugIn(string sample)
         {
-            string stubs = Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "stubs", "SerialInstrument");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(TestContext.CurrentContext.TestDirectory, "SerialInstrument.exe")
-                + "\" \"" + Path.GetFullPath(Path.Combine(stubs, "samples", sample)) + "\"");
+                + "\" \"" + Path.GetFullPath(Path.Combine(Samples, sample)) + "\"");
             psi.UseShellExecute = false;
             psi.RedirectStandardInput = true;
             psi.RedirectStandardOutput = true;
@@ -91,6 +96,12 @@ namespace eXport.Tests
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             try { Run(menu_handler); }
             finally { Thread.CurrentThread.CurrentCulture = culture; }
+            return DetailId(label);
+        }
+
+        /// <summary>The detail id of the project's result with this label.</summary>
+        string DetailId(string label)
+        {
             DataRow row = ((Database_1_0)Grid.Tag).getSummaryResult().Rows.Cast<DataRow>().Single(r => (string)r[GlobalStringsText("Database_Cable_Label")] == label);
             return (string)row[Database_1_0.AUTOTEST_ID.Split(' ')[0]];
         }
@@ -133,18 +144,18 @@ namespace eXport.Tests
         {
             // The sample's A-01 measured as 11000 ft: 3352.8 m, stored in tenths as 33528, past an Int16.
             string sample = Path.Combine(dir, "OLTS85");
-            string stubs = Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "stubs", "SerialInstrument", "samples", "OLTS85");
-            foreach (string file in Directory.GetFiles(stubs, "*", SearchOption.AllDirectories))
+            string given = Path.Combine(Samples, "OLTS85");
+            foreach (string file in Directory.GetFiles(given, "*", SearchOption.AllDirectories))
             {
-                string copy = Path.Combine(sample, file.Substring(stubs.Length + 1));
+                string copy = Path.Combine(sample, file.Substring(given.Length + 1));
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-                if (file.EndsWith(".txt")) File.WriteAllText(copy, File.ReadAllText(file).Replace("/LNGT_UNIT,m", "/LNGT_UNIT,ft").Replace("/FIB_LNGT,25.3,m", "/FIB_LNGT,11000.0,ft"));
+                if (file.EndsWith(".txt"))
+                    File.WriteAllText(copy, File.ReadAllText(file).Replace("/LNGT_UNIT,m", "/LNGT_UNIT,ft").Replace("/FIB_LNGT,25.3,m", "/FIB_LNGT,11000.0,ft"));
+                else
+                    File.Copy(file, copy);
             }
             Import(sample, "oLTS85ToolStripMenuItem_Click");
-            Database_1_0 db = (Database_1_0)Grid.Tag;
-            DataRow row = db.getSummaryResult().Rows.Cast<DataRow>().Single(r => (string)r[GlobalStringsText("Database_Cable_Label")] == "A-01");
-            Assert.AreEqual(33528, db.getDetailFiberResult((string)row[Database_1_0.AUTOTEST_ID.Split(' ')[0]]).fiberLength);
+            Assert.AreEqual(33528, ((Database_1_0)Grid.Tag).getDetailFiberResult(DetailId("A-01")).fiberLength);
         }
 
         [Test]
